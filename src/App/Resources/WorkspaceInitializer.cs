@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace App.Resources
+{
+    class WorkspaceInitializer
+    {
+
+        /// <summary>
+        /// Paths are joined by plain concatenation, so each table entry must carry its own
+        /// separators.
+        /// </summary>
+        private string desktopPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+
+        private string baseDirectory = AppDomain.CurrentDomain.BaseDirectory.ToString();
+        public string ResolveDataPath()
+        {
+            
+
+            // A file already at this path blocks creation, because Directory.CreateDirectory
+            // throws IOException when a file holds the name.
+            if (File.Exists(this.desktopPath + global::Resources.StringTable.CachedString876()))
+            {
+            }
+            else
+            {
+                if (!Directory.Exists(this.desktopPath + global::Resources.StringTable.CachedString876()))
+                {
+                    Directory.CreateDirectory(this.desktopPath + global::Resources.StringTable.CachedString876());
+                }
+            }
+            string text = this.desktopPath + global::Resources.StringTable.CachedString877();
+            return text;
+        }
+
+        public void EnsureCacheFolder()
+        {
+            if (Directory.Exists(this.baseDirectory + global::Resources.StringTable.CachedString878()))
+            {
+            }
+            else
+            {
+                Directory.CreateDirectory(this.baseDirectory + global::Resources.StringTable.CachedString878());
+            }
+        }
+
+        /// <summary>
+        /// A null or empty m concatenates as empty, so only the base folder is ensured.
+        /// </summary>
+        public string EnsureSubfolder(string m)
+        {
+            
+
+
+            if (File.Exists(this.desktopPath + global::Resources.StringTable.CachedString879() + m))
+            {
+            }
+            else
+            {
+                if (!Directory.Exists(this.desktopPath + global::Resources.StringTable.CachedString879() + m))
+                {
+                    Directory.CreateDirectory(this.desktopPath + global::Resources.StringTable.CachedString879() + m);
+                }
+            }
+            // Callers get the desktop root, not the subfolder path.
+            string text = this.desktopPath;
+            return text;
+        }
+
+
+    }
+}

@@ -1,0 +1,645 @@
+using OfficeOpenXml;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace LorveRen.Integrações
+{
+    public partial class FrmLevantamento_ICMSST_SpedContribuicao : Form
+    {
+        /// <summary>
+        /// Rebuilds every result list from the current inputs and then regenerates the stock
+        /// spreadsheet and the PDF. The steps run in a fixed order because each one reads what the
+        /// earlier ones filled.
+        /// </summary>
+        public void Leitura_dos_arquivos(string caminho_arquivo_reprocessar, bool auditar_lancamentos)
+        {
+            // Results from an earlier run are cleared so a reprocess does not count entries twice.
+            // The conversion list this.fea is not cleared here, so it keeps any entries it already
+            // holds.
+            this.fdi.lista_Historico_de_lancamentos_sped.Clear();
+            this.fdi.lista_RelatorioST.Clear();
+            this.fdi.lista_estoque_movimento_saida.Clear();
+            this.fdi.lista_Movimento_XML.Clear();
+            this.fdt.Clear();
+            string text = this.txt_speds_atual.Text;
+            if (Directory.Exists(text))
+            {
+                DirectoryInfo directoryInfo = new DirectoryInfo(text);
+                FileInfo[] files = directoryInfo.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
+                FileInfo[] array = files;
+                for (int i = 0; i < array.Length; i++)
+                {
+                    FileInfo fileInfo = array[i];
+                    this.ImportacaoSpedFiscal(fileInfo.FullName);
+                }
+            }
+            else if (File.Exists(text))
+            {
+                this.ImportacaoSpedFiscal(text);
+            }
+
+            // This second pass over the same files must come after the fiscal pass.
+            // ImportacaoSpedContribuicao takes unit conversion factors from this.fea, and only
+            // ImportacaoSpedFiscal fills that list. Swapping the passes would leave every factor
+            // at 1.0.
+            if (Directory.Exists(text))
+            {
+                DirectoryInfo directoryInfo2 = new DirectoryInfo(text);
+                FileInfo[] files2 = directoryInfo2.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
+                FileInfo[] array2 = files2;
+                for (int i = 0; i < array2.Length; i++)
+                {
+                    FileInfo fileInfo2 = array2[i];
+                    this.ImportacaoSpedContribuicao(fileInfo2.FullName, coi.cpt.aN());
+                }
+            }
+            else if (File.Exists(text))
+            {
+                this.ImportacaoSpedContribuicao(text, coi.cpt.aN());
+            }
+
+            string text2 = this.feo.Text;
+            if (Directory.Exists(text2))
+            {
+                this.LerArquivosXmlNFeModelo55(text2, false);
+            }
+
+            // Movements are stored only when at least one entry passed the filters in
+            // ImportacaoSpedContribuicao.
+            if (this.fdi.lista_Historico_de_lancamentos_sped != null && this.fdi.lista_Historico_de_lancamentos_sped.Count > 0)
+            {
+                this.fdi.InserirMovimento_Produtos_SPED(this.fdi.lista_Historico_de_lancamentos_sped);
+            }
+
+            // The audit runs after the entries are stored, so it sees this run's movements.
+            if (auditar_lancamentos)
+            {
+                this.AuditarLançamento();
+            }
+
+            // The reports come last because they read the lists built above.
+            this.ReprocessarOarquivo(caminho_arquivo_reprocessar);
+            this.Relatorio_excel_tabela_estoque();
+            this.gerarPDF();
+        }
+
+        public void listar_arquivos_sped()
+        {
+            string text = this.txt_speds_atual.Text;
+            if (Directory.Exists(text))
+            {
+                DirectoryInfo directoryInfo = new DirectoryInfo(text);
+                FileInfo[] files = directoryInfo.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
+                FileInfo[] array = files;
+                for (int i = 0; i < array.Length; i++)
+                {
+                    FileInfo fileInfo = array[i];
+                    this.lerSped(fileInfo.FullName);
+                }
+            }
+            else if (File.Exists(text))
+            {
+                this.lerSped(text);
+            }
+        }
+
+        /// <summary>
+        /// Reads only the first line that has at least four '|' fields. If that line is the header
+        /// record, its period, CNPJ and path are added to lista_lista_de_arquivos_sped; either way
+        /// the loop then stops. A parse error skips the file silently.
+        /// </summary>
+        public void lerSped(string caminho)
+        {
+            if (File.Exists(caminho))
+            {
+                try
+                {
+                    using (StreamReader streamReader = new StreamReader(caminho, System.Text.Encoding.Default))
+                    {
+                        string text;
+                        while ((text = streamReader.ReadLine()) != null)
+                        {
+                            string[] array = text.Split(new char[]
+                            {
+                                '|'
+                            });
+                            bool flag = array.Length >= 4;
+                            if (flag)
+                            {
+                                string text2 = array[1];
+                                bool flag2 = text2 == coi.cpt.dd();
+                                if (flag2)
+                                {
+                                    DateTime datainicial = DateTime.ParseExact(array[6], coi.cpt.Fs(), null);
+                                    DateTime datafinal = DateTime.ParseExact(array[7], coi.cpt.Fs(), null);
+                                    W_classes.Acesso_dados.lista_de_arquivos_sped lista_de_arquivos_sped = new W_classes.Acesso_dados.lista_de_arquivos_sped();
+                                    lista_de_arquivos_sped.datainicial = datainicial;
+                                    lista_de_arquivos_sped.datafinal = datafinal;
+                                    lista_de_arquivos_sped.cnpj = array[9];
+                                    lista_de_arquivos_sped.caminho = caminho;
+                                    this.fdi.lista_lista_de_arquivos_sped.Add(lista_de_arquivos_sped);
+                                }
+                                // Nothing after the first field-bearing line is read, so a file
+                                // whose header is not first is never listed.
+                                break;
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// First pass over a bookkeeping file. It builds one registro_0220 per product record,
+        /// keyed by product code and the period taken from the header. Later conversion and item
+        /// records update those entries.
+        /// </summary>
+        public void ImportacaoSpedFiscal(string caminho)
+        {
+            string path = caminho;
+            if (File.Exists(path))
+            {
+                try
+                {
+                    using (StreamReader streamReader = new StreamReader(caminho, System.Text.Encoding.Default))
+                    {
+                        string text;
+                        string text2 = coi.cpt.E();
+                        string text3 = coi.cpt.E();
+                        string text4 = coi.cpt.E();
+                        // Stays at the current time until the header is read, so records that come
+                        // before a header get keyed to "now".
+                        DateTime dateTime = DateTime.Now;
+                        while ((text = streamReader.ReadLine()) != null)
+                        {
+                            string[] array = text.Split(new char[]
+                            {
+                                '|'
+                            });
+                            bool flag = array.Length >= 4;
+                            if (flag)
+                            {
+                                string text5 = array[1];
+                                bool flag2 = text5 == coi.cpt.dd();
+                                if (flag2)
+                                {
+                                    try
+                                    {
+                                        dateTime = DateTime.ParseExact(array[5], coi.cpt.Fs(), null);
+                                        text2 = array[6];
+                                        text3 = array[7];
+                                        // Files whose period is on or before this fixed cutoff are
+                                        // dropped entirely; the method returns before any record
+                                        // is added. If the header date cannot be parsed, the break
+                                        // stops reading the file, and records already added stay
+                                        // in the list.
+                                        bool flag3 = dateTime <= new DateTime(2019, 5, 1);
+                                        if (flag3)
+                                        {
+                                            return;
+                                        }
+                                    }
+                                    catch (Exception)
+                                    {
+                                        break;
+                                    }
+                                }
+
+                                bool flag4 = text5 == coi.cpt.fH();
+                                if (flag4)
+                                {
+                                    // Kept so the conversion records that follow know which
+                                    // product they belong to. A conversion record always applies
+                                    // to the most recent product record.
+                                    text4 = array[2];
+                                    FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 registro_ = new FrmLevantamento_ICMSST_SpedContribuicao.registro_0220
+                                    {
+                                        referencia = dateTime,
+                                        codigo = text4,
+                                        unidade = array[6],
+                                        fator = 1.0
+                                    };
+                                    this.fea.Add(registro_);
+                                }
+
+                                bool flag5 = text5 == coi.cpt.Css();
+                                if (flag5)
+                                {
+                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current in this.fea)
+                                    {
+                                        // Matching on both code and period keeps factors from
+                                        // different months apart when a folder holds several
+                                        // files. Only the first match is updated.
+                                        bool flag6 = current.codigo == text4 && current.referencia == dateTime;
+                                        if (flag6)
+                                        {
+                                            current.unidade = array[2];
+                                            // Parsed with the current culture; a value that cannot
+                                            // be parsed aborts the rest of the file through the
+                                            // outer catch.
+                                            current.fator = Convert.ToDouble(array[3]);
+                                            break;
+                                        }
+                                    }
+                                }
+
+                                bool flag7 = text5 == coi.cpt.fh();
+                                if (flag7)
+                                {
+                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current2 in this.fea)
+                                    {
+                                        // Records the unit used on the item line for the first
+                                        // product entry with the same code and period.
+                                        bool flag8 = current2.codigo == array[3] && current2.referencia == dateTime;
+                                        if (flag8)
+                                        {
+                                            current2.unidade_c170 = array[6];
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                            // Keeps the form responsive during long files, but it also lets UI
+                            // events run in the middle of the import.
+                            Application.DoEvents();
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    string text6 = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
+                    MessageBox.Show(text6, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
+            else
+            {
+                MessageBox.Show(coi.cpt.da() + path + coi.cpt.dJ(), coi.cpt.DO(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+        /// <summary>
+        /// Second pass. It turns each item record into a Historico_de_lancamentos_sped entry,
+        /// joined with its supplier, its product data and the conversion factor from the fiscal
+        /// pass. Only entries that pass the tax code filters are added.
+        /// </summary>
+        public void ImportacaoSpedContribuicao(string caminho, string sped_para_auditar)
+        {
+            // Supplier and product codes only have meaning inside one file, so both lookup lists
+            // are reset for every file.
+            this.fdi.lista_Bloco0150_F.Clear();
+            this.fds.Clear();
+            string path = caminho;
+            if (File.Exists(path))
+            {
+                try
+                {
+                    using (StreamReader streamReader = new StreamReader(caminho, System.Text.Encoding.Default))
+                    {
+                        string text;
+                        string text2 = coi.cpt.E();
+                        string text3 = coi.cpt.E();
+                        string text4 = coi.cpt.E();
+                        string text5 = coi.cpt.E();
+                        string text6 = coi.cpt.E();
+                        string text7 = coi.cpt.E();
+                        string text8 = coi.cpt.E();
+                        string text9 = coi.cpt.E();
+                        string text10 = coi.cpt.E();
+                        string text11 = coi.cpt.E();
+                        string text12 = coi.cpt.E();
+                        string text13 = coi.cpt.E();
+                        string text14 = coi.cpt.E();
+                        DateTime referencia = DateTime.Now;
+                        while ((text = streamReader.ReadLine()) != null)
+                        {
+                            string[] array = text.Split(new char[]
+                            {
+                                '|'
+                            });
+                            bool flag = array.Length >= 4;
+                            if (flag)
+                            {
+                                string text15 = array[1];
+                                bool flag2 = text15 == coi.cpt.dd();
+                                if (flag2)
+                                {
+                                    try
+                                    {
+                                        // The header layout in this file differs from the fiscal
+                                        // one, which is why the period and company fields are read
+                                        // at other positions. The same cutoff rule and the same
+                                        // parse-failure behaviour apply.
+                                        referencia = DateTime.ParseExact(array[7], coi.cpt.Fs(), null);
+                                        text2 = array[8];
+                                        text3 = array[9];
+                                        bool flag3 = referencia <= new DateTime(2019, 5, 1);
+                                        if (flag3)
+                                        {
+                                            return;
+                                        }
+                                    }
+                                    catch (Exception)
+                                    {
+                                        break;
+                                    }
+                                }
+
+                                bool flag4 = text15 == coi.cpt.fg();
+                                if (flag4)
+                                {
+                                    W_classes.Acesso_dados.Bloco0150_F bloco0150_ = new W_classes.Acesso_dados.Bloco0150_F();
+                                    bloco0150_.codigo_0150_F = array[2];
+                                    bloco0150_.razao_0150_F = array[3];
+                                    bloco0150_.cnpj_0150_F = array[5];
+                                    bloco0150_.inscricao_0150_F = array[7];
+                                    bloco0150_.codmunicipio_0150_F = array[8];
+                                    this.fdi.lista_Bloco0150_F.Add(bloco0150_);
+                                }
+
+                                bool flag5 = text15 == coi.cpt.fH();
+                                if (flag5)
+                                {
+                                    FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 bloco0200_ = new FrmLevantamento_ICMSST_SpedContribuicao.bloco0200
+                                    {
+                                        codigoproduto0200 = array[2],
+                                        descricaoproduto0200 = array[3],
+                                        codbarraproduto0200 = array[4],
+                                        ncmproduto0200 = array[8],
+                                        cest0200 = array[13]
+                                    };
+                                    this.fds.Add(bloco0200_);
+                                }
+
+                                // Document header fields are kept in locals because the item
+                                // records that follow carry no document data of their own. Each
+                                // item inherits the most recent document.
+                                bool flag6 = text15 == coi.cpt.dH();
+                                if (flag6)
+                                {
+                                    text12 = array[5];
+                                    text14 = array[7];
+                                    text8 = array[8];
+                                    text9 = array[9];
+                                    text13 = array[16];
+                                    text10 = array[10];
+                                    text11 = array[11];
+                                    text7 = array[6];
+                                    text6 = array[4];
+                                    text5 = coi.cpt.CP();
+                                }
+
+                                bool flag7 = text15 == coi.cpt.fh();
+                                if (flag7)
+                                {
+                                    text5 = coi.cpt.HB();
+                                    W_classes.Acesso_dados.Historico_de_lancamentos_sped historico_de_lancamentos_sped = new W_classes.Acesso_dados.Historico_de_lancamentos_sped();
+                                    historico_de_lancamentos_sped.sped_para_auditar = sped_para_auditar;
+                                    historico_de_lancamentos_sped.referencia_mes = referencia;
+                                    historico_de_lancamentos_sped.empresa = text2;
+                                    historico_de_lancamentos_sped.cnpj_declarante = text3;
+                                    historico_de_lancamentos_sped.numero = Convert.ToDouble(text8);
+                                    historico_de_lancamentos_sped.serie = text14;
+                                    historico_de_lancamentos_sped.codigo_item = array[3];
+                                    // The supplier is matched by participant code; if no code
+                                    // matches, the supplier fields stay unset.
+                                    using (List<W_classes.Acesso_dados.Bloco0150_F>.Enumerator enumerator5 = this.fdi.lista_Bloco0150_F.GetEnumerator())
+                                    {
+                                        while (enumerator5.MoveNext())
+                                        {
+                                            W_classes.Acesso_dados.Bloco0150_F current = enumerator5.Current;
+                                            bool flag8 = current.codigo_0150_F == text6;
+                                            if (flag8)
+                                            {
+                                                historico_de_lancamentos_sped.cnpj_fornecedor = current.cnpj_0150_F;
+                                                historico_de_lancamentos_sped.nome_fornecedor = current.razao_0150_F;
+                                                historico_de_lancamentos_sped.ie_fornecedor = current.inscricao_0150_F;
+                                                // The first two digits of the municipality code
+                                                // select the state.
+                                                historico_de_lancamentos_sped.ibge_fornecedor = this.fdk.ufestado(current.codmunicipio_0150_F.Substring(0, 2));
+                                                // The nullable result is read with .Value, so a code
+                                                // that A does not resolve throws. That aborts the
+                                                // file through the outer catch.
+                                                A.G.cos? cos = this.fdl.A(current.codmunicipio_0150_F);
+                                                historico_de_lancamentos_sped.cidade = cos.Value.A();
+                                                break;
+                                            }
+                                        }
+                                    }
+
+                                    // A document date of six characters or fewer is treated as
+                                    // absent, and the file period is used instead.
+                                    bool flag9 = text11.Length > 6;
+                                    if (flag9)
+                                    {
+                                        historico_de_lancamentos_sped.data_entrada = DateTime.ParseExact(text11, coi.cpt.Fs(), null);
+                                    }
+                                    else
+                                    {
+                                        historico_de_lancamentos_sped.data_entrada = referencia;
+                                    }
+
+                                    historico_de_lancamentos_sped.chave = text9;
+                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 current2 in this.fds)
+                                    {
+                                        bool flag11 = current2.codigoproduto0200 == array[3];
+                                        if (flag11)
+                                        {
+                                            historico_de_lancamentos_sped.descricao = current2.descricaoproduto0200;
+                                            historico_de_lancamentos_sped.ncm = current2.ncmproduto0200;
+                                            historico_de_lancamentos_sped.cest = current2.cest0200;
+                                            historico_de_lancamentos_sped.codigo_barra = current2.codbarraproduto0200;
+                                            break;
+                                        }
+                                    }
+                                    historico_de_lancamentos_sped.cst = array[10];
+                                    historico_de_lancamentos_sped.cfop = array[11];
+                                    historico_de_lancamentos_sped.valor = Convert.ToDouble(array[7]);
+                                    historico_de_lancamentos_sped.unidade = array[6];
+                                    double num = 1.0;
+                                    // The conversion factor is applied only when the document key
+                                    // does not contain the audited CNPJ. The company's own
+                                    // documents keep a factor of 1.0.
+                                    bool flag12 = !text9.Contains(this.Cnpj_auditoria);
+                                    if (flag12)
+                                    {
+                                        foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current3 in this.fea)
+                                        {
+                                            bool flag13 = current3.codigo == historico_de_lancamentos_sped.codigo_item && current3.referencia == referencia;
+                                            if (flag13)
+                                            {
+                                                num = current3.fator;
+                                                historico_de_lancamentos_sped.fator_0220 = num;
+                                                break;
+                                            }
+                                        }
+                                    }
+                                    historico_de_lancamentos_sped.Quantidade_do_item = Convert.ToDouble(array[5]);
+                                    historico_de_lancamentos_sped.quantidade = 1.0;
+                                    try
+                                    {
+                                        // Converts the item quantity into the inventory unit. For
+                                        // example, 10 on the item line with a factor of 12 gives
+                                        // 120.
+                                        historico_de_lancamentos_sped.quantidade = Convert.ToDouble(array[5]) * num;
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                    historico_de_lancamentos_sped.sped_UNID = array[6];
+                                    historico_de_lancamentos_sped.sped_VL_ITEM = array[7];
+                                    historico_de_lancamentos_sped.sped_VL_BC_ICMS = array[13];
+                                    historico_de_lancamentos_sped.sped_VL_BC_PIS = array[26];
+                                    historico_de_lancamentos_sped.valor_icms = 0.0;
+                                    // ICMS defaults to 0 when the field is empty. Otherwise the
+                                    // separator is replaced before conversion so the current
+                                    // culture can parse it.
+                                    bool flag14 = array[15] != coi.cpt.E();
+                                    if (flag14)
+                                    {
+                                        historico_de_lancamentos_sped.valor_icms = Convert.ToDouble(array[15].Replace(coi.cpt.aA(), coi.cpt.Dx()));
+                                    }
+                                    historico_de_lancamentos_sped.aliquota = array[14];
+                                    // Only items with this PIS/COFINS CST are considered for the
+                                    // list at all.
+                                    bool flag15 = array[25] == coi.cpt.dK();
+                                    if (flag15)
+                                    {
+                                        historico_de_lancamentos_sped.cst_pis_cofins = array[25];
+                                        historico_de_lancamentos_sped.credito_pis = Convert.ToDouble(array[30].Replace(coi.cpt.aA(), coi.cpt.Dx()));
+                                        historico_de_lancamentos_sped.credito_cofins = Convert.ToDouble(array[36].Replace(coi.cpt.aA(), coi.cpt.Dx()));
+                                        // Items with CFOPs in this first group are always added.
+                                        bool flag16 = historico_de_lancamentos_sped.cfop == coi.cpt.gw() || historico_de_lancamentos_sped.cfop == coi.cpt.gx() || historico_de_lancamentos_sped.cfop == coi.cpt.CyZ() || historico_de_lancamentos_sped.cfop == coi.cpt.CyO();
+                                        if (flag16)
+                                        {
+                                            this.fdi.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
+                                        }
+
+                                        // Items with CFOPs in this second group are added only
+                                        // when field 9 of the item record has the expected value.
+                                        bool flag17 = historico_de_lancamentos_sped.cfop == coi.cpt.Cyl() || historico_de_lancamentos_sped.cfop == coi.cpt.Cyp() || historico_de_lancamentos_sped.cfop == coi.cpt.CsW() || historico_de_lancamentos_sped.cfop == coi.cpt.Csw();
+                                        if (flag17)
+                                        {
+                                            bool flag18 = array[9] == coi.cpt.jM();
+                                            if (flag18)
+                                            {
+                                                this.fdi.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            Application.DoEvents();
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    string text16 = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
+                    MessageBox.Show(text16, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
+            else
+            {
+                MessageBox.Show(coi.cpt.da() + path + coi.cpt.dJ(), coi.cpt.DO(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
+        /// <summary>
+        /// Loads the tax payment spreadsheet into this.fdu, one object per used row of the first
+        /// worksheet, header rows included. Any failure leaves the list empty or partly filled
+        /// without notice.
+        /// </summary>
+        private void CarregarPlanilhaRecolhimentoICMSR()
+        {
+            try
+            {
+                this.fdu.Clear();
+                string text = this.fey.Text;
+                bool flag = File.Exists(text);
+                if (flag)
+                {
+                    string text2 = Path.GetExtension(text);
+                    // The extension check is case-sensitive, so a file whose extension is in upper
+                    // case is ignored.
+                    bool flag2 = text2 == coi.cpt.DV() || text2 == coi.cpt.aR() || text2 == coi.cpt.dF();
+                    if (flag2)
+                    {
+                        byte[] buffer = File.ReadAllBytes(text);
+                        using (MemoryStream memoryStream = new MemoryStream(buffer))
+                        {
+                            using (ExcelPackage excelPackage = new ExcelPackage(memoryStream))
+                            {
+                                // EPPlus numbers worksheets from 1 here, so this is the first
+                                // sheet. An empty sheet has a null Dimension, and the outer catch
+                                // then ends the load.
+                                ExcelWorksheet excelWorksheet = excelPackage.Workbook.Worksheets[1];
+                                int dimension = excelWorksheet.Dimension.Rows;
+                                for (int i = 1; i <= dimension; i++)
+                                {
+                                    Recolhimento_planilha_ICMSR recolhimento_planilha_ICMSR = new Recolhimento_planilha_ICMSR();
+                                    // Only columns 2, 8, 10, 11, 12 and 16 are used.
+                                    for (int j = 1; j <= 17; j++)
+                                    {
+                                        // Each cell is handled on its own, so a text or blank cell
+                                        // in a numeric column leaves that field at its default
+                                        // while the row is still added.
+                                        try
+                                        {
+                                            string text3 = excelWorksheet.Cells[i, j].Text;
+                                            bool flag3 = j == 2;
+                                            if (flag3)
+                                            {
+                                                recolhimento_planilha_ICMSR.numero = text3;
+                                            }
+
+                                            bool flag4 = j == 8;
+                                            if (flag4)
+                                            {
+                                                recolhimento_planilha_ICMSR.descricao_produto = text3;
+                                            }
+
+                                            bool flag5 = j == 10;
+                                            if (flag5)
+                                            {
+                                                recolhimento_planilha_ICMSR.valor = Convert.ToDouble(text3);
+                                            }
+
+                                            bool flag6 = j == 11;
+                                            if (flag6)
+                                            {
+                                                recolhimento_planilha_ICMSR.basecalculo = Convert.ToDouble(text3);
+                                            }
+
+                                            bool flag7 = j == 12;
+                                            if (flag7)
+                                            {
+                                                recolhimento_planilha_ICMSR.aliquota = text3;
+                                            }
+
+                                            bool flag8 = j == 16;
+                                            if (flag8)
+                                            {
+                                                recolhimento_planilha_ICMSR.valorICMSSR = Convert.ToDouble(text3);
+                                            }
+                                        }
+                                        catch (Exception)
+                                        {
+                                        }
+                                    }
+                                    this.fdu.Add(recolhimento_planilha_ICMSR);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

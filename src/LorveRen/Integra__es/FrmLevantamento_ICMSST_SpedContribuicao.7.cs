@@ -1,0 +1,434 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using OfficeOpenXml;
+using System.Collections.Generic;
+using OfficeOpenXml.Style;
+
+namespace LorveRen.Integrações
+{
+    public partial class FrmLevantamento_ICMSST_SpedContribuicao : Form
+    {
+        #region variaveis
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmLevantamento_ICMSST_SpedContribuicao));
+            this.txtRazaoSocial = new System.Windows.Forms.TextBox();
+            this.fek = new System.Windows.Forms.Label();
+            this.txt_cod_cliente = new System.Windows.Forms.TextBox();
+            this.fel = new System.Windows.Forms.Button();
+            this.txt_speds_atual = new System.Windows.Forms.TextBox();
+            this.fem = new System.Windows.Forms.Label();
+            this.fen = new System.Windows.Forms.Label();
+            this.feo = new System.Windows.Forms.TextBox();
+            this.fep = new System.Windows.Forms.ToolStrip();
+            this.feq = new System.Windows.Forms.ToolStripButton();
+            this.fer = new System.Windows.Forms.ToolStrip();
+            this.fes = new System.Windows.Forms.ToolStripButton();
+            this.fet = new System.Windows.Forms.OpenFileDialog();
+            this.feu = new System.Windows.Forms.OpenFileDialog();
+            this.fev = new System.Windows.Forms.FolderBrowserDialog();
+            this.few = new System.Windows.Forms.FolderBrowserDialog();
+            this.fex = new System.Windows.Forms.Label();
+            this.fey = new System.Windows.Forms.TextBox();
+            this.fez = new System.Windows.Forms.ToolStrip();
+            this.ffa = new System.Windows.Forms.ToolStripButton();
+            this.ffb = new System.Windows.Forms.OpenFileDialog();
+            this.fep.SuspendLayout();
+            this.fer.SuspendLayout();
+            this.fez.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // txtRazaoSocial
+            // 
+            this.txtRazaoSocial.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.txtRazaoSocial.Location = new System.Drawing.Point(207, 25);
+            this.txtRazaoSocial.Name = "txtRazaoSocial";
+            this.txtRazaoSocial.Size = new System.Drawing.Size(418, 20);
+            this.txtRazaoSocial.TabIndex = 197;
+            // 
+            // lblRazaoSocial
+            // 
+            this.fek.AutoSize = true;
+            this.fek.Location = new System.Drawing.Point(101, 25);
+            this.fek.Name = "lblRazaoSocial";
+            this.fek.Size = new System.Drawing.Size(43, 13);
+            this.fek.TabIndex = 196;
+            this.fek.Text = "Cliente:";
+            // 
+            // txt_cod_cliente
+            // 
+            this.txt_cod_cliente.Location = new System.Drawing.Point(150, 25);
+            this.txt_cod_cliente.Name = "txt_cod_cliente";
+            this.txt_cod_cliente.Size = new System.Drawing.Size(49, 20);
+            this.txt_cod_cliente.TabIndex = 195;
+            this.txt_cod_cliente.TextChanged += new System.EventHandler(this.txt_cod_cliente_TextChanged);
+            // 
+            // btnIniciar_SPED_INFORMA_ICMS
+            // 
+            this.fel.Enabled = false;
+            this.fel.Location = new System.Drawing.Point(302, 209);
+            this.fel.Margin = new System.Windows.Forms.Padding(4);
+            this.fel.Name = "btnIniciar_SPED_INFORMA_ICMS";
+            this.fel.Size = new System.Drawing.Size(84, 28);
+            this.fel.TabIndex = 194;
+            this.fel.Text = "Iniciar";
+            this.fel.UseVisualStyleBackColor = true;
+            this.fel.Click += new System.EventHandler(this.btnIniciar_SPED_INFORMA_ICMS_Click);
+            // 
+            // txt_speds_atual
+            // 
+            this.txt_speds_atual.Location = new System.Drawing.Point(207, 62);
+            this.txt_speds_atual.Margin = new System.Windows.Forms.Padding(4);
+            this.txt_speds_atual.Name = "txt_speds_atual";
+            this.txt_speds_atual.Size = new System.Drawing.Size(418, 20);
+            this.txt_speds_atual.TabIndex = 201;
+            // 
+            // lblSpeds
+            // 
+            this.fem.AutoSize = true;
+            this.fem.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.fem.Location = new System.Drawing.Point(87, 63);
+            this.fem.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.fem.Name = "lblSpeds";
+            this.fem.Size = new System.Drawing.Size(112, 15);
+            this.fem.TabIndex = 200;
+            this.fem.Text = "Sped Contribuição PIS:";
+            // 
+            // label1
+            // 
+            this.fen.AutoSize = true;
+            this.fen.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.fen.Location = new System.Drawing.Point(115, 106);
+            this.fen.Name = "label1";
+            this.fen.Size = new System.Drawing.Size(84, 15);
+            this.fen.TabIndex = 198;
+            this.fen.Text = "Sped Contribuição COFINS:";
+            // 
+            // txt_speds_Saida
+            // 
+            this.feo.Location = new System.Drawing.Point(207, 105);
+            this.feo.Name = "txt_speds_Saida";
+            this.feo.Size = new System.Drawing.Size(418, 20);
+            this.feo.TabIndex = 199;
+            // 
+            // toolStrip8
+            // 
+            this.fep.Dock = System.Windows.Forms.DockStyle.None;
+            this.fep.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.fep.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.feq});
+            this.fep.Location = new System.Drawing.Point(629, 62);
+            this.fep.Name = "toolStrip8";
+            this.fep.Size = new System.Drawing.Size(26, 25);
+            this.fep.TabIndex = 202;
+            this.fep.Text = "toolStrip8";
+            // 
+            // toolStripButton_Atualiza_Speds
+            // 
+            this.feq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.feq.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_Atualiza_Speds.Image")));
+            this.feq.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.feq.Name = "toolStripButton_Atualiza_Speds";
+            this.feq.Size = new System.Drawing.Size(23, 22);
+            this.feq.Click += new System.EventHandler(this.toolStripButton_Atualiza_Speds_Click);
+            // 
+            // toolStrip7
+            // 
+            this.fer.Dock = System.Windows.Forms.DockStyle.None;
+            this.fer.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.fer.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fes});
+            this.fer.Location = new System.Drawing.Point(629, 106);
+            this.fer.Name = "toolStrip7";
+            this.fer.Size = new System.Drawing.Size(26, 25);
+            this.fer.TabIndex = 203;
+            this.fer.Text = "toolStrip7";
+            // 
+            // toolStripButton_sped_saida
+            // 
+            this.fes.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.fes.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_sped_saida.Image")));
+            this.fes.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.fes.Name = "toolStripButton_sped_saida";
+            this.fes.Size = new System.Drawing.Size(23, 22);
+            this.fes.Click += new System.EventHandler(this.toolStripButton_sped_saida_Click);
+            // 
+            // openFileDialog_abrir_sped_atual
+            // 
+            this.fet.FileName = "<Arquivo>";
+            // 
+            // openFileDialog_Escolher_SPED
+            // 
+            this.feu.FileName = "<Arquivo>";
+            // 
+            // txt_Ncm_para_trocar
+            // 
+            this.fex.AutoSize = true;
+            this.fex.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.fex.Location = new System.Drawing.Point(105, 151);
+            this.fex.Name = "txt_Ncm_para_trocar";
+            this.fex.Size = new System.Drawing.Size(94, 15);
+            this.fex.TabIndex = 204;
+            this.fex.Text = "Sped Informa ICMS:";
+            // 
+            // txt_Ncm_para_trocar_C170
+            // 
+            this.fey.Location = new System.Drawing.Point(207, 150);
+            this.fey.Name = "txt_Ncm_para_trocar_C170";
+            this.fey.Size = new System.Drawing.Size(418, 20);
+            this.fey.TabIndex = 205;
+            // 
+            // toolStrip10
+            // 
+            this.fez.Dock = System.Windows.Forms.DockStyle.None;
+            this.fez.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.fez.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ffa});
+            this.fez.Location = new System.Drawing.Point(629, 150);
+            this.fez.Name = "toolStrip10";
+            this.fez.Size = new System.Drawing.Size(26, 25);
+            this.fez.TabIndex = 206;
+            this.fez.Text = "toolStrip10";
+            // 
+            // toolStripButton_ajustar_c170
+            // 
+            this.ffa.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.ffa.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_ajustar_c170.Image")));
+            this.ffa.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.ffa.Name = "toolStripButton_ajustar_c170";
+            this.ffa.Size = new System.Drawing.Size(23, 22);
+            this.ffa.Click += new System.EventHandler(this.toolStripButton_ajustar_xml_Click);
+            // 
+            // openFileDialog_PIS
+            // 
+            this.ffb.FileName = "<Arquivo>";
+            // 
+            // FrmLevantamento_ICMSST_SpedContribuicao
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(669, 269);
+            this.Controls.Add(this.fez);
+            this.Controls.Add(this.fex);
+            this.Controls.Add(this.fey);
+            this.Controls.Add(this.fer);
+            this.Controls.Add(this.fep);
+            this.Controls.Add(this.txt_speds_atual);
+            this.Controls.Add(this.fem);
+            this.Controls.Add(this.fen);
+            this.Controls.Add(this.feo);
+            this.Controls.Add(this.txtRazaoSocial);
+            this.Controls.Add(this.fek);
+            this.Controls.Add(this.txt_cod_cliente);
+            this.Controls.Add(this.fel);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "FrmLevantamento_ICMSST_SpedContribuicao";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Xml X Sped Contribuições";
+            this.Load += new System.EventHandler(this.FrmLevantamento_ICMSST_SpedContribuicao_Load);
+            this.fep.ResumeLayout(false);
+            this.fep.PerformLayout();
+            this.fer.ResumeLayout(false);
+            this.fer.PerformLayout();
+            this.fez.ResumeLayout(false);
+            this.fez.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+        #endregion
+
+        /// <summary>
+        /// Holds the state of one report: the open document, the current page and its graphics, the
+        /// vertical cursor and the fonts. It is a mutable struct, so it must be passed by ref. A
+        /// copy would keep its own cursor and page number, and later pages would overlap or repeat
+        /// numbers.
+        /// </summary>
+        private struct Pagina_relatorio
+        {
+            public PdfSharp.Pdf.PdfDocument Documento;
+            public PdfSharp.Pdf.PdfPage Despesa_Aluguel;
+            public PdfSharp.Drawing.XGraphics Despesa_Aluguel_graphics;
+            public double posicao_e;
+            /// <summary>
+            /// Top margin. Every new page resets the cursor posicao_e to this value.
+            /// </summary>
+            public double y2;
+            public double altura_pagina;
+            public double x2;
+            /// <summary>
+            /// Incremented before the header is drawn, so it must start at 0 for the first page to
+            /// show "Pág. 1".
+            /// </summary>
+            public int pag_num;
+            public PdfSharp.Drawing.XFont Titulo_Item;
+            public string Nome_da_empresa;
+            public PdfSharp.Drawing.XFont Documento_Titulo;
+            public string Cnpj_da_empresa;
+            public PdfSharp.Drawing.XFont Titulo_Item_Fonte;
+            public PdfSharp.Drawing.XFont Rodape_Fonte;
+        }
+
+        /// <summary>
+        /// Starts a new A4 page and draws its header, leaving posicao_e just below the column
+        /// headings. This replaces the page and graphics in d, so call Rodape_pagina for the
+        /// previous page before calling this again. Otherwise that footer lands on the new page.
+        /// </summary>
+        private void PegaImagemPersonalizada(ref Pagina_relatorio d)
+        {
+            d.Despesa_Aluguel = d.Documento.AddPage();
+            d.Despesa_Aluguel.Size = PdfSharp.PageSize.A4;
+            d.Despesa_Aluguel_graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(d.Despesa_Aluguel);
+
+            // The header adds 30 + 45 + 8 + 25 + 15 = 123 points, so body rows start at y2 + 123.
+            d.posicao_e = d.y2;
+            d.pag_num++;
+            var borderPen = PdfSharp.Drawing.XPens.Black;
+            // The border is offset 12 left and 15 up from the margin point, so it frames the title
+            // drawn at y2.
+            d.Despesa_Aluguel_graphics.DrawRectangle(borderPen, d.x2 - 12, d.y2 - 15, 550, 800);
+
+            string titulo = "Conferência de SPEDs Pis/Cofins X Mastersaf";
+
+            PdfSharp.Drawing.XSize tamanhoTitulo = d.Despesa_Aluguel_graphics.MeasureString(titulo, d.Titulo_Item);
+            // Centres the title on the actual page width. For example, a 595-point A4 width and a
+            // 195-point title give x = 200.
+            double posicaoTitulo = ((double)d.Despesa_Aluguel.Width - tamanhoTitulo.Width) / 2;
+
+            d.Despesa_Aluguel_graphics.DrawString(titulo, d.Titulo_Item, PdfSharp.Drawing.XBrushes.Black, posicaoTitulo, d.posicao_e);
+            d.posicao_e += 30;
+
+            d.Despesa_Aluguel_graphics.DrawString("Cliente: " + d.Nome_da_empresa, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawString("CNPJ: " + d.Cnpj_da_empresa, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 200, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawString("Período: ", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 230, d.posicao_e + 15);
+            // The period text comes from a form-level field, not from d. It must be set before the
+            // first page is created.
+            d.Despesa_Aluguel_graphics.DrawString(periodo, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 200, d.posicao_e + 30);
+            d.posicao_e += 45;
+
+            // These rules use fixed x positions 28 to 578 rather than x2. Moving x2 shifts the
+            // text but not the lines.
+            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e, 578, d.posicao_e);
+            d.posicao_e += 8;
+
+            d.Despesa_Aluguel_graphics.DrawString("Notas a lançar (Mastersaf)", d.Titulo_Item_Fonte, PdfSharp.Drawing.XBrushes.Black, d.x2, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e + 10, 578, d.posicao_e + 10);
+            d.posicao_e += 25;
+
+            // Desenhar os títulos das colunas
+            d.Despesa_Aluguel_graphics.DrawString("Nº", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 30, d.posicao_e);
+            // Column x positions are fixed. Body rows must use the same offsets to stay aligned
+            // with these headings.
+            d.Despesa_Aluguel_graphics.DrawString("Data", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 60, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawString("Chave Eletrônica", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 380, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawString("UF", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 430, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawString("Mod", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 480, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawString("Situação", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 530, d.posicao_e);
+            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e + 5, 578, d.posicao_e + 5);
+
+            // Leaves 15 points under the heading rule before the first data row.
+            d.posicao_e += 15;
+        }
+
+        /// <summary>
+        /// Draws the footer on whichever page d currently holds, using its current page number.
+        /// </summary>
+        private void Rodape_pagina(ref Pagina_relatorio d)
+        {
+            // The footer sits 40 points above altura_pagina, with its rule 10 points higher. Body
+            // rows must stop above altura_pagina - 50 to avoid overlap.
+            double posicaoY = d.altura_pagina - 40;
+
+            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, posicaoY - 10, 578, posicaoY - 10);
+
+            // Escrever "TORTATIX" à esquerda
+            d.Despesa_Aluguel_graphics.DrawString("TORTATIX", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, d.x2, posicaoY);
+
+            // The page number is placed 100 points from the right edge and the timestamp 180
+            // points from it. The timestamp is drawn at each footer, so pages can show different
+            // times.
+            d.Despesa_Aluguel_graphics.DrawString($"Pág. {d.pag_num}", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, (double)d.Despesa_Aluguel.Width - 100, posicaoY);
+
+            // Escrever a data e hora na página começando do final
+            string dataHora = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+            d.Despesa_Aluguel_graphics.DrawString(dataHora, d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, (double)d.Despesa_Aluguel.Width - 180, posicaoY);
+        }
+        #region "Estrutura dos arrays"
+
+        public class bloco0200
+        {
+            public string codigoproduto0200 { get; set; }
+            public string descricaoproduto0200 { get; set; }
+            public string codbarraproduto0200 { get; set; }
+            public string ncmproduto0200 { get; set; }
+            public string cest0200 { get; set; }
+        }
+        public class Xmlfaltante
+        {
+            public double Numero { get; set; }
+            public DateTime Ent_Sai { get; set; }
+            public string Chave_NFe { get; set; }     
+            public string Modelo { get; set; }
+        }
+        public class Recolhimento_planilha_ICMSR
+        {
+            public string numero { get; set; }
+            public string descricao_produto { get; set; }
+            public double valor { get; set; }
+            public double basecalculo { get; set; }
+            public string aliquota { get; set; }
+            public double valorICMSSR { get; set; }       
+        }
+
+        public class Similirialidade
+        {
+            public string nItem { get; set; }
+            public string codigo_xml { get; set; }
+            public string descricao_xml { get; set; }
+            public string codigo_sped { get; set; }
+            public string descricao_sped { get; set; }
+            public double percentual { get; set; }
+            public double codigo_teste { get; set; }
+        }
+        public class Similirialidade_codigos_ja_utilizados
+        {
+            public string codigo { get; set; }
+            public double chave { get; set; }
+        }
+        public class Novo_sped_contribuicao
+        {
+            public string chave { get; set; }
+            public string linha { get; set; }
+        }
+        public class sped_contribuicao
+        {
+            public string chave { get; set; }
+            public string linha { get; set; }        
+        }
+        public class valorbasepiscofins
+        {
+            public double valor { get; set; }
+            public string cst { get; set; }
+        }
+
+        public class registro_0220
+        {
+            public DateTime referencia { get; set; }
+            public string codigo { get; set; }
+            public string unidade { get; set; }
+            public double fator { get; set; }
+            public string unidade_c170 { get; set; }
+        }
+
+        public class sped
+        {
+            public string linha { get; set; }
+        }
+
+
+        #endregion
+
+    }
+}
