@@ -4,7 +4,7 @@ namespace App.Resources;
 
 internal partial class CodeTable
 {
-    private string[,] mappingTable;
+    private string[,] mappingTable = new string[0, 2];
 
     public string LookupCode(string m)
     {

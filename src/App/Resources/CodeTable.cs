@@ -4,7 +4,7 @@ namespace App.Resources
 {
     internal partial class CodeTable
     {
-        private Dictionary<string, CodePair> entries;
+        private Dictionary<string, CodePair> entries = new Dictionary<string, CodePair>();
 
         /// <summary>
         /// Returns null for an unknown key; a null key throws instead.

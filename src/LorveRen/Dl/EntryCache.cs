@@ -1,3 +1,4 @@
+using cos = App.Resources.CodeTable.CodePair;
 using System.Collections.Generic;
 
 namespace LorveRen.Dl
@@ -8,7 +9,7 @@ namespace LorveRen.Dl
         /// Keyed by the text key; one record per key, lookups use the dictionary's default string
         /// comparison.
         /// </summary>
-        private Dictionary<string, cos> entries;
+        private Dictionary<string, cos> entries = new Dictionary<string, cos>();
 
         /// <summary>
         /// Returns null for an unknown key instead of throwing.
