@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using OfficeOpenXml;
-using LorveRen.W_classes.minhareceita;
+using static LorveRen.W_classes.minhareceita;
 
 namespace LorveRen
 {
@@ -17,7 +17,7 @@ namespace LorveRen
         W_classes.Acesso_dados via_consulta = new W_classes.Acesso_dados();
         public bool achou = false;
         
-        public string local = Textos.Vazio;
+        public string local = Textos.Vazio();
         //Essa matriz mostra o conteudo que vai esta no cabeçalho da planilha excel e a quantiadade de pixels das colunas
         private void tool_consulta_Click(object sender, EventArgs e)
         {
@@ -51,8 +51,8 @@ namespace LorveRen
 
         private void FrmCadastro_de_empresas_Load(object sender, EventArgs e)
         {
-            Configuracao.Diretorio diretorio = new Configuracao.Diretorio();
-            local = diretorio.ObterCaminho();
+            App.Resources.WorkspaceInitializer diretorio = new App.Resources.WorkspaceInitializer();
+            local = diretorio.ResolveDataPath();
 
             string resultado = via_consulta.EncryptString(Textos.TextoTeste);
             if(resultado == Textos.TextoTeste) 
@@ -88,7 +88,7 @@ namespace LorveRen
 
         public void ConsultarReceitaFederal()
         {
-            string cpf_cnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio).Replace(Textos.SeparadorCnpj2, Textos.Vazio).Replace(Textos.SeparadorCnpj3, Textos.Vazio);
+            string cpf_cnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio()).Replace(Textos.SeparadorCnpj2, Textos.Vazio()).Replace(Textos.SeparadorCnpj3, Textos.Vazio());
 
             if (cpf_cnpj.Length == 14)
             {
@@ -101,10 +101,10 @@ namespace LorveRen
 
                     
                     DateTime Instancia1 = DateTime.Parse(response.DataInicioAtividade.ToString());
-                    string data_de_abertura = Instancia1.ToString(Textos.FormatoData);
+                    string data_de_abertura = Instancia1.ToString(Textos.FormatoData());
                     
                     DateTime Instancia2 = DateTime.Parse(response.DataSituacaoCadastral.ToString());
-                    string data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData);
+                    string data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData());
 
                     txt_nome_empresarial.Text = via_consulta.EncryptString(response.RazaoSocial);
                     txt_cep.Text = via_consulta.EncryptString(response.Cep);
@@ -152,14 +152,14 @@ namespace LorveRen
                 catch (Exception)
                 {
 
-                    MessageBox.Show(Textos.MensagemErroConsulta, Textos.TituloAviso);
+                    MessageBox.Show(Textos.MensagemErroConsulta, Textos.TituloAviso());
                 }
 
 
             }
             else
             {
-                MessageBox.Show(Textos.MensagemCnpjInvalido, Textos.TituloAviso);
+                MessageBox.Show(Textos.MensagemCnpjInvalido, Textos.TituloAviso());
             }
         }
 
@@ -186,32 +186,32 @@ namespace LorveRen
             string resultado = via_consulta.EncryptString(Textos.TextoTeste);
             if (resultado == Textos.TextoTeste)
             {
-                string Cnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio).Replace(Textos.SeparadorCnpj2, Textos.Vazio).Replace(Textos.SeparadorCnpj3, Textos.Vazio);
+                string Cnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio()).Replace(Textos.SeparadorCnpj2, Textos.Vazio()).Replace(Textos.SeparadorCnpj3, Textos.Vazio());
 
                 if (Cnpj.Length == 14)
                 {
                     if (!ConsultarJaCadastrado(Cnpj))
                     {
                         InserirCliente();
-                        MessageBox.Show(Textos.MensagemCadastrado, Textos.TituloAviso);
+                        MessageBox.Show(Textos.MensagemCadastrado, Textos.TituloAviso());
                     }
                     else
                     {
                         AtualizarCliente();
-                        MessageBox.Show(Textos.MensagemAtualizado, Textos.TituloAviso);
+                        MessageBox.Show(Textos.MensagemAtualizado, Textos.TituloAviso());
                     }
 
                 }
                 else
                 {
-                    MessageBox.Show(Textos.MensagemCnpjInvalido, Textos.TituloAviso);
+                    MessageBox.Show(Textos.MensagemCnpjInvalido, Textos.TituloAviso());
                 }
             }
         }
 
         public void ImportarLista(string codigo, string cnpj, string ie)
         {
-            cnpj = cnpj.Replace(Textos.SeparadorCnpj1, Textos.Vazio).Replace(Textos.SeparadorCnpj2, Textos.Vazio).Replace(Textos.SeparadorCnpj3, Textos.Vazio);
+            cnpj = cnpj.Replace(Textos.SeparadorCnpj1, Textos.Vazio()).Replace(Textos.SeparadorCnpj2, Textos.Vazio()).Replace(Textos.SeparadorCnpj3, Textos.Vazio());
 
             if (cnpj.Length == 14)
             {
@@ -225,23 +225,23 @@ namespace LorveRen
 
 
                     DateTime Instancia1 = DateTime.Parse(response.DataInicioAtividade.ToString());
-                    string data_de_abertura = Instancia1.ToString(Textos.FormatoData);
+                    string data_de_abertura = Instancia1.ToString(Textos.FormatoData());
 
-                    string data_situacao_cadastral = Textos.Vazio;
+                    string data_situacao_cadastral = Textos.Vazio();
 
-                    if (response.DataSituacaoCadastral != Textos.DataSituacaoInvalida && response.DataSituacaoCadastral != Textos.Vazio)
+                    if (response.DataSituacaoCadastral != Textos.DataSituacaoInvalida && response.DataSituacaoCadastral != Textos.Vazio())
                     {
                         try
                         {
                             DateTime Instancia2 = DateTime.Parse(response.DataSituacaoCadastral);
-                            data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData);
+                            data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData());
                         }
                         catch (Exception)
                         {
 
                         }
                     }
-                    string atividades_secu = Textos.Vazio;
+                    string atividades_secu = Textos.Vazio();
 
                     foreach (var item in response.CnaesSecundarios)
                     {
@@ -252,7 +252,7 @@ namespace LorveRen
 
                         if (atividades_secu.Contains(Textos.MarcadorAtividadeVazia))
                         {
-                            atividades_secu = Textos.Vazio;
+                            atividades_secu = Textos.Vazio();
                         }
                     }
 
@@ -260,10 +260,10 @@ namespace LorveRen
                     {
                         via_consulta.InserirEmpresa(codigo, cnpj, response.RazaoSocial, response.Cep, response.Uf, response.Logradouro,
                             response.Complemento, response.Numero, response.Bairro, response.Municipio, data_de_abertura, 
-                            response.CnaeFiscal.ToString() + Textos.SeparadorDescricao + response.CnaeFiscalDescricao, Textos.Vazio, 
+                            response.CnaeFiscal.ToString() + Textos.SeparadorDescricao + response.CnaeFiscalDescricao, Textos.Vazio(), 
                             response.DescricaoSituacaoCadastral.ToString(), 
                             data_situacao_cadastral, response.Email, response.DddTelefone1 + Textos.SeparadorTelefone + response.DddTelefone2, 
-                            Textos.Vazio, response.NaturezaJuridica, ie, atividades_secu, response.OpcaoPeloSimples, cbxApuracao.Text, cbxSeguimento.Text);
+                            Textos.Vazio(), response.NaturezaJuridica, ie, atividades_secu, response.OpcaoPeloSimples, cbxApuracao.Text, cbxSeguimento.Text);
                     }
                     else
                     {
@@ -271,27 +271,27 @@ namespace LorveRen
                             response.Complemento, response.Numero, response.Bairro, response.Municipio, data_de_abertura, 
                             response.CnaeFiscal.ToString() + Textos.SeparadorDescricao + response.CnaeFiscalDescricao, 
                             response.DescricaoSituacaoCadastral.ToString(), data_situacao_cadastral, 
-                            response.Email, response.DddTelefone1 + Textos.SeparadorTelefone + response.DddTelefone2, Textos.Vazio, response.NaturezaJuridica, ie, 
+                            response.Email, response.DddTelefone1 + Textos.SeparadorTelefone + response.DddTelefone2, Textos.Vazio(), response.NaturezaJuridica, ie, 
                             atividades_secu, response.OpcaoPeloSimples, cbxApuracao.Text, cbxSeguimento.Text);
                     }
                 }
                 catch (Exception ex)
                 {
 
-                    MessageBox.Show(Textos.MensagemErroImportacao + cnpj, Textos.TituloAviso);
+                    MessageBox.Show(Textos.MensagemErroImportacao + cnpj, Textos.TituloAviso());
                     string mensagem = Textos.MensagemErroPrefixo + ex.Message + Textos.MensagemErroPilha + ex.StackTrace;
-                    MessageBox.Show(mensagem, Textos.TituloErro, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(mensagem, Textos.TituloErro(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
 
         public void InserirCliente()
         {
-            string cpfcnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio).Replace(Textos.SeparadorCnpj2, Textos.Vazio).Replace(Textos.SeparadorCnpj3, Textos.Vazio);
+            string cpfcnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio()).Replace(Textos.SeparadorCnpj2, Textos.Vazio()).Replace(Textos.SeparadorCnpj3, Textos.Vazio());
 
             try
             {
-                string atividades_secu = Textos.Vazio;
+                string atividades_secu = Textos.Vazio();
                 
                 foreach (DataGridViewRow item in dataGridView1.Rows)
                 {
@@ -303,7 +303,7 @@ namespace LorveRen
 
                     if (atividades_secu.Contains(Textos.MarcadorAtividadeVazia))
                     {
-                        atividades_secu = Textos.Vazio;
+                        atividades_secu = Textos.Vazio();
                     }
                 }
 
@@ -318,8 +318,8 @@ namespace LorveRen
                 {
                     via_consulta.InserirEmpresa(txtCodigoDeCliente.Text, cpfcnpj, txt_nome_empresarial.Text, txt_cep.Text, txt_uf.Text, txt_logradouro.Text,
                     txt_complemento.Text, txt_numero.Text, txt_bairro.Text, txt_municipio.Text, txt_data_de_abertura.Text,
-                    txt_codigo_principal_situacao.Text, Textos.Vazio, txt_situacao_cadastral.Text, txt_cadastral.Text,
-                    txt_endereco.Text, txt_telefone.Text, Textos.Vazio, txt_natureza_juridica.Text, txt_inscricao_estadual.Text,
+                    txt_codigo_principal_situacao.Text, Textos.Vazio(), txt_situacao_cadastral.Text, txt_cadastral.Text,
+                    txt_endereco.Text, txt_telefone.Text, Textos.Vazio(), txt_natureza_juridica.Text, txt_inscricao_estadual.Text,
                     atividades_secu, 
                     tributacao, cbxApuracao.Text, cbxSeguimento.Text);
                 
@@ -327,7 +327,7 @@ namespace LorveRen
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.ToString() ?? Textos.Vazio);
+                MessageBox.Show(ex.ToString() ?? Textos.Vazio());
             }
         }
 
@@ -335,9 +335,9 @@ namespace LorveRen
         {
             try
             {
-                string cpfcnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio).Replace(Textos.SeparadorCnpj2, Textos.Vazio).Replace(Textos.SeparadorCnpj3, Textos.Vazio);
+                string cpfcnpj = txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio()).Replace(Textos.SeparadorCnpj2, Textos.Vazio()).Replace(Textos.SeparadorCnpj3, Textos.Vazio());
                 
-                string atividades_secu = Textos.Vazio;
+                string atividades_secu = Textos.Vazio();
 
                 foreach (DataGridViewRow item in dataGridView1.Rows)
                 {
@@ -349,7 +349,7 @@ namespace LorveRen
 
                     if (atividades_secu.Contains(Textos.MarcadorAtividadeVazia))
                     {
-                        atividades_secu = Textos.Vazio;
+                        atividades_secu = Textos.Vazio();
                     }
                 }
 
@@ -364,7 +364,7 @@ namespace LorveRen
                 via_consulta.AtualizarEmpresa(txtCodigoDeCliente.Text, cpfcnpj, txt_nome_empresarial.Text, txt_cep.Text, txt_uf.Text, txt_logradouro.Text,
                     txt_complemento.Text, txt_numero.Text, txt_bairro.Text, txt_municipio.Text, txt_data_de_abertura.Text,
                     txt_codigo_principal_situacao.Text, txt_situacao_cadastral.Text, txt_cadastral.Text,
-                    txt_endereco.Text, txt_telefone.Text, Textos.Vazio, txt_natureza_juridica.Text, txt_inscricao_estadual.Text,
+                    txt_endereco.Text, txt_telefone.Text, Textos.Vazio(), txt_natureza_juridica.Text, txt_inscricao_estadual.Text,
                     atividades_secu, 
                     tributacao, cbxApuracao.Text, cbxSeguimento.Text);
 
@@ -380,7 +380,7 @@ namespace LorveRen
             via_consulta.SelecionarTodasEmpresas();
             foreach (var item in via_consulta.listaEmpresas)
             {
-                if (item.Cnpj == cnpj.Replace(Textos.SeparadorCnpj1, Textos.Vazio).Replace(Textos.SeparadorCnpj2, Textos.Vazio).Replace(Textos.SeparadorCnpj3, Textos.Vazio))
+                if (item.Cnpj == cnpj.Replace(Textos.SeparadorCnpj1, Textos.Vazio()).Replace(Textos.SeparadorCnpj2, Textos.Vazio()).Replace(Textos.SeparadorCnpj3, Textos.Vazio()))
                 {
                     retorno = true;
                     break;
@@ -405,14 +405,14 @@ namespace LorveRen
                     {
                         //Instancia 1
                         DateTime Instancia1 = DateTime.Parse(item.DataInicioAtividade.ToString());
-                        string data_de_abertura = Instancia1.ToString(Textos.FormatoData);
+                        string data_de_abertura = Instancia1.ToString(Textos.FormatoData());
 
                         //Instancia 2
-                        string data_situacao_cadastral = Textos.Vazio;
-                        if(item.DataSituacaoCadastral.ToString() != Textos.Vazio)
+                        string data_situacao_cadastral = Textos.Vazio();
+                        if(item.DataSituacaoCadastral.ToString() != Textos.Vazio())
                         {
                             DateTime Instancia2 = DateTime.Parse(item.DataSituacaoCadastral.ToString());
-                            data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData);
+                            data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData());
                         }
 
                         txtCnpj.Text = via_consulta.EncryptString(item.Cnpj.ToString());
@@ -469,7 +469,7 @@ namespace LorveRen
                         
 
                         string mensagem = Textos.MensagemErroPrefixo + ex.Message + Textos.MensagemErroPilha + ex.StackTrace;
-                        MessageBox.Show(mensagem, Textos.TituloErro, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(mensagem, Textos.TituloErro(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 }
             }
@@ -478,7 +478,7 @@ namespace LorveRen
         private void tool_consulta_Click_1(object sender, EventArgs e)
         {
             limparCampos();
-            ConsultaCadastro(Textos.Vazio, txtCodigoEmpresa.Text);
+            ConsultaCadastro(Textos.Vazio(), txtCodigoEmpresa.Text);
         }
 
         private void importarClietesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -492,7 +492,7 @@ namespace LorveRen
 
         private void tool_excluir_Click(object sender, EventArgs e)
         {
-            ExcluirEmpresa(txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio).Replace(Textos.SeparadorCnpj2, Textos.Vazio).Replace(Textos.SeparadorCnpj3, Textos.Vazio));
+            ExcluirEmpresa(txtCnpj.Text.Replace(Textos.SeparadorCnpj1, Textos.Vazio()).Replace(Textos.SeparadorCnpj2, Textos.Vazio()).Replace(Textos.SeparadorCnpj3, Textos.Vazio()));
         }
         public void ExcluirEmpresa(string cnpj)
         {
@@ -506,26 +506,26 @@ namespace LorveRen
 
         public void limparCampos()
         {
-            txt_nome_empresarial.Text = Textos.Vazio;
-            txt_cep.Text = Textos.Vazio;
-            txt_uf.Text = Textos.Vazio;
-            txt_logradouro.Text = Textos.Vazio;
-            txt_complemento.Text = Textos.Vazio;
-            txt_numero.Text = Textos.Vazio;
-            txt_bairro.Text = Textos.Vazio;
-            txt_municipio.Text = Textos.Vazio;
-            txt_data_de_abertura.Text = Textos.Vazio;
-            txt_codigo_principal_situacao.Text =Textos.Vazio;
-            txt_situacao_cadastral.Text = Textos.Vazio;
-            txt_cadastral.Text = Textos.Vazio;
-            txt_endereco.Text = Textos.Vazio;
-            txt_telefone.Text = Textos.Vazio;
-            txt_natureza_juridica.Text = Textos.Vazio;
+            txt_nome_empresarial.Text = Textos.Vazio();
+            txt_cep.Text = Textos.Vazio();
+            txt_uf.Text = Textos.Vazio();
+            txt_logradouro.Text = Textos.Vazio();
+            txt_complemento.Text = Textos.Vazio();
+            txt_numero.Text = Textos.Vazio();
+            txt_bairro.Text = Textos.Vazio();
+            txt_municipio.Text = Textos.Vazio();
+            txt_data_de_abertura.Text = Textos.Vazio();
+            txt_codigo_principal_situacao.Text =Textos.Vazio();
+            txt_situacao_cadastral.Text = Textos.Vazio();
+            txt_cadastral.Text = Textos.Vazio();
+            txt_endereco.Text = Textos.Vazio();
+            txt_telefone.Text = Textos.Vazio();
+            txt_natureza_juridica.Text = Textos.Vazio();
             dataGridView1.DataSource = null;
-            txtRazaoSocial.Text = Textos.Vazio;
-            txtCnpj.Text = Textos.Vazio;
-            txtCodigoDeCliente.Text = Textos.Vazio;
-            cbxTributacao.Text = Textos.Vazio;
+            txtRazaoSocial.Text = Textos.Vazio();
+            txtCnpj.Text = Textos.Vazio();
+            txtCodigoDeCliente.Text = Textos.Vazio();
+            cbxTributacao.Text = Textos.Vazio();
 
 
         }
@@ -533,7 +533,7 @@ namespace LorveRen
         private void tool_exportar_Click(object sender, EventArgs e)
         {
             ExportarClientes();
-            MessageBox.Show(Textos.MensagemExportado, Textos.TituloAviso);
+            MessageBox.Show(Textos.MensagemExportado, Textos.TituloAviso());
         }
 
         public void ExportarClientes()
@@ -549,7 +549,7 @@ namespace LorveRen
                 string padrao = Textos.PadraoRegex;
                 Regex rg = new Regex(padrao);
 
-                string nomeArquivo = nome_caminho.Replace(Textos.ExtensaoExcel, Textos.Vazio).Replace(Textos.CaractereInvalidoArquivo, Textos.Vazio) + Textos.ExtensaoExcel;
+                string nomeArquivo = nome_caminho.Replace(Textos.ExtensaoExcel, Textos.Vazio()).Replace(Textos.CaractereInvalidoArquivo, Textos.Vazio()) + Textos.ExtensaoExcel;
 
                 int linha = 0;
 
@@ -562,7 +562,7 @@ namespace LorveRen
                     ws.Cells[Textos.IntervaloFiltro].AutoFilter = true;
                     //Cabeçalho da planilha
                     int cont = 0;
-                    string conteudo = Textos.Vazio; //Ira conter o que vai conter dentro das colunas das planilhas do cabeçalho da planilha!
+                    string conteudo = Textos.Vazio(); //Ira conter o que vai conter dentro das colunas das planilhas do cabeçalho da planilha!
                     //Ira contem a largura das colunas
                     int largura = 0;
 
@@ -582,7 +582,7 @@ namespace LorveRen
                         ws.Cells[coluna + Textos.LinhaCabecalho].Style.Font.Bold = true;
                         ws.Column(cont + 1).Width = largura;
                         cont += 1;
-                        conteudo = Textos.Vazio;
+                        conteudo = Textos.Vazio();
                         largura = 5;
 
                     }
@@ -875,7 +875,7 @@ namespace LorveRen
 
                                 if (coluna == 'U')
                                 {
-                                    ws.Cells[coluna.ToString() + linha.ToString()].Value = Textos.Vazio;
+                                    ws.Cells[coluna.ToString() + linha.ToString()].Value = Textos.Vazio();
                                     coluna++;
                                 }
 
@@ -898,7 +898,7 @@ namespace LorveRen
                         {
 
                             string mensagem = Textos.MensagemErroPrefixo  + ex.Message + Textos.MensagemErroPilha + ex.StackTrace;
-                            MessageBox.Show(mensagem, Textos.TituloErro, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(mensagem, Textos.TituloErro(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
 
@@ -1061,7 +1061,7 @@ namespace LorveRen
             this.cbxTributacao.Font = new System.Drawing.Font(Textos.FonteCampos, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cbxTributacao.FormattingEnabled = true;
             this.cbxTributacao.Items.AddRange(new object[] {
-            Textos.Vazio,
+            Textos.Vazio(),
             Textos.TributacaoSimples,
             Textos.TributacaoOutros});
             this.cbxTributacao.Location = new System.Drawing.Point(437, 554);

@@ -1,29 +1,6 @@
-using CTARefactored;
-using DispositivoFiscal;
-
-using LorveRen.RPA.EFD;
-using LorveRen.RPA.SPED;
-using LorveRen.RPA.XMLs;
 
 
-using LorveRen.Utilits.BaixarArquivosSistemas;
-using LorveRen.Utilits.Clonar_XML;
-using LorveRen.Utilits.Excel;
-using LorveRen.Utilits.Ferramentas_Firebird_SQL;
-using LorveRen.Utilits.Ferramentas_Firebird_SQL.Utilitarios;
-using LorveRen.Utilits.Ferramentas_textbox;
-using LorveRen.Utilits.GerarArquivosNosSistemas;
-using LorveRen.Utilits.Internet_menssagens;
-using LorveRen.Utilits.ListarTodosMunicipiosCidades;
-using LorveRen.Utilits.Mail;
-using LorveRen.Utilits.Mapear_Necessidades;
-using LorveRen.Utilits.Normal;
-using LorveRen.Utilits.PDFs;
-using LorveRen.Utilits.PortalGov.API_Estadual;
-using LorveRen.Utilits.PortalGov.API_Municipal;
-using LorveRen.Utilits.Regime_Tributario;
-using LorveRen.Utilits.Sefaz_SP;
-using LorveRen.Utilits.SQLite;
+
 
 using System;
 using System.Data;
@@ -37,9 +14,6 @@ using UglyToad.PdfPig.Logging;
 using static System.Collections.Specialized.BitVector32;
 using Npgsql.TypeMapping;
 using System.Windows.Forms.VisualStyles;
-using SimplificaUtilitarios;
-using LorveRen.RPA.EFD.EFDReinf;
-using static LorveRen.Notas_Fiscais.frmNota_Fiscal_Nacional;
 
 
 namespace LorveRen

@@ -27,7 +27,7 @@ namespace LorveRen
         private sealed class DownloadItem
         {
             public string Path;
-            public PageContext Session;
+            public PageHolder Session;
 
             internal async Task RunAsync()
             {

@@ -1,4 +1,3 @@
-using LorveRen.Componentes;
 using LorveRen.Services;
 using Microsoft.Playwright;
 using System;
@@ -19,7 +18,7 @@ namespace LorveRen
         /// that way for the folder names. Any exception, including one from a bad date or page
         /// count, ends the run silently in the empty catch.
         /// </summary>
-        private async void UcEscolhaCliente_btnPesquisarClick(string cnpj, string chaveAcesso, string dataInicio, string dataFim)
+        private async Task BaixarXML_NFSe(string cnpj, string chaveAcesso, string dataInicio, string dataFim)
         {
             try
             {

@@ -17,7 +17,7 @@ namespace LorveRen
         /// month of the chosen period is searched twice, on two portal pages, and the two counts
         /// are logged separately.
         /// </summary>
-        async void BaixarPorHTTPCliente()
+        async Task buscaAutomatica_varios_meses_via_certificado()
         {
             dataAccess.SelecionarTodasEmpresas();
 

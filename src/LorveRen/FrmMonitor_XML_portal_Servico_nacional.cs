@@ -1,5 +1,6 @@
 using App.Resources;
 using Resources;
+using StringTable = Resources.StringTable;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -24,7 +25,7 @@ namespace LorveRen
     {
         StreamWriter logWriter;
         private OpenFileDialog SourceFileDialog;
-        private OpenFileDialog openFileDialog2;
+        private OpenFileDialog dst;
         private FolderBrowserDialog FolderDialog;
         private TabControl MainTabs;
         private TabPage SearchTab;

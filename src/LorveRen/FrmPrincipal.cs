@@ -8,6 +8,7 @@ using System.IO;
 using System.Windows.Forms;
 using LorveRen.Tela_Inicial;
 using LorveRen.W_classes;
+using App.Resources;
 
 namespace LorveRen
 {
@@ -31,7 +32,7 @@ namespace LorveRen
 
         Boolean Primeiraexecucao = true;
         Acesso_dados acesso = new Acesso_dados();
-        A.E E1 = new A.E();
+        WorkspaceInitializer E1 = new WorkspaceInitializer();
         public int contarjanelas = 0;
         public string local = Browser.E();
         public string conexao_banco_de_dados = Browser.CJ()
@@ -88,7 +89,7 @@ namespace LorveRen
         {
             menuSair.Alignment = ToolStripItemAlignment.Right;
             menuStrip1.Enabled = false;
-            E1.a();
+            E1.EnsureCacheFolder();
             acesso.CriarTabelaSQlite();
 
             if (Primeiraexecucao)
@@ -183,8 +184,8 @@ namespace LorveRen
             else
             {
                 Criptografar();
-                A.E E1 = new A.E();
-                local = E1.A();
+                WorkspaceInitializer E1 = new WorkspaceInitializer();
+                local = E1.ResolveDataPath();
                 Deletar_Arquivos_da_pasta_de_Relatórios_do_ELVOTIA();
 
                 menuStrip1.Enabled = true;

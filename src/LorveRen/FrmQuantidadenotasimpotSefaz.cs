@@ -1,7 +1,5 @@
-using ELVOTIA;
 using System;
 using System.Windows.Forms;
-using static ELVOTIA.nfw;
 
 
 namespace LorveRen
@@ -19,15 +17,15 @@ namespace LorveRen
         {
             foreach (DataGridViewColumn col in dgvQnSefaz.Columns)
             {
-                if (col.DataPropertyName == ELVOTIA.cpt.José)
+                if (col.DataPropertyName == coi.cpt.José)
                     col.Width = 75;
-                if (col.DataPropertyName == ELVOTIA.cpt.片野)
+                if (col.DataPropertyName == coi.cpt.片野)
                     col.Width = 80;
-                if (col.DataPropertyName == ELVOTIA.cpt.Ёеше)
+                if (col.DataPropertyName == coi.cpt.Ёеше)
                     col.Width = 80;
-                if (col.DataPropertyName == ELVOTIA.cpt.츠카하라)
+                if (col.DataPropertyName == coi.cpt.츠카하라)
                     col.Width = 80;
-                if (col.DataPropertyName == ELVOTIA.cpt.चितकरा )
+                if (col.DataPropertyName == coi.cpt.चितकरा )
                     col.Width = 80;
             }
         }
@@ -41,7 +39,7 @@ namespace LorveRen
             for (int i = 1; i <= 3; i++)
             {
                 object cellValue = dgvQnSefaz.Rows[e.RowIndex].Cells[i].Value;
-                if (cellValue != null && cellValue.ToString() == ELVOTIA.cpt.עצב)
+                if (cellValue != null && cellValue.ToString() == coi.cpt.עצב)
                 {
                     linhaVazia++;
                 }

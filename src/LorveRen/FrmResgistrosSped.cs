@@ -1,5 +1,5 @@
 using LorveRen.W_classes;
-using LorveRen.W_classes.minhareceita;
+using static LorveRen.W_classes.minhareceita;
 using Newtonsoft.Json;
 using Npgsql;
 using OfficeOpenXml;
@@ -773,7 +773,7 @@ namespace LorveRen
             return lista_usuario;
         }
         LorveRen.W_classes.Acesso_dados acesso_Dados = new LorveRen.W_classes.Acesso_dados();
-        GlobalClass globalClass = new GlobalClass();
+        App.Resources.CodeTable globalClass = new App.Resources.CodeTable();
         public string local = Funcoes.Vazio();
         private string _fornecedor;
         public string fornecedor
@@ -976,8 +976,8 @@ namespace LorveRen
         /// </summary>
         private void FrmImportacaoSpedFiscal_Load(object sender, EventArgs e)
         {
-            CaminhoSistema caminhoSistema = new CaminhoSistema();
-            local = caminhoSistema.Obter();
+            App.Resources.WorkspaceInitializer caminhoSistema = new App.Resources.WorkspaceInitializer();
+            local = caminhoSistema.ResolveDataPath();
         }
         private void importação_Click(object sender, EventArgs e)
         {
@@ -1605,11 +1605,11 @@ namespace LorveRen
                                         }
                                     }
                                     // Field 11 of the opening register is the declarant's city
-                                    // code; BuscarMunicipio turns it into city and state for the
+                                    // code; the municipality table turns it into city and state for the
                                     // record.
-                                    var localidade = globalClass.BuscarMunicipio(campos[11]);
-                                    municipio = localidade.Value.Cidade();
-                                    estado = localidade.Value.Estado();
+                                    var localidade = globalClass.Find(campos[11]);
+                                    municipio = localidade.Value.Name;
+                                    estado = localidade.Value.Code;
                                     registro.Estado = estado;
                                     registro.Cidade = municipio;
                                     // Flags the record when the declarant's city code is in the
@@ -1758,9 +1758,9 @@ namespace LorveRen
                                             {
                                                 if (item0150.codigo_0150_F == participante)
                                                 {
-                                                    var localidadeParticipante = globalClass.BuscarMunicipio(item0150.codmunicipio_0150_F);
-                                                    estado = localidadeParticipante.Value.Estado();
-                                                    municipio = localidadeParticipante.Value.Cidade();
+                                                    var localidadeParticipante = globalClass.Find(item0150.codmunicipio_0150_F);
+                                                    estado = localidadeParticipante.Value.Code;
+                                                    municipio = localidadeParticipante.Value.Name;
                                                     // A participant document of 11 characters with a
                                                     // state registration counts as a rural producer. The
                                                     // count is per note found, so the same producer on
@@ -1944,9 +1944,9 @@ namespace LorveRen
                                             {
                                                 if (item0150.codigo_0150_F == participante)
                                                 {
-                                                    var localidadeParticipante = globalClass.BuscarMunicipio(item0150.codmunicipio_0150_F);
-                                                    estado = localidadeParticipante.Value.Estado();
-                                                    municipio = localidadeParticipante.Value.Cidade();
+                                                    var localidadeParticipante = globalClass.Find(item0150.codmunicipio_0150_F);
+                                                    estado = localidadeParticipante.Value.Code;
+                                                    municipio = localidadeParticipante.Value.Name;
                                                     break;
                                                 }
                                             }
@@ -2196,9 +2196,9 @@ namespace LorveRen
                                             break;
                                         }
                                     }
-                                    var localidade = globalClass.BuscarMunicipio(campos[4]);
-                                    cidade = localidade.Value.Cidade();
-                                    estado = localidade.Value.Estado();
+                                    var localidade = globalClass.Find(campos[4]);
+                                    cidade = localidade.Value.Name;
+                                    estado = localidade.Value.Code;
                                     // A company and month already read from a tax file only has
                                     // its activity replaced. A new record is created only when
                                     // none exists.

@@ -27,7 +27,7 @@ namespace LorveRen
 
         private Monitor_de_XML monitorXml = new Monitor_de_XML();
         private Acesso_dados acessoDados = new Acesso_dados();
-        private A.E localInstalacao = new A.E();
+        private App.Resources.WorkspaceInitializer localInstalacao = new App.Resources.WorkspaceInitializer();
 
         public string Status_busca = "";
         public string Caminho_salvar_xml = "";
@@ -60,7 +60,7 @@ namespace LorveRen
             // Makes sure the local SQLite table exists before any company query reads from it.
             monitorXml.CriarTabelaSQlite();
             // Resolves the install location before the grid is loaded.
-            local = localInstalacao.A();
+            local = localInstalacao.ResolveDataPath();
             ListaDeEmpresas();
 
 

@@ -5,7 +5,7 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using LorveRen.W_classes.minhareceita;
+using static LorveRen.W_classes.minhareceita;
 using System.Xml.XPath;
 using System.ComponentModel.Design;
 using System.Data.SqlTypes;

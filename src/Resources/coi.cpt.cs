@@ -6,6 +6,21 @@ namespace coi
     internal static class cpt
     {
         public static string BM() => string.Empty;
+        public static string CTB() => string.Empty;
+        public static string CTa() => string.Empty;
+        public static string CsT() => string.Empty;
+        public static string CsU() => string.Empty;
+        public static string Cst() => string.Empty;
+        public static string Ft() => string.Empty;
+        public static string LF() => string.Empty;
+        public static string cHM() => string.Empty;
+        public static string cHN() => string.Empty;
+        public static string cHP() => string.Empty;
+        public static string cHm() => string.Empty;
+        public static string cHn() => string.Empty;
+        public static string cHo() => string.Empty;
+        public static string cgJ() => string.Empty;
+        public static string fE() => string.Empty;
         public static string BN() => string.Empty;
         public static string BR() => string.Empty;
         public static string BS() => string.Empty;
@@ -1570,6 +1585,7 @@ namespace coi
         public static string ic() => string.Empty;
         public static string id() => string.Empty;
         public static string ie() => string.Empty;
+        public static string @if() => string.Empty;
         public static string ig() => string.Empty;
         public static string ih() => string.Empty;
         public static string ii() => string.Empty;
@@ -1677,6 +1693,8 @@ namespace coi
         public static string o() => string.Empty;
         public static string q() => string.Empty;
         public static string z() => string.Empty;
+        public static string @in() => string.Empty;
+        public static string @is() => string.Empty;
         public static string José => string.Empty;
         public static string Ёеше => string.Empty;
         public static string עצב => string.Empty;

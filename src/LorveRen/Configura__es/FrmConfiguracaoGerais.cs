@@ -553,7 +553,7 @@ namespace LorveRen.Configurações
             this.chk_domingo.Name = "chk_sabado";
             this.chk_domingo.Size = new Size(68, 17);
             this.chk_domingo.TabIndex = 10;
-            this.chk_domingo.Text = "Sábado";
+            this.chk_domingo.Text = "Domingo";
             this.chk_domingo.UseVisualStyleBackColor = true;
             this.chk_domingo.CheckedChanged += new EventHandler(this.chk_domingo_CheckedChanged);
             this.chk_segunda.AutoSize = true;
@@ -569,7 +569,7 @@ namespace LorveRen.Configurações
             this.chk_sabado.Name = "chk_terca";
             this.chk_sabado.Size = new Size(63, 17);
             this.chk_sabado.TabIndex = 9;
-            this.chk_sabado.Text = "Domingo";
+            this.chk_sabado.Text = "Sábado";
             this.chk_sabado.UseVisualStyleBackColor = true;
             this.chk_sabado.CheckedChanged += new EventHandler(this.chk_sabado_CheckedChanged);
             this.chk_terca.AutoSize = true;
@@ -585,7 +585,7 @@ namespace LorveRen.Configurações
             this.chk_sexta.Name = "chk_quinta";
             this.chk_sexta.Size = new Size(76, 17);
             this.chk_sexta.TabIndex = 8;
-            this.chk_sexta.Text = "Quinta-feira";
+            this.chk_sexta.Text = "Sexta-feira";
             this.chk_sexta.UseVisualStyleBackColor = true;
             this.chk_sexta.CheckedChanged += new EventHandler(this.chk_sexta_CheckedChanged);
             this.chk_quarta.AutoSize = true;
@@ -601,7 +601,7 @@ namespace LorveRen.Configurações
             this.chk_quinta.Name = "chk_quarta";
             this.chk_quinta.Size = new Size(80, 17);
             this.chk_quinta.TabIndex = 7;
-            this.chk_quinta.Text = "Sexta-feira";
+            this.chk_quinta.Text = "Quinta-feira";
             this.chk_quinta.UseVisualStyleBackColor = true;
             this.chk_quinta.CheckedChanged += new EventHandler(this.chk_quinta_CheckedChanged);
             this.groupBox1.Controls.Add((Control)this.TXT_local_salvar);

@@ -64,8 +64,8 @@ namespace LorveRen.Conversor
         }
         private void Form_Load(object sender, EventArgs e)
         {
-            A.E ler_local_pasta_arquivo = new A.E();
-            local = ler_local_pasta_arquivo.A();
+            App.Resources.WorkspaceInitializer ler_local_pasta_arquivo = new App.Resources.WorkspaceInitializer();
+            local = ler_local_pasta_arquivo.ResolveDataPath();
         }
         private void Btn_importar_Click(object sender, EventArgs e)
         {

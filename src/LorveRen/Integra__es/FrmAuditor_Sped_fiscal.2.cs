@@ -1,11 +1,7 @@
-using LorveRen.Classes.Financeiro.Contas_a_pagar;
-using LorveRen.Modelos;
 using LorveRen.Properties;
 using LorveRen.recursos;
 using LorveRen.W_classes;
-using LorveRen.WMensagem;
-using ELVOTIA_Integracoes_NFe;
-using LorveRen.W_classes.Telas;
+using static LorveRen.W_classes.Sped_Fiscal;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -17,7 +13,6 @@ using UglyToad.PdfPig.Content;
 using Application = System.Windows.Forms.Application;
 using StringTable = global::Resources.StringTable;
 using Newtonsoft.Json;
-using LorveRen.W_classes.Telas.contabilidade;
 
 namespace LorveRen.Integrações
 {
@@ -34,7 +29,7 @@ namespace LorveRen.Integrações
             // sped_para_auditar.
             dataAccess.lista_Bloco0150_F.Clear();
             productBlocks.Clear();
-            ftp.Clear();
+            lista_sped_fiscal.Clear();
             #region SPED-Analise
             string local_do_Arquivo_sped = caminho;
             if (File.Exists(local_do_Arquivo_sped))
@@ -59,7 +54,7 @@ namespace LorveRen.Integrações
                               , codigo_produto = ""
                               , moedafrete = "";
                         string linha;
-                        // Dates default to now until the "0000" and "H010" records set them.
+                        // Dates default to now until the "0000" and "H005" records set them.
                         // Records read before those see the current date.
                         DateTime referencia = DateTime.Now;
                         DateTime data_inventario = DateTime.Now;
@@ -287,7 +282,7 @@ namespace LorveRen.Integrações
                                     n.Modelo = tokens[5];
                                     n.situacao = tokens[6];
                                     n.situacao = ObterDescricaoSituacaoDocumento(n.situacao);
-                                    ftp.Add(n);
+                                    lista_sped_fiscal.Add(n);
 
 
                                 }
@@ -323,7 +318,7 @@ namespace LorveRen.Integrações
                                                 HLS.ibge_fornecedor = xmlMonitor.ufestado( bloco0150.codmunicipio_0150_F.Substring(0, 2) );//cUF
                                                 var mun = cityLookup.Find
                                                      (bloco0150.codmunicipio_0150_F);
-                                                HLS.cidade =  mun.Value.Code();//emit_xMun
+                                                HLS.cidade =  mun.Value.Name;//emit_xMun
                                             }
                                             catch (Exception)
                                             {
@@ -604,9 +599,9 @@ namespace LorveRen.Integrações
                                 #endregion
 
                                 #region inventario
-                                // Both H010 blocks read the same field: first as the inventory
-                                // date, then as the item code.
-                                if (registro == "H010")
+                                // The H005 record carries the inventory date; each following H010
+                                // item is stamped with it.
+                                if (registro == "H005")
                                 {
                                     data_inventario = DateTime.ParseExact(tokens[2], "ddMMyyyy", null);
                                 }

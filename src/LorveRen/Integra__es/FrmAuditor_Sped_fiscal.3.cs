@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using LorveRen.W_classes;
+using static LorveRen.W_classes.Sped_Fiscal;
 using Resources;
 
 namespace LorveRen.Integrações
@@ -132,7 +133,7 @@ namespace LorveRen.Integrações
                                         // ufestado. A code shorter than two characters throws.
                                         a.ibge_fornecedor = xmlMonitor.ufestado(p.codmunicipio_0150_F.Substring(0, 2));
                                         var AA = cityLookup.Find(p.codmunicipio_0150_F);
-                                        a.cidade = AA.Value.Code();
+                                        a.cidade = AA.Value.Name;
 
                                         break;
                                     }

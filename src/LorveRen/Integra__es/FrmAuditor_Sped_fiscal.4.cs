@@ -5,8 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using LorveRen.Properties;
 using LorveRen.W_classes;
-using LorveRen.W_classes.Acesso_dados;
-using LorveRen.W_classes.Classe_NFE;
+using static LorveRen.W_classes.Acesso_dados;
+using static LorveRen.W_classes.Classe_NFE;
 using OfficeOpenXml;
 using StringTable = global::Resources.StringTable;
 
@@ -29,9 +29,9 @@ namespace LorveRen.Integrações
             ncmTableReader.Leitura_TabelasExternas_NCM();
             dataAccess.ConsultarTodosParticipantes();
 
-            // Grouping before ToDictionary means duplicate participant codes cannot throw; the
+            // Grouping before ToDictionary means duplicate participant CNPJs cannot throw; the
             // first participant in each group is the one used.
-            Dictionary<string, List<participante>> cnpj_Fornecedores = dataAccess.lista_participante.GroupBy(r => r.codigo).ToDictionary(grupo => grupo.Key, grupo => grupo.ToList());
+            Dictionary<string, List<participante>> cnpj_Fornecedores = dataAccess.lista_participante.GroupBy(r => r.cnpj).ToDictionary(grupo => grupo.Key, grupo => grupo.ToList());
             // Invoice items are keyed by access key, so each entry scans only the items of its own
             // invoice. ToDictionary throws if any item has a null key.
             Dictionary<string, List<dados_XML_PRODUTOS>> dados_Produtos = xmlProductReader.lista_dados_XML_PRODUTOS.GroupBy(r => r.chNFe_chNFe).ToDictionary(grupo => grupo.Key, grupo => grupo.ToList());

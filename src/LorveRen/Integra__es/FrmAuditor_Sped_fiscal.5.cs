@@ -240,7 +240,7 @@ namespace LorveRen.Integrações
                                     }
 
 
-                                    string id = "";
+                                    int id = 0;
                                     string arquivo = "";
                                     string data = "";
 
@@ -258,7 +258,7 @@ namespace LorveRen.Integrações
 
                                     string Unidade = "";
 
-                                    string Quantidade = "";
+                                    double Quantidade = 0;
 
                                     string Descricao = "";
 
@@ -280,49 +280,49 @@ namespace LorveRen.Integrações
 
                                     string detalhe = "";
 
-                                    string valor_unitario = "";
+                                    double valor_unitario = 0;
 
-                                    string Valor_Produto = "";
+                                    double Valor_Produto = 0;
 
-                                    string BC_ICMS = "";
+                                    double BC_ICMS = 0;
 
-                                    string Valor_ICMS = "";
+                                    double Valor_ICMS = 0;
 
-                                    string Aliquota_ICMS = "";
+                                    double Aliquota_ICMS = 0;
 
-                                    string Valor_ICMS_ST = "";
+                                    double Valor_ICMS_ST = 0;
 
-                                    string Valor_FCP_ST = "";
+                                    double Valor_FCP_ST = 0;
 
-                                    string IPI = "";
+                                    double IPI = 0;
 
-                                    string seguro = "";
+                                    double seguro = 0;
 
-                                    string frete = "";
+                                    double frete = 0;
 
-                                    string Aliquota_FCP = "";
+                                    double Aliquota_FCP = 0;
 
-                                    string Valor_FCP = "";
+                                    double Valor_FCP = 0;
 
-                                    string outras = "";
+                                    double outras = 0;
 
-                                    string desconto = "";
+                                    double desconto = 0;
 
-                                    string MVA = "";
+                                    double MVA = 0;
 
-                                    string BC_ICMS_S = "";
+                                    double BC_ICMS_S = 0;
 
-                                    string valor_ICMS_Reterido = "";
+                                    double valor_ICMS_Reterido = 0;
 
                                     string descricao_portaria = "";
 
-                                    string aliquota_simples_nacional = "";
+                                    double aliquota_simples_nacional = 0;
 
-                                    string ICMS_simples_Nacioanal = "";
+                                    double ICMS_simples_Nacioanal = 0;
 
-                                    string total = "";
+                                    double total = 0;
 
-                                    string valor_dfe = "";
+                                    double valor_dfe = 0;
 
                                     string inf_Simples_Nacional = "";
 
@@ -332,8 +332,8 @@ namespace LorveRen.Integrações
 
                                     string Tipo_Frete = "";
                                     string IE = "";
-                                    string pICMSUFDest = "";
-                                    string pICMSInter = "";
+                                    double pICMSUFDest = 0;
+                                    double pICMSInter = 0;
 
 
                                     string Chave_NFe = "";

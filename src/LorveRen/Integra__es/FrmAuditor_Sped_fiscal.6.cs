@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using LorveRen.W_classes;
+using static LorveRen.W_classes.Sped_Fiscal;
 using LorveRen.Integrações;
 
 namespace LorveRen.Integrações
@@ -69,8 +70,8 @@ namespace LorveRen.Integrações
 
             // Otimizando o cálculo modelo65 por chave
             var modelo65PorChave = lista_sped_fiscal
-                .Where(x => x.modelo_sped == "65")
-                .GroupBy(x => x.chave)
+                .Where(x => x.Modelo == "65")
+                .GroupBy(x => x.Chave)
                 .ToDictionary(g => g.Key, g => g.ToList());
 
             Acesso_dados.XML xmlNFe = new Acesso_dados.XML();
@@ -427,7 +428,7 @@ namespace LorveRen.Integrações
 
                                             var cidade = cityLookup.Find(bloco_0150F.codmunicipio_0150_F);
 
-                                            notas.cidade = cidade.Value.Code();
+                                            notas.cidade = cidade.Value.Name;
                                         }
                                         catch (Exception)
                                         {

@@ -14,7 +14,6 @@ using System.Security.Policy;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using static LorveRen.W_classes.Utilidades_gerais;
 using static LorveRen.W_classes.minhareceita;
 using static LorveRen.W_classes.Acesso_dados;
 using System.Data.SQLite;
@@ -23,8 +22,6 @@ using System.Management;
 using MySqlConnector;
 using PdfSharp.Fonts;
 using UglyToad.PdfPig.Core;
-using png_para_pdf;
-using ELVOTIA.IA;
 
 namespace LorveRen.Integrações
 {
@@ -46,11 +43,11 @@ namespace LorveRen.Integrações
             dataAccess.SelecionarProduto_Banco(0);
             dataAccess.SelecionarTodasEmpresas();
 
-            // Every product needs a non-null codigo_barra, because ToDictionary throws on a null
+            // Every product needs a non-null cEAN (barcode), because ToDictionary throws on a null
             // key and this runs before the try. Products with the same barcode stay together in
             // one list, and only the first of them is compared below.
             var produtosPorCodigo = dataAccess.lista_produto
-                                       .GroupBy(p => p.codigo_barra)
+                                       .GroupBy(p => p.cEAN)
                                        .ToDictionary(g => g.Key, g => g.ToList());
 
             // The same rule holds for the history: a null codigo_barra throws here. Each list

@@ -1,4 +1,4 @@
-using LorveRen.W_classes.Classe_NFE;
+using static LorveRen.W_classes.Classe_NFE;
 using Newtonsoft.Json;
 using Resources;
 using System;
@@ -74,7 +74,7 @@ namespace LorveRen.Integrações
             var listaSimilirialidade = new List<Similirialidade>();
 
             // Iterar sobre os produtos e calcular a confiança
-            foreach (var xml_produtos in fte.lista_dados_XML_PRODUTOS)
+            foreach (var xml_produtos in xmlProductReader.lista_dados_XML_PRODUTOS)
             {
                 if (xml_produtos.chNFe_chNFe == lf)
                 {

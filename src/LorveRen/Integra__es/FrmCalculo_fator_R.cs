@@ -502,7 +502,7 @@ namespace LorveRen.Integrações
 
                 string text = match.Groups[1].Value;
                 string externo = match.Groups[2].Value;
-                faturamento_para_fator_r.apuracao = DateTime.ParseExact(text, "yyyy/MM", CultureInfo.InvariantCulture);
+                faturamento_para_fator_r.apuracao = DateTime.ParseExact(text, "MM/yyyy", CultureInfo.InvariantCulture);
 
                 string fatur_existe = "";
 
@@ -512,7 +512,7 @@ namespace LorveRen.Integrações
 
                     foreach (Acesso_dados.faturamento_para_fator_r lista_faturamento_fator_r_interno in lista_faturamento_para_fator_r)
                     {
-                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(text, "yyyy/MM", CultureInfo.InvariantCulture))
+                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(text, "MM/yyyy", CultureInfo.InvariantCulture))
                         {
                             lista_faturamento_fator_r_interno.interno = Convert.ToDouble(externo.Replace(".", ""));
 
@@ -533,7 +533,7 @@ namespace LorveRen.Integrações
 
                     foreach (Acesso_dados.faturamento_para_fator_r lista_faturamento_fator_r_interno in lista_faturamento_para_fator_r)
                     {
-                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(text, "yyyy/MM", CultureInfo.InvariantCulture))
+                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(text, "MM/yyyy", CultureInfo.InvariantCulture))
                         {
                             lista_faturamento_fator_r_interno.externo = Convert.ToDouble(externo.Replace(".", ""));
 

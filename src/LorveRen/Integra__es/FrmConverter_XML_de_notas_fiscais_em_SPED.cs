@@ -47,8 +47,8 @@ namespace LorveRen.Integrações
         private void FrmNotasFiscais_Load(object sender, EventArgs e)
         {
 
-            Global global = new Global();
-            local = global.Local_da_aplicacao();
+            App.Resources.WorkspaceInitializer global = new App.Resources.WorkspaceInitializer();
+            local = global.ResolveDataPath();
         }
 
 

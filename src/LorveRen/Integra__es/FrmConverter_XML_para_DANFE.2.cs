@@ -1,5 +1,5 @@
-using LorveRen.W_classes.Classe_CTE;
-using LorveRen.W_classes.Classe_Danfe;
+using static LorveRen.W_classes.Classe_CTE;
+using static LorveRen.W_classes.Classe_Danfe;
 using System;
 using System.Collections.Generic;
 using System.IO;

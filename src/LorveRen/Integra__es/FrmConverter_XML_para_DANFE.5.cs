@@ -36,9 +36,9 @@ public partial class FrmConverter_XML_para_DANFE : Form
             {
                 Validar = false;
 
-                // Matches Numero against IDE_nCT alone. Series and issuer are not compared, so any
+                // Matches chave against IDE_nCT alone. Series and issuer are not compared, so any
                 // record sharing a listed number passes. Find returns the first match or null.
-                Notas_no_sped Achar_nota = lista_Notas_no_sped.Find(X => { return X.Numero == item.IDE_nCT; });
+                Notas_no_sped Achar_nota = lista_Notas_no_sped.Find(X => { return X.chave == item.IDE_nCT; });
 
                 if (Achar_nota != null)
                 {
@@ -87,23 +87,23 @@ public partial class FrmConverter_XML_para_DANFE : Form
                     XGraphics gfx = XGraphics.FromPdfPage(page);
 
                     // Create a font
-                    XFont font = new XFont(StringTable.GetString14348(), 14, XFontStyle.Bold);
+                    XFont font = new XFont(StringTable.GetString14348(), 14, XFontStyleEx.Bold);
                     // All fonts share the GetString14348 family. Field labels use fonte9 (5 pt
                     // regular) and values use fonte3_Negrito (5 pt bold). fonte4 (8 pt bold)
                     // carries a few headings and the issuer name.
-                    XFont fonte3 = new XFont(StringTable.GetString14348(), 10, XFontStyle.Bold);
-                    XFont fonte2 = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
-                    XFont fonte4 = new XFont(StringTable.GetString14348(), 8, XFontStyle.Bold);
-                    XFont fonte5 = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
-                    XFont fonte6 = new XFont(StringTable.GetString14348(), 6, XFontStyle.Bold);
-                    XFont fonte7 = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
-                    XFont fonte8 = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
+                    XFont fonte3 = new XFont(StringTable.GetString14348(), 10, XFontStyleEx.Bold);
+                    XFont fonte2 = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
+                    XFont fonte4 = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Bold);
+                    XFont fonte5 = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
+                    XFont fonte6 = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Bold);
+                    XFont fonte7 = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
+                    XFont fonte8 = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
 
-                    XFont fonte9 = new XFont(StringTable.GetString14348(), 5, XFontStyle.Regular);
+                    XFont fonte9 = new XFont(StringTable.GetString14348(), 5, XFontStyleEx.Regular);
 
-                    XFont fonte3_Negrito = new XFont(StringTable.GetString14348(), 5, XFontStyle.Bold);
+                    XFont fonte3_Negrito = new XFont(StringTable.GetString14348(), 5, XFontStyleEx.Bold);
 
-                    XFont fonte4_valor_campo = new XFont(StringTable.GetString14348(), 4, XFontStyle.Regular);
+                    XFont fonte4_valor_campo = new XFont(StringTable.GetString14348(), 4, XFontStyleEx.Regular);
 
                     // A width of 0 draws the thinnest line the output device can render, following
                     // the PDF line-width rule.

@@ -2,7 +2,7 @@
 
 using BarcodeLib;
 
-using LorveRen.W_classes.Classe_Danfe;
+using static LorveRen.W_classes.Classe_Danfe;
 
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -25,7 +25,7 @@ namespace LorveRen.Integrações
 
         /// <summary>
         /// Builds the DANFE pages for every distinct file name in
-        /// DanfeDataStore.lista_dados_XML_PRODUTOS and appends them to pdfDocument. Each file gets
+        /// DanfeData.lista_dados_XML_PRODUTOS and appends them to pdfDocument. Each file gets
         /// one first page. It gets continuation pages when its product rows pass the per-page
         /// limits. Nothing here saves or closes the document.
         /// </summary>
@@ -37,7 +37,7 @@ namespace LorveRen.Integrações
             {
                 // Este programa representa a DANFE da nota fiscal
 
-                string mei = Crypto.EncryptString(StringTable.GetString63());
+                string mei = DataAccess.EncryptString(StringTable.GetString63());
 
                 // Clearing makes the duplicate check start fresh on every call. If the list were
                 // kept, a second call would skip every file already drawn by the first.
@@ -46,7 +46,7 @@ namespace LorveRen.Integrações
                 // header fields of its invoice. The first row met for a file name supplies issuer,
                 // recipient, totals and freight. All rows with that name are scanned again below
                 // for the sums and the product table.
-                foreach (dados_XML_PRODUTOS nfewithBase64Object in DanfeDataStore.lista_dados_XML_PRODUTOS)
+                foreach (dados_XML_PRODUTOS nfewithBase64Object in DanfeData.lista_dados_XML_PRODUTOS)
                 {
                     // Both flags are only compared against the GetString16 and GetString318
                     // values. continuar keeps the GetString16 value while the file has not been
@@ -90,16 +90,16 @@ namespace LorveRen.Integrações
                         PdfPage page = pdfDocument.AddPage();
 
                         XGraphics gfx = XGraphics.FromPdfPage(page);
-                        XFont fonta = new XFont(StringTable.GetString14348(), 14, XFontStyle.Bold);
-                        XFont fontb = new XFont(StringTable.GetString14348(), 10, XFontStyle.Bold);
-                        XFont fontc = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
-                        XFont fontd = new XFont(StringTable.GetString14348(), 8, XFontStyle.Bold);
-                        XFont fonte = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
-                        XFont fontf = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
-                        XFont fontx = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
-                        XFont fonty = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
-                        XFont fontg = new XFont(StringTable.GetString14348(), 5, XFontStyle.Regular);
-                        XFont fonth = new XFont(StringTable.GetString14348(), 0.5, XFontStyle.Regular);
+                        XFont fonta = new XFont(StringTable.GetString14348(), 14, XFontStyleEx.Bold);
+                        XFont fontb = new XFont(StringTable.GetString14348(), 10, XFontStyleEx.Bold);
+                        XFont fontc = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
+                        XFont fontd = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Bold);
+                        XFont fonte = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
+                        XFont fontf = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
+                        XFont fontx = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
+                        XFont fonty = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
+                        XFont fontg = new XFont(StringTable.GetString14348(), 5, XFontStyleEx.Regular);
+                        XFont fonth = new XFont(StringTable.GetString14348(), 0.5, XFontStyleEx.Regular);
 
                         // A PDF line width of 0 means the thinnest line the output device can
                         // show, so the table grid stays hairline at any zoom.
@@ -112,8 +112,8 @@ namespace LorveRen.Integrações
                         // With TopLeft only the origin of the XRect matters. The rectangle spans
                         // the full page size and DrawString does not wrap, so long text runs on
                         // past the box edges.
-                        gfx.DrawString(StringTable.GetString14349() + Crypto.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML) + StringTable.GetString14350(), fonty, XBrushes.Black, new XRect(17, 25, page.Width, page.Height), XStringFormats.TopLeft);
-                        gfx.DrawString(StringTable.GetString14351() + nfewithBase64Object.DataEmissao_XML + StringTable.GetString14352() + nfewithBase64Object.vNF_XML.ToString(StringTable.GetString116(), new CultureInfo(StringTable.GetString292())) + StringTable.GetString14353() + Crypto.EncryptString_falso(nfewithBase64Object.xNome_Destinatario_XML) + StringTable.GetString69() + Crypto.EncryptString_falso(nfewithBase64Object.xLgr_Destinatario_XML) + StringTable.StringAt13099() + Crypto.EncryptString_falso(nfewithBase64Object.nro_Destinatario_XML) + StringTable.GetString70() + Crypto.EncryptString_falso(nfewithBase64Object.xBairro_Destinatario_XML) + StringTable.GetString70() + nfewithBase64Object.xMun_Destinatario_XML + StringTable.GetString69() + nfewithBase64Object.UF_Destinatario_XML, fontg, XBrushes.Black, new XRect(17, 35, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(StringTable.GetString14349() + DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML) + StringTable.GetString14350(), fonty, XBrushes.Black, new XRect(17, 25, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(StringTable.GetString14351() + nfewithBase64Object.DataEmissao_XML + StringTable.GetString14352() + nfewithBase64Object.vNF_XML.ToString(StringTable.GetString116(), new CultureInfo(StringTable.GetString292())) + StringTable.GetString14353() + DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Destinatario_XML) + StringTable.GetString69() + DataAccess.EncryptString_falso(nfewithBase64Object.xLgr_Destinatario_XML) + StringTable.StringAt13099() + DataAccess.EncryptString_falso(nfewithBase64Object.nro_Destinatario_XML) + StringTable.GetString70() + DataAccess.EncryptString_falso(nfewithBase64Object.xBairro_Destinatario_XML) + StringTable.GetString70() + nfewithBase64Object.xMun_Destinatario_XML + StringTable.GetString69() + nfewithBase64Object.UF_Destinatario_XML, fontg, XBrushes.Black, new XRect(17, 35, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 15, 50, 460, 20);
                         gfx.DrawString(StringTable.GetString14354(), fonty, XBrushes.Black, new XRect(17, 51, page.Width, page.Height), XStringFormats.TopLeft);
@@ -135,7 +135,7 @@ namespace LorveRen.Integrações
                         // When this comparison holds, the raw number text replaces the formatted
                         // one. int.Parse has already run by then, so an unparsable number still
                         // throws.
-                        if (Crypto.EncryptString_falso(StringTable.GetString14357()) == StringTable.GetString16())
+                        if (DataAccess.EncryptString_falso(StringTable.GetString14357()) == StringTable.GetString16())
                         {
                             Nnf = nfewithBase64Object.Numero_XML;
                         }
@@ -156,13 +156,13 @@ namespace LorveRen.Integrações
                         {
                             tamanhotexto1 = 8;
                         }
-                        XFont fonti = new XFont(StringTable.GetString14348(), tamanhotexto1, XFontStyle.Bold);
+                        XFont fonti = new XFont(StringTable.GetString14348(), tamanhotexto1, XFontStyleEx.Bold);
 
                         gfx.DrawString(StringTable.GetString14359(), fonty, XBrushes.Black, new XRect(75, 83, page.Width, page.Height), XStringFormats.TopLeft);
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML), fonti, XBrushes.Black, new XRect(25, 95, page.Width, page.Height), XStringFormats.TopLeft);
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xLgr_Emitente_XML) + StringTable.GetString70() + Crypto.EncryptString_falso(nfewithBase64Object.nro_Emitente_XML) + StringTable.GetString70() + Crypto.EncryptString_falso(nfewithBase64Object.xCpl_Emitente_XML), fonty, XBrushes.Black, new XRect(25, 105, page.Width, page.Height), XStringFormats.TopLeft);
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xBairro_Emitente_XML) + StringTable.GetString69() + Crypto.EncryptString_falso(nfewithBase64Object.CEP_Emitente_XML), fonty, XBrushes.Black, new XRect(25, 115, page.Width, page.Height), XStringFormats.TopLeft);
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xMun_Emitente_XML) + StringTable.GetString69() + Crypto.EncryptString_falso(nfewithBase64Object.UF_Emitente_XML) + StringTable.GetString14360() + Crypto.EncryptString_falso(nfewithBase64Object.fone_Emitente_XML), fonty, XBrushes.Black, new XRect(25, 125, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML), fonti, XBrushes.Black, new XRect(25, 95, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xLgr_Emitente_XML) + StringTable.GetString70() + DataAccess.EncryptString_falso(nfewithBase64Object.nro_Emitente_XML) + StringTable.GetString70() + DataAccess.EncryptString_falso(nfewithBase64Object.xCpl_Emitente_XML), fonty, XBrushes.Black, new XRect(25, 105, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xBairro_Emitente_XML) + StringTable.GetString69() + DataAccess.EncryptString_falso(nfewithBase64Object.CEP_Emitente_XML), fonty, XBrushes.Black, new XRect(25, 115, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xMun_Emitente_XML) + StringTable.GetString69() + DataAccess.EncryptString_falso(nfewithBase64Object.UF_Emitente_XML) + StringTable.GetString14360() + DataAccess.EncryptString_falso(nfewithBase64Object.fone_Emitente_XML), fonty, XBrushes.Black, new XRect(25, 125, page.Width, page.Height), XStringFormats.TopLeft);
 
                         // This box splits the frame: the issuer block sits on the left, the title
                         // block between x 240 and 340, and the key area to the right.
@@ -185,7 +185,7 @@ namespace LorveRen.Integrações
                         // title block. Both places, and the continuation header, have to change
                         // together.
                         string Nnf2 = string.Format(StringTable.GetString14356(), int.Parse(nfewithBase64Object.Numero_XML));
-                        if (Crypto.EncryptString_falso(StringTable.GetString14357()) == StringTable.GetString16())
+                        if (DataAccess.EncryptString_falso(StringTable.GetString14357()) == StringTable.GetString16())
                         {
                             Nnf2 = nfewithBase64Object.Numero_XML;
                         }
@@ -203,7 +203,7 @@ namespace LorveRen.Integrações
                         {
                             Barcode b = new Barcode();
                             // criarcodigo de barra 
-                            Image img = b.Encode(TYPE.CODE128, Crypto.EncryptString_falso(nfewithBase64Object.Chave_XML), 300, 150);
+                            Image img = b.Encode(TYPE.CODE128, DataAccess.EncryptString_falso(nfewithBase64Object.Chave_XML), 300, 150);
 
                             //Salvando imagem do código de barras em memória
                             byte[] bytes;
@@ -231,7 +231,7 @@ namespace LorveRen.Integrações
                         //----PARTE EMITENTE
                         gfx.DrawString(StringTable.GetString14367(), fonty, XBrushes.Black, new XRect(343, 122, page.Width, page.Height), XStringFormats.TopLeft);//tipo de nota
                         // The key text is drawn whether or not the barcode succeeded.
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.Chave_XML), fontc, XBrushes.Black, new XRect(346, 138, page.Width, page.Height), XStringFormats.TopLeft);//chave acesso
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.Chave_XML), fontc, XBrushes.Black, new XRect(346, 138, page.Width, page.Height), XStringFormats.TopLeft);//chave acesso
                         gfx.DrawString(StringTable.GetString14368(), fonty, XBrushes.Black, new XRect(370, 152, page.Width, page.Height), XStringFormats.TopLeft);//tipo autorizacao
                         gfx.DrawString(StringTable.GetString14369(), fonty, XBrushes.Black, new XRect(360, 159, page.Width, page.Height), XStringFormats.TopLeft);//Consulta de autenticidade no portal nacional da NF-e
 
@@ -242,19 +242,19 @@ namespace LorveRen.Integrações
                         gfx.DrawRectangle(XPens.Black, 340, 167, 240, 20);
                         gfx.DrawString(StringTable.GetString14371(), fonty, XBrushes.Black, new XRect(342, 168, page.Width, page.Height), XStringFormats.TopLeft);//Protocolo de Autorização de Uso
                         // The protocol number and receipt time are joined by the GetString69 text.
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.nProt) + StringTable.GetString69() + nfewithBase64Object.dhRecbto, fonty, XBrushes.Black, new XRect(370, 177, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.nProt) + StringTable.GetString69() + nfewithBase64Object.dhRecbto, fonty, XBrushes.Black, new XRect(370, 177, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 15, 187, 142, 20);
                         gfx.DrawString(StringTable.GetString57(), fonty, XBrushes.Black, new XRect(17, 188, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IE_Emitente_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(70, 196, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IE_Emitente_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(70, 196, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 157, 187, 142, 20);
                         gfx.DrawString(StringTable.GetString14372(), fonty, XBrushes.Black, new XRect(157, 188, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Municipal
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IM_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(157, 196, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IM_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(157, 196, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 299, 187, 141, 20);
                         gfx.DrawString(StringTable.GetString14373(), fonty, XBrushes.Black, new XRect(299, 188, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual do Substituto Tributário
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IEST_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(299, 196, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IEST_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(299, 196, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 440, 187, 140, 20);
 
@@ -275,7 +275,7 @@ namespace LorveRen.Integrações
                             CNPJ_emi = string.Format(StringTable.GetString14374(), long.Parse(nfewithBase64Object.CNPJ_Emitente_XML));// coloca uma mascara de CPF
                         }
                         gfx.DrawString(StringTable.GetString14375(), fonty, XBrushes.Black, new XRect(440, 188, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
-                        gfx.DrawString(Crypto.EncryptString_falso(CNPJ_emi), fontc, XBrushes.Black, new XRect(470, 196, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
+                        gfx.DrawString(DataAccess.EncryptString_falso(CNPJ_emi), fontc, XBrushes.Black, new XRect(470, 196, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
 
                         //----PARTE EMITENTE
 
@@ -283,7 +283,7 @@ namespace LorveRen.Integrações
                         gfx.DrawString(StringTable.GetString14376(), fonty, XBrushes.Black, new XRect(15, 210, page.Width, page.Height), XStringFormats.TopLeft);
                         gfx.DrawRectangle(XPens.Black, 15, 218, 350, 20);
                         gfx.DrawString(StringTable.GetString14377(), fonty, XBrushes.Black, new XRect(17, 220, page.Width, page.Height), XStringFormats.TopLeft);//Nome/Razão Social
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xNome_Destinatario_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(17, 228, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Destinatario_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(17, 228, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 365, 218, 127, 20);
 
@@ -301,24 +301,24 @@ namespace LorveRen.Integrações
                         }
 
                         gfx.DrawString(StringTable.GetString14375(), fonty, XBrushes.Black, new XRect(365, 220, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
-                        gfx.DrawString(Crypto.EncryptString_falso(CNPJ_dest), fontc, XBrushes.Black, new XRect(380, 228, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
+                        gfx.DrawString(DataAccess.EncryptString_falso(CNPJ_dest), fontc, XBrushes.Black, new XRect(380, 228, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
 
                         gfx.DrawRectangle(XPens.Black, 492, 218, 87, 20);
 
                         gfx.DrawString(StringTable.GetString14378(), fonty, XBrushes.Black, new XRect(500, 220, page.Width, page.Height), XStringFormats.TopLeft);//Data de emissão
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.DataEmissao_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(510, 228, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.DataEmissao_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(510, 228, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 15, 238, 260, 20);
                         gfx.DrawString(StringTable.GetString14379(), fonty, XBrushes.Black, new XRect(17, 239, page.Width, page.Height), XStringFormats.TopLeft);//Endereço                       
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xLgr_Destinatario_XML) + StringTable.StringAt1275() + nfewithBase64Object.nro_Destinatario_XML, fontc, XBrushes.Black, new XRect(17, 248, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xLgr_Destinatario_XML) + StringTable.StringAt1275() + nfewithBase64Object.nro_Destinatario_XML, fontc, XBrushes.Black, new XRect(17, 248, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 275, 238, 117, 20);
                         gfx.DrawString(StringTable.GetString14380(), fonty, XBrushes.Black, new XRect(276, 239, page.Width, page.Height), XStringFormats.TopLeft);//Bairro / Distrito
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xBairro_Destinatario_XML), fontc, XBrushes.Black, new XRect(277, 248, page.Width, page.Height), XStringFormats.TopLeft);//Bairro / Distrito         
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xBairro_Destinatario_XML), fontc, XBrushes.Black, new XRect(277, 248, page.Width, page.Height), XStringFormats.TopLeft);//Bairro / Distrito         
 
                         gfx.DrawRectangle(XPens.Black, 392, 238, 100, 20);
                         gfx.DrawString(StringTable.GetString41(), fonty, XBrushes.Black, new XRect(393, 239, page.Width, page.Height), XStringFormats.TopLeft);//CEP                       
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.CEP_Destinatario_XML), fontc, XBrushes.Black, new XRect(393, 249, page.Width, page.Height), XStringFormats.TopLeft);//CEP
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.CEP_Destinatario_XML), fontc, XBrushes.Black, new XRect(393, 249, page.Width, page.Height), XStringFormats.TopLeft);//CEP
 
                         gfx.DrawRectangle(XPens.Black, 492, 238, 87, 20);
                         gfx.DrawString(StringTable.GetString14381(), fonty, XBrushes.Black, new XRect(495, 238, page.Width, page.Height), XStringFormats.TopLeft);//Data de saída/entrada
@@ -334,11 +334,11 @@ namespace LorveRen.Integrações
 
                         gfx.DrawRectangle(XPens.Black, 305, 258, 87, 20);
                         gfx.DrawString(StringTable.GetString14382(), fonty, XBrushes.Black, new XRect(306, 258, page.Width, page.Height), XStringFormats.TopLeft);//Fone / Fax
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.fone_Destinatario_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(306, 267, page.Width, page.Height), XStringFormats.TopLeft);//Fone / Fax
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.fone_Destinatario_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(306, 267, page.Width, page.Height), XStringFormats.TopLeft);//Fone / Fax
 
                         gfx.DrawRectangle(XPens.Black, 392, 258, 100, 20);
                         gfx.DrawString(StringTable.GetString57(), fonty, XBrushes.Black, new XRect(393, 259, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IE_Destinatario_XML) ?? StringTable.GetString16(), fontc, XBrushes.Black, new XRect(393, 268, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IE_Destinatario_XML) ?? StringTable.GetString16(), fontc, XBrushes.Black, new XRect(393, 268, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual
 
                         gfx.DrawRectangle(XPens.Black, 492, 258, 87, 20);
                         gfx.DrawString(StringTable.GetString14383(), fonty, XBrushes.Black, new XRect(495, 259, page.Width, page.Height), XStringFormats.TopLeft);//Hora de saída/entrada
@@ -356,7 +356,7 @@ namespace LorveRen.Integrações
                         // CachedString1167 format in the GetString292 culture, so the separators
                         // do not follow the machine's settings.
                         double bc = 0;
-                        foreach (dados_XML_PRODUTOS produtosXML in DanfeDataStore.lista_dados_XML_PRODUTOS)
+                        foreach (dados_XML_PRODUTOS produtosXML in DanfeData.lista_dados_XML_PRODUTOS)
                         {
                             // Rows are grouped by exact file-name match, the same rule the
                             // duplicate check uses.
@@ -374,7 +374,7 @@ namespace LorveRen.Integrações
                         // This sums vCBS_prod_XML over the file's rows, using the same format and
                         // culture as the first box.
                         double vcbs = 0;
-                        foreach (dados_XML_PRODUTOS e_vcbs in DanfeDataStore.lista_dados_XML_PRODUTOS)
+                        foreach (dados_XML_PRODUTOS e_vcbs in DanfeData.lista_dados_XML_PRODUTOS)
                         {
                             if (e_vcbs.Nome_do_arquivo == nfewithBase64Object.Nome_do_arquivo)
                             {
@@ -393,7 +393,7 @@ namespace LorveRen.Integrações
                         // This uses the same per-row field and gives the same sum as the first
                         // box, shown here in the third box.
                         double vbc_ibscsb = 0;
-                        foreach (dados_XML_PRODUTOS vbc_ibscbs in DanfeDataStore.lista_dados_XML_PRODUTOS)
+                        foreach (dados_XML_PRODUTOS vbc_ibscbs in DanfeData.lista_dados_XML_PRODUTOS)
                         {
                             if (vbc_ibscbs.Nome_do_arquivo == nfewithBase64Object.Nome_do_arquivo)
                             {
@@ -410,7 +410,7 @@ namespace LorveRen.Integrações
                         // This sums vIBSUF_prod_XML over the file's rows, using the same format
                         // and culture.
                         double vibsuf = 0;
-                        foreach (dados_XML_PRODUTOS vibsufv in DanfeDataStore.lista_dados_XML_PRODUTOS)
+                        foreach (dados_XML_PRODUTOS vibsufv in DanfeData.lista_dados_XML_PRODUTOS)
                         {
                             if (vibsufv.Nome_do_arquivo == nfewithBase64Object.Nome_do_arquivo)
                             {
@@ -451,7 +451,7 @@ namespace LorveRen.Integrações
                         // ends at x 580 like the frames above.
                         gfx.DrawRectangle(XPens.Black, 15, 341, 163.85, 20);
                         gfx.DrawString(StringTable.GetString14377(), fontg, XBrushes.Black, new XRect(17, 342, page.Width, page.Height), XStringFormats.TopLeft);//Rec. Social
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xNome_transporta_XML ?? StringTable.GetString16()), fonte, XBrushes.Black, new XRect(17, 349, page.Width, page.Height), XStringFormats.TopLeft);//Nome Razão Social do transporte
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xNome_transporta_XML ?? StringTable.GetString16()), fonte, XBrushes.Black, new XRect(17, 349, page.Width, page.Height), XStringFormats.TopLeft);//Nome Razão Social do transporte
 
                         gfx.DrawRectangle(XPens.Black, 178.85, 341, 84.75, 20);
                         gfx.DrawString(StringTable.CachedString591(), fontg, XBrushes.Black, new XRect(179.85, 342, page.Width, page.Height), XStringFormats.TopLeft);//Frete por conta
@@ -486,12 +486,12 @@ namespace LorveRen.Integrações
                             CNPJ_transporta = string.Format(StringTable.GetString14374(), long.Parse(nfewithBase64Object.CNPJ_transporta_XML));
                         }
                         gfx.DrawString(StringTable.GetString14375(), fontg, XBrushes.Black, new XRect(456.7, 342, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
-                        gfx.DrawString(Crypto.EncryptString_falso(CNPJ_transporta), fontc, XBrushes.Black, new XRect(456.7, 349, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
+                        gfx.DrawString(DataAccess.EncryptString_falso(CNPJ_transporta), fontc, XBrushes.Black, new XRect(456.7, 349, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
 
 
                         gfx.DrawRectangle(XPens.Black, 15, 361, 248.6, 20);
                         gfx.DrawString(StringTable.GetString14379(), fontg, XBrushes.Black, new XRect(17, 362, page.Width, page.Height), XStringFormats.TopLeft);//Endereço
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xEnder_transporta_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(17, 367, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xEnder_transporta_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(17, 367, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 263.6, 361, 169.5, 20);
                         gfx.DrawString(StringTable.GetString14404(), fontg, XBrushes.Black, new XRect(264.6, 362, page.Width, page.Height), XStringFormats.TopLeft);//Município
@@ -503,7 +503,7 @@ namespace LorveRen.Integrações
 
                         gfx.DrawRectangle(XPens.Black, 455.7, 361, 124.3, 20);
                         gfx.DrawString(StringTable.GetString57(), fontg, XBrushes.Black, new XRect(456.7, 362, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual
-                        gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IE_transporta_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(456.7, 367, page.Width, page.Height), XStringFormats.TopLeft);
+                        gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IE_transporta_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(456.7, 367, page.Width, page.Height), XStringFormats.TopLeft);
 
 
 
@@ -608,7 +608,7 @@ namespace LorveRen.Integrações
 
                         int linhasprod = 0;
 
-                        foreach (dados_XML_PRODUTOS dados_produtos in DanfeDataStore.lista_dados_XML_PRODUTOS)
+                        foreach (dados_XML_PRODUTOS dados_produtos in DanfeData.lista_dados_XML_PRODUTOS)
                         {
                             // Only rows of the current file are drawn. The whole store is scanned
                             // again, so rows belonging to the file don't need to be adjacent.
@@ -719,10 +719,10 @@ namespace LorveRen.Integrações
                                         // The lines sit 7 pt apart, from 774.955 to 802.955,
                                         // inside the 45.36-pt box that ends at 819.315.
                                         gfx.DrawString(StringTable.CachedString1195(), fonty, XBrushes.Black, new XRect(15, 774.955, page.Width, page.Height), XStringFormats.TopLeft);
-                                        gfx.DrawString(StringTable.GetString14424() + Crypto.EncryptString_falso(informacoes_complementares), fonty, XBrushes.Black, new XRect(15, 781.955, page.Width, page.Height), XStringFormats.TopLeft);
-                                        gfx.DrawString(Crypto.EncryptString_falso(informacoes_complementares1), fonty, XBrushes.Black, new XRect(15, 788.955, page.Width, page.Height), XStringFormats.TopLeft);
-                                        gfx.DrawString(Crypto.EncryptString_falso(informacoes_complementares2), fonty, XBrushes.Black, new XRect(15, 795.955, page.Width, page.Height), XStringFormats.TopLeft);
-                                        gfx.DrawString(Crypto.EncryptString_falso(informacoes_complementares3), fonty, XBrushes.Black, new XRect(15, 802.955, page.Width, page.Height), XStringFormats.TopLeft);
+                                        gfx.DrawString(StringTable.GetString14424() + DataAccess.EncryptString_falso(informacoes_complementares), fonty, XBrushes.Black, new XRect(15, 781.955, page.Width, page.Height), XStringFormats.TopLeft);
+                                        gfx.DrawString(DataAccess.EncryptString_falso(informacoes_complementares1), fonty, XBrushes.Black, new XRect(15, 788.955, page.Width, page.Height), XStringFormats.TopLeft);
+                                        gfx.DrawString(DataAccess.EncryptString_falso(informacoes_complementares2), fonty, XBrushes.Black, new XRect(15, 795.955, page.Width, page.Height), XStringFormats.TopLeft);
+                                        gfx.DrawString(DataAccess.EncryptString_falso(informacoes_complementares3), fonty, XBrushes.Black, new XRect(15, 802.955, page.Width, page.Height), XStringFormats.TopLeft);
 
 
                                         double y_rodape = 822.315;
@@ -754,9 +754,9 @@ namespace LorveRen.Integrações
                                     // The continuation header repeats the first page's stub,
                                     // issuer and key blocks at the same coordinates, so a layout
                                     // change has to be made in both places.
-                                    gfx.DrawString(StringTable.GetString14349() + Crypto.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString14350(), fonty, XBrushes.Black, new XRect(17, 25, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(StringTable.GetString14349() + DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString14350(), fonty, XBrushes.Black, new XRect(17, 25, page.Width, page.Height), XStringFormats.TopLeft);
 
-                                    gfx.DrawString(StringTable.GetString14351() + nfewithBase64Object.DataEmissao_XML + StringTable.GetString14352() + nfewithBase64Object.vNF_XML.ToString(StringTable.GetString116(), new CultureInfo(StringTable.GetString292())) + StringTable.GetString14353() + Crypto.EncryptString_falso(nfewithBase64Object.xNome_Destinatario_XML ?? StringTable.GetString16()) + StringTable.GetString69() + Crypto.EncryptString_falso(nfewithBase64Object.xLgr_Destinatario_XML ?? StringTable.GetString16()) + StringTable.StringAt13099() + nfewithBase64Object.nro_Destinatario_XML + StringTable.GetString70() + Crypto.EncryptString_falso(nfewithBase64Object.xBairro_Destinatario_XML ?? StringTable.GetString16()) + StringTable.GetString70() + nfewithBase64Object.xMun_Destinatario_XML + StringTable.GetString69() + nfewithBase64Object.UF_Destinatario_XML, fontg, XBrushes.Black, new XRect(17, 35, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(StringTable.GetString14351() + nfewithBase64Object.DataEmissao_XML + StringTable.GetString14352() + nfewithBase64Object.vNF_XML.ToString(StringTable.GetString116(), new CultureInfo(StringTable.GetString292())) + StringTable.GetString14353() + DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Destinatario_XML ?? StringTable.GetString16()) + StringTable.GetString69() + DataAccess.EncryptString_falso(nfewithBase64Object.xLgr_Destinatario_XML ?? StringTable.GetString16()) + StringTable.StringAt13099() + nfewithBase64Object.nro_Destinatario_XML + StringTable.GetString70() + DataAccess.EncryptString_falso(nfewithBase64Object.xBairro_Destinatario_XML ?? StringTable.GetString16()) + StringTable.GetString70() + nfewithBase64Object.xMun_Destinatario_XML + StringTable.GetString69() + nfewithBase64Object.UF_Destinatario_XML, fontg, XBrushes.Black, new XRect(17, 35, page.Width, page.Height), XStringFormats.TopLeft);
 
                                     //caixas referentes ao canhoto da nota
 
@@ -776,7 +776,7 @@ namespace LorveRen.Integrações
 
 
                                     gfx.DrawString(StringTable.CachedString938(), fontb, XBrushes.Black, new XRect(500, 25, page.Width, page.Height), XStringFormats.TopLeft);
-                                    gfx.DrawString(Crypto.EncryptString_falso(Nnf_pagina) ?? StringTable.GetString16(), fontd, XBrushes.Black, new XRect(490, 40, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(DataAccess.EncryptString_falso(Nnf_pagina) ?? StringTable.GetString16(), fontd, XBrushes.Black, new XRect(490, 40, page.Width, page.Height), XStringFormats.TopLeft);
                                     gfx.DrawString(StringTable.GetString14358() + nfewithBase64Object.Serie_XML, fontd, XBrushes.Black, new XRect(500, 50, page.Width, page.Height), XStringFormats.TopLeft);
 
                                     gfx.DrawRectangle(XPens.Black, 15, 80, 565, 87);
@@ -788,13 +788,13 @@ namespace LorveRen.Integrações
                                     {
                                         tamanhotexto = 8;
                                     }
-                                    XFont fonte2 = new XFont(StringTable.GetString14348(), tamanhotexto, XFontStyle.Bold);
+                                    XFont fonte2 = new XFont(StringTable.GetString14348(), tamanhotexto, XFontStyleEx.Bold);
 
                                     gfx.DrawString(StringTable.GetString14359(), fonty, XBrushes.Black, new XRect(75, 83, page.Width, page.Height), XStringFormats.TopLeft);//Identificação do Emitente
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML ?? StringTable.GetString16()), fonte2, XBrushes.Black, new XRect(25, 95, page.Width, page.Height), XStringFormats.TopLeft);//NOME EMIT
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xLgr_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString70() + Crypto.EncryptString_falso(nfewithBase64Object.nro_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString70() + Crypto.EncryptString_falso(nfewithBase64Object.xCpl_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(25, 105, page.Width, page.Height), XStringFormats.TopLeft);//RuaNumero Complemento emit
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xBairro_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString69() + Crypto.EncryptString_falso(nfewithBase64Object.CEP_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(25, 115, page.Width, page.Height), XStringFormats.TopLeft);
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.xMun_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString69() + nfewithBase64Object.UF_Emitente_XML + StringTable.GetString14360() + Crypto.EncryptString_falso(nfewithBase64Object.fone_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(25, 125, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML ?? StringTable.GetString16()), fonte2, XBrushes.Black, new XRect(25, 95, page.Width, page.Height), XStringFormats.TopLeft);//NOME EMIT
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xLgr_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString70() + DataAccess.EncryptString_falso(nfewithBase64Object.nro_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString70() + DataAccess.EncryptString_falso(nfewithBase64Object.xCpl_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(25, 105, page.Width, page.Height), XStringFormats.TopLeft);//RuaNumero Complemento emit
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xBairro_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString69() + DataAccess.EncryptString_falso(nfewithBase64Object.CEP_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(25, 115, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xMun_Emitente_XML ?? StringTable.GetString16()) + StringTable.GetString69() + nfewithBase64Object.UF_Emitente_XML + StringTable.GetString14360() + DataAccess.EncryptString_falso(nfewithBase64Object.fone_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(25, 125, page.Width, page.Height), XStringFormats.TopLeft);
 
                                     gfx.DrawRectangle(XPens.Black, 240, 80, 100, 87);
 
@@ -821,7 +821,7 @@ namespace LorveRen.Integrações
                                     {
                                         Barcode barcode = new Barcode();
                                         // criarcodigo de barra 
-                                        Image imagecodbarra = barcode.Encode(TYPE.CODE128, Crypto.EncryptString_falso(nfewithBase64Object.Chave_XML) ?? StringTable.GetString16(), 300, 150);
+                                        Image imagecodbarra = barcode.Encode(TYPE.CODE128, DataAccess.EncryptString_falso(nfewithBase64Object.Chave_XML) ?? StringTable.GetString16(), 300, 150);
 
                                         //Salvando imagem do código de barras em memória
                                         byte[] bytes;
@@ -844,7 +844,7 @@ namespace LorveRen.Integrações
 
                                     //----PARTE EMITENTE
                                     gfx.DrawString(StringTable.GetString14367(), fonty, XBrushes.Black, new XRect(343, 122, page.Width, page.Height), XStringFormats.TopLeft);//tipo de nota
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.Chave_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(346, 138, page.Width, page.Height), XStringFormats.TopLeft);//chave acesso
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.Chave_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(346, 138, page.Width, page.Height), XStringFormats.TopLeft);//chave acesso
                                     gfx.DrawString(StringTable.GetString14368(), fonty, XBrushes.Black, new XRect(370, 152, page.Width, page.Height), XStringFormats.TopLeft);//tipo autorizacao
                                     gfx.DrawString(StringTable.GetString14369(), fonty, XBrushes.Black, new XRect(360, 159, page.Width, page.Height), XStringFormats.TopLeft);//Consulta de autenticidade no portal nacional da NF-e
 
@@ -854,19 +854,19 @@ namespace LorveRen.Integrações
 
                                     gfx.DrawRectangle(XPens.Black, 340, 167, 240, 20);
                                     gfx.DrawString(StringTable.GetString14371(), fonty, XBrushes.Black, new XRect(342, 168, page.Width, page.Height), XStringFormats.TopLeft);//Protocolo de Autorização de Uso
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.nProt) + StringTable.GetString69() + nfewithBase64Object.dhRecbto, fonty, XBrushes.Black, new XRect(370, 177, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.nProt) + StringTable.GetString69() + nfewithBase64Object.dhRecbto, fonty, XBrushes.Black, new XRect(370, 177, page.Width, page.Height), XStringFormats.TopLeft);
 
                                     gfx.DrawRectangle(XPens.Black, 15, 187, 142, 20);
                                     gfx.DrawString(StringTable.GetString57(), fonty, XBrushes.Black, new XRect(17, 188, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IE_Emitente_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(70, 196, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IE_Emitente_XML ?? StringTable.GetString16()), fontc, XBrushes.Black, new XRect(70, 196, page.Width, page.Height), XStringFormats.TopLeft);
 
                                     gfx.DrawRectangle(XPens.Black, 157, 187, 142, 20);
                                     gfx.DrawString(StringTable.GetString14372(), fonty, XBrushes.Black, new XRect(157, 188, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Municipal
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IM_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(157, 196, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IM_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(157, 196, page.Width, page.Height), XStringFormats.TopLeft);
 
                                     gfx.DrawRectangle(XPens.Black, 299, 187, 141, 20);
                                     gfx.DrawString(StringTable.GetString14373(), fonty, XBrushes.Black, new XRect(299, 188, page.Width, page.Height), XStringFormats.TopLeft);//Inscrição Estadual do Substituto Tributário
-                                    gfx.DrawString(Crypto.EncryptString_falso(nfewithBase64Object.IEST_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(299, 196, page.Width, page.Height), XStringFormats.TopLeft);
+                                    gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.IEST_Emitente_XML ?? StringTable.GetString16()), fonty, XBrushes.Black, new XRect(299, 196, page.Width, page.Height), XStringFormats.TopLeft);
 
                                     gfx.DrawRectangle(XPens.Black, 440, 187, 140, 20);
                                     string CNPJ_emi_pagina = StringTable.GetString16();
@@ -880,7 +880,7 @@ namespace LorveRen.Integrações
                                         CNPJ_emi_pagina = string.Format(StringTable.GetString14374(), long.Parse(nfewithBase64Object.CNPJ_Emitente_XML));// coloca uma mascara de Cpf
                                     }
                                     gfx.DrawString(StringTable.GetString14375(), fonty, XBrushes.Black, new XRect(440, 188, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
-                                    gfx.DrawString(Crypto.EncryptString_falso(CNPJ_emi_pagina), fontc, XBrushes.Black, new XRect(470, 196, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
+                                    gfx.DrawString(DataAccess.EncryptString_falso(CNPJ_emi_pagina), fontc, XBrushes.Black, new XRect(470, 196, page.Width, page.Height), XStringFormats.TopLeft);//CNPJ / CPF
 
                                     //----PARTE EMITENTE
 
@@ -988,10 +988,10 @@ namespace LorveRen.Integrações
                             }
 
                             gfx.DrawString(StringTable.CachedString1195(), fonty, XBrushes.Black, new XRect(15, 774.955, page.Width, page.Height), XStringFormats.TopLeft);
-                            gfx.DrawString(StringTable.GetString14424() + Crypto.EncryptString_falso(informacoes_complementares), fonty, XBrushes.Black, new XRect(15, 781.955, page.Width, page.Height), XStringFormats.TopLeft);
-                            gfx.DrawString(Crypto.EncryptString_falso(informacoes_complementares1), fonty, XBrushes.Black, new XRect(15, 788.955, page.Width, page.Height), XStringFormats.TopLeft);
-                            gfx.DrawString(Crypto.EncryptString_falso(informacoes_complementares2), fonty, XBrushes.Black, new XRect(15, 795.955, page.Width, page.Height), XStringFormats.TopLeft);
-                            gfx.DrawString(Crypto.EncryptString_falso(informacoes_complementares3), fonty, XBrushes.Black, new XRect(15, 802.955, page.Width, page.Height), XStringFormats.TopLeft);
+                            gfx.DrawString(StringTable.GetString14424() + DataAccess.EncryptString_falso(informacoes_complementares), fonty, XBrushes.Black, new XRect(15, 781.955, page.Width, page.Height), XStringFormats.TopLeft);
+                            gfx.DrawString(DataAccess.EncryptString_falso(informacoes_complementares1), fonty, XBrushes.Black, new XRect(15, 788.955, page.Width, page.Height), XStringFormats.TopLeft);
+                            gfx.DrawString(DataAccess.EncryptString_falso(informacoes_complementares2), fonty, XBrushes.Black, new XRect(15, 795.955, page.Width, page.Height), XStringFormats.TopLeft);
+                            gfx.DrawString(DataAccess.EncryptString_falso(informacoes_complementares3), fonty, XBrushes.Black, new XRect(15, 802.955, page.Width, page.Height), XStringFormats.TopLeft);
 
                             gfx.DrawRectangle(XPens.Black, 385.07, 773.955, 194.93, 45.36);
 

@@ -13,10 +13,8 @@ using System.Drawing.Imaging;
 using System.IO.Compression;
 using FirebirdSql.Data.FirebirdClient;
 using System.Diagnostics;
-using LorveRen.Utilitario;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using LorveRen.Modulos;
 using App.Resources;
 using StringTable = Resources.StringTable;
 

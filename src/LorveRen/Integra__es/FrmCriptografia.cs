@@ -1,5 +1,5 @@
 using LorveRen.W_classes;
-using LorveRen.W_classes.minhareceita;
+using static LorveRen.W_classes.minhareceita;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -65,8 +65,8 @@ namespace LorveRen.Integrações
 
         private void FrmCriptografia_Load(object sender, EventArgs e)
         {
-            A.E A_E = new A.E();
-            local = A_E.A();
+            App.Resources.WorkspaceInitializer A_E = new App.Resources.WorkspaceInitializer();
+            local = A_E.ResolveDataPath();
         }
 
 

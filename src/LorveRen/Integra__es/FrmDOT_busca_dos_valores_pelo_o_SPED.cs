@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using LorveRen.W_classes;
+using App.Resources;
 
 namespace LorveRen.Integrações
 {
@@ -17,7 +18,7 @@ namespace LorveRen.Integrações
 
         private Acesso_dados cliente = new Acesso_dados();
 
-        private A.G uteis = new A.G(); 
+        private CodeTable uteis = new CodeTable(); 
 
         #endregion
 
@@ -109,8 +110,8 @@ namespace LorveRen.Integrações
 
         private void FrmDOT_busca_dos_valores_pelo_o_SPED_Load(object sender, EventArgs e)
         {
-            A.E cls = new A.E();
-            local = cls.A();
+            App.Resources.WorkspaceInitializer cls = new App.Resources.WorkspaceInitializer();
+            local = cls.ResolveDataPath();
         }
 
         // CHAMADA PARA O PROGRAMA
@@ -489,8 +490,8 @@ namespace LorveRen.Integrações
                                             // The municipality lookup result is used through
                                             // .Value, which throws when the code is unknown. The
                                             // catch just above then shows the header warning.
-                                            A.G.cos? dados = uteis.A(arrValues[11]);
-                                            lbl_2_municipio.Text = uteis.a(dados.Value.A().Replace(coi.cpt.aD(), coi.cpt.E())) + coi.cpt.ac() + dados.Value.A();
+                                            CodeTable.CodePair? dados = uteis.Find(arrValues[11]);
+                                            lbl_2_municipio.Text = uteis.LookupCode(dados.Value.Name.Replace(coi.cpt.aD(), coi.cpt.E())) + coi.cpt.ac() + dados.Value.Name;
 
                                         }
 
@@ -590,8 +591,8 @@ namespace LorveRen.Integrações
                                                         {
                                                             Pessoa_Fisica = coi.cpt.aN();
                                                             nome_fornecedor = i.razao_0150_F;
-                                                            A.G.cos? dados = uteis.A(i.codmunicipio_0150_F);
-                                                            municipio_do_cliente = uteis.a(dados.Value.A());
+                                                            CodeTable.CodePair? dados = uteis.Find(i.codmunicipio_0150_F);
+                                                            municipio_do_cliente = uteis.LookupCode(dados.Value.Name);
                                                         }
                                                     }
                                                 }
@@ -601,8 +602,8 @@ namespace LorveRen.Integrações
                                                 {
                                                     Pessoa_Fisica = coi.cpt.aN();
 
-                                                    A.G.cos? dados = uteis.A(i.codmunicipio_0150_F);
-                                                    municipio_do_cliente = uteis.a(dados.Value.A());
+                                                    CodeTable.CodePair? dados = uteis.Find(i.codmunicipio_0150_F);
+                                                    municipio_do_cliente = uteis.LookupCode(dados.Value.Name);
                                                 }
                                                 // The first participant with a matching code wins;
                                                 // later duplicates are ignored.

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using LorveRen.W_classes;
+using App.Resources;
 using System.Drawing.Text;
 using System.Text.RegularExpressions;
 
@@ -20,7 +21,7 @@ namespace LorveRen.Integrações
         public string Cnpj_auditoria = coi.cpt.E();
         private Acesso_dados Configuracoes = new Acesso_dados();
         private Monitor_de_XML monitor_ = new Monitor_de_XML();
-        private A.G municipios = new A.G();
+        private CodeTable municipios = new CodeTable();
 
         public List<Bloco0150_F> lista_Bloco0150_F = new List<Bloco0150_F>();
         private List<bloco0200> lista_bloco0200 = new List<bloco0200>();
@@ -263,8 +264,8 @@ namespace LorveRen.Integrações
                                                     // ufestado. A lookup that returns null makes .Value
                                                     // throw, which ends this file.
                                                     pegar_nfe_.codigo_ibge = monitor_.ufestado(item.codmunicipio_0150_F.Substring(0, 2));
-                                                    A.G.cos? municipio = municipios.A(item.codmunicipio_0150_F);
-                                                    pegar_nfe_.cidade = municipio.Value.A();
+                                                    CodeTable.CodePair? municipio = municipios.Find(item.codmunicipio_0150_F);
+                                                    pegar_nfe_.cidade = municipio.Value.Name;
                                                     break;
                                                 }
                                             }
@@ -363,8 +364,8 @@ namespace LorveRen.Integrações
                                             pegar_nfe_.fornecedor = item.razao_0150_F;
                                             pegar_nfe_.inscricaoforncedor = item.inscricao_0150_F;
                                             pegar_nfe_.codigo_ibge = monitor_.ufestado(item.codmunicipio_0150_F.Substring(0, 2));
-                                            A.G.cos? municipio = municipios.A(item.codmunicipio_0150_F);
-                                            pegar_nfe_.cidade = municipio.Value.A();
+                                            CodeTable.CodePair? municipio = municipios.Find(item.codmunicipio_0150_F);
+                                            pegar_nfe_.cidade = municipio.Value.Name;
                                             break;
                                         }
                                     }
@@ -449,8 +450,8 @@ namespace LorveRen.Integrações
                                                 pegar_nfe_.fornecedor = item.razao_0150_F;
                                                 pegar_nfe_.inscricaoforncedor = item.inscricao_0150_F;
                                                 pegar_nfe_.codigo_ibge = monitor_.ufestado(item.codmunicipio_0150_F.Substring(0, 2));
-                                                A.G.cos? municipio = municipios.A(item.codmunicipio_0150_F);
-                                                pegar_nfe_.cidade = municipio.Value.A();
+                                                CodeTable.CodePair? municipio = municipios.Find(item.codmunicipio_0150_F);
+                                                pegar_nfe_.cidade = municipio.Value.Name;
                                                 break;
                                             }
                                         }

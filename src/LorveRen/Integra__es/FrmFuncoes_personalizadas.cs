@@ -1,5 +1,5 @@
 using LorveRen.W_classes;
-using LorveRen.W_classes.minhareceita;
+using static LorveRen.W_classes.minhareceita;
 using Newtonsoft.Json;
 using Npgsql;
 using OfficeOpenXml;
@@ -261,8 +261,8 @@ namespace LorveRen.Integrações
 
         private void FrmFuncoes_personalizadas_Load(object sender, EventArgs e)
         {
-            Pasta_local pasta = new Pasta_local();
-            local = pasta.Obter();
+            App.Resources.WorkspaceInitializer pasta = new App.Resources.WorkspaceInitializer();
+            local = pasta.ResolveDataPath();
         }
 
         private void Btn_endereco_desti_Click(object sender, EventArgs e)
@@ -341,7 +341,7 @@ namespace LorveRen.Integrações
             try
             {
                 aces.SelecionarTodasEmpresas();
-                DirectoryInfo root = new DirectoryInfo(@"\\192.168.15.50\auditoria");
+                DirectoryInfo root = new DirectoryInfo(Properties.Settings.Default.servidor_auditoria + @"\auditoria");
                 DirectoryInfo[] dirs = root.GetDirectories();
                 
                 foreach (var dir in dirs)
@@ -352,7 +352,7 @@ namespace LorveRen.Integrações
                         // company folder. Missing months are skipped.
                         for (int i = 1; i <= 12; i++)
                         {                            
-                            string caminho = @"\\192.168.15.50\auditoria\" + dir.Name + @"\" + i.ToString() .PadLeft(2, '0');                           
+                            string caminho = Properties.Settings.Default.servidor_auditoria + @"\auditoria\" + dir.Name + @"\" + i.ToString() .PadLeft(2, '0');                           
 
                             if (Directory.Exists(caminho))
                             {
@@ -2039,7 +2039,7 @@ namespace LorveRen.Integrações
         public void Ler_ArquivosXMLS_e_criar_txt_para_importar_no_unico_patrimonio()
         {
             lista_Bens.Clear();
-            string caminho = @"\\203.0.113.10\ciap\";
+            string caminho = Properties.Settings.Default.servidor_ciap + @"\ciap\";
             DirectoryInfo d = new DirectoryInfo(caminho);
             FileInfo[] Files = d.GetFiles("*.xml", SearchOption.AllDirectories);
             int codigo_inicial = 1;
@@ -3289,7 +3289,7 @@ namespace LorveRen.Integrações
         {
             try
             {
-                DirectoryInfo root = new DirectoryInfo(@"\\192.168.15.50\auditoria");
+                DirectoryInfo root = new DirectoryInfo(Properties.Settings.Default.servidor_auditoria + @"\auditoria");
                 DirectoryInfo[] dirs = root.GetDirectories();
                 
                 foreach (var dir in dirs)
@@ -3298,7 +3298,7 @@ namespace LorveRen.Integrações
                     {
                         for (int i = 1; i <= 12; i++)
                         {
-                            string caminho = @"\\192.168.15.50\auditoria\" + dir.Name + User.ObterProp("slash") + i.ToString().PadLeft(2, '0');
+                            string caminho = Properties.Settings.Default.servidor_auditoria + @"\auditoria\" + dir.Name + User.ObterProp("slash") + i.ToString().PadLeft(2, '0');
 
                             if (caminho.Contains(User.ObterProp("pasta_in")))
                             {
@@ -3568,7 +3568,7 @@ namespace LorveRen.Integrações
             frminfo.MdiParent = this.MdiParent;
             frminfo.Show();
             aces.SelecionarTodasEmpresas();
-            DirectoryInfo root = new DirectoryInfo(@"\\192.168.15.50\auditoria\");
+            DirectoryInfo root = new DirectoryInfo(Properties.Settings.Default.servidor_auditoria + @"\auditoria\");
             DirectoryInfo[] dirs = root.GetDirectories();
             foreach (var dir in dirs)
             {

@@ -60,7 +60,7 @@ namespace LorveRen.Integrações
                 this.ImportacaoSpedContribuicao(text, coi.cpt.aN());
             }
 
-            string text2 = this.feo.Text;
+            string text2 = this.txt_xmls_recebimentos.Text;
             if (Directory.Exists(text2))
             {
                 this.LerArquivosXmlNFeModelo55(text2, false);
@@ -291,7 +291,7 @@ namespace LorveRen.Integrações
             // Supplier and product codes only have meaning inside one file, so both lookup lists
             // are reset for every file.
             this.fdi.lista_Bloco0150_F.Clear();
-            this.fds.Clear();
+            this.lista_bloco0200.Clear();
             string path = caminho;
             if (File.Exists(path))
             {
@@ -371,7 +371,7 @@ namespace LorveRen.Integrações
                                         ncmproduto0200 = array[8],
                                         cest0200 = array[13]
                                     };
-                                    this.fds.Add(bloco0200_);
+                                    this.lista_bloco0200.Add(bloco0200_);
                                 }
 
                                 // Document header fields are kept in locals because the item
@@ -419,12 +419,12 @@ namespace LorveRen.Integrações
                                                 historico_de_lancamentos_sped.ie_fornecedor = current.inscricao_0150_F;
                                                 // The first two digits of the municipality code
                                                 // select the state.
-                                                historico_de_lancamentos_sped.ibge_fornecedor = this.fdk.ufestado(current.codmunicipio_0150_F.Substring(0, 2));
+                                                historico_de_lancamentos_sped.ibge_fornecedor = this.monitorxml.ufestado(current.codmunicipio_0150_F.Substring(0, 2));
                                                 // The nullable result is read with .Value, so a code
                                                 // that A does not resolve throws. That aborts the
                                                 // file through the outer catch.
-                                                A.G.cos? cos = this.fdl.A(current.codmunicipio_0150_F);
-                                                historico_de_lancamentos_sped.cidade = cos.Value.A();
+                                                App.Resources.CodeTable.CodePair? cos = this.Ac_alterar.Find(current.codmunicipio_0150_F);
+                                                historico_de_lancamentos_sped.cidade = cos.Value.Name;
                                                 break;
                                             }
                                         }
@@ -443,7 +443,7 @@ namespace LorveRen.Integrações
                                     }
 
                                     historico_de_lancamentos_sped.chave = text9;
-                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 current2 in this.fds)
+                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 current2 in this.lista_bloco0200)
                                     {
                                         bool flag11 = current2.codigoproduto0200 == array[3];
                                         if (flag11)

@@ -26,7 +26,7 @@ namespace LorveRen.Integrações
             // and when two entries compete for the same invoice line, the earlier one gets it.
             fdi.lista_Historico_de_lancamentos_sped = fdi.lista_Historico_de_lancamentos_sped.OrderBy(x => x.data_entrada).ToList();
 
-            fdm.Leitura_TabelasSefazES();
+            sefaz.Leitura_TabelasSefazES();
             // Invoice lines with CST 060, 010 or 070 are dropped before any matching. Such lines
             // can never match a ledger entry, so those entries fall through to the no-invoice
             // branch.

@@ -1,6 +1,4 @@
-using LorveRen.Funçoes_de_Terceiros;
-using LorveRen.W_classes.Acesso_dados;
-using LorveRen.W_classes.XML_Procedures;
+using static LorveRen.W_classes.Acesso_dados;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
@@ -12,7 +10,6 @@ using System.Linq;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
-using LorveRen.Constantes;
 
 namespace LorveRen.Integrações
 {
@@ -63,7 +60,7 @@ namespace LorveRen.Integrações
                     // CNPJ, and the C190 step looks it up with the C100 access key.
                     var congrupoXmlsPorCnpjEmitente = fdi.lista_Movimento_XML
                         .Where(nota => nota.Status_NFe == "ENVIADO")
-                        .GroupBy(nota => nota.cnpj_emit)
+                        .GroupBy(nota => nota.CNPJ_emitente)
                         .ToDictionary(g => g.Key, g => g.ToList());
 
                     // The name says CFOP, but the key is the product code. Each product maps to
@@ -140,7 +137,7 @@ namespace LorveRen.Integrações
                                         // Keys are stored encrypted, so the lookup compares
                                         // encrypted values. A note already in the list is not
                                         // added twice.
-                                        List<Xmlfaltante> lista_xml = Xmlfaltantes.Where(nota => nota.Chave_NFe == fdi.EncryptString(chaveNfe)).ToList();
+                                        List<Xmlfaltante> lista_xml = fdt.Where(nota => nota.Chave_NFe == fdi.EncryptString(chaveNfe)).ToList();
                                         if (lista_xml.Count == 0)
                                         {
                                             // A note number that cannot be converted only drops
@@ -153,7 +150,7 @@ namespace LorveRen.Integrações
                                                 fanstasma.Ent_Sai = dtEntrega;
                                                 fanstasma.Numero = Convert.ToDouble(partes[8]);
                                                 fanstasma.Modelo = partes[5];
-                                                Xmlfaltantes.Add(fanstasma);
+                                                fdt.Add(fanstasma);
                                             }
                                             catch (Exception)
                                             {

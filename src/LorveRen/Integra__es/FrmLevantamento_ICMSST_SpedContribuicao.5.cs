@@ -36,7 +36,7 @@ namespace LorveRen.Integrações
             return bestCategory;
         }
 
-        private string GetColumnName(int index)
+        private string nomeDaColuna(int index)
         {
             string result = "";
             while (index >= 0)

@@ -21,20 +21,20 @@ namespace LorveRen.Integrações
             this.txt_speds_atual = new System.Windows.Forms.TextBox();
             this.fem = new System.Windows.Forms.Label();
             this.fen = new System.Windows.Forms.Label();
-            this.feo = new System.Windows.Forms.TextBox();
+            this.txt_xmls_recebimentos = new System.Windows.Forms.TextBox();
             this.fep = new System.Windows.Forms.ToolStrip();
             this.feq = new System.Windows.Forms.ToolStripButton();
             this.fer = new System.Windows.Forms.ToolStrip();
             this.fes = new System.Windows.Forms.ToolStripButton();
-            this.fet = new System.Windows.Forms.OpenFileDialog();
-            this.feu = new System.Windows.Forms.OpenFileDialog();
-            this.fev = new System.Windows.Forms.FolderBrowserDialog();
-            this.few = new System.Windows.Forms.FolderBrowserDialog();
+            this.Buscar_sped_atual = new System.Windows.Forms.OpenFileDialog();
+            this.Buscar_recebimentos = new System.Windows.Forms.OpenFileDialog();
+            this.selecionar_pasta_sped_atual = new System.Windows.Forms.FolderBrowserDialog();
+            this.selecionar_pasta_recebimentos = new System.Windows.Forms.FolderBrowserDialog();
             this.fex = new System.Windows.Forms.Label();
             this.fey = new System.Windows.Forms.TextBox();
             this.fez = new System.Windows.Forms.ToolStrip();
             this.ffa = new System.Windows.Forms.ToolStripButton();
-            this.ffb = new System.Windows.Forms.OpenFileDialog();
+            this.Buscar_arquivo_saidas = new System.Windows.Forms.OpenFileDialog();
             this.fep.SuspendLayout();
             this.fer.SuspendLayout();
             this.fez.SuspendLayout();
@@ -63,7 +63,7 @@ namespace LorveRen.Integrações
             this.txt_cod_cliente.Name = "txt_cod_cliente";
             this.txt_cod_cliente.Size = new System.Drawing.Size(49, 20);
             this.txt_cod_cliente.TabIndex = 195;
-            this.txt_cod_cliente.TextChanged += new System.EventHandler(this.txt_cod_cliente_TextChanged);
+            this.txt_cod_cliente.TextChanged += new System.EventHandler(this.btnBuscarPorCodCliente_Click);
             // 
             // btnIniciar_SPED_INFORMA_ICMS
             // 
@@ -75,7 +75,7 @@ namespace LorveRen.Integrações
             this.fel.TabIndex = 194;
             this.fel.Text = "Iniciar";
             this.fel.UseVisualStyleBackColor = true;
-            this.fel.Click += new System.EventHandler(this.btnIniciar_SPED_INFORMA_ICMS_Click);
+            this.fel.Click += new System.EventHandler(this.btnIniciar_Click);
             // 
             // txt_speds_atual
             // 
@@ -108,10 +108,10 @@ namespace LorveRen.Integrações
             // 
             // txt_speds_Saida
             // 
-            this.feo.Location = new System.Drawing.Point(207, 105);
-            this.feo.Name = "txt_speds_Saida";
-            this.feo.Size = new System.Drawing.Size(418, 20);
-            this.feo.TabIndex = 199;
+            this.txt_xmls_recebimentos.Location = new System.Drawing.Point(207, 105);
+            this.txt_xmls_recebimentos.Name = "txt_speds_Saida";
+            this.txt_xmls_recebimentos.Size = new System.Drawing.Size(418, 20);
+            this.txt_xmls_recebimentos.TabIndex = 199;
             // 
             // toolStrip8
             // 
@@ -132,7 +132,7 @@ namespace LorveRen.Integrações
             this.feq.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.feq.Name = "toolStripButton_Atualiza_Speds";
             this.feq.Size = new System.Drawing.Size(23, 22);
-            this.feq.Click += new System.EventHandler(this.toolStripButton_Atualiza_Speds_Click);
+            this.feq.Click += new System.EventHandler(this.btnBuscarSpeds_atual_Click);
             // 
             // toolStrip7
             // 
@@ -153,15 +153,15 @@ namespace LorveRen.Integrações
             this.fes.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.fes.Name = "toolStripButton_sped_saida";
             this.fes.Size = new System.Drawing.Size(23, 22);
-            this.fes.Click += new System.EventHandler(this.toolStripButton_sped_saida_Click);
+            this.fes.Click += new System.EventHandler(this.btnBuscarxmlRecebimentos_Click);
             // 
             // openFileDialog_abrir_sped_atual
             // 
-            this.fet.FileName = "<Arquivo>";
+            this.Buscar_sped_atual.FileName = "<Arquivo>";
             // 
             // openFileDialog_Escolher_SPED
             // 
-            this.feu.FileName = "<Arquivo>";
+            this.Buscar_recebimentos.FileName = "<Arquivo>";
             // 
             // txt_Ncm_para_trocar
             // 
@@ -199,11 +199,11 @@ namespace LorveRen.Integrações
             this.ffa.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.ffa.Name = "toolStripButton_ajustar_c170";
             this.ffa.Size = new System.Drawing.Size(23, 22);
-            this.ffa.Click += new System.EventHandler(this.toolStripButton_ajustar_xml_Click);
+            this.ffa.Click += new System.EventHandler(this.BtnBuscar_cst_Click);
             // 
             // openFileDialog_PIS
             // 
-            this.ffb.FileName = "<Arquivo>";
+            this.Buscar_arquivo_saidas.FileName = "<Arquivo>";
             // 
             // FrmLevantamento_ICMSST_SpedContribuicao
             // 
@@ -218,7 +218,7 @@ namespace LorveRen.Integrações
             this.Controls.Add(this.txt_speds_atual);
             this.Controls.Add(this.fem);
             this.Controls.Add(this.fen);
-            this.Controls.Add(this.feo);
+            this.Controls.Add(this.txt_xmls_recebimentos);
             this.Controls.Add(this.txtRazaoSocial);
             this.Controls.Add(this.fek);
             this.Controls.Add(this.txt_cod_cliente);
@@ -227,7 +227,7 @@ namespace LorveRen.Integrações
             this.Name = "FrmLevantamento_ICMSST_SpedContribuicao";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Xml X Sped Contribuições";
-            this.Load += new System.EventHandler(this.FrmLevantamento_ICMSST_SpedContribuicao_Load);
+            this.Load += new System.EventHandler(this.BtnPesquisarBD_Click);
             this.fep.ResumeLayout(false);
             this.fep.PerformLayout();
             this.fer.ResumeLayout(false);

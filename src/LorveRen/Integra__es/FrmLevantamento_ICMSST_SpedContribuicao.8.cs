@@ -1,6 +1,5 @@
-using LorveRen.Formularios.SPED;
 using LorveRen.W_classes;
-using LorveRen.W_classes.Acesso_dados;
+using static LorveRen.W_classes.Acesso_dados;
 using FuzzySharp;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;

@@ -19,30 +19,30 @@ namespace LorveRen.Integrações
     public partial class FrmLevantamento_ICMSST_SpedContribuicao : Form
     {
         public TextBox txtRazaoSocial;
-        private Label label3;
+        private Label fek;
         public TextBox txt_cod_cliente;
-        private Button btnBuscarPorCodCliente;
+        private Button fel;
         public TextBox txt_speds_atual;
-        private Label label7;
-        private Label label8;
+        private Label fem;
+        private Label fen;
         private TextBox txt_xmls_recebimentos;
-        private ToolStrip toolStrip12;
-        private ToolStripButton toolStripButton17;
-        private ToolStrip toolStrip13;
-        private ToolStripButton toolStripButton18;
+        private ToolStrip fep;
+        private ToolStripButton feq;
+        private ToolStrip fer;
+        private ToolStripButton fes;
         private OpenFileDialog Buscar_sped_atual;
         private OpenFileDialog Buscar_recebimentos; 
         private FolderBrowserDialog selecionar_pasta_sped_atual;
         private FolderBrowserDialog selecionar_pasta_recebimentos;
-        private Label label81;
-        private TextBox txt_planilhacst;
-        private ToolStrip toolStrip16;
-        private ToolStripButton toolStripButton21;
+        private Label fex;
+        private TextBox fey;
+        private ToolStrip fez;
+        private ToolStripButton ffa;
         private OpenFileDialog Buscar_arquivo_saidas;
-        private Acesso_dados vendas = new Acesso_dados();
+        private Acesso_dados fdi = new Acesso_dados();
         private Classe_NFE NF_e = new Classe_NFE();
         private Monitor_de_XML monitorxml = new Monitor_de_XML();
-        A.G Ac_alterar = new A.G();
+        App.Resources.CodeTable Ac_alterar = new App.Resources.CodeTable();
         private Leitura_de_tabelas_sefaz_es sefaz = new Leitura_de_tabelas_sefaz_es();
         public string local = string.Empty;
         public string Cnpj_auditoria = string.Empty;
@@ -60,20 +60,20 @@ namespace LorveRen.Integrações
         private DateTime hora_fim = DateTime.Now;
 
         #region Variaveis globais
-        List<bloco0200> lista_itens_0200 = new List<bloco0200>();
-        List<Xmlfaltante> newA = new List<Xmlfaltante>();
-        List<Recolhimento_planilha_ICMSR> lista_planilhacst = new List<Recolhimento_planilha_ICMSR>();
+        List<bloco0200> lista_bloco0200 = new List<bloco0200>();
+        List<Xmlfaltante> fdt = new List<Xmlfaltante>();
+        List<Recolhimento_planilha_ICMSR> fdu = new List<Recolhimento_planilha_ICMSR>();
 
         List<Similirialidade> Lista_de_itens_similares = new List<Similirialidade>();
         List<Similirialidade_codigos_ja_utilizados> Lista_de_codigos_ja_utilizados_para_agrupar = new List<Similirialidade_codigos_ja_utilizados>();
-        List<Novo_sped_contribuicao> Lista_de_novos_itens_sped_contribuicao = new List<Novo_sped_contribuicao>();
+        List<Novo_sped_contribuicao> lista_Novo_sped_contribuicao = new List<Novo_sped_contribuicao>();
         List<sped_contribuicao> Itens_sped_recoolhimento = new List<sped_contribuicao>();
-        List<valorbasepiscofins> Lista_de_itens_do_0201 = new List<valorbasepiscofins>();
-        List<registro_0220> Lista_de_itens_do_0220 = new List<registro_0220>();
+        List<valorbasepiscofins> lista_valorbasepiscofins = new List<valorbasepiscofins>();
+        List<registro_0220> fea = new List<registro_0220>();
 
         public bool gerar_por_ano = false;
 
-        private string[,] campos_tabela_1 = new string[,]
+        private string[,] array_cell_text_itens_resumo = new string[,]
         {
             { coi.cpt.nJ() , coi.cpt.FO()},
             { coi.cpt.nL() , coi.cpt.CSb()},
@@ -136,7 +136,7 @@ namespace LorveRen.Integrações
             { coi.cpt.chF() , coi.cpt.dp()}
         };
 
-        private string[,] campos_tabela_2 = new string[,]
+        private string[,] array_cell_text_sped7 = new string[,]
         {
             { coi.cpt.chf() , coi.cpt.CSB()},
             { coi.cpt.chG() , coi.cpt.CSB()},
@@ -160,7 +160,7 @@ namespace LorveRen.Integrações
             { coi.cpt.chm() , coi.cpt.Fo()}
         };
 
-        private string[,] campos_tabela_3 = new string[,]
+        private string[,] array_cell_text_sped0 = new string[,]
         {
             { coi.cpt.jH() , coi.cpt.O()},
             { coi.cpt.IC() , coi.cpt.P()},
@@ -203,7 +203,7 @@ namespace LorveRen.Integrações
             { coi.cpt.chq() , coi.cpt.chR()}
         };
 
-        private string[,] campos_tabela_5 = new string[,]
+        private string[,] array_cell_text = new string[,]
         {
             { coi.cpt.CwW() , coi.cpt.Fo()},
             { coi.cpt.Cww() , coi.cpt.Fo()},
@@ -235,7 +235,7 @@ namespace LorveRen.Integrações
             { coi.cpt.chq() , coi.cpt.chR()}
         };
 
-        private string[,] campos_tabela_6 = new string[,]
+        private string[,] array_cell_text_sped = new string[,]
         {
             { coi.cpt.bu() , coi.cpt.Fo()},
             { coi.cpt.ka() , coi.cpt.jM()},
@@ -245,7 +245,7 @@ namespace LorveRen.Integrações
             { coi.cpt.chU() , coi.cpt.CSf()}
         };
 
-        private string[,] campos_tabela_7 = new string[,]
+        private string[,] array_cell_text_sped6 = new string[,]
         {
             { coi.cpt.chu() , coi.cpt.Fo()},
             { coi.cpt.chV() , coi.cpt.Fo()},
@@ -287,9 +287,9 @@ namespace LorveRen.Integrações
 
         private void BtnPesquisarBD_Click(object sender, EventArgs e)
         {
-            A.E DA = new A.E();
+            App.Resources.WorkspaceInitializer DA = new App.Resources.WorkspaceInitializer();
 
-            local = DA.A();
+            local = DA.ResolveDataPath();
         }
 
        
@@ -345,7 +345,7 @@ namespace LorveRen.Integrações
             // The value here is only compared with z() below. When they differ the path boxes get
             // a password mask. The text is still set in full and can still be read from the Text
             // property.
-            string passowordstatus = vendas.EncryptString(coi.cpt.z());
+            string passowordstatus = fdi.EncryptString(coi.cpt.z());
 
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
@@ -411,7 +411,7 @@ namespace LorveRen.Integrações
         /// </summary>
         private void btnBuscarxmlRecebimentos_Click(object sender, EventArgs e)
         {
-            string passowordstatus = vendas.EncryptString(coi.cpt.z());
+            string passowordstatus = fdi.EncryptString(coi.cpt.z());
 
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
@@ -464,12 +464,12 @@ namespace LorveRen.Integrações
         /// </summary>
         private void BtnBuscar_cst_Click(object sender, EventArgs e)
         {
-            string passowordstatus = vendas.EncryptString(coi.cpt.z());
+            string passowordstatus = fdi.EncryptString(coi.cpt.z());
 
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
                 //Processar pasta de arquivos ou pastas
-                txt_planilhacst.Text = string.Empty;
+                fey.Text = string.Empty;
                 Buscar_arquivo_saidas.Multiselect = false;
                 Buscar_arquivo_saidas.Title = coi.cpt.jT();
                 Buscar_arquivo_saidas.InitialDirectory = string.IsNullOrEmpty(SelectedPath_planilhacst) ? coi.cpt.ccx() : SelectedPath_planilhacst;
@@ -483,14 +483,14 @@ namespace LorveRen.Integrações
                 {
                     foreach (String file in Buscar_arquivo_saidas.FileNames)
                     {
-                        txt_planilhacst.Text += file;
+                        fey.Text += file;
                     }
 
                     SelectedPath_planilhacst = Path.GetDirectoryName(Buscar_arquivo_saidas.FileName); ;
                 }
                 if (passowordstatus != coi.cpt.z())
                 {
-                    txt_planilhacst.PasswordChar = '*';
+                    fey.PasswordChar = '*';
                 }
             }
 
@@ -510,15 +510,15 @@ namespace LorveRen.Integrações
         public void BuscarEmpresa_com_lancamento()
         {
             txtRazaoSocial.Text = string.Empty;
-            btnBuscarPorCodCliente.Enabled = false;
-            vendas.SelecionarTodasEmpresas();
-            foreach (LorveRen.W_classes.minhareceita.Empresa empresa in vendas.listaEmpresas)
+            fel.Enabled = false;
+            fdi.SelecionarTodasEmpresas();
+            foreach (LorveRen.W_classes.minhareceita.Empresa empresa in fdi.listaEmpresas)
             {
                 if (txt_cod_cliente.Text == empresa.id_sistema_interno.ToString())
                 {
                     // The stored company name is passed through EncryptString and then has every
                     // match of the chZ() pattern removed before it is shown.
-                    txtRazaoSocial.Text = System.Text.RegularExpressions.Regex.Replace(vendas.EncryptString(empresa.RazaoSocial),
+                    txtRazaoSocial.Text = System.Text.RegularExpressions.Regex.Replace(fdi.EncryptString(empresa.RazaoSocial),
         coi.cpt.chZ(), string.Empty);
 
                     if (empresa.Cnpj.Length == 14)
@@ -526,11 +526,11 @@ namespace LorveRen.Integrações
                         // Cnpj_auditoria keeps the raw 14-character value, taken before the
                         // reformat below changes empresa.Cnpj.
                         Cnpj_auditoria = empresa.Cnpj;
-                        btnBuscarPorCodCliente.Enabled = true;
+                        fel.Enabled = true;
                         // Convert.ToUInt64 throws FormatException for a 14-character value that is
                         // not all digits, and that exception is not caught here. The reformatted
                         // text is written back into the cached company object in
-                        // vendas.listaEmpresas, so it changes that shared list.
+                        // fdi.listaEmpresas, so it changes that shared list.
                         empresa.Cnpj = Convert.ToUInt64(empresa.Cnpj).ToString(coi.cpt.ag());
                     }
                     break;
@@ -553,9 +553,9 @@ namespace LorveRen.Integrações
 
             bool criarComplemento = false;
 
-            vendas.lista_lista_de_arquivos_sped.Clear();
+            fdi.lista_lista_de_arquivos_sped.Clear();
 
-            Lista_de_itens_do_0220.Clear();
+            fea.Clear();
 
             // The year-2000 dates act as a "nothing chosen" marker. They stay in place when there
             // is only one file or when the date dialog is cancelled.
@@ -565,13 +565,13 @@ namespace LorveRen.Integrações
             Dge.MdiParent = null;
             string caminhodearquivos = string.Empty;
             listar_arquivos_sped();
-            if (vendas.lista_lista_de_arquivos_sped.Count > 1)
+            if (fdi.lista_lista_de_arquivos_sped.Count > 1)
             {
                 // Sorting by start date descending and breaking after the first item seeds the
                 // date dialog with the latest period, for example March over February.
                 // caminhodearquivos is also set so a path exists even if the user keeps those
                 // dates.
-                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in vendas.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
+                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
                 {
                     Dge.DataInicial2 = criterio.datainicial;
                     Dge.DataFinal2 = criterio.datafinal;
@@ -583,7 +583,7 @@ namespace LorveRen.Integrações
                 {
                     Data_Inicial_selecao = Dge.DataInicial2;
                     Data_Final_selecao = Dge.DataFinal2;
-                    foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in vendas.lista_lista_de_arquivos_sped)
+                    foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped)
                     {
                         // Only an exact match on both the start and the end date replaces the
                         // path. If the dialog is cancelled, or the dates match no file, the run
@@ -603,7 +603,7 @@ namespace LorveRen.Integrações
                 // With exactly one file the loop sets the path from it. With none,
                 // caminhodearquivos stays empty and Leitura_dos_arquivos is still called with an
                 // empty path.
-                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in vendas.lista_lista_de_arquivos_sped)
+                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped)
                 {
                     Dge.DataInicial2 = criterio.datainicial;
                     Dge.DataFinal2 = criterio.datafinal;
@@ -664,9 +664,9 @@ namespace LorveRen.Integrações
             // criarComplemento is never set to true on this path, so the yearly run never asks
             // about or builds a supplementary document.
             bool criarComplemento = false;
-            vendas.lista_lista_de_arquivos_sped.Clear();
+            fdi.lista_lista_de_arquivos_sped.Clear();
 
-            Lista_de_itens_do_0220.Clear();
+            fea.Clear();
 
             Data_Inicial_selecao = new DateTime(2000, 1, 1);
             Data_Final_selecao = new DateTime(2000, 1, 1);
@@ -675,11 +675,11 @@ namespace LorveRen.Integrações
 
             listar_arquivos_sped();
 
-            if (vendas.lista_lista_de_arquivos_sped.Count > 1)
+            if (fdi.lista_lista_de_arquivos_sped.Count > 1)
             {
                 // Only the dialog dates are seeded here and no path is kept. The month loop looks
                 // up each path by its own dates.
-                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in vendas.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
+                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
                 {
                     Dge.DataInicial2 = criterio.datainicial;
                     Dge.DataFinal2 = criterio.datafinal;
@@ -726,7 +726,7 @@ namespace LorveRen.Integrações
                             // A file is used only when its period matches the calendar month
                             // exactly. A file covering a partial or longer period is skipped with
                             // no log entry.
-                            LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio = vendas.lista_lista_de_arquivos_sped.FirstOrDefault(cdc =>
+                            LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio = fdi.lista_lista_de_arquivos_sped.FirstOrDefault(cdc =>
                                     cdc.datainicial == Data_Inicial_selecao &&
                                     cdc.datafinal == Data_Final_selecao);
                             if (criterio != null)

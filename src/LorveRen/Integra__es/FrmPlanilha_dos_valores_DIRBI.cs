@@ -51,8 +51,8 @@ namespace LorveRen.Integrações
         }
         private void FrmEnvio_em_lote_de_nota_interna_fiscal_eletronica_Load(Object sender, EventArgs e)
         {
-            A.E vj = new A.E();
-            local = vj.A();
+            App.Resources.WorkspaceInitializer vj = new App.Resources.WorkspaceInitializer();
+            local = vj.ResolveDataPath();
         }
         private void Selecionar_caminho_do_sped_fiscal(Object sender, EventArgs e)
         {

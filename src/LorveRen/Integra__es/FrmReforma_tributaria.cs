@@ -12,6 +12,7 @@ using OfficeOpenXml.Style;
 using System.Diagnostics;
 using System.Dynamic;
 using App.Resources;
+using StringTable = Resources.StringTable;
 using Resources;
 
 using LorveRen.W_classes; // Usar a classe Acesso_dados criada

@@ -59,13 +59,13 @@ namespace LorveRen.Integrações
         }
 
         /// <summary>
-        /// The local export folder comes from A.E().A(), and the DAT export path is built by
+        /// The local export folder comes from WorkspaceInitializer.ResolveDataPath(), and the DAT export path is built by
         /// appending a file name to it.
         /// </summary>
         private void FrmRelatorio_Dados_Cadastrais_Load(object sender, EventArgs e)
         {
-            A.E encryptador = new A.E();
-            local = encryptador.A();
+            App.Resources.WorkspaceInitializer encryptador = new App.Resources.WorkspaceInitializer();
+            local = encryptador.ResolveDataPath();
         }
 
         private void visualizarToolStripMenuItem_Click(object sender, EventArgs e)

@@ -32,7 +32,7 @@ namespace LorveRen.Integrações
             // history can give a different answer on another day. Entries whose referencia_mes is
             // older are never counted.
             DateTime dataLimite = DateTime.Now.AddMonths(-12);
-            List<Sped_Fiscal.Historico_de_lancamentos_sped> historico = egy.lista_Historico_de_lancamentos_sped
+            List<Historico_de_lancamentos_sped> historico = lista_Historico_de_lancamentos_sped
                 .Where(h => h.codigo_item == codigo_item && h.referencia_mes >= dataLimite)
                 .ToList();
 
@@ -57,7 +57,7 @@ namespace LorveRen.Integrações
                 {
                     // The score is scaled by 100 and must be strictly above 45. A score of exactly
                     // 45 is not counted.
-                    double semelhanca = A(lancamento.descricao, descricao) * 100;
+                    double semelhanca = ComputeSimilarity(lancamento.descricao, descricao) * 100;
                     if (semelhanca > 45)
                     {
                         Somar_tributacao_pelo_cfop(lancamento);
@@ -76,7 +76,7 @@ namespace LorveRen.Integrações
             ehf.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
 
             DateTime dataLimite = DateTime.Now.AddMonths(-12);
-            List<Sped_Fiscal.Historico_de_lancamentos_sped> historico = egy.lista_Historico_de_lancamentos_sped
+            List<Historico_de_lancamentos_sped> historico = lista_Historico_de_lancamentos_sped
                 .Where(h => h.codigo_barra == codigo_barra && h.referencia_mes >= dataLimite)
                 .ToList();
 
@@ -99,7 +99,7 @@ namespace LorveRen.Integrações
             ehf.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
 
             DateTime dataLimite = DateTime.Now.AddMonths(-12);
-            List<Sped_Fiscal.Historico_de_lancamentos_sped> historico = egy.lista_Historico_de_lancamentos_sped
+            List<Historico_de_lancamentos_sped> historico = lista_Historico_de_lancamentos_sped
                 .Where(h => h.codigo_item == codigo_item && h.referencia_mes >= dataLimite)
                 .ToList();
 
@@ -140,11 +140,11 @@ namespace LorveRen.Integrações
             // ledger entries.
             ehf.Add(new Tributacao { Normal = 0, ST = 0 });
 
-            List<cadastro_produtos> produtos = eht.Where(p => p.ncm == ncm).ToList();
+            List<cadastro_produtos> produtos = productRecords.Where(p => p.ncm == ncm).ToList();
 
             foreach (cadastro_produtos produto in produtos)
             {
-                double semelhanca = A(produto.descricao, descricao) * 100;
+                double semelhanca = ComputeSimilarity(produto.descricao, descricao) * 100;
                 // This uses the same strictly-greater-than-45 threshold as the history-based
                 // matching. Only products with the same NCM reach this point.
                 if (semelhanca > 45)
@@ -206,7 +206,7 @@ namespace LorveRen.Integrações
             return coi.cpt.CzT();
         }
 
-        private static List<(string, string, string)> Representacoes()
+        private static List<(string, string, string)> Buscar_correlacionados_pela_descricao_e_ncm()
         {
             return new List<(string, string, string)>
             {
@@ -324,8 +324,8 @@ namespace LorveRen.Integrações
             frmInformacoes.MdiParent = this.MdiParent;
             frmInformacoes.Show();
 
-            egs.listaEmpresas.Clear();
-            egs.SelecionarTodasEmpresas();
+            dataAccess.listaEmpresas.Clear();
+            dataAccess.SelecionarTodasEmpresas();
 
             string nomedaPasta = txt_sped.Text;
 
@@ -346,9 +346,9 @@ namespace LorveRen.Integrações
             }
 
             // The XML files are read only when a path is given. The comparison runs in both cases.
-            if (ehz.Text != coi.cpt.E())
+            if (auditPathBox.Text != coi.cpt.E())
             {
-                LerArquivosXmlNFeModelo55(ehz.Text);
+                LerArquivosXmlNFeModelo55(auditPathBox.Text);
                 Buscar_tributacao_Produto_no_banco_do_sistema_LorveRen_e_comparar_com_a_saida_no_modelo_65();
             }
             else
@@ -370,11 +370,11 @@ namespace LorveRen.Integrações
             InicialDOT = new DateTime(2005, 1, 1);
             FinalDOT = new DateTime(2060, 12, 31);
 
-            egs.lista_Bloco0150_F.Clear();
+            dataAccess.lista_Bloco0150_F.Clear();
             // The participant and product lists are rebuilt for each file, so code lookups only
             // see records from the file being read. The history list is not cleared and keeps
             // growing across files.
-            ehb.Clear();
+            productBlocks.Clear();
 
             string arquivo = caminho;
 
@@ -447,7 +447,7 @@ namespace LorveRen.Integrações
                                         }
                                         participante.inscricao_0150_F = campos[7];
                                         participante.codmunicipio_0150_F = campos[8];
-                                        egs.lista_Bloco0150_F.Add(participante);
+                                        dataAccess.lista_Bloco0150_F.Add(participante);
                                     }
                                 }
 
@@ -473,7 +473,7 @@ namespace LorveRen.Integrações
                                     produto.unidade0200 = campos[6];
                                     produto.quantidade0220 = 1;
                                     produto.TIPO_ITEM = campos[7];
-                                    ehb.Add(produto);
+                                    productBlocks.Add(produto);
                                 }
 
                                 // cabeçalho do documento
@@ -531,7 +531,7 @@ namespace LorveRen.Integrações
                                     lancamento.numero = Convert.ToDouble(numero);
                                     lancamento.codigo_item = campos[3];
 
-                                    foreach (Acesso_dados.Bloco0150_F participante in egs.lista_Bloco0150_F)
+                                    foreach (Acesso_dados.Bloco0150_F participante in dataAccess.lista_Bloco0150_F)
                                     {
                                         if (participante.codigo_0150_F == codigoParticipante)
                                         {
@@ -542,9 +542,9 @@ namespace LorveRen.Integrações
                                             {
                                                 // A failed state or city lookup leaves these fields
                                                 // unset, and the entry is still stored.
-                                                lancamento.ibge_fornecedor = egt.ufestado(participante.codmunicipio_0150_F.Substring(0, 2));
-                                                var municipio = egu.A(participante.codmunicipio_0150_F);
-                                                lancamento.cidade = municipio.Value.A();
+                                                lancamento.ibge_fornecedor = xmlMonitor.ufestado(participante.codmunicipio_0150_F.Substring(0, 2));
+                                                var municipio = cityLookup.Find(participante.codmunicipio_0150_F);
+                                                lancamento.cidade = municipio.Value.Name;
                                             }
                                             catch (Exception)
                                             {
@@ -569,7 +569,7 @@ namespace LorveRen.Integrações
                                     lancamento.unidade = campos[6];
                                     lancamento.quantidade = Convert.ToDouble(campos[5]);
 
-                                    foreach (bloco0200 produto in ehb)
+                                    foreach (bloco0200 produto in productBlocks)
                                     {
                                         // The item's code is compared raw, while the product code
                                         // may have been stored in cleaned form. An entry that

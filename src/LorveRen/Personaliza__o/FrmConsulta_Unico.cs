@@ -2,6 +2,7 @@ using App.Resources;
 using FirebirdSql.Data.FirebirdClient;
 using OfficeOpenXml;
 using Resources;
+using StringTable = Resources.StringTable;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

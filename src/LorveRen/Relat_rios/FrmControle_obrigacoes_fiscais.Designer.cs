@@ -286,9 +286,9 @@ namespace LorveRen.Relatórios
 
         private void FrmClientes_Load(object sender, System.EventArgs e)
         {
-            A.E o = new A.E();
+            App.Resources.WorkspaceInitializer o = new App.Resources.WorkspaceInitializer();
 
-            local = o.A();
+            local = o.ResolveDataPath();
 
             FrmPrincipal formContagem = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<FrmPrincipal>(System.Windows.Forms.Application.OpenForms));
 
@@ -308,7 +308,7 @@ namespace LorveRen.Relatórios
             try
             {
                 lista_spedlidos.Clear();
-                LorveRen.Relatórios.FrmInformacoes frm = new LorveRen.Relatórios.FrmInformacoes();
+                FrmInformacoes frm = new FrmInformacoes();
                 frm.MdiParent = this.MdiParent;
                 frm.Show();
                 string pasta = this.txtImportacaoSpedFiscalTodos.Text;
@@ -403,7 +403,7 @@ namespace LorveRen.Relatórios
             acessoDados.SelecionarContador(); //Seleciona contador
 
 
-            LorveRen.Relatórios.FrmInformacoes frm = new LorveRen.Relatórios.FrmInformacoes();
+            FrmInformacoes frm = new FrmInformacoes();
             frm.MdiParent = this.MdiParent;
             frm.Show();
 

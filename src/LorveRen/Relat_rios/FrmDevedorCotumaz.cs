@@ -38,8 +38,8 @@ namespace LorveRen.Relatórios
         };
         private void FrmDevedorCotumaz_Load(object sender, EventArgs e)
         {
-            A.E E = new A.E();
-            local = E.A();
+            App.Resources.WorkspaceInitializer E = new App.Resources.WorkspaceInitializer();
+            local = E.ResolveDataPath();
         }
 
         /// <summary>

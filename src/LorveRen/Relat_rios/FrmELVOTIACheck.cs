@@ -13,8 +13,6 @@ using System.Runtime.Versioning;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using static LorveRen.Relatórios.FrmEstoqueXMLvecPlus;
-using static LorveRen.Relatórios.FrmLivroInventario;
 
 namespace LorveRen.Relatórios
 {
@@ -33,8 +31,8 @@ namespace LorveRen.Relatórios
         }
         private void FrmELVOTIACheck_Load(object sender, EventArgs e)
         {
-            A_sql a = new A_sql();
-            local = a.A();
+            App.Resources.WorkspaceInitializer a = new App.Resources.WorkspaceInitializer();
+            local = a.ResolveDataPath();
 
             dataGridView1.AllowUserToAddRows = false;
             dataGridView1.RowHeadersVisible = false;

@@ -1,5 +1,3 @@
-using LorveRen.Acoes_DB;
-using LorveRen.Compras;
 using LorveRen.W_classes;
 using OfficeOpenXml;
 using System;
@@ -45,8 +43,8 @@ namespace LorveRen.Relatórios
         }
         private void FrmFaturamento_de_um_periodo_Load(object sender, EventArgs e)
         {
-            Database caminho = new Database();
-            local = caminho.BuscarCaminho();
+            App.Resources.WorkspaceInitializer caminho = new App.Resources.WorkspaceInitializer();
+            local = caminho.ResolveDataPath();
             ADM.Selecionarconfiguracao_gerais();//buscando configurações gerais
             foreach (Acesso_dados.configuracao_gerais retorno in ADM.lista_configuracao_gerais)
             {

@@ -1,6 +1,5 @@
-using A;
 using LorveRen.W_classes;
-using LorveRen.W_classes.minhareceita;
+using static LorveRen.W_classes.minhareceita;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System;
@@ -19,7 +18,7 @@ namespace LorveRen.Relatórios
     {
         Acesso_dados ad = new Acesso_dados();
         Monitor_de_XML XML = new Monitor_de_XML();
-        G G = new G();
+        App.Resources.CodeTable G = new App.Resources.CodeTable();
         Classe_NFE NFE = new Classe_NFE();
         Leitura_de_tabelas_sefaz_es sefaz_es = new Leitura_de_tabelas_sefaz_es();
         Leitura_de_tabelas_NCM NCM = new Leitura_de_tabelas_NCM();
@@ -194,8 +193,8 @@ namespace LorveRen.Relatórios
         /// </summary>
         private void Frmclientegerenciador_Load(object sender, EventArgs e)
         {
-            A.E E = new A.E();
-            local = E.A();
+            App.Resources.WorkspaceInitializer E = new App.Resources.WorkspaceInitializer();
+            local = E.ResolveDataPath();
 
             this.ActiveControl = txt_cod_cliente;
         }
@@ -238,7 +237,7 @@ namespace LorveRen.Relatórios
                         button1.Enabled = true;
                         // For example, 12345678000195 is formatted as 12.345.678/0001-95. Only the
                         // listed object changes. Cnpj_auditoria keeps the raw digits.
-                        x.Cnpj = Convert.ToUInt64(x.Cnpj).ToString(@"000\.000\.000\/0000\-00");
+                        x.Cnpj = Convert.ToUInt64(x.Cnpj).ToString(@"00\.000\.000\/0000\-00");
                     }
                     break;
                 }
@@ -427,11 +426,11 @@ namespace LorveRen.Relatórios
                             var worksheet = excel.Workbook.Worksheets.Add("Planilha1"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();
                             worksheet.Cells["A1"].Style.Font.Bold = true;
-                            worksheet.Cells["G1"].Value = Class1.criado_por_ELVOTIA();
+                            worksheet.Cells["G1"].Value = Class1.criado_por();
                             worksheet.Cells["G1"].Style.Font.Bold = true;
                             worksheet.Cells["R1"].Value = txt_cod_cliente.Text + " - " + ad.EncryptString(txtRazaoSocial.Text);
                             worksheet.Cells["R1"].Style.Font.Bold = true;
-                            worksheet.Cells["Y1"].Value = ad.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"000\.000\.000\/0000\-00"));
+                            worksheet.Cells["Y1"].Value = ad.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                             worksheet.Cells["Y1"].Style.Font.Bold = true;
 
                             worksheet.View.FreezePanes(4, 1);
@@ -584,7 +583,7 @@ namespace LorveRen.Relatórios
                             var worksheet = excel.Workbook.Worksheets.Add("NFe_Saida_Compara_pis_cofins"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();
                             worksheet.Cells["A1"].Style.Font.Bold = true;
-                            worksheet.Cells["G1"].Value = Class1.criado_por_ELVOTIA();
+                            worksheet.Cells["G1"].Value = Class1.criado_por();
                             worksheet.Cells["G1"].Style.Font.Bold = true;
                             worksheet.Cells["R1"].Value = txt_cod_cliente.Text + " - " + ad.EncryptString(txtRazaoSocial.Text);
                             worksheet.Cells["Y1"].Value = ad.EncryptString(Cnpj_auditoria);
@@ -822,7 +821,7 @@ namespace LorveRen.Relatórios
                             var worksheet = excel.Workbook.Worksheets.Add("NFe_Saida_Compara_ICMS"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();
                             worksheet.Cells["A1"].Style.Font.Bold = true;
-                            worksheet.Cells["G1"].Value = Class1.criado_por_ELVOTIA();
+                            worksheet.Cells["G1"].Value = Class1.criado_por();
                             worksheet.Cells["G1"].Style.Font.Bold = true;
                             worksheet.Cells["R1"].Value = txt_cod_cliente.Text + " - " + ad.EncryptString(txtRazaoSocial.Text);
                             worksheet.Cells["Y1"].Value = ad.EncryptString(Cnpj_auditoria);
@@ -1020,11 +1019,11 @@ namespace LorveRen.Relatórios
                             var worksheet = excel.Workbook.Worksheets.Add("NFe_Saida_sem_lancar"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();
                             worksheet.Cells["A1"].Style.Font.Bold = true;
-                            worksheet.Cells["G1"].Value = Class1.criado_por_ELVOTIA();
+                            worksheet.Cells["G1"].Value = Class1.criado_por();
                             worksheet.Cells["G1"].Style.Font.Bold = true;
                             worksheet.Cells["R1"].Value = txt_cod_cliente.Text + " - " + ad.EncryptString(txtRazaoSocial.Text);
                             worksheet.Cells["R1"].Style.Font.Bold = true;
-                            worksheet.Cells["Y1"].Value = ad.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"000\.000\.000\/0000\-00"));
+                            worksheet.Cells["Y1"].Value = ad.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                             worksheet.Cells["Y1"].Style.Font.Bold = true;
 
                             worksheet.View.FreezePanes(4, 1);

@@ -186,7 +186,7 @@ namespace LorveRen.Relatórios
                 int c = 0;
                 foreach (var item in arquivos)
                 {
-                    lbl_Andamento.Text = c.ToString();
+                    lbl_Andamento.Text = (++c).ToString();
                     Validar_Situacao_Ativa_Inativa_na_ReceitaFederal(item.FullName);
                 }
             }

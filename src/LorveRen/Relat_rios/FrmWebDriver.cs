@@ -39,7 +39,7 @@ namespace LorveRen.Relatórios
                 {
                     // Created only for its constructor's side effects; the instance is never used
                     // afterwards.
-                    ELVOTIA_Driver.ELVOTIA_Driver_Registro_ICMS registroIcms = new ELVOTIA_Driver.ELVOTIA_Driver_Registro_ICMS();
+                    Driver_Registro_ICMS registroIcms = new Driver_Registro_ICMS();
                     // Navigates to the folder path itself, not to a page file inside it.
                     Web_browser_url(local);
                 }

@@ -126,8 +126,8 @@ namespace LorveRen.Relatorio
         }
         private void Frmlevantamento_de_estoque_Load(object sender, System.EventArgs e)
         {
-            var cd_empresa = new global::A.E();
-            local = cd_empresa.A();
+            var cd_empresa = new global::App.Resources.WorkspaceInitializer();
+            local = cd_empresa.ResolveDataPath();
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Servidor_WEB;
+using static LorveRen.W_classes.Servidor_WEB;
 using System.Net;
 using System.Text;
 using Resources;
@@ -241,49 +241,6 @@ namespace LorveRen.W_classes
         }
         // Usuário web
 
-        public void cpuid()
-        {
-            cpuInfox = StringTable.GetString16();
-            MacAddress = StringTable.GetString16();
-
-            try
-            {
-                using (ManagementClass managClass = new ManagementClass(StringTable.StringAt1549()))
-                using (ManagementObjectCollection managCollec = managClass.GetInstances())
-                {
-                    foreach (ManagementObject managObj in managCollec)
-                    {
-                        if (managObj[StringTable.StringAt1550()] != null)
-                        {
-                            cpuInfox = managObj[StringTable.StringAt1550()].ToString();
-                            break;
-                        }
-                    }
-                }
-            }
-            catch (ManagementException)
-            {
-                cpuInfox = Environment.MachineName;
-            }
-
-            try
-            {
-                ManagementObjectSearcher query1 = new ManagementObjectSearcher(StringTable.StringAt1551());
-                query1 = new ManagementObjectSearcher(StringTable.StringAt1552());
-                foreach (ManagementObject mo in query1.Get())
-                {
-                    if (mo[StringTable.StringAt1553()] != null)
-                    {
-                        MacAddress = mo[StringTable.StringAt1553()].ToString();
-                        break;
-                    }
-                }
-            }
-            catch (ManagementException)
-            {
-                MacAddress = Environment.UserName;
-            }
-        }
 
         public async Task CadastrarUsuarioNoServidorWeb(string json)
         {
@@ -450,7 +407,7 @@ namespace LorveRen.W_classes
                             string cpuInfox = item.CpuInfox;
                             string MACx = item.MACx;
 
-                            if (cpuInfox == this.cpuInfox && MACx == this.MacAddress)
+                            if (cpuInfox == this.cpuInfox && MACx == this.MACx)
                             {
                                 emailCliente = item.Licenciado;
 
@@ -487,10 +444,6 @@ namespace LorveRen.W_classes
 
 
 
-        public void consulta_lista_de_anexo_simples()
-        {
-            lista_anexo_simples.Clear();
-        }
         public void InserirFatorREmMassa(List<faturamento_para_fator_r> listaFaturamento)
         {
             using (var connection = new SQLiteConnection(conexao_banco_de_dados))

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
-using minhareceita;
+using static LorveRen.W_classes.minhareceita;
 using System.Diagnostics.Eventing.Reader;
 using System.IO;
 using System.Management;
@@ -13,10 +13,8 @@ using System.Text.Json;
 using System.Windows.Forms;
 
 
-using LorveRen.ReceitaFederal;
 using Newtonsoft.Json;
 using Resources;
-using static LorveRen.W_classes.Variaveis;
 
 
 namespace LorveRen.W_classes

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using SF.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -574,6 +573,9 @@ namespace LorveRen.W_classes
                                     command.Parameters.AddWithValue("@ciencia_operacao", item.cienciaemissao);
                                     command.Parameters.AddWithValue("@cfop", item.cfop);
                                     command.Parameters.AddWithValue("@chave_referenciada", item.chave_referenciada);
+                                    command.Parameters.AddWithValue("@inicio_prestacao", item.inicio_prestacao);
+                                    command.Parameters.AddWithValue("@final_prestacao", item.final_prestacao);
+                                    command.Parameters.AddWithValue("@icms_frete", item.icms_frete);
 
                                     command.ExecuteNonQuery();
                                 }
@@ -653,6 +655,7 @@ namespace LorveRen.W_classes
 
                                     command.Parameters.AddWithValue("@cnpj_destinatario", item.cnpj_destinatario);
                                     command.Parameters.AddWithValue("@chave_acesso", item.chave);
+                                    command.Parameters.AddWithValue("@uf_emitente", item.Uf);
                                     command.Parameters.AddWithValue("@valor_nota", item.Valor);
                                     command.Parameters.AddWithValue("@cfop", item.cfop);
 
@@ -733,6 +736,7 @@ namespace LorveRen.W_classes
 
                                         command.Parameters.AddWithValue("@cnpj_destinatario", item.cnpj_destinatario);
                                         command.Parameters.AddWithValue("@chave_acesso", item.chave);
+                                        command.Parameters.AddWithValue("@uf_emitente", item.Uf);
                                         command.Parameters.AddWithValue("@situacao", item.DescricaoEvento);
 
 
@@ -1194,6 +1198,7 @@ namespace LorveRen.W_classes
 
                                         command.Parameters.AddWithValue("@cnpj_destinatario", item.cnpj_destinatario);
                                         command.Parameters.AddWithValue("@chave_acesso", item.chave);
+                                        command.Parameters.AddWithValue("@uf_emitente", item.Uf);
                                         command.Parameters.AddWithValue("@situacao", item.DescricaoEvento);
 
 

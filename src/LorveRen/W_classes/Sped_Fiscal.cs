@@ -15,7 +15,7 @@ namespace LorveRen.W_classes
 
         private Monitor_de_XML monitor_xml = new Monitor_de_XML();
 
-        private Cidade_IBGE cidade_ibge = new Cidade_IBGE();
+        private App.Resources.CodeTable cidade_ibge = new App.Resources.CodeTable();
         List<bloco0200> lista_bloco0200 = new List<bloco0200>();
         // Novo dicionário para mapear códigos para descrições
         private string[,] situacoes_documento = new string[12, 2]
@@ -389,9 +389,9 @@ namespace LorveRen.W_classes
                                             // code or no municipality found, leaves the state and
                                             // city unset.
                                             obj_historico.ibge_fornecedor = monitor_xml.ufestado(objDadosDe0150F.codmunicipio_0150_F.Substring(0, 2));
-                                            var muniCultura = cidade_ibge.GetMunicipio(objDadosDe0150F.codmunicipio_0150_F);
+                                            var muniCultura = cidade_ibge.Find(objDadosDe0150F.codmunicipio_0150_F);
 
-                                            obj_historico.cidade = muniCultura.Value.Nome();
+                                            obj_historico.cidade = muniCultura.Value.Name;
 
                                         }
                                         catch (Exception)

@@ -1,6 +1,7 @@
 using LorveRen;
 using App.Resources;
 using Resources;
+using StringTable = Resources.StringTable;
 using FirebirdSql.Data.FirebirdClient;
 using Npgsql;
 using System;

@@ -8,6 +8,7 @@ using App.Resources;
 using LorveRen.W_classes;
 using OfficeOpenXml;
 using Resources;
+using StringTable = Resources.StringTable;
 using static LorveRen.W_classes.Acesso_dados;
 
 namespace LorveRen.Administracao.Controle_de_captacao_de_clientes

@@ -1,0 +1,153 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using LorveRen.W_classes;
+using Xunit;
+
+namespace LorveRen.Tests
+{
+    // The NF-e reader (Classe_NFE) has no hidden texts: it reads the invoice tags by name. The
+    // program runs under the Brazilian culture, where its "." -> "," swap turns XML decimals into
+    // numbers, so the reader is run under pt-BR here.
+    public class DataLayerNfeReaderTests
+    {
+        const string Chave = "35240311222333000181550010000001231000001234";
+
+        const string Nfe =
+            "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+            "<nfeProc versao=\"4.00\" xmlns=\"http://www.portalfiscal.inf.br/nfe\"><NFe><infNFe Id=\"NFe" + Chave + "\" versao=\"4.00\">" +
+            "<ide><cUF>35</cUF><natOp>VENDA</natOp><mod>55</mod><serie>1</serie><nNF>123</nNF><dhEmi>2024-03-05T10:00:00</dhEmi></ide>" +
+            "<emit><CNPJ>11222333000181</CNPJ><xNome>EMITENTE LTDA</xNome><enderEmit><xLgr>RUA A</xLgr><nro>1</nro><xMun>SAO PAULO</xMun><UF>SP</UF></enderEmit><IE>111</IE></emit>" +
+            "<dest><CNPJ>44555666000199</CNPJ><xNome>DESTINO LTDA</xNome><enderDest><UF>RJ</UF></enderDest></dest>" +
+            "<det nItem=\"1\"><prod><cProd>A1</cProd><cEAN>789</cEAN><xProd>PARAFUSO</xProd><NCM>73181500</NCM><CFOP>5102</CFOP><uCom>UN</uCom>" +
+            "<qCom>2.0000</qCom><vUnCom>12.50</vUnCom><vProd>100.00</vProd><vFrete>10.00</vFrete><vSeg>1.00</vSeg><vDesc>3.00</vDesc><vOutro>2.00</vOutro></prod>" +
+            "<imposto><ICMS><ICMS10><orig>0</orig><CST>10</CST><vBC>100.00</vBC><pICMS>18.00</pICMS><vICMS>18.00</vICMS><vBCST>120.00</vBCST><vICMSST>5.00</vICMSST><vFCPST>0.50</vFCPST></ICMS10></ICMS>" +
+            "<IPI><IPITrib><CST>50</CST><pIPI>8.00</pIPI><vIPI>8.00</vIPI></IPITrib></IPI></imposto></det>" +
+            "<det nItem=\"2\"><prod><cProd>B2</cProd><xProd>PORCA</xProd><CFOP>5102</CFOP><vUnCom>5.00</vUnCom><vProd>50.00</vProd></prod>" +
+            "<imposto><ICMS><ICMSSN102><orig>0</orig><CSOSN>102</CSOSN></ICMSSN102></ICMS></imposto></det>" +
+            "</infNFe></NFe><protNFe versao=\"4.00\"><infProt><chNFe>" + Chave + "</chNFe><nProt>135240000000001</nProt></infProt></protNFe></nfeProc>";
+
+        static void UnderPtBr(Action a)
+        {
+            var before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            try { a(); } finally { Thread.CurrentThread.CurrentCulture = before; }
+        }
+
+        static string Write(string name, string text)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lorveren-nfe-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void LerArquivoXML_gives_one_line_per_det_with_the_header_and_the_line_total()
+        {
+            var nfe = new Classe_NFE();
+            UnderPtBr(() => nfe.LerArquivoXML(Write("nota.xml", Nfe), "nota.xml"));
+
+            Assert.Equal(2, nfe.lista_dados_XML_PRODUTOS.Count);
+            var a = nfe.lista_dados_XML_PRODUTOS.Single(p => p.prod_cProd == "A1");
+            var b = nfe.lista_dados_XML_PRODUTOS.Single(p => p.prod_cProd == "B2");
+            Assert.All(nfe.lista_dados_XML_PRODUTOS, p => Assert.Equal(Chave, p.chNFe_chNFe));
+            Assert.Equal("123", a.ide_nNF);
+            Assert.Equal("001", a.ide_serie);                 // series padded to three digits
+            Assert.Equal("11222333000181", b.emit_CNPJ);      // header repeated on every line
+            Assert.Equal("44555666000199", b.dest_CNPJ);
+            Assert.Equal("20000", a.prod_qCom);               // quantity keeps its text, dots stripped
+            Assert.Equal(12.5, a.prod_vUnCom);
+            Assert.Equal("010", a.prod_ICMS00_CST);           // orig + CST
+            Assert.Equal("102", b.prod_ICMS00_CST);           // CSOSN stands in for orig + CST
+            Assert.Equal(18.0, a.prod_ICMS00_vICMS);
+            // vProd + ICMS-ST + IPI + freight + other + insurance + FCP-ST - discount
+            Assert.Equal(100 + 5 + 8 + 10 + 2 + 1 + 0.5 - 3, a.prod_valor_total, 6);
+            Assert.Equal(50.0, b.prod_valor_total, 6);
+        }
+
+        [Fact]
+        public void LerArquivoXML_adds_an_invoice_once_and_skips_other_files_quietly()
+        {
+            var nfe = new Classe_NFE();
+            string path = Write("nota.xml", Nfe);
+            UnderPtBr(() =>
+            {
+                nfe.LerArquivoXML(path, "nota.xml");
+                nfe.LerArquivoXML(path, "nota.xml");                              // same access key
+                nfe.LerArquivoXML(Write("nota.txt", Nfe), "nota.txt");            // not an .xml file
+                nfe.LerArquivoXML(Write("ruim.xml", "<nfeProc><NFe>"), "ruim.xml"); // malformed
+            });
+            Assert.Equal(2, nfe.lista_dados_XML_PRODUTOS.Count);
+        }
+    }
+
+    public class DataLayerMonitorTests
+    {
+        [Fact]
+        public void ufestado_maps_codes_to_names_and_names_to_codes()
+        {
+            var m = new Monitor_de_XML();
+            Assert.Equal("São Paulo", m.ufestado("SP"));
+            Assert.Equal("ES", m.ufestado("Espírito Santo"));
+            Assert.Equal("Código da UF inválido", m.ufestado("sp"));
+        }
+
+        [Fact]
+        public void Invoice_keys_are_stored_read_back_by_recipient_and_updated_by_key()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
+            var m = new Monitor_de_XML();
+            m.conexao_banco_de_dados_monitorXML = "Data Source=" + db + ";Version=3;datetimeformat=CurrentCulture";
+            m.CriarTabelaSQlite();
+
+            var emitida = new DateTime(2024, 3, 5, 10, 0, 0);
+            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "K1", numero = "123", serie = "1", data_emissao = emitida });
+            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "99888777000166", chave = "K2", numero = "9", serie = "1", data_emissao = emitida });
+            m.InserirRelacaoDeNotasNaSefaz("44555666000199");
+
+            var lidas = new Monitor_de_XML { conexao_banco_de_dados_monitorXML = m.conexao_banco_de_dados_monitorXML }
+                .ConsultarRelacaoDeNotas("44555666000199");
+            var nota = Assert.Single(lidas);
+            Assert.Equal("K1", nota.chave);
+            Assert.Equal("123", nota.numero);
+            Assert.Equal(emitida, nota.data_emissao);
+
+            // A stored key is updated in place with the new value, CFOP and state.
+            m.lista_NFeEmitidas.Clear();
+            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "K1", Valor = "99,90", cfop = "5102", Uf = "SP" });
+            m.UpdateRelacaoDeNotasNaSefaz("44555666000199");
+            nota = Assert.Single(m.ConsultarRelacaoDeNotas("44555666000199"));
+            Assert.Equal("99,90", nota.Valor);
+            Assert.Equal("5102", nota.cfop);
+            Assert.Equal("SP", nota.Uf);
+            Assert.Equal("123", nota.numero);
+        }
+    }
+
+    public class DataLayerRulesTests
+    {
+        [Fact]
+        public void ObterDescricaoSituacaoDocumento_names_known_codes_and_flags_the_rest()
+        {
+            var sped = new Sped_Fiscal();
+            Assert.Equal("02 - Documento cancelado", sped.ObterDescricaoSituacaoDocumento("02"));
+            Assert.Equal("Desconhecido", sped.ObterDescricaoSituacaoDocumento("09"));
+        }
+
+        [Fact]
+        public void GerarCNPJCompleto_appends_both_check_digits_and_refuses_wrong_lengths()
+        {
+            // The result is laid out by a hidden format, so only its digits are compared.
+            var receita = new minhareceita();
+            Func<string, string> digitos = s => new string(s.Where(char.IsDigit).ToArray());
+            Assert.Equal("11222333000181", digitos(receita.GerarCNPJCompleto("11.222.333")));
+            Assert.Equal("11222333000262", digitos(receita.GerarCNPJCompleto("11222333", "0002")));
+            Assert.Throws<ArgumentException>(() => receita.GerarCNPJCompleto("1122233"));
+            Assert.Throws<ArgumentException>(() => receita.GerarCNPJCompleto("11222333", "12"));
+        }
+    }
+}
