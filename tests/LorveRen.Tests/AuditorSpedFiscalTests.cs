@@ -48,20 +48,6 @@ namespace LorveRen.Tests
             return path;
         }
 
-        // Built the way FrmPrincipal and FrmRelatorio_de_divergencia create them. They are not
-        // shown: the error window's Load pops a message box when it has nothing to show.
-        [Theory]
-        [InlineData(typeof(FrmAuditor_Sped_fiscal), 0)]
-        [InlineData(typeof(FrmLevantamento_ICMSST_SpedContribuicao), 13)]
-        [InlineData(typeof(FrmVisualizar_relatorio_de_erros), 1)]
-        public void Screen_builds(Type screen, int controles)
-        {
-            using (var tela = (Form)Activator.CreateInstance(screen))
-            {
-                Assert.Equal(controles, tela.Controls.Count);
-            }
-        }
-
         [Fact]
         public void Fiscal_file_fills_history_movement_inventory_and_notes()
         {

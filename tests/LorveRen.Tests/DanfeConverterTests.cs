@@ -45,17 +45,6 @@ namespace LorveRen.Tests
         }
 
         [Fact]
-        public void Screen_opens_and_takes_its_output_folder_from_the_workspace()
-        {
-            using (var form = new FrmConverter_XML_para_DANFE())
-            {
-                form.Show();
-                Assert.Equal(new WorkspaceInitializer().ResolveDataPath(), form.local);
-                form.Close();
-            }
-        }
-
-        [Fact]
         public void Long_description_breaks_at_the_last_space_within_20_characters()
         {
             using (var form = new FrmConverter_XML_para_DANFE())

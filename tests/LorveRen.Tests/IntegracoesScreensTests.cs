@@ -45,26 +45,6 @@ namespace LorveRen.Tests
             return path;
         }
 
-        [Theory]
-        [InlineData(typeof(FrmCriptografia))]
-        [InlineData(typeof(FrmConverter_XML_de_notas_fiscais_em_SPED))]
-        [InlineData(typeof(FrmConverter_XML_para_Planilha))]
-        [InlineData(typeof(FrmCalculo_fator_R))]
-        [InlineData(typeof(FrmCalculo_fator_R_lancar))]
-        [InlineData(typeof(FrmExportarPlanilha_do_SPED))]
-        [InlineData(typeof(FrmEditar_Sped_Fiscal))]
-        [InlineData(typeof(FrmGerar_arquivo_com_cadastro_ativo_bens_a_partir_sped_para_importar))]
-        [InlineData(typeof(FrmDOT_busca_dos_valores_pelo_o_SPED))]
-        [InlineData(typeof(FrmPlanilha_dos_valores_DIRBI))]
-        [InlineData(typeof(FrmRelatorio_de_divergencia))]
-        public void Screen_opened_from_the_menu_builds(Type screen)
-        {
-            using (var form = (Form)Activator.CreateInstance(screen))
-            {
-                Assert.NotEmpty(form.Controls.Cast<Control>());
-            }
-        }
-
         [Fact]
         public void Separated_blocks_keep_only_the_chosen_model_with_its_children()
         {

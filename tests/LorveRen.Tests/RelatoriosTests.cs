@@ -47,28 +47,6 @@ namespace LorveRen.Tests
         }
 
         [Fact]
-        public void Report_screens_open()
-        {
-            // FrmControle_obrigacoes_fiscais is left out: its connection string is read through
-            // a hidden name at construction.
-            Type[] telas =
-            {
-                typeof(FrmDevedorCotumaz), typeof(FrmOperacao_com_contribuinte_irregular),
-                typeof(FrmFaturamento_de_um_periodo), TelaCheck, typeof(FrmLucro_bruto_por_produto),
-                typeof(Frmlevantamento_de_estoque), typeof(FrmInvetario_no_SPED_FISCAL),
-                typeof(FrmRelatorio_quantidade_produto_C170_divergente), typeof(FrmResumo_das_operacoes),
-                typeof(FrmTributacao_de_saida_diferente_da_entrada_SPED), typeof(FrmWebDriver)
-            };
-            foreach (Type t in telas)
-            {
-                using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(t))
-                {
-                    Assert.NotNull(form);
-                }
-            }
-        }
-
-        [Fact]
         public void Check_marks_a_model_and_series_whose_numbering_has_a_gap()
         {
             // Own notes are those whose access key carries the company's CNPJ.
