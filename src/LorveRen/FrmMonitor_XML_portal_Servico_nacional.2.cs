@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace LorveRen
 {
@@ -30,12 +31,12 @@ namespace LorveRen
                     page.Size = PdfSharp.PageSize.A4;
                     XGraphics gfx = XGraphics.FromPdfPage(page);
 
-                    XFont valueFont = new XFont("Arial", 7, XFontStyleEx.Regular);
-                    XFont labelFont = new XFont("Arial", 7, XFontStyleEx.Bold);
-                    XFont fTitle = new XFont("Arial", 10, XFontStyleEx.Bold);
-                    XFont fValue = new XFont("Arial", 8, XFontStyleEx.Bold);
-                    XFont fSmall = new XFont("Arial", 6, XFontStyleEx.Regular);
-                    XFont fSmallBold = new XFont("Arial", 6, XFontStyleEx.Bold);
+                    XFont valueFont = new XFont("Arial", 7, XFontStyle.Regular);
+                    XFont labelFont = new XFont("Arial", 7, XFontStyle.Bold);
+                    XFont fTitle = new XFont("Arial", 10, XFontStyle.Bold);
+                    XFont fValue = new XFont("Arial", 8, XFontStyle.Bold);
+                    XFont fSmall = new XFont("Arial", 6, XFontStyle.Regular);
+                    XFont fSmallBold = new XFont("Arial", 6, XFontStyle.Bold);
 
                     double pW = page.Width;
                     double pH = page.Height;
@@ -85,9 +86,9 @@ namespace LorveRen
                     double logoX = margin + 2;
 
                     // NFSe logo text
-                    gfx.DrawString("NFS-e", new XFont("Arial", 14, XFontStyleEx.Bold), XBrushes.Black,
+                    gfx.DrawString("NFS-e", new XFont("Arial", 14, XFontStyle.Bold), XBrushes.Black,
                         new XRect(logoX, y + 4, 40, 20), XStringFormats.TopLeft);
-                    gfx.DrawString("v1", new XFont("Arial", 10, XFontStyleEx.Bold), XBrushes.DarkGray,
+                    gfx.DrawString("v1", new XFont("Arial", 10, XFontStyle.Bold), XBrushes.DarkGray,
                         new XRect(logoX + 30, y + 8, 15, 12), XStringFormats.TopLeft);
                     gfx.DrawString(Resources.StringTable.CachedString1117(), fSmall, XBrushes.Black,
                         new XRect(logoX, y + 18, 70, 8), XStringFormats.TopLeft);
@@ -332,7 +333,7 @@ namespace LorveRen
                     DrawLabelValue("PIS/COFINS por dentro", "R$ " + xml.pisCofinsDebito.ToString(), sc2, y, t1 - 4);
                     gfx.DrawString("VALOR LIQUIDO DA NFS-e", labelFont, XBrushes.Black, sc4, y + 5);
                     gfx.DrawString("R$ " + xml.valorLiquido.ToString("N2", new CultureInfo("pt-BR")),
-                        new XFont("Arial", 8, XFontStyleEx.Bold), XBrushes.Black, sc4, y + 14);
+                        new XFont("Arial", 8, XFontStyle.Bold), XBrushes.Black, sc4, y + 14);
                     y += 20;
                     DrawSeparator();
                     y += 1;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using BarcodeLib;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace LorveRen.Integrações
 {
@@ -74,16 +75,16 @@ namespace LorveRen.Integrações
                         PdfPage page1 = pdfDocument.AddPage();
 
                         XGraphics gfx = XGraphics.FromPdfPage(page1);
-                        XFont font_cabecalho_empresa = new XFont(Resources.StringTable.GetString14348(), 14, XFontStyleEx.Bold);
-                        XFont font_cabecalho_cidade = new XFont(Resources.StringTable.GetString14348(), 10, XFontStyleEx.Bold);
-                        XFont cabecalho = new XFont(Resources.StringTable.GetString14348(), 8, XFontStyleEx.Regular);
-                        XFont cabecalho_negrito = new XFont(Resources.StringTable.GetString14348(), 8, XFontStyleEx.Bold);
-                        XFont font_cabecalho_9_10 = new XFont(Resources.StringTable.GetString14348(), 6, XFontStyleEx.Regular);
-                        XFont data_chamadas = new XFont(Resources.StringTable.GetString14348(), 6, XFontStyleEx.Regular);
-                        XFont data_chamadas_cabecalho = new XFont(Resources.StringTable.GetString14348(), 5, XFontStyleEx.Regular);
+                        XFont font_cabecalho_empresa = new XFont(Resources.StringTable.GetString14348(), 14, XFontStyle.Bold);
+                        XFont font_cabecalho_cidade = new XFont(Resources.StringTable.GetString14348(), 10, XFontStyle.Bold);
+                        XFont cabecalho = new XFont(Resources.StringTable.GetString14348(), 8, XFontStyle.Regular);
+                        XFont cabecalho_negrito = new XFont(Resources.StringTable.GetString14348(), 8, XFontStyle.Bold);
+                        XFont font_cabecalho_9_10 = new XFont(Resources.StringTable.GetString14348(), 6, XFontStyle.Regular);
+                        XFont data_chamadas = new XFont(Resources.StringTable.GetString14348(), 6, XFontStyle.Regular);
+                        XFont data_chamadas_cabecalho = new XFont(Resources.StringTable.GetString14348(), 5, XFontStyle.Regular);
                         // Half-point font used only for the EAN code at 892, which is drawn
                         // outside the table's left border.
-                        XFont tabelas = new XFont(Resources.StringTable.GetString14348(), 0.5, XFontStyleEx.Regular);
+                        XFont tabelas = new XFont(Resources.StringTable.GetString14348(), 0.5, XFontStyle.Regular);
                         // A zero-width pen draws the thinnest line the output device can show. In
                         // PDF, width 0 means a hairline, not an invisible line. All grid dividers
                         // use it.
@@ -166,7 +167,7 @@ namespace LorveRen.Integrações
                         {
                             tamanhoFonte = 8;
                         }
-                        XFont font_cabecalho_empresa_grande = new XFont(Resources.StringTable.GetString14348(), tamanhoFonte, XFontStyleEx.Bold);
+                        XFont font_cabecalho_empresa_grande = new XFont(Resources.StringTable.GetString14348(), tamanhoFonte, XFontStyle.Bold);
 
                         gfx.DrawString(Resources.StringTable.GetString14359(), data_chamadas, XBrushes.Black,
                        new XRect(75, 83, page1.Width, page1.Height),
@@ -1239,7 +1240,7 @@ namespace LorveRen.Integrações
                                     {
                                         tamanhoFonte2 = 8;
                                     }
-                                    XFont font_cabecalho_empresa_grande2 = new XFont(Resources.StringTable.GetString14348(), tamanhoFonte2, XFontStyleEx.Bold);
+                                    XFont font_cabecalho_empresa_grande2 = new XFont(Resources.StringTable.GetString14348(), tamanhoFonte2, XFontStyle.Bold);
 
                                     gfx.DrawString(Resources.StringTable.GetString14359(), data_chamadas, XBrushes.Black,
                                    new XRect(75, 83, page1.Width, page1.Height),

@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace LorveRen.Integrações
 {
@@ -87,23 +88,23 @@ public partial class FrmConverter_XML_para_DANFE : Form
                     XGraphics gfx = XGraphics.FromPdfPage(page);
 
                     // Create a font
-                    XFont font = new XFont(StringTable.GetString14348(), 14, XFontStyleEx.Bold);
+                    XFont font = new XFont(StringTable.GetString14348(), 14, XFontStyle.Bold);
                     // All fonts share the GetString14348 family. Field labels use fonte9 (5 pt
                     // regular) and values use fonte3_Negrito (5 pt bold). fonte4 (8 pt bold)
                     // carries a few headings and the issuer name.
-                    XFont fonte3 = new XFont(StringTable.GetString14348(), 10, XFontStyleEx.Bold);
-                    XFont fonte2 = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
-                    XFont fonte4 = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Bold);
-                    XFont fonte5 = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
-                    XFont fonte6 = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Bold);
-                    XFont fonte7 = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
-                    XFont fonte8 = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
+                    XFont fonte3 = new XFont(StringTable.GetString14348(), 10, XFontStyle.Bold);
+                    XFont fonte2 = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
+                    XFont fonte4 = new XFont(StringTable.GetString14348(), 8, XFontStyle.Bold);
+                    XFont fonte5 = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
+                    XFont fonte6 = new XFont(StringTable.GetString14348(), 6, XFontStyle.Bold);
+                    XFont fonte7 = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
+                    XFont fonte8 = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
 
-                    XFont fonte9 = new XFont(StringTable.GetString14348(), 5, XFontStyleEx.Regular);
+                    XFont fonte9 = new XFont(StringTable.GetString14348(), 5, XFontStyle.Regular);
 
-                    XFont fonte3_Negrito = new XFont(StringTable.GetString14348(), 5, XFontStyleEx.Bold);
+                    XFont fonte3_Negrito = new XFont(StringTable.GetString14348(), 5, XFontStyle.Bold);
 
-                    XFont fonte4_valor_campo = new XFont(StringTable.GetString14348(), 4, XFontStyleEx.Regular);
+                    XFont fonte4_valor_campo = new XFont(StringTable.GetString14348(), 4, XFontStyle.Regular);
 
                     // A width of 0 draws the thinnest line the output device can render, following
                     // the PDF line-width rule.

@@ -15,6 +15,7 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 #endregion
 
@@ -90,16 +91,16 @@ namespace LorveRen.Integrações
                         PdfPage page = pdfDocument.AddPage();
 
                         XGraphics gfx = XGraphics.FromPdfPage(page);
-                        XFont fonta = new XFont(StringTable.GetString14348(), 14, XFontStyleEx.Bold);
-                        XFont fontb = new XFont(StringTable.GetString14348(), 10, XFontStyleEx.Bold);
-                        XFont fontc = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
-                        XFont fontd = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Bold);
-                        XFont fonte = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
-                        XFont fontf = new XFont(StringTable.GetString14348(), 8, XFontStyleEx.Regular);
-                        XFont fontx = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
-                        XFont fonty = new XFont(StringTable.GetString14348(), 6, XFontStyleEx.Regular);
-                        XFont fontg = new XFont(StringTable.GetString14348(), 5, XFontStyleEx.Regular);
-                        XFont fonth = new XFont(StringTable.GetString14348(), 0.5, XFontStyleEx.Regular);
+                        XFont fonta = new XFont(StringTable.GetString14348(), 14, XFontStyle.Bold);
+                        XFont fontb = new XFont(StringTable.GetString14348(), 10, XFontStyle.Bold);
+                        XFont fontc = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
+                        XFont fontd = new XFont(StringTable.GetString14348(), 8, XFontStyle.Bold);
+                        XFont fonte = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
+                        XFont fontf = new XFont(StringTable.GetString14348(), 8, XFontStyle.Regular);
+                        XFont fontx = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
+                        XFont fonty = new XFont(StringTable.GetString14348(), 6, XFontStyle.Regular);
+                        XFont fontg = new XFont(StringTable.GetString14348(), 5, XFontStyle.Regular);
+                        XFont fonth = new XFont(StringTable.GetString14348(), 0.5, XFontStyle.Regular);
 
                         // A PDF line width of 0 means the thinnest line the output device can
                         // show, so the table grid stays hairline at any zoom.
@@ -156,7 +157,7 @@ namespace LorveRen.Integrações
                         {
                             tamanhotexto1 = 8;
                         }
-                        XFont fonti = new XFont(StringTable.GetString14348(), tamanhotexto1, XFontStyleEx.Bold);
+                        XFont fonti = new XFont(StringTable.GetString14348(), tamanhotexto1, XFontStyle.Bold);
 
                         gfx.DrawString(StringTable.GetString14359(), fonty, XBrushes.Black, new XRect(75, 83, page.Width, page.Height), XStringFormats.TopLeft);
                         gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML), fonti, XBrushes.Black, new XRect(25, 95, page.Width, page.Height), XStringFormats.TopLeft);
@@ -788,7 +789,7 @@ namespace LorveRen.Integrações
                                     {
                                         tamanhotexto = 8;
                                     }
-                                    XFont fonte2 = new XFont(StringTable.GetString14348(), tamanhotexto, XFontStyleEx.Bold);
+                                    XFont fonte2 = new XFont(StringTable.GetString14348(), tamanhotexto, XFontStyle.Bold);
 
                                     gfx.DrawString(StringTable.GetString14359(), fonty, XBrushes.Black, new XRect(75, 83, page.Width, page.Height), XStringFormats.TopLeft);//Identificação do Emitente
                                     gfx.DrawString(DataAccess.EncryptString_falso(nfewithBase64Object.xNome_Emitente_XML ?? StringTable.GetString16()), fonte2, XBrushes.Black, new XRect(25, 95, page.Width, page.Height), XStringFormats.TopLeft);//NOME EMIT

@@ -7,6 +7,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using static LorveRen.W_classes.Classe_Danfe;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
@@ -55,18 +56,18 @@ namespace LorveRen.Integrações
 
                         PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pag);
 
-                        PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Arial", 14, XFontStyleEx.Bold);
-                        PdfSharp.Drawing.XFont fonte_cnpj = new PdfSharp.Drawing.XFont("Arial", 10, XFontStyleEx.Bold);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_8 = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyleEx.Regular);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_8_negrito = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyleEx.Bold);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_6_regular = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyleEx.Regular);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_6_negrito = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyleEx.Bold);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_8_regular_tamanho_8 = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyleEx.Regular);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_6_regular_tamanho_6 = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyleEx.Regular);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_5_regular_tamanho = new PdfSharp.Drawing.XFont("Arial", 5, XFontStyleEx.Regular);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_5_negrito = new PdfSharp.Drawing.XFont("Arial", 5, XFontStyleEx.Bold);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_4 = new PdfSharp.Drawing.XFont("Arial", 4, XFontStyleEx.Regular);
-                        PdfSharp.Drawing.XFont fonte_regular_tamanho_0_5 = new PdfSharp.Drawing.XFont("Arial", 0.5, XFontStyleEx.Regular);
+                        PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Arial", 14, XFontStyle.Bold);
+                        PdfSharp.Drawing.XFont fonte_cnpj = new PdfSharp.Drawing.XFont("Arial", 10, XFontStyle.Bold);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_8 = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyle.Regular);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_8_negrito = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyle.Bold);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_6_regular = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyle.Regular);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_6_negrito = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyle.Bold);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_8_regular_tamanho_8 = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyle.Regular);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_6_regular_tamanho_6 = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyle.Regular);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_5_regular_tamanho = new PdfSharp.Drawing.XFont("Arial", 5, XFontStyle.Regular);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_5_negrito = new PdfSharp.Drawing.XFont("Arial", 5, XFontStyle.Bold);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_4 = new PdfSharp.Drawing.XFont("Arial", 4, XFontStyle.Regular);
+                        PdfSharp.Drawing.XFont fonte_regular_tamanho_0_5 = new PdfSharp.Drawing.XFont("Arial", 0.5, XFontStyle.Regular);
                         PdfSharp.Drawing.XPen caneta_preta_pequena = new PdfSharp.Drawing.XPen(XColors.Black, 0);
 
                         // Header rows sit 8.4765 apart (45.208, 53.6845, 62.161, ...), the same

@@ -17,6 +17,7 @@ using OfficeOpenXml;
 using Resources;
 using App.Resources;
 using StringTable = Resources.StringTable;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace LorveRen.Integrações
 {
@@ -722,10 +723,10 @@ namespace LorveRen.Integrações
                 XGraphics gfx = null;
                 double yPoint = 40;
                 int count = 0;
-                XFont fonttitle = new XFont(StringTable.GetString339(), 8, XFontStyleEx.Bold);
-                XFont fonttitle2 = new XFont(StringTable.GetString339(), 6, XFontStyleEx.Bold);
-                XFont font = new XFont(StringTable.GetString339(), 8, XFontStyleEx.Regular);
-                XFont font2 = new XFont(StringTable.GetString339(), 6, XFontStyleEx.Regular);
+                XFont fonttitle = new XFont(StringTable.GetString339(), 8, XFontStyle.Bold);
+                XFont fonttitle2 = new XFont(StringTable.GetString339(), 6, XFontStyle.Bold);
+                XFont font = new XFont(StringTable.GetString339(), 8, XFontStyle.Regular);
+                XFont font2 = new XFont(StringTable.GetString339(), 6, XFontStyle.Regular);
                 double px = 40;
                 double py = 40;
                 double ay = 842;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using OfficeOpenXml;
+using base64 = coi;
 
 namespace LorveRen.Integrações
 {
@@ -12,7 +13,7 @@ namespace LorveRen.Integrações
     /// </summary>
     public class FrmGerar_arquivo_com_cadastro_ativo_bens_a_partir_sped_para_importar : Form
     {
-        public string local = coi.cpt.E();
+        public string local = base64.cpt.E();
         List<Sped> spd = new List<Sped>();
         List<Bens> bens = new List<Bens>();
         List<relatoriobem> relbens = new List<relatoriobem>();
@@ -22,7 +23,7 @@ namespace LorveRen.Integrações
         /// Convert.ToInt32, so it must be integer text or the header build throws. Adding a row
         /// only adds a header; the matching cell write must be added at the same position.
         /// </summary>
-        string[,] excel_colunas = { { coi.cpt.Ou(), coi.cpt.eO() }, { coi.cpt.MC(), coi.cpt.eO() }, { coi.cpt.LF(), coi.cpt.eO() }, { coi.cpt.cHM(), coi.cpt.Fn() }, { coi.cpt.cHm(), coi.cpt.eO() }, { coi.cpt.eK(), coi.cpt.eO() }, { coi.cpt.np(), coi.cpt.CSg() }, { coi.cpt.cHN(), coi.cpt.Fn() }, { coi.cpt.cHn(), coi.cpt.eO() }, { coi.cpt.nv(), coi.cpt.eO() }, { coi.cpt.cHO(), coi.cpt.eO() } };
+        string[,] excel_colunas = { { base64.cpt.Ou(), base64.cpt.eO() }, { base64.cpt.MC(), base64.cpt.eO() }, { base64.cpt.LF(), base64.cpt.eO() }, { base64.cpt.cHM(), base64.cpt.Fn() }, { base64.cpt.cHm(), base64.cpt.eO() }, { base64.cpt.eK(), base64.cpt.eO() }, { base64.cpt.np(), base64.cpt.CSg() }, { base64.cpt.cHN(), base64.cpt.Fn() }, { base64.cpt.cHn(), base64.cpt.eO() }, { base64.cpt.nv(), base64.cpt.eO() }, { base64.cpt.cHO(), base64.cpt.eO() } };
         public class Sped
         {
             public string bloco { get; set; }
@@ -86,12 +87,12 @@ namespace LorveRen.Integrações
         private void btnNotas_Click(object sender, EventArgs e)
         {
             // Yes picks a single file. No picks a folder.
-            if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (MessageBox.Show(base64.cpt.FR(), base64.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                txtcaminho.Text = coi.cpt.E();
+                txtcaminho.Text = base64.cpt.E();
                 openFileDialog1.Multiselect = false;
-                openFileDialog1.Title = coi.cpt.Dm();
-                openFileDialog1.Filter = coi.cpt.DN();
+                openFileDialog1.Title = base64.cpt.Dm();
+                openFileDialog1.Filter = base64.cpt.DN();
                 openFileDialog1.CheckFileExists = true;
                 openFileDialog1.CheckPathExists = true;
                 openFileDialog1.FilterIndex = 2;
@@ -112,7 +113,7 @@ namespace LorveRen.Integrações
             }
             else
             {
-                txtcaminho.Text = coi.cpt.E();
+                txtcaminho.Text = base64.cpt.E();
                 DialogResult result = folder.ShowDialog();
                 if (result == DialogResult.OK)
                 {
@@ -120,7 +121,7 @@ namespace LorveRen.Integrações
                 }
             }
             // Import runs only when a file or folder was chosen.
-            if (txtcaminho.Text != coi.cpt.E())
+            if (txtcaminho.Text != base64.cpt.E())
             {
                 ImportacaoMOVIMENTOSpedFiscal();
             }
@@ -140,7 +141,7 @@ namespace LorveRen.Integrações
                 //Pega os arquivos da pasta
                 DirectoryInfo d = new DirectoryInfo(pasta);
                 // Recursive search, so files in subfolders are included.
-                FileInfo[] Arquivo = d.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
+                FileInfo[] Arquivo = d.GetFiles(base64.cpt.CF(), SearchOption.AllDirectories);
                 foreach (FileInfo arq in Arquivo)
                 {
                     // For each file, the report rows are gathered first, then the asset data. All
@@ -164,7 +165,7 @@ namespace LorveRen.Integrações
 
         public void ImportacaoSpedFiscal(string caminho)
         {
-            string nomearquivo = coi.cpt.E();
+            string nomearquivo = base64.cpt.E();
             spd.Clear();
             // First pass stores every record so later lookups can search the whole file, including
             // records after the current line. Lines with fewer than four fields are dropped, so
@@ -197,14 +198,14 @@ namespace LorveRen.Integrações
                         // clicks be handled again while a run is going on.
                         if (split.Length < 4) { Application.DoEvents(); continue; }
                         string bloco = split[1];
-                        string hashidem = coi.cpt.E();
+                        string hashidem = base64.cpt.E();
 
-                        if (bloco == coi.cpt.CsT())
+                        if (bloco == base64.cpt.CsT())
                         {
                             bem.codigo = split[2];
                             bem.descricao = split[4];
                             bem.dividir_por = split[7];
-                            hashidem = coi.cpt.E();
+                            hashidem = base64.cpt.E();
 
                             // File-order scan: the flag is set when the CsT record with this code
                             // is reached. The first Cst record after it gives the useful life from
@@ -212,18 +213,18 @@ namespace LorveRen.Integrações
                             foreach (Sped cve in spd)
                             {
                                 string[] identificacao = cve.linha.Split('|');
-                                if (cve.bloco == coi.cpt.CsT())
+                                if (cve.bloco == base64.cpt.CsT())
                                 {
-                                    if (bem.codigo == identificacao[2]) { hashidem = coi.cpt.CP(); }
+                                    if (bem.codigo == identificacao[2]) { hashidem = base64.cpt.CP(); }
                                 }
-                                if (cve.bloco == coi.cpt.Cst()) { if (hashidem == coi.cpt.CP()) { hashidem = coi.cpt.E(); bem.vida_util_meses = identificacao[4]; break; } continue; }
+                                if (cve.bloco == base64.cpt.Cst()) { if (hashidem == base64.cpt.CP()) { hashidem = base64.cpt.E(); bem.vida_util_meses = identificacao[4]; break; } continue; }
                             }
 
-                            hashidem = coi.cpt.E();
+                            hashidem = base64.cpt.E();
                             foreach (Sped cve in spd)
                             {
                                 string[] identificacao = cve.linha.Split('|');
-                                if (cve.bloco == coi.cpt.CsU())
+                                if (cve.bloco == base64.cpt.CsU())
                                 {
                                     // The first CsU record whose field 6 equals field 6 of this
                                     // asset line gives the account description.
@@ -231,7 +232,7 @@ namespace LorveRen.Integrações
                                 }
                             }
 
-                            hashidem = coi.cpt.E();
+                            hashidem = base64.cpt.E();
                             foreach (Sped cve in spd)
                             {
                                 string[] identificacao = cve.linha.Split('|');
@@ -239,18 +240,18 @@ namespace LorveRen.Integrações
                                 // follows a CTG with the same item code, before the next CTG,
                                 // supplies document, key and date. The scan runs in file order, so
                                 // this depends on CUP records coming after their CTG.
-                                if (cve.bloco == coi.cpt.CTG())
+                                if (cve.bloco == base64.cpt.CTG())
                                 {
-                                    hashidem = coi.cpt.E();
+                                    hashidem = base64.cpt.E();
                                     if (bem.codigo == identificacao[2])
                                     {
                                         bem.valor_credito_icms = identificacao[5];
-                                        hashidem = coi.cpt.CP();
+                                        hashidem = base64.cpt.CP();
                                     }
                                 }
-                                if (cve.bloco == coi.cpt.CUP())
+                                if (cve.bloco == base64.cpt.CUP())
                                 {
-                                    if (hashidem == coi.cpt.CP())
+                                    if (hashidem == base64.cpt.CP())
                                     {
                                         bem.numero_documento = identificacao[6];
                                         bem.chave = identificacao[7];
@@ -259,14 +260,14 @@ namespace LorveRen.Integrações
                                             // ddmmaaaa becomes day, month and year joined by aa().
                                             // For example "15032023" gives "15", "03" and "2023".
                                             // Shorter values leave data unset.
-                                            bem.data = identificacao[8].Substring(0, 2) + (coi.cpt.aa()) + identificacao[8].Substring(2, 2) + (coi.cpt.aa()) + identificacao[8].Substring(4, 4);
+                                            bem.data = identificacao[8].Substring(0, 2) + (base64.cpt.aa()) + identificacao[8].Substring(2, 2) + (base64.cpt.aa()) + identificacao[8].Substring(4, 4);
                                         }
                                         break;
                                     }
                                 }
                             }
 
-                            string identificaraquino = coi.cpt.E();
+                            string identificaraquino = base64.cpt.E();
                             // Deduplicates on code plus description. bens is never cleared here,
                             // so the check also covers assets added from earlier files in the same
                             // folder run.
@@ -274,11 +275,11 @@ namespace LorveRen.Integrações
                             {
                                 if (cmp.codigo == bem.codigo && cmp.descricao == bem.descricao)
                                 {
-                                    identificaraquino = coi.cpt.CP();
+                                    identificaraquino = base64.cpt.CP();
                                     break;
                                 }
                             }
-                            if (identificaraquino == coi.cpt.E()) { bens.Add(bem); }
+                            if (identificaraquino == base64.cpt.E()) { bens.Add(bem); }
                         }
                         Application.DoEvents();
                     }
@@ -292,7 +293,7 @@ namespace LorveRen.Integrações
 
         public void Ler_SpedFiscal_e_criar_txt_para_importar_no_unico_patrimonio(string caminho)
         {
-            string nomearquivo = coi.cpt.E();
+            string nomearquivo = base64.cpt.E();
 
             string local = txtcaminho.Text;
 
@@ -312,11 +313,11 @@ namespace LorveRen.Integrações
             }
             try
             {
-                string documento = coi.cpt.E();
-                string codigoforB = coi.cpt.E();
-                string data = coi.cpt.E();
-                string CFopB = coi.cpt.E();
-                string hashidenti = coi.cpt.E();
+                string documento = base64.cpt.E();
+                string codigoforB = base64.cpt.E();
+                string data = base64.cpt.E();
+                string CFopB = base64.cpt.E();
+                string hashidenti = base64.cpt.E();
 
                 using (StreamReader ler = new StreamReader(caminho))
                 {
@@ -329,7 +330,7 @@ namespace LorveRen.Integrações
                         // Header fields are kept in locals and apply to every following fh item
                         // until the next dH header. Items before any header use the starting
                         // values.
-                        if (bloco == coi.cpt.dH())
+                        if (bloco == base64.cpt.dH())
                         {
                             //Número único do documento fiscal, gerado pelo emitente de acordo com procedimentos definidos na legislação específica de cada documento; para as notas fiscais, será
                             //igual ao número impresso no documento fiscal. Registros inicados por Zero
@@ -342,20 +343,20 @@ namespace LorveRen.Integrações
                             CFopB = split[9];
                         }
 
-                        if (bloco == coi.cpt.fh())
+                        if (bloco == base64.cpt.fh())
                         {
                             // This accepted CFOP set is repeated at 427 and 474 and must be kept
                             // in sync there.
-                            if ((split[11] == coi.cpt.CTa()) || (split[11] == coi.cpt.CTB()) || (split[11] == coi.cpt.cHo()) || (split[11] == coi.cpt.cHP()))
+                            if ((split[11] == base64.cpt.CTa()) || (split[11] == base64.cpt.CTB()) || (split[11] == base64.cpt.cHo()) || (split[11] == base64.cpt.cHP()))
                             {
-                                hashidenti = coi.cpt.CP();
-                                string nome = coi.cpt.E();
+                                hashidenti = base64.cpt.CP();
+                                string nome = base64.cpt.E();
                                 // Item name lookup: the first fH record whose field 2 equals this
                                 // item's field 3.
                                 foreach (Sped cve in spd)
                                 {
                                     string[] identidar = cve.linha.Split('|');
-                                    if (cve.bloco == coi.cpt.fH())
+                                    if (cve.bloco == base64.cpt.fH())
                                     {
                                         if (identidar[2] == split[3])
                                         {
@@ -372,24 +373,24 @@ namespace LorveRen.Integrações
                                 foreach (Sped cve in spd)
                                 {
                                     string[] emp = cve.linha.Split('|');
-                                    if (cve.bloco == coi.cpt.fg())
+                                    if (cve.bloco == base64.cpt.fg())
                                     {
                                         if (emp[2] == codigoforB)
                                         {
                                             bem.cnpj = emp[5];
                                             bem.codigo = split[3];
                                             bem.descricao = nome;
-                                            bem.codigo_conta_contabil = coi.cpt.E();
-                                            bem.descricao_conta_contabil = coi.cpt.E();
-                                            bem.dividir_por = coi.cpt.CtV();
-                                            bem.vida_util_meses = coi.cpt.cgJ();
+                                            bem.codigo_conta_contabil = base64.cpt.E();
+                                            bem.descricao_conta_contabil = base64.cpt.E();
+                                            bem.dividir_por = base64.cpt.CtV();
+                                            bem.vida_util_meses = base64.cpt.cgJ();
                                             bem.funcao_do_bens = split[4];
-                                            bem.valor_credito_icms = coi.cpt.E();
+                                            bem.valor_credito_icms = base64.cpt.E();
                                             bem.numero_documento = documento;
-                                            bem.chave = coi.cpt.E();
+                                            bem.chave = base64.cpt.E();
                                             bem.data = data;
                                             // Same ddmmaaaa split as at 225.
-                                            if (bem.data.Length >= 8) { bem.data = data.Substring(0, 2) + (coi.cpt.aa()) + data.Substring(2, 2) + (coi.cpt.aa()) + data.Substring(4, 4); }
+                                            if (bem.data.Length >= 8) { bem.data = data.Substring(0, 2) + (base64.cpt.aa()) + data.Substring(2, 2) + (base64.cpt.aa()) + data.Substring(4, 4); }
                                             bem.valor = split[7];
                                             bens.Add(bem);
                                         }
@@ -411,13 +412,13 @@ namespace LorveRen.Integrações
 
         public void Relatorio_lancado_como_ativo_imobilizado_no_sped_fiscal(string caminho)
         {
-            string nomearquivo = coi.cpt.E();
-            string documento = coi.cpt.E();
-            string chavexml = coi.cpt.E();
-            string data = coi.cpt.E();
-            string codigoforB = coi.cpt.E();
-            string fornecedor = coi.cpt.E();
-            string cnpj = coi.cpt.E();
+            string nomearquivo = base64.cpt.E();
+            string documento = base64.cpt.E();
+            string chavexml = base64.cpt.E();
+            string data = base64.cpt.E();
+            string codigoforB = base64.cpt.E();
+            string fornecedor = base64.cpt.E();
+            string cnpj = base64.cpt.E();
 
 
 
@@ -451,7 +452,7 @@ namespace LorveRen.Integrações
                     string bloco = split[1];
 
                     //IDENTIFICANDO OS CNPJ'S DA EMPRESA
-                    if (bloco == coi.cpt.dd())
+                    if (bloco == base64.cpt.dd())
                     {
                         // Company CNPJ from dd field 7. It stays set for every later row in this
                         // file.
@@ -459,7 +460,7 @@ namespace LorveRen.Integrações
                     }
 
                     //IDENTIFICANDO CABEÇALHO DAS NOTAS QUE ENTRARAM.
-                    if (bloco == coi.cpt.dH())
+                    if (bloco == base64.cpt.dH())
                     {
                         //Número único do documento fiscal, gerado pelo emitente de acordo com procedimentos definidos na legislação específica de cada documento; para as notas fiscais, será
                         //igual ao número impresso no documento fiscal. Registros inicados por Zero
@@ -472,17 +473,17 @@ namespace LorveRen.Integrações
                         codigoforB = split[4];
                         // Cleared per header so the supplier is looked up again for each document.
                         // The first fg match for that document then sticks.
-                        fornecedor = coi.cpt.E();
+                        fornecedor = base64.cpt.E();
                     }
 
                     //Colocar o fornecedor
 
-                    if (bloco == coi.cpt.fh())
+                    if (bloco == base64.cpt.fh())
                     {
                         string CFOP = split[11];
                         string valor = split[7];
                         string cnpjsd = split[3];
-                        if ((CFOP == coi.cpt.CTa()) || (CFOP == coi.cpt.CTB()) || (CFOP == coi.cpt.cHo()) || (CFOP == coi.cpt.cHP()))
+                        if ((CFOP == base64.cpt.CTa()) || (CFOP == base64.cpt.CTB()) || (CFOP == base64.cpt.cHo()) || (CFOP == base64.cpt.cHP()))
                         {
                             // This scan fills in the supplier and looks up fH items. The supplier
                             // is set on the first matching fg record, whichever comes first in the
@@ -490,15 +491,15 @@ namespace LorveRen.Integrações
                             foreach (Sped cve in spd)
                             {
                                 string[] emp = cve.linha.Split('|');
-                                if (fornecedor == coi.cpt.E())
+                                if (fornecedor == base64.cpt.E())
                                 {
-                                    if (cve.bloco == coi.cpt.fg()) { if (emp[2] == codigoforB) { fornecedor = emp[3]; } }
+                                    if (cve.bloco == base64.cpt.fg()) { if (emp[2] == codigoforB) { fornecedor = emp[3]; } }
                                 }
-                                if (cve.bloco == coi.cpt.fH())
+                                if (cve.bloco == base64.cpt.fH())
                                 {
                                     if (emp[2] == cnpjsd)
                                     {
-                                        string IDREG = coi.cpt.E();
+                                        string IDREG = base64.cpt.E();
                                         foreach (relatoriobem rel in relbens)
                                         {
                                             // Duplicate key is company CNPJ, date, value, asset
@@ -508,14 +509,14 @@ namespace LorveRen.Integrações
                                             // so earlier runs also count.
                                             if (rel.cnpj == cnpj && rel.data == data && rel.valor == valor && rel.bem == emp[3] && rel.chave == chavexml)
                                             {
-                                                IDREG = coi.cpt.CP();
+                                                IDREG = base64.cpt.CP();
                                             }
                                         }
-                                        if (IDREG == coi.cpt.E())
+                                        if (IDREG == base64.cpt.E())
                                         {
                                             relatoriobem relatorio = new relatoriobem();
-                                            relatorio.codigo = coi.cpt.E();
-                                            relatorio.nome = coi.cpt.E();
+                                            relatorio.codigo = base64.cpt.E();
+                                            relatorio.nome = base64.cpt.E();
                                             relatorio.cnpj = cnpj;
                                             relatorio.documento = documento;
                                             relatorio.data = data;
@@ -533,45 +534,45 @@ namespace LorveRen.Integrações
                     }
 
                     //Colocar o fornecedor
-                    if (bloco == coi.cpt.fI())
+                    if (bloco == base64.cpt.fI())
                     {
                         // fI records take CFOP from field 3 and value from field 5, unlike fh
                         // (fields 11 and 7).
                         string CFOP = split[3];
                         string valor = split[5];
-                        if ((CFOP == coi.cpt.CTa()) || (CFOP == coi.cpt.CTB()) || (CFOP == coi.cpt.cHo()) || (CFOP == coi.cpt.cHP()))
+                        if ((CFOP == base64.cpt.CTa()) || (CFOP == base64.cpt.CTB()) || (CFOP == base64.cpt.cHo()) || (CFOP == base64.cpt.cHP()))
                         {
                             foreach (Sped cve in spd)
                             {
                                 string[] emp = cve.linha.Split('|');
-                                if (fornecedor == coi.cpt.E())
+                                if (fornecedor == base64.cpt.E())
                                 {
-                                    if (cve.bloco == coi.cpt.fg()) { if (emp[2] == codigoforB) { fornecedor = emp[3]; } }
+                                    if (cve.bloco == base64.cpt.fg()) { if (emp[2] == codigoforB) { fornecedor = emp[3]; } }
                                 }
                             }
-                            string IDREG = coi.cpt.E();
+                            string IDREG = base64.cpt.E();
                             foreach (relatoriobem rel in relbens)
                             {
                                 // For fI rows the key uses registro in place of the asset name.
-                                if ((rel.cnpj == cnpj) && (rel.data == data) && (rel.valor == valor) && (rel.registro == coi.cpt.fI()) && (rel.chave == chavexml))
+                                if ((rel.cnpj == cnpj) && (rel.data == data) && (rel.valor == valor) && (rel.registro == base64.cpt.fI()) && (rel.chave == chavexml))
                                 {
-                                    IDREG = coi.cpt.CP();
+                                    IDREG = base64.cpt.CP();
                                 }
                             }
-                            if (IDREG == coi.cpt.E())
+                            if (IDREG == base64.cpt.E())
                             {
                                 relatoriobem relatorio = new relatoriobem();
-                                relatorio.codigo = coi.cpt.E();
-                                relatorio.nome = coi.cpt.E();
+                                relatorio.codigo = base64.cpt.E();
+                                relatorio.nome = base64.cpt.E();
                                 relatorio.cnpj = cnpj;
                                 relatorio.documento = documento;
                                 relatorio.data = data;
                                 relatorio.valor = valor;
                                 relatorio.cfop = CFOP;
-                                relatorio.bem = coi.cpt.E();
+                                relatorio.bem = base64.cpt.E();
                                 relatorio.fornecedor = fornecedor;
                                 relatorio.chave = chavexml;
-                                relatorio.registro = coi.cpt.fI();
+                                relatorio.registro = base64.cpt.fI();
                                 relbens.Add(relatorio);
                             }
                         }
@@ -585,18 +586,18 @@ namespace LorveRen.Integrações
         public void Relatorio_excel()
         {
             //Local e nome do arquivo.
-            string CaminhoArquivo = local + (coi.cpt.Ft()) + DateTime.Now.ToString(coi.cpt.FU()) + (coi.cpt.aR());
+            string CaminhoArquivo = local + (base64.cpt.Ft()) + DateTime.Now.ToString(base64.cpt.FU()) + (base64.cpt.aR());
             // Row 1 holds headers. Data starts at row 2.
             int linhaE = 2;
 
             using (ExcelPackage pck = new ExcelPackage())
             {
-                var ws = pck.Workbook.Worksheets.Add(coi.cpt.Fu());
+                var ws = pck.Workbook.Worksheets.Add(base64.cpt.Fu());
 
 
                 //Construre cabeçalho
                 int i = 0;
-                string colunaID = coi.cpt.E();
+                string colunaID = base64.cpt.E();
                 int tamanhoID = 0;
 
                 // The header covers every letter A to Z, not only the rows of excel_colunas. Past
@@ -617,13 +618,13 @@ namespace LorveRen.Integrações
                     }
 
                     //Definir o nome das colunas de acordo com o array[linha/coluna]
-                    ws.Cells[LC + (coi.cpt.at())].Value = colunaID;
+                    ws.Cells[LC + (base64.cpt.at())].Value = colunaID;
                     //Colocando em negrito o cabecalho
-                    ws.Cells[LC + (coi.cpt.at())].Style.Font.Bold = true;
+                    ws.Cells[LC + (base64.cpt.at())].Style.Font.Bold = true;
                     //Definindo o tamanho da coluna/celulma
                     ws.Column(i + 1).Width = tamanhoID;
                     i++;
-                    colunaID = coi.cpt.E();
+                    colunaID = base64.cpt.E();
                     // Width used for columns with no row in excel_colunas.
                     tamanhoID = 5;
                 }
@@ -661,13 +662,13 @@ namespace LorveRen.Integrações
                     }
                     catch (Exception er)
                     {
-                        string ExibeMensagemDeErro = coi.cpt.aK() + er.Message + (coi.cpt.ak()) + er.StackTrace;
-                        MessageBox.Show(ExibeMensagemDeErro, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        string ExibeMensagemDeErro = base64.cpt.aK() + er.Message + (base64.cpt.ak()) + er.StackTrace;
+                        MessageBox.Show(ExibeMensagemDeErro, base64.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 pck.SaveAs(new FileInfo(CaminhoArquivo));
             }
-            MessageBox.Show(coi.cpt.fE(), coi.cpt.ao());
+            MessageBox.Show(base64.cpt.fE(), base64.cpt.ao());
         }
 
         protected override void Dispose(bool disposing)

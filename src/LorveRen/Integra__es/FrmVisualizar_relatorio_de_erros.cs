@@ -12,6 +12,7 @@ using System.Data;
 using LorveRen.Integrações;
 using System.Drawing;
 using Cpt = coi.cpt;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace LorveRen.Integrações
 {
@@ -2144,19 +2145,19 @@ namespace LorveRen.Integrações
 
                     PdfPage oPagenomePrimeiroReq = document.AddPage();
                     XGraphics xGraphicsnomePrimeiroReq = XGraphics.FromPdfPage(oPagenomePrimeiroReq);
-                    XFont nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyleEx.Bold);
-                    XFont nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyleEx.Bold);
-                    XFont fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
-                    XFont fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyleEx.Bold);
-                    XFont fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
+                    XFont nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyle.Bold);
+                    XFont nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyle.Bold);
+                    XFont fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
+                    XFont fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyle.Bold);
+                    XFont fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
 
-                    XFont cabecalho = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
+                    XFont cabecalho = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
 
-                    XFont oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                    XFont cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyleEx.Regular);
-                    XFont cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyleEx.Bold);
-                    XFont corpo_red = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                    XFont corpo = new XFont(Cpt.cBM(), 5, XFontStyleEx.Regular);
+                    XFont oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                    XFont cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyle.Regular);
+                    XFont cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyle.Bold);
+                    XFont corpo_red = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                    XFont corpo = new XFont(Cpt.cBM(), 5, XFontStyle.Regular);
                     XPen pen = new XPen(XColors.Black, 0);
                     xGraphicsnomePrimeiroReq.DrawRectangle(XPens.Black, 15, 20, 565, 30);
                     xGraphicsnomePrimeiroReq.DrawString(NomeRelatorio, nomePrimeiroReqSecundario, XBrushes.Black, new XRect(17, 23, oPagenomePrimeiroReq.Width, oPagenomePrimeiroReq.Height), XStringFormats.TopLeft);
@@ -2396,19 +2397,19 @@ namespace LorveRen.Integrações
                                 {
                                     oPagenomePrimeiroReq = document.AddPage();
                                     xGraphicsnomePrimeiroReq = XGraphics.FromPdfPage(oPagenomePrimeiroReq);
-                                    nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyleEx.Bold);
-                                    nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyleEx.Bold);
-                                    fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
-                                    fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyleEx.Bold);
-                                    fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
+                                    nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyle.Bold);
+                                    nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyle.Bold);
+                                    fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
+                                    fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyle.Bold);
+                                    fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
 
-                                    cabecalho = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
+                                    cabecalho = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
 
-                                    oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                                    cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyleEx.Regular);
-                                    cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyleEx.Bold);
-                                    corpo_red = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                                    corpo = new XFont(Cpt.cBM(), 5, XFontStyleEx.Regular);
+                                    oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                                    cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyle.Regular);
+                                    cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyle.Bold);
+                                    corpo_red = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                                    corpo = new XFont(Cpt.cBM(), 5, XFontStyle.Regular);
                                     pen = new XPen(XColors.Black, 0);
                                     xGraphicsnomePrimeiroReq.DrawRectangle(XPens.Black, 15, 20, 565, 30);
                                     // Continuation pages always use the Cpt.cKf() title, not
@@ -2481,19 +2482,19 @@ namespace LorveRen.Integrações
                 document.Info.Title = Cpt.Fu();
                 PdfPage oPagenomePrimeiroReq = document.AddPage();
                 XGraphics xGraphicsnomePrimeiroReq = XGraphics.FromPdfPage(oPagenomePrimeiroReq);
-                XFont nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyleEx.Bold);
-                XFont nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyleEx.Bold);
-                XFont fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
-                XFont fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyleEx.Bold);
-                XFont fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
+                XFont nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyle.Bold);
+                XFont nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyle.Bold);
+                XFont fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
+                XFont fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyle.Bold);
+                XFont fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
 
-                XFont cabecalho = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
+                XFont cabecalho = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
 
-                XFont oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                XFont cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyleEx.Regular);
-                XFont cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyleEx.Bold);
-                XFont corpo_red = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                XFont corpo = new XFont(Cpt.cBM(), 5, XFontStyleEx.Regular);
+                XFont oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                XFont cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyle.Regular);
+                XFont cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyle.Bold);
+                XFont corpo_red = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                XFont corpo = new XFont(Cpt.cBM(), 5, XFontStyle.Regular);
                 XPen pen = new XPen(XColors.Black, 0);
                 foreach (ListaErrosEncontrados nomePrimeiroReq in listaErosEncontrados)
                 {
@@ -2610,19 +2611,19 @@ namespace LorveRen.Integrações
                             {
                                 oPagenomePrimeiroReq = document.AddPage();
                                 xGraphicsnomePrimeiroReq = XGraphics.FromPdfPage(oPagenomePrimeiroReq);
-                                nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyleEx.Bold);
-                                nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyleEx.Bold);
-                                fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
-                                fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyleEx.Bold);
-                                fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
+                                nomePrimeiroReqTitulo = new XFont(Cpt.cBM(), 14, XFontStyle.Bold);
+                                nomePrimeiroReqSecundario = new XFont(Cpt.cBM(), 10, XFontStyle.Bold);
+                                fonteSecundario = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
+                                fonteSecundarioBold = new XFont(Cpt.cBM(), 8, XFontStyle.Bold);
+                                fonteSecundarioBoldsmal = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
 
-                                cabecalho = new XFont(Cpt.cBM(), 8, XFontStyleEx.Regular);
+                                cabecalho = new XFont(Cpt.cBM(), 8, XFontStyle.Regular);
 
-                                oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                                cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyleEx.Regular);
-                                cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyleEx.Bold);
-                                corpo_red = new XFont(Cpt.cBM(), 6, XFontStyleEx.Regular);
-                                corpo = new XFont(Cpt.cBM(), 5, XFontStyleEx.Regular);
+                                oFontvariavel2 = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                                cabecalho_Valores = new XFont(Cpt.cBM(), 7, XFontStyle.Regular);
+                                cabecalho_valores_red = new XFont(Cpt.cBM(), 7, XFontStyle.Bold);
+                                corpo_red = new XFont(Cpt.cBM(), 6, XFontStyle.Regular);
+                                corpo = new XFont(Cpt.cBM(), 5, XFontStyle.Regular);
                                 pen = new XPen(XColors.Black, 0);
                                 xGraphicsnomePrimeiroReq.DrawRectangle(XPens.Black, 15, 20, 565, 30);
                                 xGraphicsnomePrimeiroReq.DrawString(Cpt.cKf(), nomePrimeiroReqSecundario, XBrushes.Black, new XRect(17, 23, oPagenomePrimeiroReq.Width, oPagenomePrimeiroReq.Height), XStringFormats.TopLeft);
