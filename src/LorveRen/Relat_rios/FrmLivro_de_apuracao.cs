@@ -4,7 +4,8 @@ namespace LorveRen.Relatórios
 {
     /// <summary>
     /// The ICMS ledger screen (Livro de Apuração) that FrmPrincipal opens; FrmWebDriver asks it for
-    /// the ledger's spreadsheet exports once the printed ledger is done.
+    /// the ledger's spreadsheet exports once the printed ledger is done. The ledger's own data and
+    /// exports are not part of the project, so the screen opens empty and its exports write nothing.
     /// </summary>
     public class FrmLivro_de_apuracao : Form
     {
