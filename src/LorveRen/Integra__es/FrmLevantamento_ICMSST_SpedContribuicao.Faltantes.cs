@@ -20,94 +20,12 @@ namespace LorveRen.Integrações
         private DateTime date_fim_speds = DateTime.Now;
 
         /// <summary>
-        /// Looks the product up in the SEFAZ-ES portaria table (sefaz, loaded by the caller) the
-        /// same way FrmAuditor_Sped_fiscal.Verificar_Produto_se_ST does: by CEST, then NCM prefix,
-        /// returning the MVA and, when an NCM prefix also matched, the portaria description.
+        /// Looks the product up in this form's SEFAZ-ES portaria table (sefaz, loaded by the
+        /// caller), the same lookup FrmAuditor_Sped_fiscal uses.
         /// </summary>
         public (double mva, string descricao) Verificar_Produto_se_ST(string descricao, string ncm, string cest, string aliquota)
         {
-            string ver_mva = "";
-            string bate_cest = "";
-            string descricao_portaria = "";
-            string descricao_st = "";
-            double mva = 0;
-
-            foreach (Leitura_de_tabelas_sefaz_es.leitura_tabelas_sefaz_es_portaria_16r excel in sefaz.lista_leitura_tabelas_sefaz_es_portaria_16r)
-            {
-                if (cest != "" && excel.cest != "")
-                {
-                    if (cest == excel.cest.Replace(".", "").Replace(",", ""))
-                    {
-                        bate_cest = "true";
-                        string ncm_banco = excel.ncm.Replace(".", "");
-                        for (int i = 8; i >= 3; i--)
-                        {
-                            if (ncm_banco.Length == 3)
-                            {
-                                ncm_banco = "0" + ncm_banco;
-                            }
-                            if (ncm.Length >= i)
-                            {
-                                if (ncm.Substring(0, i) == ncm_banco)
-                                {
-                                    ver_mva = "true";
-                                    break;
-                                }
-                            }
-                        }
-                        descricao_portaria = excel.descricao;
-                    }
-                }
-
-                if (bate_cest == "true")
-                {
-                    string teste_mva = excel.mva.Replace("%", "");
-                    if (excel.descricao.Contains("- "))
-                    {
-                        if (teste_mva != "")
-                        {
-                            mva = Convert.ToDouble(teste_mva);
-                        }
-                    }
-                    if (excel.descricao.Contains(aliquota + "%"))
-                    {
-                        if (teste_mva != "")
-                        {
-                            mva = Convert.ToDouble(teste_mva);
-                        }
-                        break;
-                    }
-                    if (excel.mva.Contains("NT"))
-                    {
-                        break;
-                    }
-                }
-            }
-
-            if (cest.Contains("2817.20.00"))
-            {
-                Regex lista_regex = new Regex(@"(\d+(\.\d+)?)\s*(G|ML|KG)", RegexOptions.IgnoreCase);
-                var match = lista_regex.Match(descricao.ToUpper());
-                if (match.Success)
-                {
-                    double quantidade = double.Parse(match.Groups[1].Value);
-                    string unidade = match.Groups[2].Value;
-                    if (unidade == "ML" && quantidade > 1)
-                    {
-                        ver_mva = "";
-                    }
-                    else if (unidade == "KG" && quantidade > 1000)
-                    {
-                        ver_mva = "";
-                    }
-                }
-            }
-
-            if (ver_mva != "" && mva != 0)
-            {
-                descricao_st = descricao_portaria;
-            }
-            return (mva, descricao_st);
+            return sefaz.Verificar_Produto_se_ST(descricao, ncm, cest, aliquota);
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace LorveRen.W_classes
@@ -183,6 +184,140 @@ namespace LorveRen.W_classes
         public class devedor_contumaz
         {
             public string cnpj_raiz { get; set; }
+        }
+
+        /// <summary>
+        /// Looks the product up in the portaria table (this reader's list, loaded by the caller): by
+        /// CEST, then NCM prefix, returning the MVA and, when an NCM prefix also matched, the
+        /// portaria description. FrmAuditor_Sped_fiscal and FrmLevantamento_ICMSST_SpedContribuicao
+        /// both ask it.
+        /// </summary>
+        public (double mva, string descricao) Verificar_Produto_se_ST(string descricao, string ncm, string cest, string aliquota)
+        {
+            // Scans the portaria table in order. It returns the MVA found for a matching CEST, or
+            // 0 if none. The portaria description is filled only when an NCM prefix also matched
+            // and the MVA is non-zero.
+            string ver_mva = "";
+
+            string bate_cest = "";
+
+            string descricao_portaria = "";
+
+            string descricao_st = "";
+
+            double mva = 0;
+
+            foreach (leitura_tabelas_sefaz_es_portaria_16r excel in lista_leitura_tabelas_sefaz_es_portaria_16r)
+            {
+                /// Aqui tem que verificar o cest para iniciar a verificação
+                if (cest != "" && excel.cest != "")
+                {
+                    /// Verificar CEST ------------------------------------------
+                    if (cest == excel.cest.Replace(".", "").Replace(",", ""))
+                    {
+                        // bate_cest is never reset. From the first CEST hit onward, every
+                        // following table row goes through the MVA checks below until one of the
+                        // breaks.
+                        bate_cest = "true";
+
+                        // The loop below compares prefixes of ncm, from 8 down to 3 digits,
+                        // against the whole table NCM. It matches only when the table NCM is as
+                        // long as one of those prefixes. A 3-digit table NCM is first padded to 4,
+                        // so table "901" matches ncm "09011110" at i = 4. ncm must also come
+                        // without dots.
+                        string ncm_banco = excel.ncm.Replace(".", "");
+
+                        /// Diminuir o espelho do NCM para verificar se existe similaridade no CEST
+
+                        for (int i = 8; i >= 3; i--)
+                        {
+                            if (ncm_banco.Length == 3)
+                            {
+                                ncm_banco = "0" + ncm_banco;
+                            }
+
+                            if (ncm.Length >= i)
+                            {
+                                if (ncm.Substring(0, i) == ncm_banco)
+                                {
+                                    ver_mva = "true";
+                                    break;
+                                }
+                            }
+                        }
+
+                        // The description comes from the last table row whose CEST matched.
+                        descricao_portaria = excel.descricao;
+                    }
+                }
+
+                if (bate_cest == "true")
+                {
+                    string teste_mva = excel.mva.Replace("%", "");
+
+
+                    if (excel.descricao.Contains("- "))
+                    {
+                        if (teste_mva != "")
+                        {
+                            mva = Convert.ToDouble(teste_mva);
+                        }
+                    }
+
+
+                    if (excel.descricao.Contains(aliquota + "%"))
+                    {
+                        if (teste_mva != "")
+                        {
+                            mva = Convert.ToDouble(teste_mva);
+                        }
+
+                        // Stops at the first row whose description mentions the rate, e.g.
+                        // aliquota "17" matches a row containing "17%".
+                        break;
+                    }
+
+                    if (excel.mva.Contains("NT"))
+                    {
+                        // "NT" in the MVA column ends the scan and keeps the MVA found so far.
+                        break;
+                    }
+                }
+            }
+
+
+            if (cest.Contains("2817.20.00"))
+            {
+                Regex lista_regex = new Regex(@"(\d+(\.\d+)?)\s*(G|ML|KG)", RegexOptions.IgnoreCase);
+
+
+
+                var match = lista_regex.Match(descricao.ToUpper());
+
+                if (match.Success)
+                {
+                    double quantidade = double.Parse(match.Groups[1].Value);
+                    string unidade = match.Groups[2].Value;
+
+                    if (unidade == "ML" && quantidade > 1)
+                    {
+                        ver_mva = "";
+                    }
+                    else if (unidade == "KG" && quantidade > 1000)
+                    {
+                        ver_mva = "";
+                    }
+                }
+            }
+
+
+            // mva is returned even when no NCM matched; only the description is withheld.
+            if (ver_mva != "" && mva != 0)
+            {
+                descricao_st = descricao_portaria;
+            }
+
+            return (mva, descricao_st);
         }
     }
 }
