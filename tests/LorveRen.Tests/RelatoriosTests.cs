@@ -82,6 +82,9 @@ namespace LorveRen.Tests
         {
             string file = Sped(
                 "|0000|017|0|01032024|31032024|Empresa|12345678000195|ES|",
+                "|0005|Fantasia|29100000|Rua A|10||Centro|2733334444|||",
+                // A participant's name, country and CNPJ are not the company's address.
+                "|0150|P1|Participante|01058|99888777000166||123|3205309||Rua B|20||Praia|",
                 "|C190|000|5102|17|1000|",
                 "|C190|000|5405|0|500|",
                 "|C190|000|1202|17|200|",
@@ -102,6 +105,7 @@ namespace LorveRen.Tests
                     Assert.Equal(1300d, fat.valor);
                     Assert.Equal("12345678000195", fat.cnpj);
                     Assert.Equal(new DateTime(2024, 3, 1), fat.periodo);
+                    Assert.Equal(new[] { "29100000", "Rua A", "10", "Centro" }, new[] { fat.cep, fat.endereco, fat.numero, fat.bairro });
                 }
             }
             finally { File.Delete(file); File.Delete(semCabecalho); }

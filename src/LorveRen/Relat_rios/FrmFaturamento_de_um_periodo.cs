@@ -130,7 +130,7 @@ namespace LorveRen.Relatórios
                                     nome_emitente = campos[6];
                                     cnpj_emitente = campos[7];
                                 }
-                                if (registro == "0150")
+                                if (registro == "0005")
                                 {
                                     cep = campos[3];
                                     endereco = campos[4];
