@@ -90,6 +90,41 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void The_sheet_puts_each_entry_under_its_title_from_the_row_after_the_titles()
+        {
+            string planilha = Path.Combine(Path.GetTempPath(), "lorveren-ofx-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            // The save dialog is answered from inside its own loop: the sheet's path, then its accept button.
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var dialogo = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Controls.OfType<ComboBox>().Any(c => c.Text.EndsWith(".xlsx")));
+                if (dialogo == null) return;
+                timer.Stop();
+                dialogo.Controls.OfType<ComboBox>().First(c => c.Text.EndsWith(".xlsx")).Text = planilha;
+                dialogo.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                Ler((f, c) => { f.Ler_ofx_SICOOB(c); f.Relatorio_excel(f.transactions, f.local); }, 1000,
+                    Extrato(Lancamento("CREDIT", "100,50", memo: "Deposito", extra: "<FITID>F1"),
+                            Lancamento("DEBIT", "-50.25", nome: "Tarifa", extra: "<FITID>F2")));
+                using (var pacote = new OfficeOpenXml.ExcelPackage(new FileInfo(planilha)))
+                {
+                    var ws = pacote.Workbook.Worksheets[1];
+                    Assert.Equal(new object[] { "Date", "Type", "Identifier", "Memo", "Value", "BALANCE" }, Enumerable.Range(1, 6).Select(i => ws.Cells[5, i].Value));
+                    Assert.Equal(new object[] { "05/01/2024", "CREDIT banco do Brasil", "Deposito", 100.50, 1100.50 }, new[] { 1, 2, 4, 5, 6 }.Select(i => ws.Cells[6, i].Value));
+                    Assert.Equal(1050.25, ws.Cells[7, 6].Value);
+                }
+            }
+            finally
+            {
+                timer.Dispose();
+                File.Delete(planilha);
+            }
+        }
+
+        [Fact]
         public void Banco_do_Brasil_types_each_entry_by_the_sign_of_its_amount()
         {
             var t = Ler((f, c) => f.Ler_ofx_BancoDoBrasil(c), 0,

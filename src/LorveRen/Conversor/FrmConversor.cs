@@ -36,7 +36,7 @@ namespace LorveRen.Conversor
         /// Each row holds a column title and its width, kept as text and parsed with
         /// Convert.ToInt32 when the header is built.
         /// </summary>
-        string[,] columns = new string[6, 2] { { "Date", "15" }, { "Type", "30" }, { "Value", "15" }, { "BALANCE", "15" }, { "Identifier", "30" }, { "Memo", "30" } };
+        string[,] columns = new string[6, 2] { { "Date", "15" }, { "Type", "30" }, { "Identifier", "30" }, { "Memo", "30" }, { "Value", "15" }, { "BALANCE", "15" } };
         /// <summary>
         /// This is one entry of the statement. The bank, account and agency fields are copied onto
         /// every entry when its closing tag is read, and saldo holds the running balance defined by
@@ -1373,7 +1373,7 @@ namespace LorveRen.Conversor
                             titulo_coluna = "";
                             comprimento_coluna = 5;
                         }
-                        linha = 5;
+                        linha = 6;
                         //inserindo os dados
                         foreach (Transaction transaction in transactions)
                         {
