@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,9 +15,9 @@ using Xunit;
 namespace LorveRen.Tests
 {
     // The registration, query, settings and administration screens: how a query screen hands the
-    // chosen row to its entry screen, how the user and client lists are laid out and read back, and
-    // the settings screen's day boxes. Their loading and saving go through the database (hidden
-    // connection texts and SQL), the company screen through a hidden web address, FrmProdutos and
+    // chosen row to its entry screen, how the user and client lists are laid out and read back, the
+    // settings screen's day boxes, and the values the accountant screen's save binds. Their loading
+    // and saving go through the database (hidden connection texts and SQL), the company screen through a hidden web address, FrmProdutos and
     // FrmConsulta_Unico through the database as well, and FrmResgistrosSped reads its connection
     // string by a hidden name while it is built; none of that is tested here.
     [Collection("Cadastros")]
@@ -25,9 +26,9 @@ namespace LorveRen.Tests
         private static object Campo(object alvo, string nome) =>
             alvo.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(alvo);
 
-        private static void Chamar(object alvo, string metodo)
+        private static void Chamar(object alvo, string metodo, params object[] argumentos)
         {
-            try { alvo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alvo, null); }
+            try { alvo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alvo, argumentos); }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
@@ -182,6 +183,33 @@ namespace LorveRen.Tests
                 {
                     detalhe.Close();
                 }
+            }
+        }
+
+        [Fact]
+        public void The_accountant_screen_saves_its_boxes_through_the_data_layer()
+        {
+            using (var principal = new FrmPrincipal())
+            {
+                principal.FrmCadastro_de_contadors();
+                var frm = principal.MdiChildren.OfType<FrmCadastro_de_contador>().Single();
+                var campos = new[] { "nome", "cpf", "cnpj", "crc", "rg", "cmc", "data_de_nascimento", "cep", "endereco", "numero",
+                    "complemento", "bairro", "cidade", "telefone", "email", "estado" };
+                foreach (string c in campos) ((TextBox)Campo(frm, "txt_" + c)).Text = "v_" + c;
+                // The connection text and the SQL are hidden: the save runs against a database in
+                // memory, and each command it disposes shows the values it bound.
+                ((Acesso_dados)Campo(frm, "dados")).conexao_banco_de_dados = "Data Source=:memory:";
+                var valores = new List<object[]>();
+                SQLiteConnectionEventHandler ouvir = (s, e) =>
+                {
+                    if (e.EventType == SQLiteConnectionEventType.DisposingCommand)
+                        valores.Add(e.Command.Parameters.Cast<SQLiteParameter>().Select(p => p.Value).ToArray());
+                };
+                SQLiteConnection.Changed += ouvir;
+                try { Chamar(frm, "btn_salvar_Click", null, EventArgs.Empty); }
+                finally { SQLiteConnection.Changed -= ouvir; }
+
+                Assert.Contains(campos.Select(c => (object)("v_" + c)).ToArray(), valores);
             }
         }
 
