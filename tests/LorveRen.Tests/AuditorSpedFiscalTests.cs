@@ -91,6 +91,37 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void Export_from_the_main_window_audits_the_browsed_file_until_the_hidden_connection_text()
+        {
+            string sped = Write("auditar.txt",
+                "|0000|017|0|01012024|31012024|EMPRESA X|12345678000195|",
+                "|0200|123|PRODUTO X|7891000000017||CX|00|22030000||||||2813|",
+                "|C100|0|1|F1|55|00|1|555|KEY1|01012024|05012024|120,00||||||",
+                "|C170|1|123|PRODUTO X|10|CX|120,00|0|0|000|1102|X|100,00|18|18,00|",
+                "|H005|31122023|500,00|01|",
+                "|H010|123|CX|5|2,00|10,00|0|F1|TXT|CTA|0|");
+            using (var principal = new FrmPrincipal())
+            {
+                principal.FrmAuditor_Sped_fiscalSs();
+                var auditor = principal.MdiChildren.OfType<FrmAuditor_Sped_fiscal>().Single();
+
+                // What the browse does once its dialog returns the file.
+                auditor.txt_sped.Text = sped;
+                auditor.listar_arquivos_sped();
+
+                // The audit's first step loads the companies, whose connection text is hidden.
+                var erro = Assert.ThrowsAny<Exception>(() => Field<ToolStripButton>(auditor, "exportButton").PerformClick());
+                Assert.Contains("SelecionarTodasEmpresas", erro.StackTrace);
+
+                Assert.Equal("PRODUTO X", Field<List<Sped_Fiscal.bloco0200>>(auditor, "productBlocks").Single().descricaoproduto0200);
+                Assert.Equal("KEY1", Field<List<Sped_Fiscal.notas_lancadas_do_sped_fiscal>>(auditor, "lista_sped_fiscal").Single().Chave);
+                Assert.Equal(18, Field<List<FrmAuditor_Sped_fiscal.Historico_de_lancamentos_sped>>(auditor, "lista_Historico_de_lancamentos_sped").Single().valor_icms);
+                Assert.Equal(10, Field<List<Sped_Fiscal.Inventario>>(auditor, "lista_Inventario").Single().VL_ITEM);
+                Assert.Empty(auditor.lista_PlanilhaMatriz);
+            }
+        }
+
+        [Fact]
         public void Ciap_installments_are_split_in_48_and_scaled_by_the_indices()
         {
             string sped = Write("ciap.txt",

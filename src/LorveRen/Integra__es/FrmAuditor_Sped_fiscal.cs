@@ -44,5 +44,20 @@ namespace LorveRen.Integrações
         private FolderBrowserDialog sourceFolderDialog;
         private FolderBrowserDialog auditFolderDialog;
         private System.Windows.Forms.Timer refreshTimer;
+
+        /// <summary>
+        /// Runs the audit of the SPED named in txt_sped, which the browse has already imported.
+        /// Each step runs after the one that fills what it reads: the comparison loads the
+        /// companies and the credit history, the transmitted import reads those companies and adds
+        /// the entries tagged for audit, the audit turns them into worksheet rows, the report
+        /// writes those rows.
+        /// </summary>
+        private void OnExportClick(object sender, System.EventArgs e)
+        {
+            Importar_sped_fiscal_e_comparar_a_tributacao_de_entrada_com_a_saida_e_tambem_com_o_do_cadastro();
+            ImportacaoSpedFiscal_transmitido_auditar(txt_sped.Text, Resources.StringTable.GetString86());
+            AuditarLançamento_MATRIZ();
+            Relatorio_excel_MATRIZ();
+        }
     }
 }
