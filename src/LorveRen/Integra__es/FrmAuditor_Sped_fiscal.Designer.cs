@@ -101,6 +101,7 @@ namespace LorveRen.Integrações
             this.auditPathBox.Name = "auditPathBox";
             this.auditPathBox.Size = new System.Drawing.Size(560, 20);
             this.auditPathBox.TabIndex = 5;
+            this.auditPathBox.Click += new System.EventHandler(this.OnAuditBrowseClick);
             // 
             // clientNameLabel
             // 
