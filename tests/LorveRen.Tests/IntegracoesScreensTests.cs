@@ -220,6 +220,34 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void Spreadsheet_screen_writes_the_invoice_rows_with_model_series_number_and_key()
+        {
+            const string chave = "32240212345678000195550010000001231000001234";
+            string Item(int n) => "<det nItem=\"" + n + "\"><prod><cProd>P" + n + "</cProd><xProd>ITEM " + n + "</xProd><CFOP>5102</CFOP><uCom>UN</uCom><qCom>1.0000</qCom><vUnCom>10.00</vUnCom></prod></det>";
+            string xmls = Path.Combine(dir, "xml");
+            Directory.CreateDirectory(xmls);
+            File.WriteAllText(Path.Combine(xmls, "nfe.xml"), "<nfeProc><NFe><infNFe Id=\"NFe" + chave + "\" versao=\"4.00\"><ide><natOp>VENDA</natOp><mod>55</mod><serie>1</serie><nNF>123</nNF>"
+                + "<dhEmi>2024-02-05T10:00:00-03:00</dhEmi><tpNF>1</tpNF></ide><emit><CNPJ>12345678000195</CNPJ></emit>" + Item(1) + Item(2) + "</infNFe></NFe></nfeProc>");
+            using (var form = new FrmConverter_XML_para_Planilha())
+            {
+                form.local = dir + Path.DirectorySeparatorChar;
+                form.Cnpj_auditoria = "12345678000195";
+                Field<TextBox>(form, "TB_CAMINHO").Text = xmls;
+                // A file the job can't read shows a message box, which would wait for a click: close it.
+                using (new System.Threading.Timer(_ => { try { foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList()) f.BeginInvoke((Action)f.Close); } catch (Exception) { } }, null, 500, 500))
+                    form.Leitura_dos_arquivos(string.Empty, false);
+
+                using (var pck = new OfficeOpenXml.ExcelPackage(new FileInfo(Directory.GetFiles(dir, "*.xlsx").Single())))
+                {
+                    var ws = pck.Workbook.Worksheets["RELATÓRIO"];
+                    var linhas = Enumerable.Range(5, ws.Dimension.End.Row - 4).ToList();
+                    Assert.NotEmpty(linhas);
+                    Assert.All(linhas, l => Assert.Equal(new object[] { 55.0, 1.0, 123.0, chave }, new[] { "N", "U", "V", "BL" }.Select(c => ws.Cells[c + l].Value)));
+                }
+            }
+        }
+
+        [Fact]
         public void Divergence_report_tells_the_file_kind_by_its_first_line()
         {
             using (var form = new FrmRelatorio_de_divergencia())

@@ -874,20 +874,12 @@ namespace LorveRen.Integrações
                         // Extração de campos via regex
                         foreach (Match item in regexChave.Matches(readFile))
                         {
-                            if (item.Groups[1].Success)
-                                modelo = item.Groups[1].Value; //modelo nfe
-                            if (item.Groups[2].Success)
-                                serie = item.Groups[2].Value;
-                            if (item.Groups[3].Success)
-                                numero = item.Groups[3].Value;
-                            if (item.Groups[4].Success)
-                                Dsc_natOp = item.Groups[4].Value;
-                            if (item.Groups[5].Success)
-                                data_emissao = item.Groups[5].Value;
-                            if (item.Groups[6].Success)
-                            {
-                                chave = item.Groups[6].Value;
-                            }
+                            modelo = Regex.Match(readFile, @"<mod>(.*?)</mod>").Groups[1].Value; //modelo nfe
+                            serie = Regex.Match(readFile, @"<serie>(.*?)</serie>").Groups[1].Value;
+                            numero = Regex.Match(readFile, @"<nNF>(.*?)</nNF>").Groups[1].Value;
+                            Dsc_natOp = Regex.Match(readFile, @"<natOp>(.*?)</natOp>").Groups[1].Value;
+                            data_emissao = Regex.Match(readFile, @"<dhEmi>(.*?)</dhEmi>").Groups[1].Value;
+                            chave = item.Groups[1].Value;
                             // The entry date starts equal to the issue date. The ledger's entry
                             // date replaces it when the access key is found there.
                             data_entrada = data_emissao;
