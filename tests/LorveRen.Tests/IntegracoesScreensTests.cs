@@ -241,7 +241,7 @@ namespace LorveRen.Tests
                 {
                     var ws = pck.Workbook.Worksheets["RELATÓRIO"];
                     var linhas = Enumerable.Range(5, ws.Dimension.End.Row - 4).ToList();
-                    Assert.NotEmpty(linhas);
+                    Assert.Equal(2, linhas.Count);
                     Assert.All(linhas, l => Assert.Equal(new object[] { 55.0, 1.0, 123.0, chave }, new[] { "N", "U", "V", "BL" }.Select(c => ws.Cells[c + l].Value)));
                 }
             }

@@ -833,8 +833,8 @@ namespace LorveRen.Integrações
             // Expressões regulares compiladas para melhorar performance
             Regex regexChave = new Regex(@"Id=""NFe(\d+)""", RegexOptions.Compiled);
             // Singleline lets '.' cross line breaks, and the lazy (.*?) stops at the first
-            // </infNFe>. Each infNFe block is therefore one match.
-            Regex regexDadosGerais = new Regex(@"<infNFe\b[^>]*>(.*?)</infNFe>", RegexOptions.Compiled | RegexOptions.Singleline);
+            // </det>. Each item block is therefore one match.
+            Regex regexDadosGerais = new Regex(@"<det\b[^>]*>(.*?)</det>", RegexOptions.Compiled | RegexOptions.Singleline);
 
             // Processar arquivos em paralelo
             Parallel.ForEach(fileXML, file =>
@@ -2775,7 +2775,7 @@ namespace LorveRen.Integrações
 
             // Expressões regulares compiladas para melhorar performance
             Regex regexChave = new Regex(@"Id=""NFe(\d+)""", RegexOptions.Compiled);
-            Regex regexDadosGerais = new Regex(@"<infNFe\b[^>]*>(.*?)</infNFe>", RegexOptions.Compiled | RegexOptions.Singleline);
+            Regex regexDadosGerais = new Regex(@"<det\b[^>]*>(.*?)</det>", RegexOptions.Compiled | RegexOptions.Singleline);
 
             // Processar arquivos em paralelo
             Parallel.ForEach(fileXML, file =>
@@ -2808,20 +2808,12 @@ namespace LorveRen.Integrações
                         // Extração de campos via regex
                         foreach (Match item in regexChave.Matches(readFile))
                         {
-                            if (item.Groups[1].Success)
-                                modelo = item.Groups[1].Value; //modelo nfe
-                            if (item.Groups[2].Success)
-                                serie = item.Groups[2].Value;
-                            if (item.Groups[3].Success)
-                                numero = item.Groups[3].Value;
-                            if (item.Groups[4].Success)
-                                Dsc_natOp = item.Groups[4].Value;
-                            if (item.Groups[5].Success)
-                                data_emissao = item.Groups[5].Value;
-                            if (item.Groups[6].Success)
-                            {
-                                chave = item.Groups[6].Value;
-                            }
+                            modelo = Regex.Match(readFile, @"<mod>(.*?)</mod>").Groups[1].Value; //modelo nfe
+                            serie = Regex.Match(readFile, @"<serie>(.*?)</serie>").Groups[1].Value;
+                            numero = Regex.Match(readFile, @"<nNF>(.*?)</nNF>").Groups[1].Value;
+                            Dsc_natOp = Regex.Match(readFile, @"<natOp>(.*?)</natOp>").Groups[1].Value;
+                            data_emissao = Regex.Match(readFile, @"<dhEmi>(.*?)</dhEmi>").Groups[1].Value;
+                            chave = item.Groups[1].Value;
                             data_entrada = data_emissao;
 
                             // --- Dados do destinatário ---
