@@ -72,7 +72,7 @@ namespace LorveRen.Administracao.Controle_de_captacao_de_clientes
             frminformacoes_minha_receita.Text = StringTable.GetString16185();
             frminformacoes_minha_receita.Show();
             // DoEvents lets the information window paint before the update below blocks the UI
-            // thread. The window is closed only after the update succeeds.
+            // thread. The window is closed when the update ends, with an error message if it fails.
             Application.DoEvents();
 
             minhareceita Método_minha_receita_tabela = new minhareceita();
@@ -90,6 +90,9 @@ namespace LorveRen.Administracao.Controle_de_captacao_de_clientes
                 }
                 catch (Exception ex)
                 {
+                    frminformacoes_minha_receita.Close();
+                    string msg = StringTable.GetString87() + ex.Message + StringTable.GetString88() + ex.StackTrace;
+                    MessageBox.Show(msg, StringTable.GetString89(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 
                 }
@@ -223,6 +226,7 @@ namespace LorveRen.Administracao.Controle_de_captacao_de_clientes
                         // and each address is trimmed and placed on its own line.
                         string[] emails = emailxml.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
 
+                        netfrmcontrole.txt_email_xml.Text = string.Empty;
                         foreach (var item in emails)
                         {
                             netfrmcontrole.txt_email_xml.Text += item.Trim() + Environment.NewLine;
