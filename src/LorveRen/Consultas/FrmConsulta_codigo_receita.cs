@@ -101,9 +101,9 @@ namespace LorveRen.Consultas
                 lvi.SubItems.Add(item.Uf);
 
                 // Dots and dashes are removed from the code, so typing "1234" matches a code shown
-                // as "1.23-4". Contains is case-sensitive, and the box forces lower case, so a
-                // description matches only where its own text is lower case.
-                if (item.Codigo.Replace(".", string.Empty).Replace("-", string.Empty).Contains(digitado) || item.Descricao.Contains(digitado))
+                // as "1.23-4". The box forces lower case, so the description is compared without
+                // regard to case.
+                if (item.Codigo.Replace(".", string.Empty).Replace("-", string.Empty).Contains(digitado) || item.Descricao.IndexOf(digitado, StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
                     lista.Items.Add(lvi);
                 }
