@@ -91,9 +91,9 @@ namespace LorveRen.Consultas
                         lvi.Text = codigo_pontos;
                     }
                     lvi.SubItems.Add(item.DESC_AJUR);
-                    // Contains is case-sensitive, and the box forces lower case, so a description
-                    // matches only where its own text is lower case.
-                    if (codigo_pontos.Replace(".", string.Empty).Replace("-", string.Empty).Contains(digitado) || item.DESC_AJUR.Contains(digitado))
+                    // The box forces lower case, so the description is compared without regard
+                    // to case.
+                    if (codigo_pontos.Replace(".", string.Empty).Replace("-", string.Empty).Contains(digitado) || item.DESC_AJUR.IndexOf(digitado, StringComparison.CurrentCultureIgnoreCase) >= 0)
                     {
                         lista.Items.Add(lvi);
                     }
