@@ -39,6 +39,13 @@ namespace LorveRen.Conversor
 
         private void btn_ok_Click(object sender, EventArgs e)
         {
+            double saldo;
+            if (!double.TryParse(txt_saldo_inicial.Text, out saldo))
+            {
+                MessageBox.Show("Saldo inicial inválido.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                txt_saldo_inicial.Focus();
+                return;
+            }
             levar();
             this.Close();
             Application.DoEvents();
