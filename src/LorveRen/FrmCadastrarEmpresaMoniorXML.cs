@@ -89,8 +89,8 @@ namespace LorveRen
 
         private void FrmCadastrarEmpresaMoniorXML_Load(object sender, EventArgs e)
         {
-            AbrirEmpresaMonitoramento();
             cbEvento.Text = cpt.Ir();
+            AbrirEmpresaMonitoramento();
         }
 
         private void btnSelecionarCertificado_Click(object sender, EventArgs e)
@@ -152,6 +152,11 @@ namespace LorveRen
 
         private void tool_salvar_Click(object sender, EventArgs e)
         {
+            if (txtcnpj_cpf.Text == cpt.E() || cb_uf.Text == cpt.E() || txtRazaosocial.Text == cpt.E() || txtserialcertificado.Text == cpt.E() || txtVencimentocertificado.Text == cpt.E() || cbEvento.Text == cpt.E())
+            {
+                MessageBox.Show(cpt.IV(), cpt.af(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             achou = false;
             monitor.ConsultarEmpresas();
             foreach (Monitor_de_XML.Empresas empresa in monitor.lst_Empresas)
@@ -190,8 +195,8 @@ namespace LorveRen
 
         public void InserirEmpresa()
         {
-            // Every listed field must be non-empty. If one is empty, only a message appears, yet
-            // the caller still shows its success text and closes the form.
+            // Every listed field must be non-empty. If one is empty, only a message appears; the
+            // save handler checks the same fields before calling.
             if (txtcnpj_cpf.Text != cpt.E() && cb_uf.Text != cpt.E() && txtRazaosocial.Text != cpt.E() && txtserialcertificado.Text != cpt.E() && txtVencimentocertificado.Text != cpt.E() && cbEvento.Text != cpt.E())
             {
                 UF_consulta = cb_uf.Text;
