@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
+using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
 using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
@@ -105,7 +106,7 @@ namespace LorveRen
                     double rx = pW - margin - 120;
                     gfx.DrawString("Chave de Acesso da NFS-e", fSmall, XBrushes.Black,
                         new XRect(rx, y + 2, 120, 8), XStringFormats.TopLeft);
-                    gfx.DrawString(xml.local_da_prestacao, fSmall, XBrushes.Black,
+                    gfx.DrawString(xml.local_da_prestacao ?? "", fSmall, XBrushes.Black,
                         new XRect(rx, y + 9, 120, 8), XStringFormats.TopLeft);
                     gfx.DrawString("Data/Hora Emissão da NFS-e", fSmall, XBrushes.Black,
                         new XRect(rx, y + 16, 120, 8), XStringFormats.TopLeft);
@@ -256,7 +257,7 @@ namespace LorveRen
                     // Turns XML character references left in the text into line breaks, drops
                     // "&#13;", then trims. The result is never null.
                     string descSvc = (xml.descricao_do_servico ?? "").Replace("&#xD;", "\n").Replace("&#13;", "").Replace("&#10;", "\n").Trim();
-                    gfx.DrawString(descSvc ?? "", valueFont, XBrushes.Black, new XRect(margin + 2, y, usableW - 4, 20), XStringFormats.TopLeft);
+                    new XTextFormatter(gfx).DrawString(descSvc ?? "", valueFont, XBrushes.Black, new XRect(margin + 2, y, usableW - 4, 20), XStringFormats.TopLeft);
                     y += 22;
                     DrawSeparator();
                     y += 1;
@@ -368,7 +369,7 @@ namespace LorveRen
                     // is drawn only when present, inside an 80-point-high box.
                     if (!string.IsNullOrEmpty(xml.informacoesComplementares))
                     {
-                        gfx.DrawString(xml.informacoesComplementares, valueFont, XBrushes.Black,
+                        new XTextFormatter(gfx).DrawString(xml.informacoesComplementares, valueFont, XBrushes.Black,
                             new XRect(margin + 2, y, usableW - 4, 80), XStringFormats.TopLeft);
                     }
                 }
