@@ -24,7 +24,8 @@ namespace LorveRen
         /// Writes two files. The first holds one entry line per received invoice dated 2025 or
         /// later. The second holds one participant line per distinct provider. This method replaces
         /// lista_XML_servico2 with a reduced list, so later readers of that field, including a
-        /// second call to escrever, see only the first invoice of each provider.
+        /// second call to escrever, see only one invoice per provider: the first whose taker is
+        /// the audited company, or else the first.
         /// </summary>
         public void escrever()
         {
@@ -496,13 +497,13 @@ namespace LorveRen
             // Deixa apenas um elemento
             this.lista_XML_servico2 = this.lista_XML_servico2. // No caso de ter XML do mesmo CPNJ
                 GroupBy(x => x.cnpj_emitente). 
-                Select(g => g.First()).ToList();
+                Select(g => g.FirstOrDefault(x => x.cnpj_tomador == Cnpj_auditoria) ?? g.First()).ToList();
 
-            // This pass reads the list as already reduced to the first invoice of each
-            // cnpj_emitente. The reduction runs before the taker filter, so if a provider's first
-            // invoice has a different cnpj_tomador, that provider gets no participant record, even
-            // when later invoices match Cnpj_auditoria. Example: invoices A (other taker), A
-            // (audited), B (audited) reduce to A (other taker) and B, and only B is written.
+            // This pass reads the list as already reduced to one invoice per cnpj_emitente. The
+            // reduction prefers an invoice whose cnpj_tomador matches Cnpj_auditoria, so a
+            // provider with any matching invoice keeps a matching one and gets a participant
+            // record. Example: invoices A (other taker), A (audited), B (audited) reduce to
+            // A (audited) and B, and both are written.
             foreach (var all in this.lista_XML_servico2)
             {
                 if (pathDownloads != Resources.StringTable.GetString16() && pathDownloads_2 != Resources.StringTable.GetString16())
@@ -524,7 +525,7 @@ namespace LorveRen
             }
 
             // The year filter of the first pass is not applied here. A provider whose invoices all
-            // predate 2025 still gets a participant record if its first invoice has the audited
+            // predate 2025 still gets a participant record if any of its invoices has the audited
             // company as taker.
             writerE.Close();
 
