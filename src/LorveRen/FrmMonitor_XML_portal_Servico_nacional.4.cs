@@ -120,8 +120,9 @@ namespace LorveRen
                             CodeTable.CodePair? _loc_muni = municipalityCatalog.Find(novo_xml_servico.municipio_tomador);
 
                             novo_xml_servico.municipio_tomador = _loc_muni.Value.Code + "-" + _loc_muni.Value.Name;
-                            // The municipality name stored here is replaced later whenever any
-                            // <UF> tag is found, because the tomador UF step runs after this one.
+                            // The municipality name stored here is replaced later whenever a
+                            // <UF> tag is found in the tomador block, because the tomador UF step
+                            // runs after this one.
                             novo_xml_servico.UF_tomador = _loc_muni.Value.Name;
 
                         }
@@ -130,7 +131,7 @@ namespace LorveRen
                         }
                     }
 
-                    string padrao_numero_nfse = @"<nDPS>(.*?)</nDPS> ";
+                    string padrao_numero_nfse = @"<nDPS>(.*?)</nDPS>";
                     var regex_numero_nfse = new Regex(padrao_numero_nfse, RegexOptions.Compiled);
                     var match_numero = regex_numero_nfse.Match(xml);
                     if (match_numero.Success)
@@ -495,11 +496,10 @@ namespace LorveRen
                     {
                         novo_xml_servico.descContribSociais = match_reteDescContribSociais.Groups[1].Value;
 
-                        // Convert.ToInt32 accepts only whole-number text. The capture allows dots,
-                        // and a value such as "10.00" throws FormatException, which reaches the
-                        // outer catch and the file yields no record. On success the field becomes
-                        // "value-label".
-                        string status_descContribSociais = LookupLabel(Convert.ToInt32(novo_xml_servico.descContribSociais));
+                        // The text is read with the same comma-culture conversion as the service
+                        // value and rounded to a whole number, so a value such as "10.00" gives 10.
+                        // On success the field becomes "value-label".
+                        string status_descContribSociais = LookupLabel(Convert.ToInt32(Convert.ToDouble(novo_xml_servico.descContribSociais.Replace(".", ","))));
 
                         novo_xml_servico.descContribSociais = novo_xml_servico.descContribSociais + "-" + status_descContribSociais;
                     }
@@ -513,7 +513,7 @@ namespace LorveRen
                     }
 
                     //tomador CNPJ
-                    string padrao_emitente_tomador_cnpj = @"<CNPJ>(.*?)</CNPJ>";
+                    string padrao_emitente_tomador_cnpj = @"<toma>.*<CNPJ>(.*?)</CNPJ>.*</toma>";
                     var regex_emitente_tomador_cnpj = new Regex(padrao_emitente_tomador_cnpj, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_emitente_tomador_cnpj = regex_emitente_tomador_cnpj.Match(xml);
                     if (match_emitente_tomador_cnpj.Success)
@@ -523,13 +523,13 @@ namespace LorveRen
 
 
                     //tomador UF
-                    string padrao_emitente_tomador_uf = @"<UF>(.*?)</UF>";
+                    string padrao_emitente_tomador_uf = @"<toma>.*<UF>(.*?)</UF>.*</toma>";
                     var regex_emitente_tomador_uf = new Regex(padrao_emitente_tomador_uf, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_emitente_tomador_uf = regex_emitente_tomador_uf.Match(xml);
                     if (match_emitente_tomador_uf.Success)
                     {
                         // Runs after the tomador municipality lookup, so when a <UF> exists
-                        // anywhere in the document, its value takes the place of the name set
+                        // in the tomador block, its value takes the place of the name set
                         // there.
                         novo_xml_servico.UF_tomador = match_emitente_tomador_uf.Groups[1].Value;
                     }
@@ -538,7 +538,7 @@ namespace LorveRen
 
 
                     //tomador email
-                    string padrao_emitente_tomador_email = @"<email>(.*?)</email>";
+                    string padrao_emitente_tomador_email = @"<toma>.*<email>(.*?)</email>.*</toma>";
                     var regex_emitente_tomador_email = new Regex(padrao_emitente_tomador_email, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_emitente_tomador_email = regex_emitente_tomador_email.Match(xml);
                     if (match_emitente_tomador_email.Success)
@@ -547,7 +547,7 @@ namespace LorveRen
                     }
 
                     //tomador logradouro
-                    string padrao_emitente_tomador_logradouro = @"<xLgr>(.*?)</xLgr>";
+                    string padrao_emitente_tomador_logradouro = @"<toma>.*<xLgr>(.*?)</xLgr>.*</toma>";
                     var regex_emitente_tomador_logradouro = new Regex(padrao_emitente_tomador_logradouro, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_emitente_tomador_logradouro = regex_emitente_tomador_logradouro.Match(xml);
                     if (match_emitente_tomador_logradouro.Success)
@@ -557,7 +557,7 @@ namespace LorveRen
 
 
                     //tomador complemento
-                    string padrao_emitente_tomador_complemento = @"<xCpl>(.*?)</xCpl>";
+                    string padrao_emitente_tomador_complemento = @"<toma>.*<xCpl>(.*?)</xCpl>.*</toma>";
                     var regex_emitente_tomador_complemento = new Regex(padrao_emitente_tomador_complemento, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_emitente_tomador_complemento = regex_emitente_tomador_complemento.Match(xml);
                     if (match_emitente_tomador_complemento.Success)
@@ -566,7 +566,7 @@ namespace LorveRen
                     }
 
                     //tomador bairro
-                    string padrao_tomador_emitente_bairro = @"<xBairro>(.*?)</xBairro>";
+                    string padrao_tomador_emitente_bairro = @"<toma>.*<xBairro>(.*?)</xBairro>.*</toma>";
                     var regex_tomador_emitente_bairro = new Regex(padrao_tomador_emitente_bairro, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_tomador_emitente_bairro = regex_tomador_emitente_bairro.Match(xml);
                     if (match_tomador_emitente_bairro.Success)
@@ -575,7 +575,7 @@ namespace LorveRen
                     }
 
                     //tomador CEP
-                    string padrao_emitente_tomador_cep = @"<CEP>(.*?)</CEP>";
+                    string padrao_emitente_tomador_cep = @"<toma>.*<CEP>(.*?)</CEP>.*</toma>";
                     var regex_emitente_tomador_cep = new Regex(padrao_emitente_tomador_cep, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_emitente_tomador_cep = regex_emitente_tomador_cep.Match(xml);
                     if (match_emitente_tomador_cep.Success)
@@ -589,7 +589,7 @@ namespace LorveRen
 
 
                     // This fallback runs only while cnpj_tomador still equals "N/I", that is, when
-                    // no <CNPJ> tag matched earlier.
+                    // no <CNPJ> tag in the tomador block matched earlier.
                     if (novo_xml_servico.cnpj_tomador == "N/I")
                     {
                         string padrao_tomador_cnpj = @"<toma>.*<CNPJ>(.*?)</CNPJ>.*</toma>";
