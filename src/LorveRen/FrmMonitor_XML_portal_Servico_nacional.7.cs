@@ -20,13 +20,15 @@ namespace LorveRen
         /// </summary>
         private async Task BaixarXML_NFSe(string cnpj, string chaveAcesso, string dataInicio, string dataFim)
         {
+            IPlaywright playwright = null;
+            IBrowser browser = null;
             try
             {
                 var pasta = global::Resources.StringTable.CachedString1210();
                 Directory.CreateDirectory(pasta);
 
-                var playwright = await Microsoft.Playwright.Playwright.CreateAsync();
-                var browser = await playwright.Chromium.LaunchAsync(new BrowserTypeLaunchOptions
+                playwright = await Microsoft.Playwright.Playwright.CreateAsync();
+                browser = await playwright.Chromium.LaunchAsync(new BrowserTypeLaunchOptions
                 {
                     Headless = false,
                     ExecutablePath = Configuracoes.SefazHosts.BrowserChromium()
@@ -131,7 +133,7 @@ namespace LorveRen
                     return;
                 }
 
-                var Paginar = await locatorDownloadNotas.InnerTextAsync();
+                var Paginar = await locatorDownloadNotas.First.InnerTextAsync();
 
                 // The page count is the third space-separated word of the ".xml" text. If that
                 // word is not an integer, Convert throws and the run ends.
@@ -171,7 +173,7 @@ namespace LorveRen
                                 Portal_Servico = "/Outros/";
                                 break;
                         }
-                        var outputPath = Path.Combine(pasta, pastaPai, Ano, Mes, Portal_Servico);
+                        var outputPath = Path.Combine(pasta, pastaPai, Ano, Mes, Portal_Servico.Trim('/'));
                         Directory.CreateDirectory(outputPath);
 
                         var link_p = await btn.Locator("a.icone-default").First.GetAttributeAsync("href");
@@ -202,14 +204,13 @@ namespace LorveRen
 
                     var locatorDownloadNotas_proxima = page.Locator("a.proximo");
                     var locatorDownloadNotas_proxima_existe = await locatorDownloadNotas_proxima.CountAsync();
-                    if (locatorDownloadNotas_proxima_existe > 0)
+                    if (locatorDownloadNotas_proxima_existe > 0 && p + 1 < NumeroDsPaginas)
                     {
-                        // The click and the load wait start together, so the wait is already
-                        // listening while the next page loads.
-                        await Task.WhenAll(
-                          locatorDownloadNotas_proxima.ClickAsync(),
-                          page.WaitForLoadStateAsync(LoadState.NetworkIdle)
-                        );
+                        // The first note link is read before the click, and the wait ends once
+                        // the list shows a different first note.
+                        var hrefAnterior = await page.Locator(".xml a.icone-default").First.GetAttributeAsync("href");
+                        await locatorDownloadNotas_proxima.ClickAsync();
+                        await page.WaitForFunctionAsync("h => { const a = document.querySelector('.xml a.icone-default'); return a !== null && a.getAttribute('href') !== h; }", hrefAnterior);
                     }
                     else
                     {
@@ -221,6 +222,20 @@ namespace LorveRen
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (browser != null)
+                {
+                    try
+                    {
+                        await browser.CloseAsync();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                playwright?.Dispose();
             }
 
         }
