@@ -49,16 +49,18 @@ namespace LorveRen
                 // Lets the form repaint the footer label with the current company before the long
                 // awaited work starts.
                 Application.DoEvents();
+                IPlaywright playwright = null;
+                IBrowser browser = null;
                 try
                 {
                     // The holder shares this one page with every DownloadStep and NavigationStep,
                     // so each step's RunAsync acts on the logged-in page.
                     var holder = new PageHolder2();
                     Directory.CreateDirectory(tarifa);
-                    var playwright = await Playwright.CreateAsync();
+                    playwright = await Playwright.CreateAsync();
                     // A new Playwright instance and a visible Chromium are started for each
                     // company, so one company's session never carries over to the next.
-                    var browser = await playwright.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false, ExecutablePath = Resources.StringTable.GetString16268() });
+                    browser = await playwright.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false, ExecutablePath = Resources.StringTable.GetString16268() });
                     var context = await browser.NewContextAsync(new BrowserNewContextOptions { AcceptDownloads = true });
                     var page = await context.NewPageAsync();
                     holder.Page = page;
@@ -120,17 +122,16 @@ namespace LorveRen
                             var tbNotas = page.Locator(Resources.StringTable.GetString16280());
                             int qt = await tbNotas.CountAsync();
 
-                            // No results table means the log line is written, the page is closed
-                            // and the whole month loop ends. Later months and this month's
-                            // received query are then not queried.
+                            // No results table means the log line is written and the rest of the
+                            // issued part is skipped. This month's received query and later months
+                            // are still queried.
                             if (qt == 0)
                             {
-                                //fazer o log e sair do loop
+                                //fazer o log e seguir para as notas recebidas
                                 logWriter.WriteLine(Resources.StringTable.GetString16295() + e.id_sistema_interno + Resources.StringTable.GetString16293() + e.Cnpj + Resources.StringTable.GetString69() + e.RazaoSocial + Resources.StringTable.GetString16294() + StartDatePicker.Value.Date.ToString(Resources.StringTable.GetString68())
                                             + Resources.StringTable.GetString13530() + EndDatePicker.Value.Date.ToString(Resources.StringTable.GetString68()));
 
-                                await page.CloseAsync();
-                                break;
+                                goto Recebidas;
                             }
 
                             var textoTabela = await tbNotas.InnerTextAsync();
@@ -261,12 +262,17 @@ namespace LorveRen
                                         page.WaitForLoadStateAsync(LoadState.NetworkIdle)  // Aguarda carregamento da página
                                     );
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
                         }
                         catch (Exception)
                         {
                         }
 
+                        Recebidas:
                         try
                         {
                             //entra na consulta das notas recebidas e faz a consulta pelo mesmo período
@@ -290,16 +296,15 @@ namespace LorveRen
                             var tbRecebidas = page.Locator(Resources.StringTable.GetString16280());
                             int qtRecebidas = await tbRecebidas.CountAsync();
 
-                            // Same as the issued query: no table means log, close the page and
-                            // leave the month loop.
+                            // Same as the issued query: no table means log and move on to the
+                            // next month.
                             if (qtRecebidas == 0)
                             {
-                                //fazer o log e sair do loop
+                                //fazer o log e seguir para o próximo mês
                                 logWriter.WriteLine(Resources.StringTable.GetString16303() + e.id_sistema_interno + Resources.StringTable.GetString16293() + e.Cnpj + Resources.StringTable.GetString69() + e.RazaoSocial + Resources.StringTable.GetString16294() + StartDatePicker.Value.Date.ToString(Resources.StringTable.GetString68())
                                             + Resources.StringTable.GetString13530() + EndDatePicker.Value.Date.ToString(Resources.StringTable.GetString68()));
 
-                                await page.CloseAsync();
-                                break;
+                                goto ProximoMes;
                             }
 
                             var textoTabelaRecebidas = await tbRecebidas.InnerTextAsync();
@@ -424,6 +429,7 @@ namespace LorveRen
 
                         // The month only advances here. AddMonths on day 1 always lands on day 1
                         // of the next month.
+                        ProximoMes:
                         primeiroDiaDoMes = primeiroDiaDoMes.AddMonths(1);
 
                     }
@@ -436,6 +442,20 @@ namespace LorveRen
                 }
                 catch (Exception)
                 {
+                }
+                finally
+                {
+                    if (browser != null)
+                    {
+                        try
+                        {
+                            await browser.CloseAsync();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                    playwright?.Dispose();
                 }
 
                 // Written for every company that had a password, even after an exception, because
