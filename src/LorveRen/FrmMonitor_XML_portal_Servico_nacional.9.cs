@@ -44,9 +44,10 @@ namespace LorveRen
                     Environment.SetEnvironmentVariable(StringTable.GetString16313(), StringTable.GetString16314());
 
 
+                    IPlaywright playwright = null;
                     try
                     {
-                        var playwright = await Playwright.CreateAsync();
+                        playwright = await Playwright.CreateAsync();
                         // Runs a visible browser from an explicit executable path instead of a
                         // Playwright-managed one.
                         var browser = await playwright.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false, ExecutablePath = StringTable.GetString16268() });
@@ -95,6 +96,7 @@ namespace LorveRen
                             while (atual <= fim)
                             {
                                 DateTime primeiroDiaMes = atual;
+                                tentativas = 0;
                                 // The month ends the day before the next month starts, and the
                                 // last month is cut at the end date. Example: atual 1 Feb 2024
                                 // gives 29 Feb 2024; with an end date of 15 Feb the range becomes
@@ -134,23 +136,18 @@ namespace LorveRen
 
                                     int count = await msg.CountAsync();
 
-                                    // No result message closes the page, and the break leaves the
-                                    // month loop, so no later month is searched for this company.
-                                    // The navigation after the loop then throws into the catch
-                                    // below, and the certificate file is removed in the finally.
-                                    if (count == 0)
+                                    // No result message leaves no rows to visit in this pass, and
+                                    // the search goes on with the second pass and later months.
+                                    int qtdAviso = 0;
+                                    if (count > 0)
                                     {
-                                        await page.CloseAsync();
-                                        break;
-
+                                        var textoMsg = await msg.InnerTextAsync();
+                                        // The row total is read as the third space-separated word of
+                                        // the result message. A message whose third word is not a
+                                        // number throws here, and the catch below then skips this pass
+                                        // for the month.
+                                        qtdAviso = int.Parse(textoMsg.Split(' ')[2]);//linhas navegaveis
                                     }
-
-                                    var textoMsg = await msg.InnerTextAsync();
-                                    // The row total is read as the third space-separated word of
-                                    // the result message. A message whose third word is not a
-                                    // number throws here, and the catch below then skips this pass
-                                    // for the month.
-                                    int qtdAviso = int.Parse(textoMsg.Split(' ')[2]);//linhas navegaveis
 
                                     int contadorLinhas = 0;
                                     // contadorLinhas counts rows over all result pages, so the
@@ -281,6 +278,10 @@ namespace LorveRen
 
                                             await page.WaitForSelectorAsync(StringTable.GetString16281());
                                         }
+                                        else
+                                        {
+                                            break;
+                                        }
                                     }//fim de linhas navegaveis
                                 }
                                 catch (Exception ex)
@@ -320,14 +321,12 @@ namespace LorveRen
 
                                     int count = await msg.CountAsync();
 
-                                    if (count == 0)
+                                    int qtdAviso = 0;
+                                    if (count > 0)
                                     {
-                                        await page.CloseAsync();
-                                        break;
+                                        var textoMsg = await msg.InnerTextAsync();
+                                        qtdAviso = int.Parse(textoMsg.Split(' ')[2]);//linhas navegaveis
                                     }
-
-                                    var textoMsg = await msg.InnerTextAsync();
-                                    int qtdAviso = int.Parse(textoMsg.Split(' ')[2]);//linhas navegaveis
 
                                     int contadorLinhas = 0;
                                     while (contadorLinhas < qtdAviso)
@@ -433,6 +432,10 @@ namespace LorveRen
 
                                             await page.WaitForSelectorAsync(StringTable.GetString16281());
                                         }
+                                        else
+                                        {
+                                            break;
+                                        }
                                     }//fim de linhas navegaveis
                                 }
                                 catch (Exception ex)
@@ -474,6 +477,7 @@ namespace LorveRen
                     }
                     finally
                     {
+                        playwright?.Dispose();
                         try
                         {
                             if (File.Exists(caminhoCertificado))
