@@ -12,6 +12,7 @@ namespace LorveRen
         public void ConsultaCadastro(string cnpj, string codigo)
         {
             Cnpj_auditoria = Resources.StringTable.GetString16();
+            txtRazaoSocial.Text = string.Empty;
             dataAccess.SelecionarTodasEmpresas();
             foreach (LorveRen.W_classes.minhareceita.Empresa empresa in dataAccess.listaEmpresas)
                 { if (empresa.id_sistema_interno.ToString()==codigo) 
