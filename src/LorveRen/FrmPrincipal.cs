@@ -244,6 +244,7 @@ namespace LorveRen
                 }
                 catch (Exception)
                 {
+                    return;
                 }
                 versaoatual = Convert.ToDateTime(versao_do_sistema);
 
