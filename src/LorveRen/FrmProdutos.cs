@@ -191,8 +191,11 @@ public class FrmProdutos : Form
 
 	private void bt_tool_salvar_Click(object sender, EventArgs e)
 	{
-		// An empty code makes Convert.ToInt64 throw before the database call. The rate is passed
-		// as raw text.
+		// With no product loaded (empty code) nothing is saved. The rate is passed as raw text.
+		if (txtCodProduto.Text == "")
+		{
+			return;
+		}
 		acessoDados.Atualizar_Produto_Banco(Convert.ToInt64(txtCodProduto.Text), txtNcm.Text, txtCest.Text, txtDescricao.Text, txtCfop.Text, txtCstCsosn.Text, txtAliquota.Text);
 		txtCodProduto.Text = txtCodProduto.Text;
 		MessageBox.Show(coi.cpt.KF() + txtDescricao.Text + coi.cpt.Kf(), coi.cpt.af());
@@ -212,7 +215,7 @@ public class FrmProdutos : Form
 
 	private void bt_tool_deletar_Click(object sender, EventArgs e)
 	{
-		if (MessageBox.Show(coi.cpt.KG() + txtDescricao.Text + coi.cpt.aO(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+		if (txtCodProduto.Text != "" && MessageBox.Show(coi.cpt.KG() + txtDescricao.Text + coi.cpt.aO(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 		{
 			acessoDados.Deletar_Produto_Banco(Convert.ToInt64(txtCodProduto.Text));
 			MessageBox.Show(coi.cpt.Kg() + txtDescricao.Text + coi.cpt.KH(), coi.cpt.af());
