@@ -47,15 +47,16 @@ namespace LorveRen
 
             // Yellow only when all three of columns 1 to 3 hold the marker; two out of three
             // leaves the row white.
+            System.Drawing.Color cor;
             if (linhaVazia == 3)
             {
-                dgvQnSefaz.Rows[e.RowIndex].DefaultCellStyle.BackColor = System.Drawing.Color.Yellow;
+                cor = System.Drawing.Color.Yellow;
             }
             else
             {
                 // Resetting to white is needed because rows are reused across repaints and would
                 // otherwise keep an earlier yellow.
-                dgvQnSefaz.Rows[e.RowIndex].DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                cor = System.Drawing.Color.White;
             }
 
             // Runs after the marker check, so a single null or blank cell in any column overrides
@@ -64,9 +65,14 @@ namespace LorveRen
             {
                 if (cell.Value == null || string.IsNullOrWhiteSpace(cell.Value.ToString()))
                 {
-                    dgvQnSefaz.Rows[e.RowIndex].DefaultCellStyle.BackColor = System.Drawing.Color.Yellow;
+                    cor = System.Drawing.Color.Yellow;
                     break;
                 }
+            }
+
+            if (dgvQnSefaz.Rows[e.RowIndex].DefaultCellStyle.BackColor != cor)
+            {
+                dgvQnSefaz.Rows[e.RowIndex].DefaultCellStyle.BackColor = cor;
             }
         }
 
