@@ -1438,6 +1438,7 @@ namespace LorveRen
             }
             else if (System.IO.File.Exists(local))
             {
+                spedlidos.Clear();
                 processar_arquivo(local);
             }
             d.Close();
@@ -1517,6 +1518,12 @@ namespace LorveRen
             valor_vendas_exterior = 0;
             produtor_rural = 0;
             FaturamentoBruto2 = 0;
+            Devolucao2 = 0;
+            NFentrada = 0;
+            NFsaida = 0;
+            NFsaida_65 = 0;
+            NFFrete = 0;
+            ECF = 0;
             estado = Funcoes.Vazio();
             municipio = Funcoes.Vazio();
             operacao = Funcoes.TipoPadrao();
@@ -2086,8 +2093,8 @@ namespace LorveRen
                             {
                                 finalizado.Percentual_do_ICMS = Math.Round(finalizado.impostos / finalizado.faturamento * 100, 2);
                             }
-                            // The note counters are reset only here. When no record was found, the
-                            // counts carry into the next file.
+                            // The note counters are reset here and again at the start of each
+                            // file.
                             NFentrada = 0;
                             NFsaida = 0;
                             NFsaida_65 = 0;
@@ -2213,7 +2220,7 @@ namespace LorveRen
                                         registro.Estado = estado;
                                         registro.Cidade = cidade;
                                         registro.codigo = Convert.ToInt64(codigoEmpresa);
-                                        registro.cnpj = campos[1];
+                                        registro.cnpj = cnpj;
                                         registro.Razao = razao;
                                         registro.periodo = DataFinal;
                                         registro.tipo_comercio_ou_serviço = Funcoes.TipoPadrao();
