@@ -74,9 +74,8 @@ namespace LorveRen.Integrações
 
             int id = 1;
             int id2 = 1;
-            // Initialised once, before the loop, and only ever reassigned inside it. Once an
-            // entry's CFOP first digit sets it, every later entry keeps that operation value even
-            // when its own CFOP would not set it.
+            // Reset at the start of each entry, so an operation value set by one entry's CFOP
+            // first digit never carries over to later entries.
             string direito_a_credito = Cst.DL();
             string detalhe = Cst.E();
             foreach (var PlanilhaExcel in lista_Historico_de_lancamentos_sped)
@@ -87,14 +86,14 @@ namespace LorveRen.Integrações
                 // Reset per entry so that a supplier flag from the previous entry never carries
                 // over.
                 detalhe = Cst.E();
+                direito_a_credito = Cst.DL();
                 participante participantex = null;
                 // Only the first participant registered under a CNPJ is consulted.
                 if (participantes.TryGetValue(PlanilhaExcel.cnpj_fornecedor, out var resultado_participante))
                 {
                     participantex = resultado_participante.FirstOrDefault();
-                    // Requires the activity text to have at least two characters; a shorter value
-                    // throws from Substring.
-                    if (participantex.codigo_e_descricao_atividade_principal.Substring(0, 2) == Cst.Cxn())
+                    // Activity text shorter than two characters never sets the flag.
+                    if (participantex.codigo_e_descricao_atividade_principal.Length >= 2 && participantex.codigo_e_descricao_atividade_principal.Substring(0, 2) == Cst.Cxn())
                     {
                         detalhe = Cst.aN();
                         // Guards the four-character Substring. An NCM of four characters or fewer
@@ -533,14 +532,14 @@ namespace LorveRen.Integrações
                         }
 
                         lista_Similirialidade = lista_Similirialidade.Where(q => q.percentual > 0).OrderByDescending(q => q.percentual).ToList();
-                        // Takes the best candidate not yet paired with an earlier entry. If every
-                        // candidate is already used, the loop ends on the last, lowest-scoring
-                        // one, and that line is paired again.
+                        // Takes the best candidate not yet paired with an earlier entry of the
+                        // same invoice. If every candidate is already used, no line is chosen.
                         foreach (var similire in lista_Similirialidade)
                         {
                             codigo_com_prod_utilizado_similare = similire.codigo;
-                            if (lista_Produto_ja_utilizado.Where(q => q.codigo == codigo_com_prod_utilizado_similare).FirstOrDefault()?.codigo == codigo_com_prod_utilizado_similare && similire.percentual > 0)
+                            if (lista_Produto_ja_utilizado.Where(q => q.codigo == codigo_com_prod_utilizado_similare && q.chave == PlanilhaExcel.chave).FirstOrDefault()?.codigo == codigo_com_prod_utilizado_similare && similire.percentual > 0)
                             {
+                                codigo_com_prod_utilizado_similare = Cst.E();
                                 continue;
                             }
                             else
@@ -805,7 +804,7 @@ namespace LorveRen.Integrações
                                         var resultados2 = resultados.Select(b => new { nome = b, score = Fuzz.Ratio(PlanilhaExcel.descricao, b.nome_encontrado) / 100.0 }).OrderByDescending(q => q.score).FirstOrDefault();
                                         if (resultados2.score >= 0.8000)
                                         {
-                                            if (Planilha1.BC_ICMS >= Planilha1.Valor_Produto)
+                                            if (Planilha1.BC_ICMS >= Planilha1.Valor_Produto && xml.prod_ICMS00_pICMS > 0)
                                             {
                                                 Planilha1.BC_ICMS = Math.Round(Planilha1.Valor_Produto * (7 / xml.prod_ICMS00_pICMS), 2);
                                                 Planilha1.direito_a_credito = false;
@@ -968,6 +967,7 @@ namespace LorveRen.Integrações
                             Planilha1.Valor_FCP = 0;
                             Planilha1.Outras = 0;
                             Planilha1.Desconto = PlanilhaExcel.desconto;
+                            Planilha1.Valor_Produto = PlanilhaExcel.valor;
                             Planilha1.Total = PlanilhaExcel.valor - PlanilhaExcel.desconto;
                             Planilha1.Total = PlanilhaExcel.valor;//SO ATRIBUIR O TOTAL AQUI POIS O CFOP DE DEVOLUÇÃO BAIXA A DESPESA E NÃO GERA CREDITO
                             Planilha1.Valor_Unitario = Math.Round(Planilha1.Total / PlanilhaExcel.quantidade, 2);
@@ -1010,6 +1010,7 @@ namespace LorveRen.Integrações
                             Planilha1.CST = PlanilhaExcel.cst;
                             Planilha1.Serie = PlanilhaExcel.serie;
                             Planilha1.Numero = PlanilhaExcel.numero.ToString();
+                            Planilha1.Valor_Produto = PlanilhaExcel.valor;
                             Planilha1.Total = PlanilhaExcel.valor - PlanilhaExcel.desconto;
                             Planilha1.Total = PlanilhaExcel.valor; //SO ATRIBUIR O TOTAL AQUI POIS O CFOP DE DEVOLUÇÃO BAIXA A DESPESA E NÃO GERA CREDITO
 
@@ -1018,9 +1019,8 @@ namespace LorveRen.Integrações
                             // booked CFOP is kept unless the four-CFOP rule replaces it.
                             Planilha1.CFOP = PlanilhaExcel.cfop;
 
-                            // In this branch credit is withdrawn but base, ICMS and rate are
-                            // reassigned from the booking right after, so those values stay as
-                            // booked.
+                            // In this branch credit is withdrawn here, and base, ICMS and rate are
+                            // zeroed right after they are read from the booking.
                             if (Planilha1.CFOP == Cst.CsX() || Planilha1.CFOP == Cst.Csx() || Planilha1.CFOP == Cst.CsY() || Planilha1.CFOP == Cst.Csy())
                             {
                                 if (PlanilhaExcel.valor > 1200)
@@ -1044,6 +1044,12 @@ namespace LorveRen.Integrações
                             Planilha1.BC_ICMS = PlanilhaExcel.baseCalculo;
                             Planilha1.Valor_ICMS = PlanilhaExcel.valor_icms;
                             Planilha1.Aliquota_ICMS = Convert.ToDouble(PlanilhaExcel.aliquota);
+                            if (!Planilha1.direito_a_credito)
+                            {
+                                Planilha1.BC_ICMS = 0;
+                                Planilha1.Valor_ICMS = 0;
+                                Planilha1.Aliquota_ICMS = 0;
+                            }
                             if (Planilha1.Valor_Produto == Planilha1.BC_ICMS && detalhe != Cst.E() && Planilha1.BC_ICMS > 0 && PlanilhaExcel.chave.Substring(0, 2) == Cst.CSe())
                             {
                                 Planilha1.BC_ICMS = Math.Round(Planilha1.Valor_Produto * (7 / Planilha1.Aliquota_ICMS), 2);
