@@ -53,7 +53,7 @@ namespace LorveRen.Integrações
                         DateTime datareferecia = DateTime.Now;
                         string codigoparticipante = "";
                         string ICMS = "";
-                        // Values taken from the 0000 record and the last C190 carry over to every
+                        // Values taken from the 0000 record and the last C100 carry over to every
                         // later item line until replaced, so item entries depend on line order in
                         // the file.
                         while ((line = reader.ReadLine()) != null)
@@ -100,7 +100,7 @@ namespace LorveRen.Integrações
                                 productBlocks.Add(info);
 
                             }
-                            if (operacao == "C190")
+                            if (operacao == "C100")
                             {
                                 chave = parts[5];
                                 DataNota = parts[8];
