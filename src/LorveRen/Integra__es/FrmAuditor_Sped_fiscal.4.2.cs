@@ -134,18 +134,18 @@ namespace LorveRen.Integrações
 
                                     // The tax base differs if either of the two following rows
                                     // disagrees with the current one.
-                                    if (item_atual.BC_ICMS != proximo.BC_ICMS)
+                                    if (proximo != null && item_atual.BC_ICMS != proximo.BC_ICMS)
                                     {
                                         alerta_icms_base_calculo_item_a_item = true;
                                     }
-                                    if (item_atual.BC_ICMS != proximo2.BC_ICMS)
+                                    if (proximo2 != null && item_atual.BC_ICMS != proximo2.BC_ICMS)
                                     {
                                         alerta_icms_base_calculo_item_a_item = true;
                                     }
                                     // When the second following row has this taxation value, the
                                     // current row is left out of the base comparison. The flag
                                     // then depends only on whether the two following rows agree.
-                                    if (proximo2.Tributacao == coi.cpt.km())
+                                    if (proximo2 != null && proximo2.Tributacao == coi.cpt.km())
                                     {
                                         alerta_icms_base_calculo_item_a_item = false;
                                         if (proximo.BC_ICMS != proximo2.BC_ICMS)
@@ -156,19 +156,19 @@ namespace LorveRen.Integrações
 
                                     // verificando valor
 
-                                    if (item_atual.Valor_ICMS != proximo.Valor_ICMS)
+                                    if (proximo != null && item_atual.Valor_ICMS != proximo.Valor_ICMS)
                                     {
                                         alerta_icms_base_calculo_item_a_item_valor = true;
                                     }
 
-                                    if (item_atual.Valor_ICMS != proximo2.Valor_ICMS)
+                                    if (proximo2 != null && item_atual.Valor_ICMS != proximo2.Valor_ICMS)
                                     {
                                         alerta_icms_base_calculo_item_a_item_valor = true;
                                     }
 
                                     // Same exception for the tax amount: the two following rows
                                     // are compared with each other instead.
-                                    if (proximo2.Tributacao == coi.cpt.km())
+                                    if (proximo2 != null && proximo2.Tributacao == coi.cpt.km())
                                     {
                                         alerta_icms_base_calculo_item_a_item_valor = false;
                                         if (proximo.Valor_ICMS != proximo2.Valor_ICMS)
@@ -181,12 +181,12 @@ namespace LorveRen.Integrações
                                 {
                                     // The operation code is flagged when either of the two
                                     // following rows carries a different code.
-                                    if (item_atual.CFOP != proximo.CFOP)
+                                    if (proximo != null && item_atual.CFOP != proximo.CFOP)
                                     {
                                         erro_cfop_item_a_item = true;
                                     }
 
-                                    if (item_atual.CFOP != proximo2.CFOP)
+                                    if (proximo2 != null && item_atual.CFOP != proximo2.CFOP)
                                     {
                                         erro_cfop_item_a_item = true;
                                     }
@@ -714,8 +714,8 @@ namespace LorveRen.Integrações
         private static double CosineSimilarity(double[] vetor1, double[] vetor2)
         {
             double somaPontoProduto = vetor1.Zip(vetor2, (v1, v2) => v1 * v2).Sum();   // Calcula o somatório dos produtos dos componentes correspondentes
-            double magnitudeVetor1 = Math.Sqrt(vetor1.Sum(_ => _));                    // Calcula a magnitude (norma L2) do vetor1
-            double magnitudeVetor2 = Math.Sqrt(vetor2.Sum(_ => _));                   // Calcula a magnitude (norma L2) do vetor2
+            double magnitudeVetor1 = Math.Sqrt(vetor1.Sum(_ => _ * _));                    // Calcula a magnitude (norma L2) do vetor1
+            double magnitudeVetor2 = Math.Sqrt(vetor2.Sum(_ => _ * _));                   // Calcula a magnitude (norma L2) do vetor2
                                                                                       // Calcula o produto das magnitudes dos vetores
             double similaridade = (magnitudeVetor1 != 0 && magnitudeVetor2 != 0) ? somaPontoProduto / (magnitudeVetor1 * magnitudeVetor2) : 0;          // Evita divisão por zero. Se ambos os vetores não são nulos, calcula a similaridade do cosseno.
 

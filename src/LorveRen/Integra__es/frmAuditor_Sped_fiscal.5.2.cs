@@ -283,8 +283,8 @@ namespace LorveRen.Integrações
             double x = v.Zip(w, (n, o) => n * o).Sum();
 
             // Normas dos vetores
-            double mn = Math.Sqrt(v.Sum(n => n));
-            double op = Math.Sqrt(w.Sum(o => o));
+            double mn = Math.Sqrt(v.Sum(n => n * n));
+            double op = Math.Sqrt(w.Sum(o => o * o));
 
             // Calcula a similaridade
             return mn == 0 || op == 0 ? 0.0 : x / (mn * op);
