@@ -44,8 +44,7 @@ namespace LorveRen.Integrações
             int ID = 1;
             int id_lançamento = 1;
 
-            // ff is set only here and at the CFOP test below, never reset per entry, so once set
-            // it carries into every later entry.
+            // ff is reset for each entry, and the CFOP test below may set it for that entry.
             string ff = StringTable.CachedString425();
             string ff2 = StringTable.GetString16();
 
@@ -55,6 +54,7 @@ namespace LorveRen.Integrações
                 // ff2 is reset for each entry, and the supplier check below may set it. The
                 // 7-percent cap reads it.
                 ff2 = StringTable.GetString16();
+                ff = StringTable.CachedString425();
 
                 participante cnpj_Fornecedor = null;
 
@@ -64,8 +64,8 @@ namespace LorveRen.Integrações
                 {
                     // FirstOrDefault cannot return null here, because a group is never empty.
                     cnpj_Fornecedor = participantes.FirstOrDefault();
-                    // Substring(0, 2) throws if the activity text has fewer than two characters.
-                    if (cnpj_Fornecedor.codigo_e_descricao_atividade_principal.Substring(0, 2) == StringTable.GetString13840())
+                    // Activity text shorter than two characters never sets the flag.
+                    if (cnpj_Fornecedor.codigo_e_descricao_atividade_principal.Length >= 2 && cnpj_Fornecedor.codigo_e_descricao_atividade_principal.Substring(0, 2) == StringTable.GetString13840())
                     {
                         ff2 = StringTable.GetString86();
                         // The length guard keeps Substring(0, 4) from throwing. An NCM of exactly
@@ -84,7 +84,7 @@ namespace LorveRen.Integrações
 
 
                 // cfop must be non-empty, or Substring throws. Any of these three first digits
-                // sets ff for this and later entries.
+                // sets ff for this entry.
                 if (
                    item.cfop.Substring(0, 1) == StringTable.StringAt13226() ||
                    item.cfop.Substring(0, 1) == StringTable.StringAt13227() ||
@@ -217,8 +217,12 @@ namespace LorveRen.Integrações
                                     nova.CFOP = item.cfop;
                                     nova.BC_ICMS = item.baseCalculo;
                                     nova.Valor_ICMS = item.valor_icms;
-                                    // item.aliquota is parsed with the current culture. Here,
-                                    // unlike the text path, no substitution happens first.
+                                    // item.aliquota is parsed with the current culture. As in
+                                    // the text path, an empty rate is substituted first.
+                                    if (item.aliquota == StringTable.GetString16())
+                                    {
+                                        item.aliquota = StringTable.CachedString425();
+                                    }
                                     nova.Aliquota_ICMS = Convert.ToDouble(item.aliquota);
                                     nova.Valor_ICMS_ST = 0;
                                     nova.Valor_FCP_ST = 0;
@@ -567,18 +571,18 @@ namespace LorveRen.Integrações
 
                         lista_Similirialidade = lista_Similirialidade.Where(r => r.percentual > 0).OrderByDescending(r => r.percentual).ToList();
                         // Walks the candidates from the highest score down and stops at the first
-                        // code not yet in lista_Produto_ja_utilizado. If every candidate is
-                        // already used, codigo_similar ends as the lowest-scoring candidate's code
-                        // and that item is paired again.
+                        // code not yet in lista_Produto_ja_utilizado for this access key. If every candidate is
+                        // already used, codigo_similar ends empty and no item is paired.
                         foreach (Similirialidade x in lista_Similirialidade)
                         {
                             codigo_similar = x.codigo;
-                            var localiza_Produto_Utilizado = lista_Produto_ja_utilizado.Where(r => r.codigo == codigo_similar).FirstOrDefault();
+                            var localiza_Produto_Utilizado = lista_Produto_ja_utilizado.Where(r => r.codigo == codigo_similar && r.chave == item.chave).FirstOrDefault();
 
                             // O codigo está controlando os itens já utilizados, então localiza o primeiro codigo de acordo com a porcentagem maior para a menor e valida se está registrado na variavel de códigos utilizados. 
 
                             if (localiza_Produto_Utilizado?.codigo == codigo_similar && x.percentual > 0)
                             {
+                                codigo_similar = StringTable.GetString16();
                             }
                             else
                             {
@@ -886,7 +890,7 @@ namespace LorveRen.Integrações
 
                                         if (r7704.Percentual >= 0.8)
                                         {
-                                            if (nova.BC_ICMS >= nova.Valor_Produto)
+                                            if (nova.BC_ICMS >= nova.Valor_Produto && get.prod_ICMS00_pICMS > 0)
                                             {
                                                 nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / get.prod_ICMS00_pICMS), 2);
                                                 nova.direito_a_credito = false;
@@ -1049,6 +1053,10 @@ namespace LorveRen.Integrações
 
                             nova.BC_ICMS = item.baseCalculo;
                             nova.Valor_ICMS = item.valor_icms;
+                            if (item.aliquota == StringTable.GetString16())
+                            {
+                                item.aliquota = StringTable.CachedString425();
+                            }
                             nova.Aliquota_ICMS = Convert.ToDouble(item.aliquota);
                             nova.Valor_ICMS_ST = 0;
                             nova.Valor_FCP_ST = 0;
@@ -1059,6 +1067,7 @@ namespace LorveRen.Integrações
                             nova.Valor_FCP = 0;
                             nova.Outras = 0;
                             nova.Desconto = item.desconto;
+                            nova.Valor_Produto = item.valor;
                             nova.Total = item.valor - item.desconto;
                             nova.Total = item.valor;
                             nova.Valor_Unitario = Math.Round(nova.Total / item.quantidade, 2);
@@ -1100,14 +1109,19 @@ namespace LorveRen.Integrações
                             nova.CST = item.cst;
                             nova.Serie = item.serie;
                             nova.Numero = item.numero.ToString();
+                            nova.Valor_Produto = item.valor;
                             nova.Total = item.valor - item.desconto;
                             nova.Total = item.valor;
                             nova.Valor_Unitario = Math.Round(nova.Total / item.quantidade, 2);
                             nova.CFOP = item.cfop;
 
-                            // Valor_Produto is never assigned in this row, so the threshold uses
-                            // item.valor instead. Only the credit is removed. Base and ICMS are
-                            // copied from the ledger right after this block.
+                            nova.BC_ICMS = item.baseCalculo;
+                            nova.Valor_ICMS = item.valor_icms;
+                            nova.Aliquota_ICMS = Convert.ToDouble(item.aliquota);
+
+                            // The threshold uses item.valor, the same value as Valor_Produto in
+                            // this row. As in the matched paths, the credit is removed and base,
+                            // ICMS and rate, copied from the ledger just above, are zeroed.
                             if (nova.CFOP == StringTable.StringAt13215() || nova.CFOP == StringTable.StringAt13216() || nova.CFOP == StringTable.StringAt13217() || nova.CFOP == StringTable.StringAt13218())
                             {
                                 if (item.valor > 1200)
@@ -1122,12 +1136,10 @@ namespace LorveRen.Integrações
                                     }
                                 }
                                 nova.direito_a_credito = false;
+                                nova.BC_ICMS = 0;
+                                nova.Valor_ICMS = 0;
+                                nova.Aliquota_ICMS = 0;
                             }
-
-
-                            nova.BC_ICMS = item.baseCalculo;
-                            nova.Valor_ICMS = item.valor_icms;
-                            nova.Aliquota_ICMS = Convert.ToDouble(item.aliquota);
 
 
                             if (nova.Valor_Produto == nova.BC_ICMS && ff2 != StringTable.GetString16() && nova.BC_ICMS > 0 && item.chave.Substring(0, 2) == StringTable.StringAt13128())
