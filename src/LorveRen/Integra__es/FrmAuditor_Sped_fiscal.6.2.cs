@@ -126,7 +126,8 @@ namespace LorveRen.Integrações
                     if (string.IsNullOrEmpty(groupnome.Value))
                         continue;
 
-                    dicionario.Add(groupnome.Value.ToLower(), groupValor.Value);
+                    if (!dicionario.ContainsKey(groupnome.Value.ToLower()))
+                        dicionario.Add(groupnome.Value.ToLower(), groupValor.Value);
                 }
 
                 // A file with no nItem tag is skipped silently and adds nothing to any list.
@@ -312,7 +313,8 @@ namespace LorveRen.Integrações
                         xm_aux.inscricao_estadual = dicionario["ie"];
                         xm_aux.UF = dicionario["uf"];
                         xm_aux.razao = dicionario["xnome"];
-                        xm_aux.cnpj_referencia = dicionario["cpfcnpjparceiro"];
+                        if (System.Convert.ToInt32(dicionario["mod"]) != 65)
+                            xm_aux.cnpj_referencia = dicionario["cpfcnpjparceiro"];
                         if (System.Convert.ToInt32(dicionario["mod"]) == 65)
                         {
                             xm_aux.cnpj_referencia = dicionario["cnpj"];
@@ -529,7 +531,7 @@ namespace LorveRen.Integrações
                         xm_aux.frete = xm_aux.valor * (xm_aux.frete / 100);
                         xm_aux.seguro = xm_aux.valor * (xm_aux.seguro / 100);
                         xm_aux.outras = xm_aux.valor * (xm_aux.outras / 100);
-                        xm_aux.total = xm_aux.valor + xm.frete + xm.seguro + xm.outras + xm.ipi - xm.desconto;
+                        xm_aux.total = xm_aux.valor + xm_aux.frete + xm_aux.seguro + xm_aux.outras + xm_aux.ipi - xm_aux.desconto;
 
                         // a1 makes the header take its values from the first item only. Later
                         // items do not touch the header's tax fields.
@@ -586,7 +588,10 @@ namespace LorveRen.Integrações
                         // outras is cleared after total has been computed, so the stored item
                         // keeps a total that includes it but shows outras as 0.
                         xm_aux.outras = 0;
-                        egs.lista_XML.Add(xm_aux);
+                        lock (egs.lista_XML)
+                        {
+                            egs.lista_XML.Add(xm_aux);
+                        }
 
                     }
                     // One header record per file goes into the bag. After the loop it is appended
