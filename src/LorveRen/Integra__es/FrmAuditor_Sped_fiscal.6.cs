@@ -59,7 +59,7 @@ namespace LorveRen.Integrações
                 Acesso_dados.XML xml = new Acesso_dados.XML();
                 // The ?. leaves cnpj_destinatario null when the first dest element has no CNPJ
                 // child.
-                xml.cnpj_destinatario = detdest[0].SelectSingleNode("ns:CNPJ", ns)?.InnerText;
+                xml.cnpj_destinatario = detdest[0]?.SelectSingleNode("ns:CNPJ", ns)?.InnerText;
 
                 xmlList.Add(xml);
             });
