@@ -45,7 +45,7 @@ namespace LorveRen.Integrações
                     var ollamaResponse = Newtonsoft.Json.JsonConvert.DeserializeObject<OllamaResponse>(responseContent);
                     // The model's reply text must parse as a plain number; any extra wording makes
                     // TryParse fail and yields 0.
-                    if (ollamaResponse != null && double.TryParse(ollamaResponse.Response, out double percentual))
+                    if (ollamaResponse != null && double.TryParse(ollamaResponse.Response, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double percentual))
                     {
                         return percentual;
                     }
