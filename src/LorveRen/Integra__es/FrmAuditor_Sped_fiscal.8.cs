@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using Resources;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
@@ -43,9 +44,9 @@ namespace LorveRen.Integrações
                     var result = JsonConvert.DeserializeObject<OllamaResponse>(responseString);
 
                     // A null body, a reply that isn't a number, or a number written in a format
-                    // the current culture can't parse all give 0.0, so failures rank the same as a
+                    // the invariant culture can't parse all give 0.0, so failures rank the same as a
                     // zero match.
-                    if (result != null && double.TryParse(result.Response, out double score))
+                    if (result != null && double.TryParse(result.Response, NumberStyles.Float, CultureInfo.InvariantCulture, out double score))
                     {
                         return score;
                     }
