@@ -115,14 +115,14 @@ namespace LorveRen.Integrações
                                 if (registro == "0200")
                                 {
                                     bloco0200 b200 = new bloco0200();
-                                    // Keeps only digits. For example, "AB-123" becomes "123". When
-                                    // no digit remains, the pattern fails and the raw code is
-                                    // stored instead. Later lookups by code compare against this
-                                    // stored value.
+                                    // The digits-only form is still checked, but the raw code is
+                                    // stored either way, so the 0220, C170 and H010 lines, which
+                                    // quote the raw code, find it. For example, "AB-123" is stored
+                                    // as "AB-123".
                                     string val = System.Text.RegularExpressions.Regex.Replace(tokens[2], "[^0-9]", "");
                                     if (System.Text.RegularExpressions.Regex.IsMatch(val, "^[0-9]+$"))
                                     {
-                                        b200.codigoproduto0200 = val;
+                                        b200.codigoproduto0200 = tokens[2];
                                     }
                                     else
                                     {

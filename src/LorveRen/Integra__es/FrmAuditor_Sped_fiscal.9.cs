@@ -40,8 +40,8 @@ namespace LorveRen.Integrações
             try
             {
 
-                // Running totals over C190 records, used later as the G123 participation index
-                // (outras / prestações). They live for the whole file, so a G123 record only sees
+                // Running totals over C190 records, used later as the G125 participation index
+                // (outras / prestações). They live for the whole file, so a G125 record only sees
                 // the C190 lines that came before it.
                 Double somar_prespostas = 0;
                 Double somar_outras = 0;
@@ -117,10 +117,9 @@ namespace LorveRen.Integrações
 
                                 }
                             }
-                            // Product record. Stripping non-digits and checking the regex keeps a
-                            // digits-only code when the result starts with 1-9 and has a second
-                            // digit, "*" or "|". For example, "AB-0123" becomes "0123", which does
-                            // not match, so the raw "AB-0123" is stored instead.
+                            // Product record. The digits-only form is still checked against the
+                            // regex, but the raw code is stored either way so the later records
+                            // that quote it match. For example, "AB-0123" is stored as "AB-0123".
                             if (array[1] == "0200")
                             {
                                 bloco0200 bloco0200 = new bloco0200();
@@ -128,7 +127,7 @@ namespace LorveRen.Integrações
                                 string codigo_produto_normalizado = Regex.Replace(array[2], @"\D", "");
                                 if (Regex.IsMatch(codigo_produto_normalizado, padraoNcm))
                                 {
-                                    bloco0200.codigoproduto0200 = codigo_produto_normalizado;
+                                    bloco0200.codigoproduto0200 = array[2];
                                 }
                                 else
                                 {
@@ -146,9 +145,7 @@ namespace LorveRen.Integrações
                                 
                                 ehb.Add(bloco0200);
                                 // Remembers the raw code of the last 0200 record so the 0220
-                                // records that follow can find their product. This only finds it
-                                // when the code was stored without normalisation; otherwise the
-                                // 0220 lines match nothing.
+                                // records that follow can find their product.
                                 historico_ual = array[2];
                             }
                             // Unit conversion for the last product. If the first entry with that
@@ -185,7 +182,7 @@ namespace LorveRen.Integrações
                                     }
                                 }
                             }
-                            // Fixed asset. It is tied to the reference month so a later G123
+                            // Fixed asset. It is tied to the reference month so a later G125
                             // record can find it by code and date.
                             if (array[1] == "0300")
                             {
@@ -212,7 +209,7 @@ namespace LorveRen.Integrações
                             }
                             // Fills the account description on every asset whose account equals
                             // field 6.
-                            if (array[1] == "C020")
+                            if (array[1] == "0500")
                             {
                                 foreach (var item in lista_Bens_ciap)
                                 {
@@ -381,7 +378,13 @@ historico.cfop == "1.551" ||
 historico.cfop == "2.900" ||
 historico.cfop == "2.910" ||
 historico.cfop == "1.908" ||
-historico.cfop == "2.908")
+historico.cfop == "2.908" ||
+historico.cfop == "1910" ||
+historico.cfop == "1900" ||
+historico.cfop == "2900" ||
+historico.cfop == "2910" ||
+historico.cfop == "1908" ||
+historico.cfop == "2908")
                                 {
                                 }
                                 else
@@ -476,33 +479,33 @@ historico.cfop == "2.908")
                             }
                             if (array[1] == "C190")
                             {
-                                if ((array[5] != "" && array[3].Substring(0, 1) == "1") ||
+                                if (array[5] != "" && (array[3].Substring(0, 1) == "1" ||
                                     array[3].Substring(0, 1) == "2" ||
-                                    array[3].Substring(0, 1) == "3")
+                                    array[3].Substring(0, 1) == "3"))
                                 {
                                     somar_prespostas = somar_prespostas + Convert.ToDouble(array[5]);
                                 }
-                                if ((array[6] != "" && array[3].Substring(0, 1) == "1") ||
+                                if (array[6] != "" && (array[3].Substring(0, 1) == "1" ||
                                     array[3].Substring(0, 1) == "2" ||
-                                    array[3].Substring(0, 1) == "3")
+                                    array[3].Substring(0, 1) == "3"))
                                 {
                                     somar_outras = somar_outras + Convert.ToDouble(array[6]);
                                 }
                                 // These CFOPs add field 5 to the "outras" total as well. Those
                                 // starting with 2 may already have been counted above.
-                                if ((array[5] != "" && array[3] == "2102") ||
+                                if (array[5] != "" && (array[3] == "2102" ||
                                     array[3] == "2949" || array[3] == "2406" || array[3] == "2407" ||
                                     array[3] == "6949" || array[3] == "6102" || array[3] == "6101" || array[3] == "6120" ||
                                     array[3] == "5914" ||
                                     array[3] == "1352" ||
-                                    array[3] == "1353")
+                                    array[3] == "1353"))
                                 {
                                     somar_outras = somar_outras + Convert.ToDouble(array[5]);
                                 }
                             }
                             // Copies the participation data from this record into every asset read
                             // so far. Assets added after this line keep their defaults.
-                            if (array[1] == "E500")
+                            if (array[1] == "G110")
                             {
                                 foreach (var item in lista_Bens_ciap)
                                 {
@@ -511,7 +514,7 @@ historico.cfop == "2.908")
                                     item.indice_de_participacao_G110 = Convert.ToDouble(array[8]);
                                 }
                             }
-                            if (array[1] == "G123")
+                            if (array[1] == "G125")
                             {
                                 Double indice_arquivo = 0;
                                 // Division by zero totals gives NaN or infinity instead of
