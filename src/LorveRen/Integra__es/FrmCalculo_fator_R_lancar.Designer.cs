@@ -86,12 +86,20 @@ namespace LorveRen.Integrações
 
                 f.apuracao = new DateTime(dt_apuracao.Value.Year, dt_apuracao.Value.Month, 1);
 
-                f.interno = Convert.ToDouble(fat_interno.Text.Replace(".", ""));
-                f.externo = Convert.ToDouble(fat_externo.Text.Replace(".", ""));
-                f.Salario = Convert.ToDouble(txt_folha.Text.Replace(".", ""));
-                f.pro_labore = Convert.ToDouble(txt_prolabore.Text.Replace(".", ""));
-                f.cpp = Convert.ToDouble(txt_cpp.Text.Replace(".", ""));
-                f.fgts = Convert.ToDouble(txt_fgts.Text.Replace(".", ""));
+                try
+                {
+                    f.interno = Convert.ToDouble(fat_interno.Text.Replace(".", ""));
+                    f.externo = Convert.ToDouble(fat_externo.Text.Replace(".", ""));
+                    f.Salario = Convert.ToDouble(txt_folha.Text.Replace(".", ""));
+                    f.pro_labore = Convert.ToDouble(txt_prolabore.Text.Replace(".", ""));
+                    f.cpp = Convert.ToDouble(txt_cpp.Text.Replace(".", ""));
+                    f.fgts = Convert.ToDouble(txt_fgts.Text.Replace(".", ""));
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show("Valor inválido.");
+                    return;
+                }
                 String verificar = "";
 
                 //Verificar Cadastrado
