@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -208,11 +209,11 @@ namespace LorveRen.Integrações
             // ide block must sit on one line to match. dhSaiEnt and idDest are required too. When
             // nothing matches, modelo, numero, serie and the dates stay empty.
             var regexIdentificacao = new Regex(@"<ide>.*?<mod>(\d+)</mod>.*?(?:<cUF>(\d+)</cUF>).*?<cNF>(\d+)</cNF>.*?<nNF>(\d+)</nNF>.*?<serie>(\d+)</serie>.*?<dhEmi>(\d{4}-\d{2}-\d{2}).*?<dhSaiEnt>(\d{4}-\d{2}-\d{2}).*?<idDest>(\d{1})</idDest>.*?</ide>", RegexOptions.Compiled);
-            // Singleline lets '.' cross line breaks inside an item. The match ends at the first
-            // closing vProd tag, so Groups[0], used below as nItem, holds only the text from the
-            // det opening tag up to and including that tag. All named groups must appear in this
+            // Singleline lets '.' cross line breaks inside an item. The match ends at the closing
+            // det tag, so Groups[0], used below as nItem, holds the whole item from the det
+            // opening tag up to and including that tag. All named groups must appear in this
             // order for an item to be matched at all.
-            var regexProduto = new Regex(@"<det nItem=""(\d+)"">.*?<cProd>(?<cProd>.*?)</cProd>.*?<cEAN>(?<cEAN>.*?)</cEAN>.*?<xProd>(?<xProd>.*?)</xProd>.*?<NCM>(?<NCM>.*?)</NCM>.*?<CEST>(?<CEST>.*?)</CEST>.*?<CFOP>(?<CFOP>.*?)</CFOP>.*?<uCom>(?<uCom>.*?)</uCom>.*?<qCom>(?<qCom>.*?)</qCom>.*?<vProd>(?<vProd>.*?)</vProd>", RegexOptions.Compiled | RegexOptions.Singleline);
+            var regexProduto = new Regex(@"<det nItem=""(\d+)"">.*?<cProd>(?<cProd>.*?)</cProd>.*?<cEAN>(?<cEAN>.*?)</cEAN>.*?<xProd>(?<xProd>.*?)</xProd>.*?<NCM>(?<NCM>.*?)</NCM>.*?<CEST>(?<CEST>.*?)</CEST>.*?<CFOP>(?<CFOP>.*?)</CFOP>.*?<uCom>(?<uCom>.*?)</uCom>.*?<qCom>(?<qCom>.*?)</qCom>.*?<vProd>(?<vProd>.*?)</vProd>.*?</det>", RegexOptions.Compiled | RegexOptions.Singleline);
 
 
             // Files are parsed on thread-pool threads. Each body must only write to locals or the
@@ -222,8 +223,8 @@ namespace LorveRen.Integrações
             {
                 try
                 {
-                    // Encoding.Default is the system's ANSI code page.
-                    using (StreamReader sr = new StreamReader(arquivo.FullName, Encoding.Default))
+                    // Invoice XML is read as UTF-8.
+                    using (StreamReader sr = new StreamReader(arquivo.FullName, Encoding.UTF8))
                     {
                         string xmlConteudo = sr.ReadToEnd();
 
@@ -250,9 +251,9 @@ namespace LorveRen.Integrações
                         {
                             // verificando se os grupos foram capturados com sucesso
                             if (item.Groups[1].Success) modelo = item.Groups[1].Value;
-                            if (item.Groups[2].Success) serie = item.Groups[2].Value;
-                            if (item.Groups[3].Success) numero = item.Groups[3].Value;
-                            if (item.Groups[4].Success) data_emissao = item.Groups[4].Value;
+                            if (item.Groups[5].Success) serie = item.Groups[5].Value;
+                            if (item.Groups[4].Success) numero = item.Groups[4].Value;
+                            if (item.Groups[6].Success) data_emissao = item.Groups[6].Value;
                             if (item.Groups[5].Success) chave = item.Groups[5].Value;
                             data_entrada = data_emissao;
 
@@ -268,7 +269,7 @@ namespace LorveRen.Integrações
                                 if (cnpj_emitente == "") cnpj_emitente = Regex.Match(emitente, @"<CPF>(.*?)</CPF>").Groups[1].Value;
                                 nome_empresa = Regex.Match(emitente, @"<xNome>(.*?)</xNome>").Groups[1].Value;
                                 uf = Regex.Match(emitente, @"<cUF>(.*?)</cUF>").Groups[1].Value;
-                                estado_emitente = Regex.Match(emitente, @"<xMun>(.*?)</xMun>").Groups[1].Value;
+                                estado_emitente = Regex.Match(emitente, @"<UF>(.*?)</UF>").Groups[1].Value;
                                 inscricao_estadual = Regex.Match(emitente, @"<IE>(.*?)</IE>").Groups[1].Value;
 
                             }
@@ -390,7 +391,7 @@ namespace LorveRen.Integrações
                                 }
 
                                 // Commas are turned into dots before conversion.
-                                notasFiscais.quantidade = Convert.ToDouble(quantidade.Replace(",", "."));
+                                notasFiscais.quantidade = Convert.ToDouble(quantidade.Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vProd>");
@@ -399,7 +400,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vProd>".Length;
                                 int indiceSaida = nItem.IndexOf("</vProd>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.valor = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.valor = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vOutro>");
@@ -408,7 +409,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vOutro>".Length;
                                 int indiceSaida = nItem.IndexOf("</vOutro>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.outras = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.outras = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             // When an EAN tag is present it overwrites the barcode taken from
@@ -430,7 +431,7 @@ namespace LorveRen.Integrações
                                 int indiceSaida = nItem.IndexOf("</pICMS>", indice);
                                 if (indiceSaida > indice)
                                     aliq_icms = nItem.Substring(indice, indiceSaida - indice);
-                                notasFiscais.aliq_icms = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice));
+                                notasFiscais.aliq_icms = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice), CultureInfo.InvariantCulture);
                                 if (aliq_icms.Contains("E"))
                                 {
                                     notasFiscais.aliq_icms = Convert.ToDouble(aliq_icms.Replace("E", "E+"));
@@ -458,7 +459,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vBC>".Length;
                                 int indiceSaida = nItem.IndexOf("</vBC>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.base_icms = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.base_icms = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
                             indice = nItem.IndexOf("<vICMS>");
                             if (indice >= 0)
@@ -466,7 +467,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vICMS>".Length;
                                 int indiceSaida = nItem.IndexOf("</vICMS>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.icms = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.icms = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
                             indice = nItem.IndexOf("<vCredICMSSN>");
                             if (indice >= 0)
@@ -474,7 +475,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vCredICMSSN>".Length;
                                 int indiceSaida = nItem.IndexOf("</vCredICMSSN>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.icms_SN = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.icms_SN = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<pCredSN>");
@@ -483,7 +484,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<pCredSN>".Length;
                                 int indiceSaida = nItem.IndexOf("</pCredSN>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.aliq_SN = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.aliq_SN = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
 
@@ -494,7 +495,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vICMSST>".Length;
                                 int indiceSaida = nItem.IndexOf("</vICMSST>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.icms_st = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.icms_st = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vIPI>");
@@ -503,7 +504,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vIPI>".Length;
                                 int indiceSaida = nItem.IndexOf("</vIPI>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.ipi = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.ipi = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vFrete>");
@@ -512,7 +513,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vFrete>".Length;
                                 int indiceSaida = nItem.IndexOf("</vFrete>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.frete = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.frete = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vSeg>");
@@ -521,7 +522,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vSeg>".Length;
                                 int indiceSaida = nItem.IndexOf("</vSeg>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.seguro = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.seguro = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vOutro>");
@@ -530,7 +531,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vOutro>".Length;
                                 int indiceSaida = nItem.IndexOf("</vOutro>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.outras = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.outras = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vDesc>");
@@ -539,7 +540,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vDesc>".Length;
                                 int indiceSaida = nItem.IndexOf("</vDesc>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.desconto = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.desconto = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
                             indice = nItem.IndexOf("<vFCP>");
@@ -548,7 +549,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vFCP>".Length;
                                 int indiceSaida = nItem.IndexOf("</vFCP>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.vFCP = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.vFCP = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
 
@@ -559,7 +560,7 @@ namespace LorveRen.Integrações
                                 indice = indice + "<vFCP>".Length;
                                 int indiceSaida = nItem.IndexOf("</vFCP>", indice);
                                 if (indiceSaida > indice)
-                                    notasFiscais.vFCP = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."));
+                                    notasFiscais.vFCP = Convert.ToDouble(nItem.Substring(indice, indiceSaida - indice).Replace(",", "."), CultureInfo.InvariantCulture);
                             }
 
 
@@ -595,9 +596,9 @@ namespace LorveRen.Integrações
                                         int indiceSaida_vBC = ICMS00.IndexOf("</vBC>", indice_icms_ms_st);
                                         if (indiceSaida_vBC > indice_icms_ms_st)
                                         {
-                                            // Adds to the base already read from the first vBC in
-                                            // the item instead of replacing it.
-                                            notasFiscais.base_icms += Convert.ToDouble(ICMS00.Substring(indice_icms_ms_st, indiceSaida_vBC - indice_icms_ms_st).Replace(",", "."));
+                                            // Replaces the base already read from the first vBC in
+                                            // the item.
+                                            notasFiscais.base_icms = Convert.ToDouble(ICMS00.Substring(indice_icms_ms_st, indiceSaida_vBC - indice_icms_ms_st).Replace(",", "."), CultureInfo.InvariantCulture);
 
                                         }
                                     }
@@ -608,7 +609,7 @@ namespace LorveRen.Integrações
                                         int indiceSaida_vBCST = ICMS00.IndexOf("</CST>", indice_icms_ms_st_Pis_Cofins);
                                         if (indiceSaida_vBCST > indice_icms_ms_st_Pis_Cofins)
                                         {
-                                            notasFiscais.cst += ICMS00.Substring(indice_icms_ms_st_Pis_Cofins, indiceSaida_vBCST - indice_icms_ms_st_Pis_Cofins);
+                                            notasFiscais.cst = ICMS00.Substring(indice_icms_ms_st_Pis_Cofins, indiceSaida_vBCST - indice_icms_ms_st_Pis_Cofins);
 
                                         }
                                     }
@@ -658,7 +659,7 @@ namespace LorveRen.Integrações
                                         int indiceSaida_vBC = PIS.IndexOf("</vBC>", indice_PIS_vBC);
                                         if (indiceSaida_vBC > indice_PIS_vBC)
                                         {
-                                            notasFiscais.base_PIS = Convert.ToDouble(PIS.Substring(indice_PIS_vBC, indiceSaida_vBC - indice_PIS_vBC).Replace(",", "."));
+                                            notasFiscais.base_PIS = Convert.ToDouble(PIS.Substring(indice_PIS_vBC, indiceSaida_vBC - indice_PIS_vBC).Replace(",", "."), CultureInfo.InvariantCulture);
 
                                         }
                                     }
@@ -670,7 +671,7 @@ namespace LorveRen.Integrações
                                         int indiceSaida_pPIS_ = PIS.IndexOf("</pPIS>", indice_PIS_pPIS);
                                         if (indiceSaida_pPIS_ > indice_PIS_pPIS)
                                         {
-                                            notasFiscais.aliq_PIS = Convert.ToDouble(PIS.Substring(indice_PIS_pPIS, indiceSaida_pPIS_ - indice_PIS_pPIS).Replace(",", "."));
+                                            notasFiscais.aliq_PIS = Convert.ToDouble(PIS.Substring(indice_PIS_pPIS, indiceSaida_pPIS_ - indice_PIS_pPIS).Replace(",", "."), CultureInfo.InvariantCulture);
 
 
                                         }
@@ -684,7 +685,7 @@ namespace LorveRen.Integrações
                                         int indiceSaida_vPIS = PIS.IndexOf("</vPIS>", indice_PIS_vPIS);
                                         if (indiceSaida_vPIS > indice_PIS_vPIS)
                                         {
-                                            notasFiscais.vPIS = Convert.ToDouble(PIS.Substring(indice_PIS_vPIS, indiceSaida_vPIS - indice_PIS_vPIS).Replace(",", "."));
+                                            notasFiscais.vPIS = Convert.ToDouble(PIS.Substring(indice_PIS_vPIS, indiceSaida_vPIS - indice_PIS_vPIS).Replace(",", "."), CultureInfo.InvariantCulture);
 
                                         }
                                     }
@@ -720,7 +721,7 @@ namespace LorveRen.Integrações
                                         int indiceSaida_vBC = COFINS.IndexOf("</vBC>", indice_COFINS_vBC);
                                         if (indiceSaida_vBC > indice_COFINS_vBC)
                                         {
-                                            notasFiscais.base_COFINS = Convert.ToDouble(COFINS.Substring(indice_COFINS_vBC, indiceSaida_vBC - indice_COFINS_vBC).Replace(",", "."));
+                                            notasFiscais.base_COFINS = Convert.ToDouble(COFINS.Substring(indice_COFINS_vBC, indiceSaida_vBC - indice_COFINS_vBC).Replace(",", "."), CultureInfo.InvariantCulture);
 
                                         }
                                     }
@@ -732,7 +733,7 @@ namespace LorveRen.Integrações
                                         int indiceSaida_pCOFINS_ = COFINS.IndexOf("</pCOFINS>", indice_COFINS_pCOFINS);
                                         if (indiceSaida_pCOFINS_ > indice_COFINS_pCOFINS)
                                         {
-                                            notasFiscais.aliq_COFINS = Convert.ToDouble(COFINS.Substring(indice_COFINS_pCOFINS, indiceSaida_pCOFINS_ - indice_COFINS_pCOFINS).Replace(",", "."));
+                                            notasFiscais.aliq_COFINS = Convert.ToDouble(COFINS.Substring(indice_COFINS_pCOFINS, indiceSaida_pCOFINS_ - indice_COFINS_pCOFINS).Replace(",", "."), CultureInfo.InvariantCulture);
 
 
                                         }
@@ -746,7 +747,7 @@ namespace LorveRen.Integrações
                                         int indiceSaida_vCOFINS = COFINS.IndexOf("</vCOFINS>", indice_COFINS_vCOFINS);
                                         if (indiceSaida_vCOFINS > indice_COFINS_vCOFINS)
                                         {
-                                            notasFiscais.vCOFINS = Convert.ToDouble(COFINS.Substring(indice_COFINS_vCOFINS, indiceSaida_vCOFINS - indice_COFINS_vCOFINS).Replace(",", "."));
+                                            notasFiscais.vCOFINS = Convert.ToDouble(COFINS.Substring(indice_COFINS_vCOFINS, indiceSaida_vCOFINS - indice_COFINS_vCOFINS).Replace(",", "."), CultureInfo.InvariantCulture);
                                         }
                                     }
 
@@ -789,9 +790,8 @@ namespace LorveRen.Integrações
             acesso_dados_.lista_XML.AddRange(listaDeNotasTodosArquivos);
 
             Acesso_dados.XML notasFiscaisLocal = new Acesso_dados.XML();
-            // Copies every item now in lista_XML, including items added by earlier calls, into
-            // lista_XML_planilha.
-            foreach (var item in acesso_dados_.lista_XML)
+            // Copies the items read by this call into lista_XML_planilha.
+            foreach (var item in listaDeNotasTodosArquivos)
             {
                 notasFiscaisLocal = new Acesso_dados.XML();
                 notasFiscaisLocal.data_emissao = item.data_emissao;
