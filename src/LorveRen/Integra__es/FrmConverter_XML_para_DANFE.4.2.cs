@@ -249,10 +249,10 @@ namespace LorveRen.Integrações
                         {
                             // Gera o código de barras
                             Barcode barcode = new Barcode();
-                            // The access key is encoded as CODE128B. The 300×150 image (ratio 2:1)
+                            // The access key is encoded as CODE128C. The 300×150 image (ratio 2:1)
                             // is later stretched into a 238×35-point area (about 6.8:1), so its
                             // proportions are not kept.
-                            Image barcodeImage = barcode.Encode(BarcodeLib.TYPE.CODE128B, EncryptString_falso(dados_item.Chave_XML) , 300, 150);
+                            Image barcodeImage = barcode.Encode(BarcodeLib.TYPE.CODE128C, EncryptString_falso(dados_item.Chave_XML) , 300, 150);
 
                             // Converte o Image para um array de bytes
                             byte[] barcodeBytes;
@@ -513,7 +513,7 @@ namespace LorveRen.Integrações
                       new XRect(368.125, 296, page.Width, page.Height), XStringFormats.TopLeft);
 
                         gfx.DrawRectangle(XPens.Black, 438.75, 290, 70.625, 20);
-                        gfx.DrawString("VALOR DO IPI", fonte_emitente_zero, XBrushes.Black,
+                        gfx.DrawString("VALOR DO FCP UF DEST", fonte_emitente_zero, XBrushes.Black,
                       new XRect(439.75, 291, page.Width, page.Height), XStringFormats.TopLeft);
                         gfx.DrawString(dados_item.vFCPUFDest_XML.ToString(S.CWX(), new System.Globalization.CultureInfo(S.CC())), fonte_emitente_normal, XBrushes.Black,
                       new XRect(438.75, 296, page.Width, page.Height), XStringFormats.TopLeft);
@@ -1068,7 +1068,7 @@ namespace LorveRen.Integrações
                                     {
                                         // Gera o código de barras
                                         Barcode barcode = new Barcode();
-                                        Image barcodeImage = barcode.Encode(BarcodeLib.TYPE.CODE128B, EncryptString_falso(dados_item.Chave_XML) ?? S.E(), 300, 150);
+                                        Image barcodeImage = barcode.Encode(BarcodeLib.TYPE.CODE128C, EncryptString_falso(dados_item.Chave_XML) ?? S.E(), 300, 150);
 
                                         // Converte o Image para um array de bytes
                                         byte[] barcodeBytes;
