@@ -30,6 +30,7 @@ namespace LorveRen.Integrações
             bool valido = true;
             foreach (dados_XML_CTE item in etx.lista_dados_XML_CTE)
             {
+                int paginas_antes = ety.PageCount;
                 try
                 {
                     // The ledger filter applies only when the list has at least one entry. An
@@ -37,11 +38,10 @@ namespace LorveRen.Integrações
                     if (lista_Notas_no_sped.Count() > 0)
                     {
                         valido = false;
-                        // Compares the whole infCTeNorm_chave string with Id. When that field
-                        // holds several pipe-separated keys, a ledger Id matches only if it equals
-                        // the whole combined string.
+                        // Splits infCTeNorm_chave on pipes and compares each key with Id. A
+                        // ledger Id matches if it equals any one of those keys.
                         var validar_nota_sped = lista_Notas_no_sped.Find(x =>
-                              x.Id == item.infCTeNorm_chave
+                              item.infCTeNorm_chave != null && item.infCTeNorm_chave.Split('|').Contains(x.Id)
                             );
                         if (validar_nota_sped != null)
                         {
@@ -64,18 +64,10 @@ namespace LorveRen.Integrações
                                 ja_na_lista = cpt.CP();
                             }
                         }
-                        // The file name is recorded before any drawing starts. A document whose
-                        // drawing later throws still counts as printed, and later calls skip it.
-                        if (ja_na_lista == cpt.E())
-                        {
-                            XML_ja_na_lista_cte x1 = new XML_ja_na_lista_cte();
-                            x1.Nome_do_arquivo = item.Nome_do_arquivo;
-                            lista_XML_ja_na_lista_cte.Add(x1);
-                        }
                         if (ja_na_lista == cpt.E())
                         {
                             // The page is added to ety before anything is drawn on it. If a later
-                            // step throws, the partly drawn page stays in the document.
+                            // step throws, the partly drawn page is removed again in the catch below.
                             PdfPage page = ety.AddPage();
                             XGraphics gfx = XGraphics.FromPdfPage(page);
                             XFont font = new XFont(cpt.cBM(), 14, XFontStyle.Bold);
@@ -233,7 +225,7 @@ namespace LorveRen.Integrações
                                 // box, so the bars are stretched horizontally and squashed
                                 // vertically. The text passed in is the complement key, the same
                                 // field the formatted key above uses.
-                                var img = barcode.Encode(TYPE.LOGMARS, etw.EncryptString_falso(item.infCteComp_chCTe), 300, 150);
+                                var img = barcode.Encode(TYPE.CODE128C, etw.EncryptString_falso(item.infCteComp_chCTe), 300, 150);
                                 byte[] imageBytes;
                                 using (var ms = new MemoryStream())
                                 {
@@ -626,6 +618,10 @@ namespace LorveRen.Integrações
                             // document. Both formats come from cpt.
                             gfx.DrawString(cpt.cbz() + DateTime.Now.Date.ToString(cpt.aC()) + cpt.cCA() + DateTime.Now.ToString(cpt.cCa()), fontregular3, XBrushes.Black, new XRect(15, 830.315, page.Width, page.Height), XStringFormats.TopLeft);
                             gfx.DrawString(cpt.af(), fontregular3, XBrushes.Black, new XRect(540.45, 830.315, page.Width, page.Height), XStringFormats.TopLeft);
+                            // The file name is recorded only after the whole page is drawn.
+                            XML_ja_na_lista_cte x1 = new XML_ja_na_lista_cte();
+                            x1.Nome_do_arquivo = item.Nome_do_arquivo;
+                            lista_XML_ja_na_lista_cte.Add(x1);
                         }
                     }
                 }
@@ -634,6 +630,10 @@ namespace LorveRen.Integrações
                     // The exception message and stack trace are shown to the user, once for each
                     // failed document. On a batch with many bad files, that means one message box
                     // per file.
+                    if (ety.PageCount > paginas_antes)
+                    {
+                        ety.Pages.RemoveAt(ety.PageCount - 1);
+                    }
                     string mensagem = cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace;
                     MessageBox.Show(mensagem, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
