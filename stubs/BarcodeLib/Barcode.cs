@@ -10,6 +10,7 @@ namespace BarcodeLib
     {
         CODE128,
         CODE128B,
+        CODE128C,
         LOGMARS
     }
 

@@ -26,8 +26,9 @@ public partial class FrmConverter_XML_para_DANFE : Form
         foreach (LorveRen.W_classes.Classe_CTE.dados_XML_CTE item in CteData.lista_dados_XML_CTE)
         {
         // The try sits inside the loop, so a record that throws shows its own message and the loop
-        // moves on to the next record. AddPage runs before any drawing, so a record that fails
-        // mid-layout leaves a partly drawn page in pdfDocument.
+        // moves on to the next record. AddPage runs before any drawing; a record that fails
+        // mid-layout has its partly drawn page removed again in the catch.
+        int paginas_antes = pdfDocument.PageCount;
         try
         {
             // An empty lista_Notas_no_sped turns the filter off and every record passes. When it
@@ -63,17 +64,6 @@ public partial class FrmConverter_XML_para_DANFE : Form
                     {
                         Validar_duplo = StringTable.GetString318();
                     }
-                }
-
-                if (Validar_duplo == StringTable.GetString16())
-                {
-                    XML_ja_na_lista_cte x = new XML_ja_na_lista_cte();
-                    x.Nome_do_arquivo = item.Nome_do_arquivo;
-                    // The file name is recorded before the page is drawn, so a record that fails
-                    // while drawing still counts as done and is skipped on later calls. The list
-                    // is not cleared in this method, so names persist across calls. A later record
-                    // in CteData with the same file name is also skipped in the same pass.
-                    lista_XML_ja_na_lista_cte.Add(x);
                 }
 
                 if (Validar_duplo == StringTable.GetString16())
@@ -447,7 +437,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
                         // 242×28.255 pt box (about 8.6:1). The bitmap is therefore squeezed
                         // vertically by roughly four times, and changing either size changes the
                         // bar proportions.
-                        System.Drawing.Image img = codigo_de_barras.Encode(BarcodeLib.TYPE.LOGMARS, DataAccess.EncryptString_falso(item.infCteComp_chCTe), 300, 150);
+                        System.Drawing.Image img = codigo_de_barras.Encode(BarcodeLib.TYPE.CODE128C, DataAccess.EncryptString_falso(item.infCteComp_chCTe), 300, 150);
 
                         byte[] imageBytes;
                         using (var ms = new MemoryStream())
@@ -1539,12 +1529,23 @@ XStringFormats.TopLeft);
                    fonte9, XBrushes.Black,
                    new XRect(540.45, 830.315, page.Width, page.Height),
                   XStringFormats.TopLeft);
+
+                    // The file name is recorded only after the whole page is drawn. The list is
+                    // not cleared in this method, so names persist across calls. A later record
+                    // in CteData with the same file name is also skipped in the same pass.
+                    XML_ja_na_lista_cte x = new XML_ja_na_lista_cte();
+                    x.Nome_do_arquivo = item.Nome_do_arquivo;
+                    lista_XML_ja_na_lista_cte.Add(x);
                 }
             }
         }
 
         catch (Exception ex)
         {
+            if (pdfDocument.PageCount > paginas_antes)
+            {
+                pdfDocument.Pages.RemoveAt(pdfDocument.PageCount - 1);
+            }
             // Shows the message and stack trace in a modal box. Each failing record gets its own
             // box, and the loop waits until that box is dismissed.
             string CAIXA_MSG = StringTable.GetString87() + ex.Message + StringTable.GetString88() + ex.StackTrace;
