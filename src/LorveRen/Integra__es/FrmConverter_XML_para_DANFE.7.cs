@@ -241,11 +241,11 @@ namespace LorveRen.Integrações
                 }
                 else if (File.Exists(teste))
                 {
-                    // In this branch the name and path come from txt_endereco.Text, not from
-                    // teste, so a file path passed as caminho is not the one read.
-                    string nome = Path.GetFileName(txt_endereco.Text);
+                    // In this branch the name and path come from teste, so a file path passed as
+                    // caminho is the one read.
+                    string nome = Path.GetFileName(teste);
 
-                    LerArquivoXML(txt_endereco.Text, nome);
+                    LerArquivoXML(teste, nome);
                     Application.DoEvents();
                 }
                 #endregion
