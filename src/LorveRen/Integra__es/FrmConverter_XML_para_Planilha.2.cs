@@ -317,6 +317,10 @@ namespace LorveRen.Integrações
             {
 
             }
+            if (File.Exists(caminho_arquivo_reprocessar))
+            {
+                lancadas_do_sped_fiscal(caminho_arquivo_reprocessar);
+            }
             // A single file path in the XML box is not processed; only a folder is.
             var caminho_xml = txt_xml.Text;
             if (Directory.Exists(caminho_xml))
@@ -628,7 +632,7 @@ namespace LorveRen.Integrações
             // set order, which is why the export sorts by emission date.
             var concurrentBag = new ConcurrentBag<XML>();
 
-            Regex regex_Nfe_infNFe_CNPJ_cpf = new Regex(@"[^\d-]", RegexOptions.Compiled);
+            Regex regex_Nfe_infNFe_CNPJ_cpf = new Regex(@"<mod>(\d+)</mod>\s*<serie>(\d+)</serie>\s*<nNF>(\d+)</nNF>\s*<dh?Emi>([^<]+)</dh?Emi>|Id=""NFe(\d{44})""", RegexOptions.Compiled);
             Regex regex = new Regex("<(det)\\sversao=.+?>(.*?)<\\/\\1>", RegexOptions.Compiled | RegexOptions.Singleline);
 
 
@@ -637,7 +641,7 @@ namespace LorveRen.Integrações
 
                 try
                 {
-                    using (StreamReader sr = new StreamReader(file_nitro_patroles_xml.FullName, System.Text.Encoding.Default))
+                    using (StreamReader sr = new StreamReader(file_nitro_patroles_xml.FullName, System.Text.Encoding.UTF8))
                     {
                         string line = sr.ReadToEnd();
                         string emit_CNPJ = "";
@@ -854,11 +858,11 @@ namespace LorveRen.Integrações
                                 }
 
                             }
-                            index = _lineMatch.IndexOf("<vBC>");
+                            index = _lineMatch.IndexOf("<vICMS>");
                             if (index >= 0)
                             {
-                                index = index + "<vBC>".Length;
-                                int end = _lineMatch.IndexOf("</vBC>", index);
+                                index = index + "<vICMS>".Length;
+                                int end = _lineMatch.IndexOf("</vICMS>", index);
                                 if (end > index)
                                     added.icms = Convert.ToDouble(_lineMatch.Substring(index, (end - index)).Replace(".", ","));
                             }
@@ -1204,12 +1208,12 @@ namespace LorveRen.Integrações
                             added.data_entrada = sped.Entrada;
                             added.situacao = sped.situacao;
                             added.operacao = sped.Operacao_Entrada_saida;
-                            // The operation code is translated into text: "0" becomes SAÍDA and
-                            // "1" becomes ENTRADA. Any other code is shown as it is.
+                            // The operation code is translated into text: "0" becomes ENTRADA and
+                            // "1" becomes SAÍDA. Any other code is shown as it is.
                             if (added.operacao == "0")
-                                added.operacao = "SAÍDA";
-                            if (added.operacao == "1")
                                 added.operacao = "ENTRADA";
+                            if (added.operacao == "1")
+                                added.operacao = "SAÍDA";
                             // Each entry found here leaves the list, so whatever remains after
                             // this loop is the set of bookkeeping entries with no invoice file.
                             // The SPED sheet prints exactly that remainder.
@@ -1520,8 +1524,8 @@ namespace LorveRen.Integrações
                                 Lista_de_log_de_compesacao = Lista_de_log_de_compesacao + "Processando o arquivo: " + caminho + Environment.NewLine;
                             }
 
-                            // The archive is unpacked into a fresh temporary folder and only its
-                            // .txt files are copied back next to it, overwriting files with the
+                            // The archive is unpacked into a fresh temporary folder and its
+                            // files are copied back next to it, overwriting files with the
                             // same name. The temporary folder and the archive are then deleted. A
                             // failure leaves the archive in place.
                             if (extension == ".zip" || extension == ".ZIP")
@@ -1535,7 +1539,7 @@ namespace LorveRen.Integrações
                                 ZipFile.ExtractToDirectory(file.FullName, tempDirPath);
 
                                 // Itera pelos arquivos extraídos e os copia para o diretório original
-                                foreach (var tempFilePath in Directory.GetFiles(tempDirPath, "*.txt", SearchOption.AllDirectories))
+                                foreach (var tempFilePath in Directory.GetFiles(tempDirPath, "*", SearchOption.AllDirectories))
                                 {
                                     // The relative path keeps the archive's inner folders, which
                                     // are then created under the archive's own directory.
@@ -1598,7 +1602,7 @@ namespace LorveRen.Integrações
             DirectoryInfo d = new DirectoryInfo(caminho);
             FileInfo[] Files = d.GetFiles("*.xml", SearchOption.AllDirectories);
 
-            Regex regex_Nfe_infNFe_CNPJ_cpf = new Regex(@"[^\d-]", RegexOptions.Compiled);
+            Regex regex_Nfe_infNFe_CNPJ_cpf = new Regex(@"<mod>(\d+)</mod>\s*<serie>(\d+)</serie>\s*<nNF>(\d+)</nNF>\s*<dh?Emi>([^<]+)</dh?Emi>|Id=""NFe(\d{44})""", RegexOptions.Compiled);
 
 
             // Half the processor count, never less than one. For example, 8 cores run 4 files at a
@@ -1632,7 +1636,7 @@ namespace LorveRen.Integrações
                         return;
                     }
 
-                    using (StreamReader sr = new StreamReader(file_nitro_patroles_xml.FullName, System.Text.Encoding.Default))
+                    using (StreamReader sr = new StreamReader(file_nitro_patroles_xml.FullName, System.Text.Encoding.UTF8))
                     {
                         string line = sr.ReadToEnd();
                         string modelo = "";

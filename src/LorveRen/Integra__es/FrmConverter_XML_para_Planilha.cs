@@ -497,6 +497,10 @@ namespace LorveRen.Integrações
             else if (File.Exists(caminho_sped))
             {
             }
+            if (File.Exists(caminho_arquivo_reprocessar))
+            {
+                lancadas_do_sped_fiscal(caminho_arquivo_reprocessar);
+            }
 
 
             // XML files are read only when this path is a folder.
@@ -845,10 +849,9 @@ namespace LorveRen.Integrações
                 // file and shows one message box for it, while the other files carry on.
                 try
                 {
-                    // Text is decoded with Encoding.Default, the system ANSI code page on .NET
-                    // Framework, unless the file starts with a byte-order mark. The encoding named
-                    // in the XML declaration is not consulted.
-                    using (StreamReader XML = new StreamReader(file.FullName, Encoding.Default))
+                    // Text is decoded as UTF-8 unless the file starts with a byte-order mark. The
+                    // encoding named in the XML declaration is not consulted.
+                    using (StreamReader XML = new StreamReader(file.FullName, Encoding.UTF8))
                     {
                         string readFile = XML.ReadToEnd();
 
@@ -2231,7 +2234,7 @@ namespace LorveRen.Integrações
             FileInfo[] xmlFiles = di.GetFiles("*.xml*", SearchOption.AllDirectories);
 
             // Expressão regular compilada para extrair o evento
-            Regex regexEvento = new Regex(@"<descEvento>(.*?)</descEvento>", RegexOptions.Compiled);
+            Regex regexEvento = new Regex(@"<descEvento>(.*?)</descEvento>|Id=""NFe(?<5>\d{44})""", RegexOptions.Compiled);
 
             // Configuração do paralelismo para usar no máximo metade dos núcleos disponíveis
             ParallelOptions parallelOptions = new ParallelOptions
@@ -2273,7 +2276,7 @@ namespace LorveRen.Integrações
                     }
 
                     // Se o arquivo tiver outro tamanho, lê-o para extrair informações
-                    using (StreamReader XMLSR_2o = new StreamReader(file.FullName, Encoding.Default))
+                    using (StreamReader XMLSR_2o = new StreamReader(file.FullName, Encoding.UTF8))
                     {
                         string readfile_removedorchave_2o = XMLSR_2o.ReadToEnd();
                         string Chave_acesso = string.Empty, Chave_acesso_completa = string.Empty, Evento = string.Empty;
@@ -2782,7 +2785,7 @@ namespace LorveRen.Integrações
             {
                 try
                 {
-                    using (StreamReader XML = new StreamReader(file.FullName, Encoding.Default))
+                    using (StreamReader XML = new StreamReader(file.FullName, Encoding.UTF8))
                     {
                         string readFile = XML.ReadToEnd();
 
