@@ -31,6 +31,8 @@ namespace LorveRen.Integrações
 
         int ContadorSpedsCapturados = 0;
 
+        List<DateTime> meses_capturados = new List<DateTime>();
+
         public DateTime Data_de_modificacao_arquivo_pegar_inventario = DateTime.Now;
 
         public List<dados_para_a_dot> lista_dados_para_a_dot = new List<dados_para_a_dot>();
@@ -236,6 +238,7 @@ namespace LorveRen.Integrações
             CNPJ_CAPTADO = coi.cpt.E();
             Lista_de_log_de_erros = coi.cpt.E();
             ContadorSpedsCapturados = 0;
+            meses_capturados.Clear();
 
             //abrir o aviso
             FrmInformacoes FrmInformacoes = new FrmInformacoes();
@@ -439,7 +442,7 @@ namespace LorveRen.Integrações
                                         // the main folder already loaded they contribute nothing.
                                         dados_para_a_dot aux = lista_dados_para_a_dot.FirstOrDefault(p => p.referencia_mes == dt_arquivo);
 
-                                        if (aux == null)
+                                        if (aux == null && !meses_capturados.Contains(dt_arquivo))
                                         {
                                             // Once anything is loaded, a file whose declarant CNPJ
                                             // matches no stored row is dropped. This keeps one
@@ -478,6 +481,7 @@ namespace LorveRen.Integrações
                                         if (dt_arquivo >= InicialDOT && dt_arquivo <= FinalDOT)
                                         {
                                             ContadorSpedsCapturados++;
+                                            meses_capturados.Add(dt_arquivo);
 
                                             empresa_captada = arrValues[6];
                                             lbl_1_empresa.Text = empresa_captada;
