@@ -30,13 +30,13 @@ namespace LorveRen.Integrações
 
         /// <summary>
         /// Every row is set bold. Rows whose third column, trimmed, equals the comparison value
-        /// turn red and all others black. Rows with a single column are left unstyled.
+        /// turn red and all others black. Rows with fewer than three columns are left unstyled.
         /// </summary>
         public void FormatarListView()
         {
             foreach (ListViewItem listViewItem in this.list_espelho_dot.Items)
             {
-                if (listViewItem.SubItems.Count > 1)
+                if (listViewItem.SubItems.Count > 2)
                 {
                     string text = listViewItem.SubItems[2].Text.Trim();
                     if (text != coi.cpt.cFY())
