@@ -233,7 +233,7 @@ namespace LorveRen.Integrações
                     DateTime now = DateTime.Now;
                     while ((text = streamReader.ReadLine()) != null)
                     {
-                        if (text.Substring(0, 1) != coi.cpt.ai())
+                        if (text.Length == 0 || text.Substring(0, 1) != coi.cpt.ai())
                         {
                             break;
                         }
