@@ -754,7 +754,7 @@ namespace LorveRen.Integrações
                                         string mensagem = coi.cpt.aK() + erro.Message + coi.cpt.ak() + erro.StackTrace;
                                         MessageBox.Show(mensagem, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     }
-                                    break;
+                                    continue;
                                 }
                             }
 
