@@ -844,7 +844,7 @@ namespace LorveRen.Integrações
                                          g => (
                                            VL_FAT_CONV: g.Sum(r =>
                                                             double.TryParse(
-                                                              r.linha.Split('|')[30],
+                                                              r.linha.Split('|')[30].Replace(',', '.'),
                                                               NumberStyles.Any,
                                                               CultureInfo.InvariantCulture, out var d)
                                                                 ? d
@@ -852,7 +852,7 @@ namespace LorveRen.Integrações
                                                           ),
                                            VL_BC_CONT: g.Sum(r =>
                                                             double.TryParse(
-                                                              r.linha.Split('|')[36],
+                                                              r.linha.Split('|')[36].Replace(',', '.'),
                                                               NumberStyles.Any,
                                                               CultureInfo.InvariantCulture, out var d)
                                                                 ? d
