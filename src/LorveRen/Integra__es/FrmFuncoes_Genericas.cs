@@ -285,12 +285,16 @@ namespace LorveRen.Integrações
             {
                 DirectoryInfo d = new DirectoryInfo(caminho_sped);
                 FileInfo[] files = d.GetFiles(StringTable.GetString298(), SearchOption.AllDirectories);
+                List<Notas_no_sped> todas_notas = new List<Notas_no_sped>();
                 foreach (var file_local in files)
                 {
                     // ImportacaoSpedFiscal_pegar_chave clears lista_Notas_no_sped on every call,
-                    // so after this loop the list holds only the last file's keys.
+                    // so each file's keys are collected here and restored after the loop.
                     ImportacaoSpedFiscal_pegar_chave(file_local.FullName);
+                    todas_notas.AddRange(lista_Notas_no_sped);
                 }
+                lista_Notas_no_sped.Clear();
+                lista_Notas_no_sped.AddRange(todas_notas);
             }
             else if (File.Exists(caminho_sped))
             {
@@ -600,8 +604,8 @@ namespace LorveRen.Integrações
                         // Second pass. Totals from CachedString669 records (fields 30 and 36) and
                         // from adjusted item records (fields 10 and 16) go into fields 26 and 27
                         // of the document record before them. The write happens only when the next
-                        // document record is reached. Amounts after the last document record are
-                        // summed but stored nowhere.
+                        // document record is reached, and for the last document record after the
+                        // loop.
                         double somatorio_A103 = 0;
                         double somatorio_C113 = 0;
                         double somatorio_C181 = 0;
@@ -663,6 +667,13 @@ namespace LorveRen.Integrações
 
                             }
 
+                        }
+                        if (a170_endereco != null)
+                        {
+                            string[] campos_endereco = a170_endereco.linha.Split('|');
+                            campos_endereco[26] = somatorio_A103.ToString(StringTable.CachedString447());
+                            campos_endereco[27] = somatorio_C113.ToString(StringTable.CachedString447());
+                            a170_endereco.linha = String.Join(StringTable.GetString81(), campos_endereco);
                         }
                         // The while body runs once per entry, so txt_storage ends as the period of
                         // the last entry. With an empty list it keeps its initial value.
