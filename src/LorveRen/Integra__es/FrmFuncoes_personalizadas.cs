@@ -577,13 +577,13 @@ namespace LorveRen.Integrações
                                     double porcentual3 = Convert.ToDouble(taxaador1[6]) * 12 / 100;
                                     double porcentual4 = Convert.ToDouble(taxaador1[6]) * 17 / 100;
 
-                                    // The 4% match also writes 7 into field 4. If field 7 equals
+                                    // Each match writes its rate into field 4. If field 7 equals
                                     // more than one formatted result (for example when field 6 is
                                     // 0), the line is written once per match.
                                     if (taxaador1[7] == porcentual.ToString("N2"))
                                     {
                                         tipo = "1";
-                                        WriteFile2.WriteLine("|" + taxaador1[1] + "|" + taxaador1[2] + "|" + taxaador1[3] + "|" + 7 + "|" + taxaador1[5] + "|" + taxaador1[6] + "|" + Math.Round(porcentual, 2) + "|" + taxaador1[8] + "|" + taxaador1[9] + "|");
+                                        WriteFile2.WriteLine("|" + taxaador1[1] + "|" + taxaador1[2] + "|" + taxaador1[3] + "|" + 4 + "|" + taxaador1[5] + "|" + taxaador1[6] + "|" + Math.Round(porcentual, 2) + "|" + taxaador1[8] + "|" + taxaador1[9] + "|");
                                     }
                                     if (taxaador1[7] == porcentual2.ToString("N2"))
                                     {
@@ -2049,7 +2049,7 @@ namespace LorveRen.Integrações
                 try
                 {                   
 
-                    string fileContent = File.ReadAllText(file.FullName, Encoding.Default);
+                    string fileContent = File.ReadAllText(file.FullName, Encoding.UTF8);
 
                     // Expressão regular para capturar os dados da nota
                     string RegexPattern = @"<verProc>(.*?)</verProc>.*?<nNF>(.*?)</nNF>.*?<serie>(.*?)</serie>.*?<dhEmi>(.*?)</dhEmi>.*?<chNFe>(.*?)</chNFe>";
@@ -2101,7 +2101,7 @@ namespace LorveRen.Integrações
                         foreach (Match match5 in matches2)
                         {
                             string ability2 = match5.Groups[1].Value;
-                            CNPJ = System.Text.RegularExpressions.Regex.Match(ability2, @"<CNPJ>(.*?)<\/CNPJ>").Groups[1].Value;
+                            CNPJ = ability2;
                         }
 
                         string RegexPattern3 = @"<dest>.*?<CNPJ>(.*?)<\/CNPJ>";
@@ -2111,7 +2111,7 @@ namespace LorveRen.Integrações
                         foreach (Match match2 in matchesd)
                         {
                             string ability2 = match2.Groups[1].Value;
-                            CNPJ2 = System.Text.RegularExpressions.Regex.Match(ability2, @"<CNPJ>(.*?)<\/CNPJ>").Groups[1].Value;
+                            CNPJ2 = ability2;
                         }
 
 
@@ -2170,10 +2170,9 @@ namespace LorveRen.Integrações
                             item1.numero_documento = codigo3;
                             item1.chave = "";
                             item1.data = Convert.ToDateTime(data2).ToString("dd.MM.yyyy");
-                            // The value is item value plus IPI, formatted N2 with commas turned
-                            // into dots. On pt-BR, "1.234,50" becomes "1.234.50", so the thousands
-                            // separator also turns into a dot.
-                            item1.valor = (valor + vlipi).ToString("N2").Replace(",", ".");
+                            // The value is item value plus IPI, with two decimals, a dot as the
+                            // decimal separator and no thousands separator, for example "1234.50".
+                            item1.valor = (valor + vlipi).ToString("F2", CultureInfo.InvariantCulture);
 
                             lista_Bens.Add(item1);                                
 
@@ -3355,7 +3354,7 @@ namespace LorveRen.Integrações
 
                                                                         string testenomeplanilha9 = User.ObterProp("testenomeplanilha9") + vai2 + "." + vai + extensao;
                                                                         string sourcePath = file.FullName;
-                                                                        string localpath = "\\minha_planilha\\planilhaagrupada";
+                                                                        string localpath = local + "\\minha_planilha\\planilhaagrupada";
 
                                                                         // Combina o diretório de destino com o nome do arquivo
                                                                         string destinationPath = Path.Combine(localpath, testenomeplanilha9);
@@ -3412,7 +3411,7 @@ namespace LorveRen.Integrações
         private bool Contem_registros_D(string caminho)
         {
             string x = File.ReadAllText(caminho, Encoding.Default);
-            // Files that have none of these D records are deleted by the caller.
+            // Copied files that have none of these D records are deleted by the caller.
             return x.Contains("|D100|") || x.Contains("|D200|") || x.Contains("|D300|");
         }
         public void Copiar_arquivos_sped_fiscal_da_pasta_obrigacoes_para_departamento()
@@ -3420,6 +3419,7 @@ namespace LorveRen.Integrações
             try
             {
                 aces.SelecionarTodasEmpresas();
+                List<string> copiados = new List<string>();
                 DirectoryInfo root = new DirectoryInfo(@"S:\CONTABILIDADE\NOVA CONTABILIDADE - MATRIZ\OBRIGAÇÕES ACESSÓRIAS");
                 DirectoryInfo[] dirs = root.GetDirectories();
 
@@ -3525,6 +3525,7 @@ namespace LorveRen.Integrações
                                         if (!File.Exists(destino1))
                                         {
                                             File.Copy(file.FullName, destino1);                                           
+                                            copiados.Add(destino1);
                                         }                                        
                                         break;
                                     }
@@ -3538,8 +3539,8 @@ namespace LorveRen.Integrações
                         }                       
                     }
                 }
-                // This runs over every subfolder, including ones not touched above. Any .txt file
-                // without D100, D200 or D300 is deleted.
+                // This runs over every subfolder, but only .txt files copied above are checked. A
+                // copy without D100, D200 or D300 is deleted.
                 DirectoryInfo root2 = new DirectoryInfo(@"S:\CONTABILIDADE\NOVA CONTABILIDADE - MATRIZ\OBRIGAÇÕES ACESSÓRIAS\");
                 DirectoryInfo[] dirs2 = root2.GetDirectories();
 
@@ -3549,7 +3550,7 @@ namespace LorveRen.Integrações
                     FileInfo[] Files = dir2.GetFiles("*.txt", SearchOption.AllDirectories);
                     foreach (FileInfo file in Files)
                     {
-                        if (!Contem_registros_D(file.FullName))
+                        if (copiados.Contains(file.FullName, StringComparer.OrdinalIgnoreCase) && !Contem_registros_D(file.FullName))
                         {
                             File.Delete(file.FullName);
                         }
@@ -3599,7 +3600,7 @@ namespace LorveRen.Integrações
                             return;
                         }
 
-                        using (StreamReader sr = new StreamReader(file.FullName, Encoding.Default))
+                        using (StreamReader sr = new StreamReader(file.FullName, Encoding.UTF8))
                         {
                             //Lendo os arquivos para acessar os textos contidos        
                             string result = sr.ReadToEnd();
@@ -3619,17 +3620,17 @@ namespace LorveRen.Integrações
                                     return;
                                 }
 
-                                // regb has a single group, so groups 4 and 5 never succeed. cnpj2
-                                // stays empty, so the length check below is never true and no copy
-                                // happens in this loop.
+                                // regb has a single group, so group 4 never succeeds. cnpj2 takes
+                                // the access key from <chNFe>, and the copy below runs once it is
+                                // longer than 10 characters.
                                 if (match.Groups[4].Success) cnpj = match.Groups[4].Value;
-                                if (match.Groups[5].Success) cnpj2 = match.Groups[5].Value;
+                                cnpj2 = Regex.Match(result, @"<chNFe>(.*?)</chNFe>").Groups[1].Value;
 
                                 Match vip = Regex.Match(result, @"<emit[^>]*>.*?<CNPJ>(.*?)<\/CNPJ>", RegexOptions.Singleline);
                                 if (vip.Success)
                                 {
                                     string emitente = vip.Groups[1].Value;
-                                    cnpj22 = Regex.Match(emitente, @"<CNPJ>(.*?)<\/CNPJ>").Groups[1].Value;
+                                    cnpj22 = emitente;
                                     if (cnpj22 == "")
                                     {
                                         cnpj22 = Regex.Match(emitente, User.ObterProp("regexCPF")).Groups[1].Value;
@@ -3641,7 +3642,7 @@ namespace LorveRen.Integrações
                                 if (vip2.Success)
                                 {
                                     string destinatario = vip2.Groups[1].Value;
-                                    cnpj_destinatario = Regex.Match(destinatario, @"<CNPJ>(.*?)<\/CNPJ>").Groups[1].Value;
+                                    cnpj_destinatario = destinatario;
                                     est = cnpj2;
                                 }
 
