@@ -148,7 +148,7 @@ namespace LorveRen.Integrações
             // Each match of the alternation fills only one group. The loop below keeps the last
             // value seen per group, so when a tag repeats in the file, the last occurrence wins.
             // (.*) has no Singleline option, so a chNFe value cannot span lines.
-            Regex chaveRegex = new Regex(@"<IdDest>(\d+)</IdDest>|<mod>(\d+)</mod>|<cNF>(\d+)</cNF>|<cNF>(\d+)</cNF>|<chNFe>(.*)</chNFe>", RegexOptions.Compiled);
+            Regex chaveRegex = new Regex(@"<IdDest>(\d+)</IdDest>|<mod>(\d+)</mod>|<cNF>(\d+)</cNF>|<dh?Emi>([^<]+)</dh?Emi>|<chNFe>(.*)</chNFe>", RegexOptions.Compiled);
             // Singleline lets the lazy pattern cross line breaks, so each det element is matched
             // separately from its opening tag to its own closing tag. Groups[0] holds the whole
             // element, tags included.
@@ -160,18 +160,19 @@ namespace LorveRen.Integrações
             {
                 try
                 {
-                    // Encoding.Default on .NET Framework is the system ANSI code page. Any
-                    // encoding declared in the XML header is not used.
-                    using (StreamReader sr = new StreamReader(arquivo.FullName, Encoding.Default))
+                    // Invoice XML is read as UTF-8.
+                    using (StreamReader sr = new StreamReader(arquivo.FullName, Encoding.UTF8))
                     {
                         string content = sr.ReadToEnd();
                         string chaveAcesso = "";
                         string tipoOperacao = "";
                         string emissaoAcesso = "";
+                        string modeloAcesso = "";
 
                         foreach (Match chave in chaveRegex.Matches(content))
                         {
                             if (chave.Groups[5].Success) chaveAcesso = chave.Groups[5].Value;
+                            if (chave.Groups[2].Success) modeloAcesso = chave.Groups[2].Value;
                             if (chave.Groups[1].Success) tipoOperacao = chave.Groups[1].Value;
                             if (chave.Groups[4].Success) emissaoAcesso = chave.Groups[4].Value;
                         }
@@ -271,12 +272,8 @@ namespace LorveRen.Integrações
                                 int endIndex = detalhes_item.IndexOf("</qCom>", startIndex);
                                 if (endIndex > startIndex)
                                     Movimento_XML.qCom = detalhes_item.Substring(startIndex, endIndex - startIndex);
-                                // Every "." is removed first, then VIRGULA is replaced by PONTO.
-                                // qCom stays text and is not parsed here.
-                                if (Movimento_XML.qCom.Contains("."))
-                                {
-                                    Movimento_XML.qCom = Movimento_XML.qCom.Replace(".", "");
-                                }
+                                // VIRGULA is replaced by PONTO; the decimal point is kept. qCom
+                                // stays text and is not parsed here.
                                 Movimento_XML.qCom = Movimento_XML.qCom.Replace(Acesso_dados.VIRGULA, Acesso_dados.PONTO);
                             }
 
@@ -477,7 +474,7 @@ namespace LorveRen.Integrações
                                         int innerEndIndex = secaoICMS.IndexOf("</CST>", innerStartIndex);
                                         if (innerEndIndex > innerStartIndex)
                                         {
-                                            Movimento_XML.CST_icms += secaoICMS.Substring(innerStartIndex, innerEndIndex - innerStartIndex);
+                                            Movimento_XML.CST_icms = secaoICMS.Substring(innerStartIndex, innerEndIndex - innerStartIndex);
                                         }
                                     }
 
@@ -488,7 +485,7 @@ namespace LorveRen.Integrações
                                         int innerEndIndex = secaoICMS.IndexOf("</CST>", innerStartIndex);
                                         if (innerEndIndex > innerStartIndex)
                                         {
-                                            Movimento_XML.CST_icms += secaoICMS.Substring(innerStartIndex, innerEndIndex - innerStartIndex);
+                                            Movimento_XML.CST_icms = secaoICMS.Substring(innerStartIndex, innerEndIndex - innerStartIndex);
                                         }
                                     }
                                 }
@@ -619,8 +616,8 @@ namespace LorveRen.Integrações
                                         // If either conversion throws, the catch below ends this
                                         // file. Items already added from it stay in the bag, and
                                         // the remaining items of the file are not read. modelo is
-                                        // filled from the IdDest value captured in tipoOperacao.
-                                        Movimento_XML.modelo = Convert.ToInt32(tipoOperacao);
+                                        // filled from the mod value captured in modeloAcesso.
+                                        Movimento_XML.modelo = Convert.ToInt32(modeloAcesso);
                                         Movimento_XML.EMISSAO = Convert.ToDateTime(emissaoAcesso);
 
                                         lista_Movimento_XML.Add(Movimento_XML);
@@ -642,8 +639,9 @@ namespace LorveRen.Integrações
                 }
             });
 
-            // Appends to whatever provider.lista_Movimento_XML already holds. Only
-            // lista_produtos_xml_gerar_sped is cleared before the rows are rebuilt.
+            // Both lists are cleared before the rows are rebuilt, so only this run's items are
+            // inserted.
+            provider.lista_Movimento_XML.Clear();
             provider.lista_Movimento_XML.AddRange(lista_Movimento_XML);
             provider.lista_produtos_xml_gerar_sped.Clear();
 
@@ -669,7 +667,7 @@ namespace LorveRen.Integrações
                 produtos_Xml_Gerar_Sped.vProd = Movimento_XML.vProd.ToString();
                 produtos_Xml_Gerar_Sped.uTrib = Movimento_XML.uTrib;
                 produtos_Xml_Gerar_Sped.qTrib = Movimento_XML.qTrib.ToString();
-                produtos_Xml_Gerar_Sped.vUnTrib = Movimento_XML.vICMS.ToString();
+                produtos_Xml_Gerar_Sped.vUnTrib = Movimento_XML.vUnTrib.ToString();
                 produtos_Xml_Gerar_Sped.modelo = Movimento_XML.modelo.ToString();
                 produtos_Xml_Gerar_Sped.dataEmissao = Movimento_XML.EMISSAO.ToString();
                 provider.lista_produtos_xml_gerar_sped.Add(produtos_Xml_Gerar_Sped);
@@ -858,6 +856,7 @@ namespace LorveRen.Integrações
 
                                         // Only quantities containing PONTO are multiplied. Any
                                         // other quantity stores the unit value unchanged.
+                                        unitario_inicio = unitario_fim;
                                         if (produtos_banco.qCom.Contains(Acesso_dados.PONTO))
                                         {
                                             double convertido = Convert.ToDouble(produtos_banco.qCom);
@@ -980,14 +979,14 @@ namespace LorveRen.Integrações
             FileInfo[] arquivos = diretorio.GetFiles("*.xml", SearchOption.AllDirectories);
             ConcurrentBag<Acesso_dados.Movimento_XML> lista_Movimento_XML = new ConcurrentBag<Acesso_dados.Movimento_XML>();
 
-            Regex chaveRegex = new Regex(@"<IdDest>(\d+)</IdDest>|<mod>(\d+)</mod>|<cNF>(\d+)</cNF>|<cNF>(\d+)</cNF>|<chNFe>(.*)</chNFe>", RegexOptions.Compiled);
+            Regex chaveRegex = new Regex(@"<IdDest>(\d+)</IdDest>|<mod>(\d+)</mod>|<cNF>(\d+)</cNF>|<dh?Emi>([^<]+)</dh?Emi>|<chNFe>(.*)</chNFe>", RegexOptions.Compiled);
             Regex Det_Regex = new Regex(@"<det nItem=""(.*?)</det>", RegexOptions.Singleline | RegexOptions.Compiled);
             Parallel.ForEach(arquivos, arquivo =>
             {
                 try
                 {
 
-                    using (StreamReader sr = new StreamReader(arquivo.FullName, Encoding.Default))
+                    using (StreamReader sr = new StreamReader(arquivo.FullName, Encoding.UTF8))
                     {
                         string content = sr.ReadToEnd();
                         string chaveAcesso = "";
