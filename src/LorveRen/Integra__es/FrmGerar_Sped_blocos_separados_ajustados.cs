@@ -163,7 +163,14 @@ namespace LorveRen.Integrações
                         DateTime dataFinal = DateTime.Now;
 
                         // Criar um arquivo para salvar o resultado
-                        using (StreamWriter writer = new StreamWriter(local + @"\" + "SEPARADO " + DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss") + ".txt", true, Encoding.Default))
+                        string carimbo = DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss");
+                        string destino = local + @"\" + "SEPARADO " + carimbo + ".txt";
+                        int sequencia = 1;
+                        while (File.Exists(destino))
+                        {
+                            destino = local + @"\" + "SEPARADO " + carimbo + " (" + sequencia++ + ").txt";
+                        }
+                        using (StreamWriter writer = new StreamWriter(destino, true, Encoding.Default))
                         {
                             #region  LÊ CADA LINHA DO SPED FISCAL 
                             while ((linha = reader.ReadLine()) != null)
