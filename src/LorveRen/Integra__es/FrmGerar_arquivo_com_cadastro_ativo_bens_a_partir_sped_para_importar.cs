@@ -129,38 +129,51 @@ namespace LorveRen.Integrações
 
         public void ImportacaoMOVIMENTOSpedFiscal()
         {
-            // This wait window is closed only at the end. If an exception escapes first, it stays
-            // open.
+            // This wait window is closed at the end, also when an exception is thrown.
             FrmInformacoes aguarde = new FrmInformacoes();
             aguarde.MdiParent = this.MdiParent;
             aguarde.Show();
 
-            string pasta = txtcaminho.Text;
-            if (Directory.Exists(pasta))
+            try
             {
-                //Pega os arquivos da pasta
-                DirectoryInfo d = new DirectoryInfo(pasta);
-                // Recursive search, so files in subfolders are included.
-                FileInfo[] Arquivo = d.GetFiles(base64.cpt.CF(), SearchOption.AllDirectories);
-                foreach (FileInfo arq in Arquivo)
+                relbens.Clear();
+                string pasta = txtcaminho.Text;
+                try
                 {
-                    // For each file, the report rows are gathered first, then the asset data. All
-                    // files feed the same bens and relbens lists. The spreadsheet is written once,
-                    // after all files.
-                    Relatorio_lancado_como_ativo_imobilizado_no_sped_fiscal(arq.FullName);
-                    ImportacaoSpedFiscal(arq.FullName);
-                    Ler_SpedFiscal_e_criar_txt_para_importar_no_unico_patrimonio(arq.FullName);
+                    if (Directory.Exists(pasta))
+                    {
+                        //Pega os arquivos da pasta
+                        DirectoryInfo d = new DirectoryInfo(pasta);
+                        // Recursive search, so files in subfolders are included.
+                        FileInfo[] Arquivo = d.GetFiles(base64.cpt.CF(), SearchOption.AllDirectories);
+                        foreach (FileInfo arq in Arquivo)
+                        {
+                            // For each file, the report rows are gathered first, then the asset data. All
+                            // files feed the same bens and relbens lists. The spreadsheet is written once,
+                            // after all files.
+                            Relatorio_lancado_como_ativo_imobilizado_no_sped_fiscal(arq.FullName);
+                            ImportacaoSpedFiscal(arq.FullName);
+                            Ler_SpedFiscal_e_criar_txt_para_importar_no_unico_patrimonio(arq.FullName);
+                        }
+                    }
+                    else if (File.Exists(pasta))
+                    {
+                        Relatorio_lancado_como_ativo_imobilizado_no_sped_fiscal(pasta);
+                        ImportacaoSpedFiscal(pasta);
+                        Ler_SpedFiscal_e_criar_txt_para_importar_no_unico_patrimonio(pasta);
+                    }
                 }
+                catch (Exception er)
+                {
+                    MessageBox.Show(er.Message);
+                }
+                // Runs even when the path no longer exists, so it can save a sheet with headers only.
+                Relatorio_excel();
             }
-            else if (File.Exists(pasta))
+            finally
             {
-                Relatorio_lancado_como_ativo_imobilizado_no_sped_fiscal(pasta);
-                ImportacaoSpedFiscal(pasta);
-                Ler_SpedFiscal_e_criar_txt_para_importar_no_unico_patrimonio(pasta);
+                aguarde.Close();
             }
-            // Runs even when the path no longer exists, so it can save a sheet with headers only.
-            Relatorio_excel();
-            aguarde.Close();
         }
 
         public void ImportacaoSpedFiscal(string caminho)
@@ -447,7 +460,7 @@ namespace LorveRen.Integrações
                 while ((nomearquivo = ler.ReadLine()) != null)
                 {
                     string[] split = nomearquivo.Split('|');
-                    // This method has no catch, so a short record throws out to the click handler.
+                    // This method has no catch, so a short record throws out to the caller.
                     if (split.Length < 4) { Application.DoEvents(); continue; }
                     string bloco = split[1];
 
@@ -505,8 +518,8 @@ namespace LorveRen.Integrações
                                             // Duplicate key is company CNPJ, date, value, asset
                                             // name and access key. The document number is not part
                                             // of it, so two documents that match on all of these
-                                            // give one row. relbens is never cleared in this form,
-                                            // so earlier runs also count.
+                                            // give one row. relbens is cleared at the start of
+                                            // each run, so only the current run counts.
                                             if (rel.cnpj == cnpj && rel.data == data && rel.valor == valor && rel.bem == emp[3] && rel.chave == chavexml)
                                             {
                                                 IDREG = base64.cpt.CP();
