@@ -268,7 +268,7 @@ namespace LorveRen.Integrações
                                 // score over all remaining lines in lista_xml is kept, across
                                 // every invoice and not only this key. The key filter is applied
                                 // later.
-                                var lista_xml_item = lista_xml.Select(x => new { xml = x, similaridade = Fuzz.Ratio(item.descricao, x.xProd) }).OrderByDescending(x => x.similaridade).First();
+                                var lista_xml_item = lista_xml.Select(x => new { xml = x, similaridade = Fuzz.Ratio(item.descricao, x.xProd) }).OrderByDescending(x => x.similaridade).FirstOrDefault();
                                 if (lista_xml_item != null)
                                 {
                                     // The best-scoring cProd is taken only from the candidate
