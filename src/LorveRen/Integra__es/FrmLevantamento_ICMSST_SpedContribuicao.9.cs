@@ -90,7 +90,7 @@ namespace LorveRen.Integrações
                     ToolTipTitle = "Arquivo Rejeitado na Tentativa de Importação: ",
                 };
 
-                Regex TagInfNFeRegex = new Regex(@"xmlns=""http://www.portalfiscal.inf.br/nfe""><infNFe(?:(?!</?nfeProc).)*", RegexOptions.Singleline);
+                Regex TagInfNFeRegex = new Regex(@"xmlns=""http://www.portalfiscal.inf.br/nfe""><infNFe(?=(?:(?:(?!</?nfeProc).)*?<mod>(\d*)</mod>)?)(?=(?:(?:(?!</?nfeProc).)*?<serie>(\d*)</serie>)?)(?=(?:(?:(?!</?nfeProc).)*?<nNF>(\d*)</nNF>)?)(?=(?:(?:(?!</?nfeProc).)*?<dhEmi>([^<]*)</dhEmi>)?)(?=(?:[^>]*Id=""NFe(\d*)"")?)(?:(?!</?nfeProc).)*", RegexOptions.Singleline);
                 Regex TagIdRegex = new Regex(@"<ide><cUF>(?:(?!</?mod>).)*<mod>(\d*)</mod>|<procEventoNFe versao(?:(?!<tpEvento|/descEvento).)*<tpEvento>(\d*)</tpEvento>(?:(?!.?/descEvento).)*<instit_financ_cred>(?:(?!.?/chNFe>).)*<chNFe>(\d*)</chNFe>|<procEventoNFe versao(?:(?!<tpEvento|/descEvento).)*<tpEvento>(\d*)</tpEvento>(?:(?!.?/descEvento).)*<CNPJ>(?:(?!.?/chNFe>).)*<chNFe>(\d*)</chNFe>|<mod>(\d*)</mod>|<mod>(\d*)</mod>|<chCTe>(\d*)</chCTe>(?:(?!.?/toma>).)*<mod>(\d*)</mod>(?:(?!.?/serie).)*<serie>(\d*)</serie>(?:(?!.?/nCT).)*<nCT>(\d*)</nCT>(?:(?!.?/cMunEnv).)*<cMunEnv>(\d*)</cMunEnv>(?:(?!.?/xMunEnv).)*<xMunEnv>(?:(?!.?/UFEnv).)*<UFEnv>(\w*)</UFEnv>(?:(?!.?/refCTe).)*<refCTe>(\d*)</refCTe>(?:(?!.?/tomaTomador).)*<tomaTomador>(\d*).{6}(\d*).{14}(\w*)</tomaTomador>(?:(?!.?/vReceb).)*<vReceb>([\d.]*).{10}(\d*).{6}(\d*)(?:(?!.?/cUF).)*<cUF>(\d*)(?:(?!.?/mod).)*<mod>(\d*)</mod>(?:(?!.?/serie).)*<serie>(\d*)</serie>(?:(?!.?/nNF).)*<nNF>(\d*)(?:(?!.?/hSaiEnt).)*<hSaiEnt><dhEmi>(\|d\d*|\|.{10})");
                 Regex TagEmitenteRegex = new Regex(@"<emit><CNPJ>(\d*)</CNPJ>.*?<CPF>(\d*)</CPF>|</cobr><pag><det|</retirada><entrega>.{30}(\d*).{26}(\w*)</entrega></infCte>|</retirada><entrega>.{30}(\d*).{26}(\w*)</entrega></infCte>|</retirada><entrega>.{54}(\w*)</entrega></infCte>");
                 Regex TagDestinatarioRegex = new Regex(@"</refNFe></infNFeRef>.{21}(\d*).{6}(\d*).{3}?<cMu.{1}.{3}(\d*?).*?<UF>(\w*?)</UF>|</total.{1}</cobr.{1}<pag.{1}<detPag.{1}<tPag>(.{2})</tPag><vPag>(\d*.\d*)</vPag></detPag.{1}</pag.{1}</NFe>|</refNFe></infNFeRef></infNF.{1}<emit.{2}(\d*).{6}(\d*).{1}<cMun>(\d*)</cMun>.{1}<UF>(\w*)</UF>|</total.{1}</cobr.{1}<pag.{6}(\w*)</tPag><vPag>(\d*.\d*)</vPag>|</vdif.{2}</veicTransp.{1}<cobr.{1}<pag.{6}(\w*)</tPag><vPag>(\d*.\d*)</vPag>|</infRespTec.{4}(\d*).{1}(\d*).{3}(\d*).{2}(\w*)</infNFe>");
@@ -116,6 +116,8 @@ namespace LorveRen.Integrações
                     if (ListaArquivos == null)
                     {
                         MessageBox.Show("Arquivos de ICMS ST / ICMSST_STDesk, não foi locazidado na pasta xml ou XmlRecebidoPelaSefaz", "", MessageBoxButtons.OK, MessageBoxIcon.Warning); ;
+                        FrmLoad.Close();
+                        this.Enabled = true;
                         DialogResult = DialogResult.OK;
                         return;
                     }
@@ -164,6 +166,7 @@ namespace LorveRen.Integrações
                                     RelatorioST rel = new RelatorioST();
                                     {
                                         rel.ChaveNFe = colunas[1];
+                                        rel.cod_prod = cProd;
                                         rel.data_entrada = Convert.ToDateTime(data);
                                         rel.x_nome_emitente = colunas[4];
                                         rel.CNPJ_emitente = colunas[3];
@@ -242,7 +245,7 @@ namespace LorveRen.Integrações
                     {
                         try
                         {
-                            using (StreamReader f = new StreamReader(d.FullName, Encoding.Default))
+                            using (StreamReader f = new StreamReader(d.FullName, Encoding.UTF8))
                             {
                                 var x = f.ReadToEnd();
 
@@ -619,7 +622,7 @@ namespace LorveRen.Integrações
                                                 int End_vICMS_SN_CST = Cred_icms_op_proprio.IndexOf("</CST>", Start_vICMS_SN_CST);
                                                 if (End_vICMS_SN_CST > Start_vICMS_SN_CST)
                                                 {
-                                                    movimento.CST_icms += Cred_icms_op_proprio.Substring(Start_vICMS_SN_CST, End_vICMS_SN_CST - Start_vICMS_SN_CST);
+                                                    movimento.CST_icms = Cred_icms_op_proprio.Substring(Start_vICMS_SN_CST, End_vICMS_SN_CST - Start_vICMS_SN_CST);
                                                 }
                                             }
                                         }
@@ -831,6 +834,8 @@ namespace LorveRen.Integrações
                 {
                     string ms2 = @"Falha ao realizar a importação dos arquivos SPED. Descrição: " + ex.Message + ". TraceErro: " + ex.StackTrace;
                     MessageBox.Show(ms2, "Importação Incompleta de XML", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    FrmLoad?.Close();
+                    this.Enabled = true;
                 }
             }
             catch (Exception ex)
