@@ -110,6 +110,8 @@ namespace LorveRen.Integrações
 
             tabelas_externas.Leitura_TabelasExternasSped();
 
+            lista_relatorio_DIRBI.Clear();
+
             String caminho = txtCaminho.Text;
 
 
@@ -204,9 +206,8 @@ namespace LorveRen.Integrações
             return sped_fiscal;
         }
         /// <summary>
-        /// Results are appended to lista_relatorio_DIRBI and nothing clears that list. Every file
-        /// read, including files from earlier selections made on the same form, ends up in the next
-        /// spreadsheet.
+        /// Results are appended to lista_relatorio_DIRBI, which Leitura_dos_arquivos clears before
+        /// each selection. Every file read in that selection ends up in the next spreadsheet.
         /// </summary>
         public void Relatorio_DIRBI(String caminho)
         {
