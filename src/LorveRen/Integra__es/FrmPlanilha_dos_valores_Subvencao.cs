@@ -165,8 +165,8 @@ namespace LorveRen.Integrações
 			string caminho = txtCaminho.Text;
 			if (Directory.Exists(caminho))
 			{
-				// The header index must be built before any file is processed. It is rebuilt only
-				// for folder reads.
+				// The header index must be built before any file is processed. It is rebuilt for
+				// folder reads and emptied for single-file reads.
 				Carregar_speds_lidos();
 				DirectoryInfo directoryInfo = new DirectoryInfo(caminho);
 				FileInfo[] arquivos = directoryInfo.GetFiles(Resources.StringTable.GetString298(), SearchOption.AllDirectories);
@@ -182,6 +182,7 @@ namespace LorveRen.Integrações
 			}
 			else if (File.Exists(caminho) && Identificar_tipo_arquivo(caminho) == Resources.StringTable.CachedString530())
 			{
+				spedsLidos.Clear();
 				Relatorio_SUBVENCAO(caminho);
 			}
 			Relatorio();
