@@ -417,12 +417,12 @@ namespace LorveRen.Integrações
                                     // nothing matches, capitulo_ncm stays null.
                                     if (Bloco_0200.generoproduto0200.Length >= 2)
                                     {
-                                        // Every '0' is removed, not only the leading ones: "0120"
-                                        // becomes "12". The result is compared with the genre
-                                        // field exactly as read from the file.
-                                        String generoproduto0200_limpar = Departamentos_configurados.codigo.Replace("0", StringTable.GetString16());
+                                        // Only leading zeros are removed, from both the configured
+                                        // code and the genre field read from the file, before they
+                                        // are compared.
+                                        String generoproduto0200_limpar = Departamentos_configurados.codigo.TrimStart('0');
 
-                                        if (generoproduto0200_limpar == Bloco_0200.generoproduto0200)
+                                        if (generoproduto0200_limpar == Bloco_0200.generoproduto0200.TrimStart('0'))
                                         {
                                             descricaoEncontrada = Departamentos_configurados.descricao.ToUpper();
                                             Bloco_0200.capitulo_ncm = descricaoEncontrada; // Substitui pelo valor capturado
@@ -544,7 +544,7 @@ namespace LorveRen.Integrações
                         }
 
 
-                        index = 4;
+                        index = 5;
                         foreach (bloco0200 obloco0200 in listaBloco0200)
                         {
                             // A record that throws shows its error. index is not advanced, so the
