@@ -37,13 +37,13 @@ namespace LorveRen.Integrações {
         /// </summary>
         List<bloco0200> lista_0200 = new List<bloco0200>();
         /// <summary>
-        /// One entry per regra_geral row (code and NCM). It is appended to on each load and never
-        /// cleared here.
+        /// One entry per regra_geral row (code and NCM). It is cleared before each load of the
+        /// tables and then appended to.
         /// </summary>
         List<tabela_conformidade_facil> lista_tabela_conformidade_facil = new List<tabela_conformidade_facil>();
         /// <summary>
-        /// CFOP rows of the current client code. It is appended to on each load and never cleared
-        /// here.
+        /// CFOP rows of the current client code. It is cleared before each load and then appended
+        /// to.
         /// </summary>
         List<tabela_operacao_cfop> lista_tabela_Operauracao_cfop = new List<tabela_operacao_cfop>();
         /// <summary>
@@ -192,16 +192,21 @@ namespace LorveRen.Integrações {
             fnc_tabelasexternas.Leitura_TabelasExternas_NCM();
             string caminho = txt_sped.Text;
             // Importacao_planilha_cliente clears lista_0200 on entry. When the path is a folder
-            // holding several workbooks, the report built afterwards therefore holds only the
-            // products of the last workbook read. When the path is neither a folder nor a file, no
-            // sheet is read, and the report is still built from whatever lista_0200 already holds.
+            // holding several workbooks, the products of each workbook are gathered after its
+            // import and put back into lista_0200 before the report. When the path is neither a
+            // folder nor a file, no sheet is read, and the report is still built from whatever
+            // lista_0200 already holds.
             if (System.IO.Directory.Exists(caminho)) {
                 DirectoryInfo diretorio = new DirectoryInfo(caminho);
                 // Every .xlsx below the folder is imported, including files in subfolders.
                 FileInfo[] arquivos = diretorio.GetFiles("*.xlsx", System.IO.SearchOption.AllDirectories); // Obtém todos os arquivos do diretório
+                List<bloco0200> produtos_lidos = new List<bloco0200>();
                 foreach (FileInfo arquivo in arquivos) {
                     Importacao_planilha_cliente(arquivo.FullName);
+                    produtos_lidos.AddRange(lista_0200);
                 }
+                lista_0200.Clear();
+                lista_0200.AddRange(produtos_lidos);
             } else if (File.Exists(caminho)) {
                 Importacao_planilha_cliente(caminho);
             }
@@ -216,8 +221,8 @@ namespace LorveRen.Integrações {
         /// </summary>
         public void Relatorio_excel_sped() {
             fnc_acesso_dados.Carregar_Produtos_xml_ncm_Banco();
-            // This appends to lista_tabela_Operauracao_cfop without clearing it, so a second run
-            // on the same form repeats each CFOP row.
+            // This reloads lista_tabela_Operauracao_cfop, clearing it first, so each CFOP row
+            // appears once per run.
             Leitura_TabelasExternas_Classificacao_tributaria_operacaoCFOP();
 
             //Carregamento otimizado fora de loop
@@ -754,10 +759,9 @@ namespace LorveRen.Integrações {
                     fnc_acesso_dados.lista_Bloco0150_F.Clear();
                     lista_0200.Clear();
                     // Lists the NCMs that appear on more than one row of the conformity table,
-                    // with each row's cClassTrib in table order. Because
-                    // lista_tabela_conformidade_facil is appended to on every load and never
-                    // cleared, a second run on the same form counts every loaded NCM at least
-                    // twice.
+                    // with each row's cClassTrib in table order.
+                    // lista_tabela_conformidade_facil is cleared before every load, so a second
+                    // run on the same form counts each NCM as the first run did.
                     var duplicados = lista_tabela_conformidade_facil
 .GroupBy(d => d.codigo_ncm_nbs)
 .Where(d => d.Count() > 1)
@@ -1102,12 +1106,9 @@ namespace LorveRen.Integrações {
                                         }
 
 
-                                        // This counts non-zero digits only. "7891000100103" keeps
-                                        // "78911113" (8 digits) and is queued, while
-                                        // "7891000000003" keeps "78913" (5 digits) and is skipped
-                                        // even though it has 13 digits. TrimStart has nothing left
-                                        // to trim once every zero is removed.
-                                        if (fncbloco0200_2.codbarraproduto0200.Replace("0", "").TrimStart('0').Length <= 7) {
+                                        // A barcode with seven or fewer digits after its leading
+                                        // zeros is skipped.
+                                        if (fncbloco0200_2.codbarraproduto0200.TrimStart('0').Length <= 7) {
                                         } else {
                                             if (!ValidarGTIN(fncbloco0200_2.codbarraproduto0200)) {
                                                 //ignoro as expressões que não tem gtin valido
@@ -1175,9 +1176,9 @@ namespace LorveRen.Integrações {
                                     // still produces an entry with an empty cClassTrib when the
                                     // barcode is valid.
                                     fncbloco0200_2.codigo = worksheet.Cells[linha, 11].Text.Trim().TrimStart('*');
-                                    // Same non-zero-digit count as in Importacao_planilha_cliente:
-                                    // a barcode with seven or fewer non-zero digits is skipped.
-                                    if (fncbloco0200_2.codbarraproduto0200.Replace("0", "").TrimStart('0').Length <= 7) {
+                                    // A barcode with seven or fewer digits after its leading zeros
+                                    // is skipped.
+                                    if (fncbloco0200_2.codbarraproduto0200.TrimStart('0').Length <= 7) {
                                     } else {
                                         if (!ValidarGTIN(fncbloco0200_2.codbarraproduto0200)) {
                                             //ignoro as expressões que não tem gtin valido
@@ -1208,9 +1209,10 @@ namespace LorveRen.Integrações {
 
         /// <summary>
         /// Loads every file named exactly tabela_conformidade_facil.xlsx below Tabela_tribut,
-        /// subfolders included. Entries are appended without clearing the list first.
+        /// subfolders included. The list is cleared first, then entries are appended.
         /// </summary>
         public void Leitura_TabelasExternas_Classificacao_tributaria() {
+            lista_tabela_conformidade_facil.Clear();
             // Obtém o caminho da pasta onde o executável está localizado
             string diretorioExecutavel = AppDomain.CurrentDomain.BaseDirectory;
 
@@ -1303,11 +1305,10 @@ namespace LorveRen.Integrações {
                                             fnctabela_cst.codigo = worksheet.Cells[linha, 1].Text.Trim();
                                             fnctabela_cst.descricao = worksheet.Cells[linha, 2].Text.Trim();
                                             foreach (var item in lista_tabela_conformidade_facil) {
-                                                // Both codes must be longer than three characters,
-                                                // so a CST sheet code of exactly three characters is
-                                                // never linked. When several CST rows share a
+                                                // Both codes must have at least three characters.
+                                                // When several CST rows share a
                                                 // prefix, the last one wins.
-                                                if (item.codigo.Length > 3 && fnctabela_cst.codigo.Length > 3) {
+                                                if (item.codigo.Length >= 3 && fnctabela_cst.codigo.Length >= 3) {
 
                                                     if (item.codigo.Substring(0, 3) == fnctabela_cst.codigo.Substring(0, 3)) {
                                                         item.cst = fnctabela_cst.codigo;
@@ -1382,6 +1383,7 @@ namespace LorveRen.Integrações {
         /// Same folder search as the conformity table, for tabela_operacao_conformidade_facil.xlsx.
         /// </summary>
         public void Leitura_TabelasExternas_Classificacao_tributaria_operacaoCFOP() {
+            lista_tabela_Operauracao_cfop.Clear();
             // Obtém o caminho da pasta onde o executável está localizado
             string diretorioExecutavel = AppDomain.CurrentDomain.BaseDirectory;
 
@@ -1938,10 +1940,9 @@ namespace LorveRen.Integrações {
             }
 
             HashSet<string> ncms_regra48 = new HashSet<string> { StringTable.Text15741() };
-            // Substring(0, 2) runs for every product, before the NCM test. A description shorter
-            // than two characters therefore throws ArgumentOutOfRangeException, and the catch in
-            // Importacao_planilha_cliente then stops reading the rest of that workbook.
-            if (descricao.ToUpper().Substring(0, 2).Contains(StringTable.Text15742()) && ncms_regra48.Contains(ncm) || descricao.ToUpper().Contains(StringTable.Text15743()) && ncms_regra48.Contains(ncm)) {
+            // The first keyword is looked for only in the first two characters of the
+            // description; a shorter description is taken whole.
+            if (new string(descricao.ToUpper().Take(2).ToArray()).Contains(StringTable.Text15742()) && ncms_regra48.Contains(ncm) || descricao.ToUpper().Contains(StringTable.Text15743()) && ncms_regra48.Contains(ncm)) {
                 resultado = StringTable.Text15724();
             }
             // "" when no rule matched; the caller then keeps the earlier classification.
