@@ -706,7 +706,7 @@ namespace LorveRen.Integrações
                 {
                     numero_linhas = 100;
                 }
-                progressBar3.Value = progressBar3.Value + 3;
+                progressBar3.Value = Math.Min(progressBar3.Value + 3, progressBar3.Maximum);
                 int C = System.IO.File.ReadLines(caminho).Count();
                 if (numero_linhas > 0)
                 {
@@ -837,7 +837,7 @@ namespace LorveRen.Integrações
                 {
                     numero_linhas = 100;
                 }
-                progressBar4.Value = progressBar4.Value + 3;
+                progressBar4.Value = Math.Min(progressBar4.Value + 3, progressBar4.Maximum);
                 int C = System.IO.File.ReadLines(caminho).Count();
                 if (numero_linhas > 0)
                 {
@@ -1008,7 +1008,7 @@ namespace LorveRen.Integrações
                                 // A file is counted only when it holds an infProt with both chNFe
                                 // and digVal. An unauthorized NFe without a protocol is treated as
                                 // missing.
-                                XmlNodeList det = ((XmlElement)ID[0]).GetElementsByTagName("infProt");
+                                XmlNodeList det = xmlDoc.GetElementsByTagName("protNFe");
                                 XmlNodeList prod = ((XmlElement)det[0]).GetElementsByTagName("infProt");
                                 if (prod.Count > 0)
                                 {
@@ -1339,6 +1339,7 @@ namespace LorveRen.Integrações
             }
             // Binding the list directly means the grid reflects it only as of this assignment.
             // Re-running this method rebinds the cleared and refilled list.
+            dataGridView1.DataSource = null;
             dataGridView1.DataSource = xmlFaltantes;
             foreach (DataGridViewColumn column in dataGridView1.Columns)
             {
