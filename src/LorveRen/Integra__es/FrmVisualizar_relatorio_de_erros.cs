@@ -434,8 +434,8 @@ namespace LorveRen.Integrações
                             campoOperacao = Convert.ToInt32(campoBloco[2]);
                         }
                         // The participant is looked up only for models other than the pre-created
-                        // one. For pre-created notes the CNPJ comes from the entry made in the
-                        // first pass, which stays empty.
+                        // one. For pre-created notes the CNPJ is filled in when their first item
+                        // line is summed below.
                         if (serieParaPesquisa != Cpt.dh())
                         {
                             // Linear search, first match wins. Duplicate participant codes resolve
@@ -584,6 +584,31 @@ namespace LorveRen.Integrações
                                     valor.icms += icmsC100;
                                     valor.isenta += isentaC100;
                                     valor.outras += outrasC100;
+                                    // The first item line of a pre-created note fills in its
+                                    // header data from the current header variables.
+                                    if (valor.numeroCompleto == Cpt.E())
+                                    {
+                                        valor.participante = codParticipante2;
+                                        foreach (Bloco0150_F lis in lista_reg0150f)
+                                        {
+                                            if (lis.codigo_0150_F == codParticipante2)
+                                            {
+                                                valor.cnpj = lis.cnpj_0150_F;
+                                                valor.inscricao = lis.inscricao_0150_F;
+                                                break;
+                                            }
+                                        }
+                                        if (dataE != null && dataE != Cpt.E())
+                                        {
+                                            valor.data = Convert.ToDateTime(dataE.Substring(0, 2) + Cpt.aa() + dataE.Substring(2, 2) + Cpt.aa() + dataE.Substring(4, 4));
+                                        }
+                                        valor.serie = serie2;
+                                        valor.numero = System.Convert.ToDouble(NumeroNF.TrimStart(new Char[] { '0' }));
+                                        valor.numeroCompleto = NumeroNF;
+                                        valor.cfop = CFOP;
+                                        valor.situacao = Situacao;
+                                        valor.operacao = campoOperacao;
+                                    }
                                 }
                                 catch (Exception ex)
                                 {
@@ -912,6 +937,31 @@ namespace LorveRen.Integrações
                                     valor.icms += icmsC100;
                                     valor.isenta += isentaC100;
                                     valor.outras += outrasC100;
+                                    // The first item line of a pre-created note fills in its
+                                    // header data from the current header variables.
+                                    if (valor.numeroCompleto == Cpt.E())
+                                    {
+                                        valor.participante = codParticipante2;
+                                        foreach (Bloco0150_F lis in lista_reg0150f)
+                                        {
+                                            if (lis.codigo_0150_F == codParticipante2)
+                                            {
+                                                valor.cnpj = lis.cnpj_0150_F;
+                                                valor.inscricao = lis.inscricao_0150_F;
+                                                break;
+                                            }
+                                        }
+                                        if (dataE != null && dataE != Cpt.E())
+                                        {
+                                            valor.data = Convert.ToDateTime(dataE.Substring(0, 2) + Cpt.aa() + dataE.Substring(2, 2) + Cpt.aa() + dataE.Substring(4, 4));
+                                        }
+                                        valor.serie = serie2;
+                                        valor.numero = System.Convert.ToDouble(NumeroNF.TrimStart(new Char[] { '0' }));
+                                        valor.numeroCompleto = NumeroNF;
+                                        valor.cfop = CFOP;
+                                        valor.situacao = Situacao;
+                                        valor.operacao = campoOperacao;
+                                    }
                                 }
                                 catch (Exception ex)
                                 {
@@ -2981,7 +3031,7 @@ namespace LorveRen.Integrações
                                     {
                                         // Merging adds value, base and tax together. Quantity and
                                         // the other fields keep the first item's values.
-                                        if (pesq.cfop == historico.cfop && pesq.numero == historico.numero && historico.registro_sped == Cpt.cKm())
+                                        if (pesq.cfop == historico.cfop && pesq.numero == historico.numero && pesq.arquivo == historico.arquivo && pesq.registro_sped == Cpt.cKm())
                                         {
                                             pesq.valor += historico.valor;
                                             pesq.baseCalculo += historico.baseCalculo;
