@@ -38,7 +38,8 @@ namespace LorveRen.Personalização
         public string connectionString = StringTable.GetString13823();
         /// <summary>
         /// Only lista_totalizador_movimento and lista_Operacoes_das_empresas are replaced on each
-        /// run. The others are only appended to, so their rows build up for the life of the form.
+        /// run. lista_folha_de_pagamento and lista_empresa_socio are cleared when the payroll query
+        /// and the partner queries start; the others are only appended to.
         /// </summary>
         public List<totalizador_movimento> lista_totalizador_movimento = new List<totalizador_movimento>();
         public List<empresas_unico> lista_empresas_unico = new List<empresas_unico>();
@@ -283,6 +284,7 @@ namespace LorveRen.Personalização
         /// </summary>
         public void Consulta_empresa_socios_unico()
         {
+            lista_empresa_socio.Clear();
             //Periodo de faturamento
             DateTime hoje = DateTime.Today;
             // ultimoDiaMesAnterior is the day before the first of the current month.
@@ -319,9 +321,7 @@ namespace LorveRen.Personalização
                             cpf = CodigoCnae,
                             periodo_faturamento = primeiroDiaMes12tras.ToString(StringTable.CachedString652()) + StringTable.GetString13861() + ultimoDiaMesAnterior.ToString(StringTable.CachedString652())
                         };
-                        // lista_empresa_socio is a form field that this method only appends to.
-                        // Running the partner query twice on the same form instance doubles its
-                        // rows and the CPF totals built from them.
+                        // Appended to the form field, which is cleared at the start of each run.
                         lista_empresa_socio.Add(empresa);
                     }
                 }
@@ -691,6 +691,7 @@ namespace LorveRen.Personalização
         /// </summary>
         public void Consulta_empresa_socios_MinhaReceita()
         {
+            lista_empresa_socio.Clear();
             //Periodo de faturamento
             DateTime hoje = DateTime.Today;
             // Same window as in Consulta_empresa_socios_unico: from the first day of the current
@@ -723,8 +724,7 @@ namespace LorveRen.Personalização
                             cpf = CodigoCnae,
                             periodo_faturamento = primeiroDiaMes12tras.ToString(StringTable.CachedString652()) + StringTable.GetString13861() + ultimoDiaMesAnterior.ToString(StringTable.CachedString652())
                         };
-                        // Appended to the form field, so a second run on the same form doubles the
-                        // rows and the CPF totals.
+                        // Appended to the form field, which is cleared at the start of each run.
                         lista_empresa_socio.Add(empresa);
                     }
                 }
@@ -1854,6 +1854,7 @@ namespace LorveRen.Personalização
         /// </summary>
         public void Consultar_folha_de_pagamento()
         {
+            lista_folha_de_pagamento.Clear();
             //Periodo
             DateTime primeiroDiaAno = (new DateTime(2021, 1, 1));
 
@@ -1889,8 +1890,7 @@ namespace LorveRen.Personalização
                                 total.verba_func = verba_func;
                                 total.valor_func = Convert.ToDouble(valor_func);
                             };
-                            // Appended to a form field that is never cleared here, so a second run
-                            // on the same form repeats the entries.
+                            // Appended to a form field that is cleared at the start of this method.
                             lista_folha_de_pagamento.Add(total);
                         }
                     }
