@@ -124,9 +124,11 @@ namespace LorveRen.Relatórios
 
 
             }
-            catch (System.Exception)
+            catch (System.Exception error)
             {
+                string erro_encontrado = coi.cpt.aK() + error.Message + coi.cpt.ak() + error.StackTrace;
 
+                System.Windows.Forms.MessageBox.Show(erro_encontrado, coi.cpt.aL(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
             return lstGrupoEmpresas;
@@ -396,6 +398,7 @@ namespace LorveRen.Relatórios
             txt_log.Text = coi.cpt.E();
             lista_de_sped_na_pasta = coi.cpt.E();
             lista_erros.Clear();
+            lista_valorInventario.Clear();
             System.Windows.Forms.Application.DoEvents();
             acessoDados.SelecionarTodasEmpresas(); //Consulta todas as empresas cadastradas
             acessoDados.ListarTodos_codigo_receita(); //Consulta todos os codigos de receita
