@@ -118,6 +118,7 @@ namespace LorveRen.Relatórios
             frm_aux.MdiParent = this.MdiParent;
             frm_aux.Text = Resources.StringTable.GetString13563();
             frm_aux.Show();
+            lista_Inventario.Clear();
             // Lets the information form paint before the import blocks the UI thread.
             Application.DoEvents();
             string caminho = txt_sped.Text;
@@ -285,20 +286,21 @@ namespace LorveRen.Relatórios
                                                 {
                                                     inventario.Descricao = bloco0200_aux.descricaoproduto0200;
                                                     inventario.NCM = bloco0200_aux.ncmproduto0200;
+                                                    inventario.Cod_barra = bloco0200_aux.codbarraproduto0200;
+                                                    inventario.TIPO_ITEM = bloco0200_aux.TIPO_ITEM;
                                                     // The chapter is the first two NCM digits, e.g. NCM
                                                     // 84713012 gives 84. A shorter or non-numeric NCM
                                                     // throws here and the inner catch swallows it:
-                                                    // description and NCM stay set, the chapter stays 0,
-                                                    // and the loop goes on to the next entry.
+                                                    // description, NCM, barcode and item type stay set,
+                                                    // the chapter stays 0, and the loop ends.
                                                     inventario.NCM_capitulo = Convert.ToDouble(inventario.NCM.Substring(0, 2));
-                                                    inventario.Cod_barra = bloco0200_aux.codbarraproduto0200;
-                                                    inventario.TIPO_ITEM = bloco0200_aux.TIPO_ITEM;
                                                     break;
                                                 }
                                             }
                                             catch (Exception)
                                             {
                                                 //não faz nada
+                                                break;
                                             }
                                         }
                                         inventario.UNID = linha[3];
