@@ -782,7 +782,7 @@ namespace LorveRen.Relatórios
                                         // 10 = 20.
                                         somar = itens.total - custo_total;
 
-                                        valor_icms = valor_icms_sem_PIS_COFINS * itens.quantidade;
+                                        valor_icms = itens.unidade == Class1.UN() ? valor_icms_sem_PIS_COFINS : valor_icms_sem_PIS_COFINS * itens.quantidade;
 
                                         worksheet.Cells[lista[a++] + linha.ToString()].Value = custo_total; /*Icms_10_prin*/
                                         worksheet.Cells[lista[a++] + linha.ToString()].Value = somar;
@@ -967,7 +967,7 @@ namespace LorveRen.Relatórios
                                         somar = itens.total - custo_total;
 
 
-                                        valor_icms = valor_icms_sem_PIS_COFINS * itens.quantidade;
+                                        valor_icms = itens.unidade == Class1.UN() ? valor_icms_sem_PIS_COFINS : valor_icms_sem_PIS_COFINS * itens.quantidade;
 
                                         worksheet.Cells[lista[a++] + linha.ToString()].Value = custo_total; /*Icms_10_prin*/
                                         // Without a cost, the difference, the profit and the
