@@ -130,7 +130,7 @@ namespace LorveRen.Relatórios
             if (Directory.Exists(caminho))
             {
                 DirectoryInfo pasta = new DirectoryInfo(caminho);
-                FileInfo[] arquivos = pasta.GetFiles("0", SearchOption.AllDirectories);
+                FileInfo[] arquivos = pasta.GetFiles("*", SearchOption.AllDirectories);
                 int quantidade;
                 foreach (FileInfo arquivo in arquivos)
                 {
