@@ -278,7 +278,7 @@ namespace LorveRen.Relatórios
                     }
                     catch (Exception ex)
                     {
-                        Console.WriteLine(Resources.StringTable.GetString13757() + item.cnpj_0150_F + Resources.StringTable.GetString13758() + ex.Message);
+                        MessageBox.Show(Resources.StringTable.GetString13757() + item.cnpj_0150_F + Resources.StringTable.GetString13758() + ex.Message, Resources.StringTable.GetString89(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
