@@ -578,6 +578,7 @@ namespace LorveRen.Relatórios
             // The lists are emptied so a second run does not repeat rows from the first.
             lista_notas_lancadas_do_sped_fiscal.Clear();
             lista_Inventario_movimento_mercadorias.Clear();
+            lista_Inventario_movimento_mercadorias_media_diferente.Clear();
             string caminho = this.txt_sped.Text;
             if (Directory.Exists(caminho))
             {
@@ -725,7 +726,7 @@ namespace LorveRen.Relatórios
 
                                 lista_0200.Add(cs_bloco0200);
 
-                                chave_para_pegar_informacoes_do_0200 = arr_row[2];
+                                chave_para_pegar_informacoes_do_0200 = cs_bloco0200.codigoproduto0200;
                             }
 
                             // A 0220 line belongs to the 0200 line read last, so records must come
@@ -828,6 +829,9 @@ namespace LorveRen.Relatórios
                                 // C100 makes this conversion throw, which ends the reading of this
                                 // file through the outer catch.
                                 cs_Historico_de_lancamentos_sped.numero = Convert.ToDouble(numero_nota);
+                                // The code is cleaned with the same rule as in 0200, so both sides compare alike.
+                                string codigo_c170 = Regex.Replace(arr_row[3], @"[^\w\-\(\) ]", "");
+                                if (Regex.IsMatch(codigo_c170, @"^\d+$")) arr_row[3] = codigo_c170;
                                 cs_Historico_de_lancamentos_sped.codigo_item = arr_row[3];
                                 // The supplier is found through the participant code from the
                                 // C100, matched against the 0150 records of this file only.
@@ -1061,7 +1065,7 @@ namespace LorveRen.Relatórios
                     string filtro = @"[^0-9a-zA-Z]+";
                     Regex rgx = new Regex(filtro);
 
-                    string caminho_filename = caminho.Replace(".xlsx", string.Empty).Replace(@"\", string.Empty);
+                    string caminho_filename = caminho.Replace(".xlsx", string.Empty);
 
                     string caminho_ignora_excluir_caracter_especial = caminho_filename + ".xlsx";
 
