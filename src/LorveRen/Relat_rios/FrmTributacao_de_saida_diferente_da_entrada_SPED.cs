@@ -279,6 +279,8 @@ namespace LorveRen.Relatórios
             frm2.Show();
             dc.listaEmpresas.Clear();
             dc.SelecionarTodasEmpresas();
+            lista_Historico_de_lancamentos_sped.Clear();
+            lista_notas_sped_por_chave.Clear();
             string caminho_arquivo_sped_fiscal = txt_sped.Text;
             // The path may be a folder, searched recursively for .txt names containing
             // SPED_FISCAL, or a single file with any name. Anything else imports nothing.
@@ -313,12 +315,12 @@ namespace LorveRen.Relatórios
         /// Reads one SPED Fiscal text file line by line and appends entries to
         /// lista_Historico_de_lancamentos_sped. For a file whose period starts in the competence
         /// month, it also collects C100 notes into lista_notas_sped_por_chave. Neither list is
-        /// cleared here, so calls accumulate across files and across runs.
+        /// cleared here, so calls accumulate across the files of a run.
         /// </summary>
         public void ImportacaoSpedFiscal_Aproveitou_ou_nao_Credito(string caminho, string sped_para_auditar)
         {
             Application.DoEvents();
-            // The participant (0150) and item (0200) tables are per file. A C190 line therefore
+            // The participant (0150) and item (0200) tables are per file. A C170 line therefore
             // resolves only the participants and products declared earlier in the same file.
             dc.lista_Bloco0150_F.Clear();
             lista_bloco0200.Clear();
@@ -426,7 +428,7 @@ namespace LorveRen.Relatórios
                             if (cST == "C100")
                             {
                                 // C100 values are held in variables that every following line
-                                // reuses until the next C100. A C190 therefore always takes its
+                                // reuses until the next C100. A C170 therefore always takes its
                                 // note data from the nearest C100 above it.
                                 COD_PART = contents[5];
                                 codigo_fornecedor = contents[8];
@@ -482,7 +484,7 @@ namespace LorveRen.Relatórios
                                     }
                                 }
                             }
-                            if (cST == "C190")
+                            if (cST == "C170")
                             {
                                 Historico_de_lancamentos_sped sped = new Historico_de_lancamentos_sped();
                                 sped.sped_para_auditar = sped_para_auditar;
@@ -651,7 +653,7 @@ namespace LorveRen.Relatórios
             {
                 try
                 {
-                    using (StreamReader sr = new StreamReader(file.FullName, Encoding.Default))
+                    using (StreamReader sr = new StreamReader(file.FullName, Encoding.UTF8))
                     {
                         string conteudo = sr.ReadToEnd();
                         string RazaoSocial = "";
@@ -665,11 +667,12 @@ namespace LorveRen.Relatórios
                         string dhEmi = "";
                         foreach (Match identificacao in regex.Matches(conteudo))
                         {
-                            if (identificacao.Groups[1].Success) modelo = identificacao.Groups[1].Value;
-                            if (identificacao.Groups[2].Success) Serie = identificacao.Groups[2].Value;
+                            if (identificacao.Groups[2].Success) modelo = identificacao.Groups[2].Value;
+                            if (identificacao.Groups[7].Success) Serie = identificacao.Groups[7].Value;
                             if (identificacao.Groups[3].Success) Numero = identificacao.Groups[3].Value;
                             if (identificacao.Groups[4].Success) dhEmi = identificacao.Groups[4].Value;
-                            if (identificacao.Groups[5].Success) Chave = identificacao.Groups[5].Value;
+                            Match chaveAcesso = Regex.Match(conteudo, @"Id=""NFe(\d{44})""");
+                            if (chaveAcesso.Success) Chave = chaveAcesso.Groups[1].Value;
 
                             // The emitter block is searched once per <ide> match, which means once
                             // for a file with a single <ide>. When the emitter has no CNPJ, its
@@ -783,11 +786,11 @@ namespace LorveRen.Relatórios
                                 if (fimQuantidade > inicioQuantidade)
                                 {
                                     string Quantidade = conteudoIcms.Substring(inicioQuantidade, fimQuantidade - inicioQuantidade);
-                                    if (Quantidade.Contains("."))
+                                    if (Quantidade.Contains(","))
                                     {
                                         Quantidade = Quantidade.Replace(".", "");
                                     }
-                                    movx.quantidade = Convert.ToDouble(Quantidade.Replace(",", "."));
+                                    movx.quantidade = Convert.ToDouble(Quantidade.Replace(",", "."), CultureInfo.InvariantCulture);
                                 }
                             }
                             // Valor
@@ -832,11 +835,11 @@ namespace LorveRen.Relatórios
                                 movx.aliq_icms = Convert.ToDouble(conteudoIcms.Substring(aliquotaICMSInicio, aliquotaICMSFim - aliquotaICMSInicio));
                                 if (resultado.Contains("."))
                                 {
-                                    movx.aliq_icms = Convert.ToDouble(resultado.Replace(".", "0"));
+                                    movx.aliq_icms = Convert.ToDouble(resultado, CultureInfo.InvariantCulture);
                                 }
                                 if (resultado.Contains(","))
                                 {
-                                    movx.aliq_icms = Convert.ToDouble(resultado.Replace(",", "0"));
+                                    movx.aliq_icms = Convert.ToDouble(resultado.Replace(",", "."), CultureInfo.InvariantCulture);
                                 }
                                 if (resultado.Contains("0.0000"))
                                 {
@@ -2002,8 +2005,8 @@ namespace LorveRen.Relatórios
         }
         /// <summary>
         /// Loads the chosen SPED files into spd for the SPED sheet and records each file's period
-        /// and CNPJ. It also clears the form's own history list, the only place in this class that
-        /// does, so each new SPED selection starts the comparison data afresh.
+        /// and CNPJ. It also clears the form's own history list, so each new SPED selection starts
+        /// the comparison data afresh.
         /// </summary>
         public void listar_arquivos_sped()
         {
@@ -2186,7 +2189,7 @@ namespace LorveRen.Relatórios
                             etp.cst = mov.cst;
                             etp.aliquota = mov.aliq_icms;
                             etp.data_inicial = DateTime.Today;
-                            etp.data_final = new DateTime(2100, DateTime.Today.Month, DateTime.Today.Day);
+                            etp.data_final = DateTime.Today.AddYears(2100 - DateTime.Today.Year);
                             etp.auditado = "nao";
                             dc.lista_produto.Add(etp);
                         }
