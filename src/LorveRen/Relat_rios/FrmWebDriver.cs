@@ -40,8 +40,8 @@ namespace LorveRen.Relatórios
                     // Created only for its constructor's side effects; the instance is never used
                     // afterwards.
                     Driver_Registro_ICMS registroIcms = new Driver_Registro_ICMS();
-                    // Navigates to the folder path itself, not to a page file inside it.
-                    Web_browser_url(local);
+                    // Navigates to the generated page file inside the folder.
+                    Web_browser_url(local + "\\ExSS.html");
                 }
             }
 
