@@ -324,8 +324,6 @@ namespace LorveRen.Relatorio
             }
             else if (System.IO.File.Exists(caminho_xml))
             {
-                // The key cache is refreshed from the list as it stands before this file is read.
-                Frmlevantamento_de_estoque.ChaveCache.AtualizarChaves(lista_chaves_no_sped_fiscal.Select(c => c.chave));
                 if (sped_italico != cpt.E())
                 {
                     SPED_ler_sped_pegar_notas_que_precisa_de_xml(caminho_xml);
@@ -335,6 +333,8 @@ namespace LorveRen.Relatorio
                     ImportacaoSpedFiscal(caminho_xml);
                 }
             }
+            // The key cache is refreshed from the list after the bookkeeping files are read.
+            Frmlevantamento_de_estoque.ChaveCache.AtualizarChaves(lista_chaves_no_sped_fiscal.Select(c => c.chave));
 
             caminho_xml = txt_caminho_xml.Text;
             if (System.IO.Directory.Exists(caminho_xml))
@@ -1043,9 +1043,11 @@ namespace LorveRen.Relatorio
                                             itens.linha = concorda;
                                             itens.codigo_produto = codigo_produto;
                                             itens.descricao = descricao_0200;
-                                            // A non-numeric product code throws here and the whole
-                                            // conversion record is dropped by the empty catch.
-                                            itens.codigo_produto_double = Convert.ToDouble(codigo_produto);
+                                            // A non-numeric product code leaves the numeric sort
+                                            // key at zero; the conversion record is still kept.
+                                            double codigo_double;
+                                            double.TryParse(codigo_produto, out codigo_double);
+                                            itens.codigo_produto_double = codigo_double;
                                             itens.unid_conv = lin[2];
                                             itens.fat_conv = lin[3];
                                             itens.cod_barra = lin[4];
@@ -1194,8 +1196,8 @@ namespace LorveRen.Relatorio
                                                 itens.Fator_de_conversao = 1;
                                                 itens.unid_conv = lin[6];
                                                 // Conversion uses the first conversion record for
-                                                // the product, and only when its unit equals the
-                                                // item unit, ignoring case.
+                                                // the product whose unit equals the item unit,
+                                                // ignoring case.
                                                 if (itens.Unidade_medida != cpt.CYv())
                                                 {
                                                     foreach (var itens220 in lista_sped_fiscal_bloco_0220)
@@ -1221,8 +1223,8 @@ namespace LorveRen.Relatorio
                                                                         itens.Valor_unitario = resultado.ToString().Replace(cpt.Dx(), cpt.aA());
                                                                     }
                                                                 }
+                                                                break;
                                                             }
-                                                            break;
                                                         }
                                                     }
 
@@ -1379,8 +1381,8 @@ namespace LorveRen.Relatorio
 
 
                                                 itens.Cod_produto = lin[3];
-                                                // The quantity is halved as read.
-                                                itens.Quantidade = Convert.ToDouble(lin[4]) / 2;
+                                                // The quantity is taken as read.
+                                                itens.Quantidade = Convert.ToDouble(lin[4]);
                                                 itens.Valor_unitario = cpt.DL();
                                                 itens.Total = cpt.DL();
                                                 itens.Fator_de_conversao = 1;
@@ -1646,7 +1648,8 @@ namespace LorveRen.Relatorio
                 ws.Cells[cpt.HK()].Value = cpt.jS();
                 ws.Cells[cpt.HK()].Style.Font.Bold = true;
                 ws.Cells[cpt.Fz()].Value = this.txt_cod_cliente.Text + cpt.ac() + acesso_dados.EncryptString(this.txtRazaoSocial.Text);
-                ws.Cells[cpt.HH()].Value = acesso_dados.EncryptString(System.Convert.ToUInt64(this.Cnpj_auditoria).ToString(cpt.ag()));
+                ulong cnpj_numero;
+                ws.Cells[cpt.HH()].Value = ulong.TryParse(this.Cnpj_auditoria, out cnpj_numero) ? acesso_dados.EncryptString(cnpj_numero.ToString(cpt.ag())) : cpt.E();
                 // Congelar as linhas do cabeçalho
                 ws.View.FreezePanes(4, 1);
                 ws.Cells[cpt.HM()].AutoFilter = true;
