@@ -252,6 +252,7 @@ namespace LorveRen.W_classes
                             foreach (var cadastro in lista_cadastro_busca_de_clientes_via_email)
                             {
                                 cmd.Parameters[StringTable.StringAt1561()].Value = cadastro.cnpj;
+                                cmd.ExecuteNonQuery();
 
                                 cmd2.Parameters[StringTable.StringAt1561()].Value = cadastro.cnpj;
                                 cmd2.Parameters[StringTable.StringAt1606()].Value = cadastro.nome;
