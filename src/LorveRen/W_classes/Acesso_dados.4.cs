@@ -111,10 +111,11 @@ namespace LorveRen.W_classes
                 using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
                 using (SQLiteDataReader reader = cmd.ExecuteReader())
                 {
+                    this.lista_participante.Clear();
                     while (reader.Read())
                     {
-                        // lista_participante is not cleared here, so each call appends to what the
-                        // field already holds and returns that same list instance.
+                        // lista_participante is cleared before the loop, so each call returns only
+                        // the rows read now, in that same list instance.
                         // Convert.ToDateTime on data_situacao throws on empty or unparseable text,
                         // and nothing here catches it, so one bad row ends the read.
                         this.lista_participante.Add(new participante
