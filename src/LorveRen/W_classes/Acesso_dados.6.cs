@@ -350,8 +350,8 @@ namespace LorveRen.W_classes
 
         public void CarregarProdutosDoBanco(string cProd)
         {
-            // The shared list is cleared before reading. A SQLiteException leaves it with whatever
-            // rows were read before the failure, and other exceptions propagate.
+            // The shared list is cleared before reading. Any exception propagates to the caller,
+            // leaving the list with whatever rows were read before the failure.
             lista_produtos_xml_gerar_sped_banco.Clear();
 
             string sql = Resources.StringTable.CachedText1841();
@@ -403,6 +403,7 @@ namespace LorveRen.W_classes
                 }
                 catch (SQLiteException)
                 {
+                    throw;
                 }
             }
         }
@@ -502,6 +503,7 @@ namespace LorveRen.W_classes
                 }
                 catch (SQLiteException)
                 {
+                    throw;
                 }
             }
         }
