@@ -35,12 +35,13 @@ namespace LorveRen.W_classes
 
         /// <summary>
         /// Parses the file at caminhoXML and tags CT-e records with filenome, which is stored as
-        /// given. Any exception is swallowed by the empty catch at the end, so a bad or partial
-        /// file returns silently. Whatever was already added to the lists before the failure stays
-        /// there.
+        /// given. Any exception is swallowed by the catch at the end, so a bad or partial file
+        /// returns silently, after the product lines this call added have been removed from the
+        /// list.
         /// </summary>
         public void LerArquivoXML(string caminhoXML, string filenome)
         {
+            int qtdProdutosAntes = lista_dados_XML_PRODUTOS.Count;
 
             try
             {
@@ -56,7 +57,7 @@ namespace LorveRen.W_classes
 
                     XmlDocument xml = new XmlDocument();
                     // Load reads the whole file into memory. Malformed XML throws here and lands
-                    // in the empty catch.
+                    // in the catch.
                     xml.Load(caminhoXML);
 
                     // GetElementsByTagName matches on the qualified name anywhere below the node.
@@ -2625,9 +2626,9 @@ namespace LorveRen.W_classes
 
 
 
-                                // Lines are added one at a time. If a later det throws, the lines
-                                // already added for this invoice stay in the list, and the
-                                // duplicate check then blocks any re-read of that invoice.
+                                // Lines are added one at a time. If a later det throws, the catch
+                                // removes the lines already added for this invoice, so it can be
+                                // read again.
                                 lista_dados_XML_PRODUTOS.Add(dua);
 
 
@@ -2640,6 +2641,7 @@ namespace LorveRen.W_classes
             }
             catch (Exception)
             {
+                lista_dados_XML_PRODUTOS.RemoveRange(qtdProdutosAntes, lista_dados_XML_PRODUTOS.Count - qtdProdutosAntes);
             }
         }
 
