@@ -667,22 +667,21 @@ namespace LorveRen.W_classes
                             else if (registro == Textos.RegistroResumoIcms())
                             {
 
-                                if (mapa[5] != Textos.Vazio() && mapa[3].Substring(0, 1) == Textos.PrefixoCfop01() || mapa[3].Substring(0, 1) == Textos.PrefixoCfop02() ||
-                                    mapa[3].Substring(0, 1) == Textos.PrefixoCfop03())
+                                if (mapa[5] != Textos.Vazio() && (mapa[3].Substring(0, 1) == Textos.PrefixoCfop01() || mapa[3].Substring(0, 1) == Textos.PrefixoCfop02() ||
+                                    mapa[3].Substring(0, 1) == Textos.PrefixoCfop03()))
                                 {
                                     TOTAL_ICMS += Convert.ToDouble(mapa[5]);
                                 }
 
 
-                                if (mapa[6] != Textos.Vazio() && mapa[3].Substring(0, 1) == Textos.PrefixoCfop01() || mapa[3].Substring(0, 1) == Textos.PrefixoCfop02() ||
-                                    mapa[3].Substring(0, 1) == Textos.PrefixoCfop03())
+                                if (mapa[6] != Textos.Vazio() && (mapa[3].Substring(0, 1) == Textos.PrefixoCfop01() || mapa[3].Substring(0, 1) == Textos.PrefixoCfop02() ||
+                                    mapa[3].Substring(0, 1) == Textos.PrefixoCfop03()))
                                 {
                                     TOTAL_ICMS_DIFAL += Convert.ToDouble(mapa[6]);
                                 }
 
-                                // The same precedence applies here: only the first CFOP comparison
-                                // is guarded by the empty check on field 5.
-                                if (mapa[5] != Textos.Vazio() && mapa[3] == Textos.CfopDifal01() ||
+                                // The empty check on field 5 guards every CFOP comparison below.
+                                if (mapa[5] != Textos.Vazio() && (mapa[3] == Textos.CfopDifal01() ||
                                        mapa[3] == Textos.CfopDifal02() ||
                                        mapa[3] == Textos.CfopDifal03() ||
                                        mapa[3] == Textos.CfopDifal04() ||
@@ -693,7 +692,7 @@ namespace LorveRen.W_classes
                                        mapa[3] == Textos.CfopDifal09() ||
                                        mapa[3] == Textos.CfopDifal10() ||
 
-                                        mapa[3] == Textos.CfopDifal11()
+                                        mapa[3] == Textos.CfopDifal11())
 
                                         )
                                 {
@@ -739,12 +738,12 @@ namespace LorveRen.W_classes
 
                                 foreach (Bens_ciap obj in lista_Bens_ciap)
                                 {
-                                    // The first G125 whose cod_bem matches and whose data equals
-                                    // the date in field 3 is updated, then the loop stops.
-                                    // Bens_ciap.data starts as the 0000 period date set in the
-                                    // G130 branch, so a G125 dated differently from that header
-                                    // date is not applied.
-                                    if (obj.cod_bem == mapa[2] && obj.data == DateTime.ParseExact(mapa[3], Textos.FormatoData(), null))
+                                    // The first G125 whose cod_bem matches and whose data falls in
+                                    // the same month as the date in field 3 is updated, then the
+                                    // loop stops. Bens_ciap.data starts as the 0000 period date set
+                                    // in the G130 branch, so a G125 dated on any day of that
+                                    // header month is applied.
+                                    if (obj.cod_bem == mapa[2] && obj.data.Year == DateTime.ParseExact(mapa[3], Textos.FormatoData(), null).Year && obj.data.Month == DateTime.ParseExact(mapa[3], Textos.FormatoData(), null).Month)
                                     {
                                         obj.data = DateTime.ParseExact(mapa[3], Textos.FormatoData(), null);
                                         obj.tipo = mapa[4];
