@@ -289,13 +289,14 @@ namespace LorveRen.W_classes
         public List<Tarefas_registro> ListaTarefas = new List<Tarefas_registro>();
 
         /// <summary>
-        /// ListaTarefas is not cleared here, so repeated calls on the same instance append rows to
-        /// the results of earlier calls. The returned list is the field itself.
+        /// ListaTarefas is cleared at the start of each call, so earlier results are replaced by
+        /// the new rows. The returned list is the field itself.
         /// </summary>
         public List<Tarefas_registro> ConsultarTarefas(string Usuario_Logado, string Mes_tarefa, string Ano_tarefa, string todas)
         {
             try
             {
+                ListaTarefas.Clear();
 
                 string Consultar_Tarefas = Resources.StringTable.GetString16();
                 // The month and year are spliced between fixed pieces and parsed with the current
@@ -477,8 +478,8 @@ namespace LorveRen.W_classes
 
         public List<tarefa_propriedade> Consultar_tarefa_propriedade()
         {
-            // Lista_tarefa_propriedade is never cleared, so calling this twice on one instance
-            // returns every row twice.
+            // Lista_tarefa_propriedade is cleared first, so each call returns only the rows read now.
+            Lista_tarefa_propriedade.Clear();
             string consulta = Resources.StringTable.StringAt13295();
             using (NpgsqlConnection cn = new NpgsqlConnection(conexao_banco_de_dados_tarefas))
             {
