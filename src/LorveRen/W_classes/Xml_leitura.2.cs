@@ -63,9 +63,9 @@ namespace LorveRen.W_classes
             {
                 try
                 {
-                    // The file is decoded with the machine's default ANSI code page, not the
-                    // encoding declared in the XML header.
-                    using (StreamReader reader = new StreamReader(arquivo.FullName, Encoding.Default))
+                    // The file is decoded as UTF-8 unless it starts with a byte order mark, not
+                    // with the encoding declared in the XML header.
+                    using (StreamReader reader = new StreamReader(arquivo.FullName, Encoding.UTF8))
                     {
                         string arquivoConteudo = reader.ReadToEnd();
 

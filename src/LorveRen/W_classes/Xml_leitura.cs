@@ -143,10 +143,10 @@ namespace LorveRen.W_classes
                 // in the output. The other files go on being read.
                 try
                 {
-                    // On .NET Framework, Encoding.Default is the system ANSI code page. This
+                    // Files without a byte order mark are read as UTF-8. This
                     // StreamReader constructor still detects a byte order mark and uses the
                     // encoding that mark indicates.
-                    using (StreamReader reader = new StreamReader(b.FullName, Encoding.Default))
+                    using (StreamReader reader = new StreamReader(b.FullName, Encoding.UTF8))
                     {
                         string texto = reader.ReadToEnd();
 
@@ -388,7 +388,7 @@ namespace LorveRen.W_classes
                                 indprod += StringTable.GetString16353().Length;
                                 int indprod2 = produto.IndexOf(StringTable.GetString16354(), indprod);
                                 if (indprod2 > indprod) aliquota = produto.Substring(indprod, indprod2 - indprod);
-                                xml.aliq_icms = Convert.ToDouble(produto.Substring(indprod, indprod2 - indprod));
+                                if (indprod2 > indprod) xml.aliq_icms = Convert.ToDouble(produto.Substring(indprod, indprod2 - indprod));
                                 // Each of these four checks tests the original aliquota text, not
                                 // the result of an earlier replacement. When several markers
                                 // occur, the last matching check decides aliq_icms, with only its
@@ -688,8 +688,8 @@ namespace LorveRen.W_classes
                             // found adds 0.
                             xml.total = (xml.valor + xml.icms_st + xml.frete + xml.outras + xml.ipi + xml.vFCPST) - xml.desconto;
                             // A record is added only when descricao differs from
-                            // StringTable.GetString16().
-                            if (xml.descricao != StringTable.GetString16())
+                            // StringTable.GetString16() and, unless lerModelo65 is set, the model is not 65.
+                            if (xml.descricao != StringTable.GetString16() && (lerModelo65 || xml.modelo != 65))
                             {
                                 Results.Add(xml);
                             }
