@@ -91,6 +91,36 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void Product_code_with_letters_is_found_by_its_unit_factor_item_and_movement()
+        {
+            string sped = Write("codigo.txt",
+                "|0000|017|0|01012024|31012024|EMPRESA X|12345678000195|",
+                "|0200|AB-123|PRODUTO X|7891000000017||CX|00|22030000||||||2813|",
+                "|0220|UN|12|",
+                "|C100|0|1|F1|55|00|1|555|KEY1|01012024|05012024|120,00||||||",
+                "|C170|1|AB-123|PRODUTO X|10|UN|120,00|0|0|000|1102|X|100,00|18|18,00|");
+
+            form.ImportacaoSpedFiscal(sped, "SPED");
+
+            Assert.Equal("PRODUTO X", Field<List<FrmAuditor_Sped_fiscal.Historico_de_lancamentos_sped>>(form, "lista_Historico_de_lancamentos_sped").Single().descricao);
+            Assert.Equal(120, Field<List<Sped_Fiscal.Inventario_movimento_mercadorias>>(form, "lista_Inventario_movimento_mercadorias").Single().QTD_x_fator);
+        }
+
+        [Fact]
+        public void Nfe_folder_reads_a_note_without_recipient_next_to_one_with_it()
+        {
+            string pasta = Path.Combine(dir, "xml");
+            Directory.CreateDirectory(pasta);
+            File.WriteAllText(Path.Combine(pasta, "a-nfe.xml"), "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\"><NFe><infNFe><ide><mod>65</mod></ide></infNFe></NFe></nfeProc>");
+            File.WriteAllText(Path.Combine(pasta, "b-nfe.xml"), "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\"><NFe><infNFe><ide><mod>55</mod></ide><dest><CNPJ>11222333000144</CNPJ></dest></infNFe></NFe></nfeProc>");
+
+            form.LerArquivosXmlNFeModelo55(pasta);
+
+            var lidas = Field<Acesso_dados>(form, "dataAccess").lista_XML.Select(x => x.cnpj_destinatario).OrderBy(c => c);
+            Assert.Equal(new string[] { null, "11222333000144" }, lidas);
+        }
+
+        [Fact]
         public void Export_from_the_main_window_audits_the_browsed_file_until_the_hidden_connection_text()
         {
             string sped = Write("auditar.txt",

@@ -187,6 +187,57 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void A_second_client_capture_row_replaces_the_emails_of_the_first_in_the_open_detail_screen()
+        {
+            using (var frm = new FrmControle_captacao_de_cliente())
+            {
+                Acesso_dados.controle_captacao_clientes Cliente(string id, string cnpj, string emails) => new Acesso_dados.controle_captacao_clientes
+                {
+                    id_sistema = id, cnpj = cnpj, nome = "Empresa " + id, uf = "ES", municipio = "Vitoria", ie = "IE" + id,
+                    email_xml = emails, email_receita = "", CnaeFiscalDescricao = "", CnaesSecundarios = "", OpcaoPeloSimples = "",
+                    virou_cliente = "", email_enviado = "", situacao_cadastral = "2", DataInicioAtividade = "", data_consulta = ""
+                };
+                var database = (Acesso_dados)Campo(frm, "database");
+                database.lista_controle_captacao_clientes = new List<Acesso_dados.controle_captacao_clientes>
+                {
+                    Cliente("1", "11111111000100", "a@b.com"),
+                    Cliente("2", "22222222000100", "x@y.com"),
+                };
+                Chamar(frm, "Atualizarlista");
+                var lista = (ListView)Campo(frm, "LVcomboclientes");
+                IntPtr janela = lista.Handle;
+
+                lista.Items[0].Selected = true;
+                frm.Visualizar();
+                var detalhe = Application.OpenForms.OfType<FrmControle_de_captacao_de_clientes>().Single();
+                try
+                {
+                    lista.Items[1].Selected = true;
+                    frm.Visualizar();
+
+                    Assert.Same(detalhe, Application.OpenForms.OfType<FrmControle_de_captacao_de_clientes>().Single());
+                    Assert.Equal("22222222000100", detalhe.txt_cnpj.Text);
+                    Assert.Equal("x@y.com" + Environment.NewLine, detalhe.txt_email_xml.Text);
+                }
+                finally
+                {
+                    detalhe.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Saving_the_product_screen_with_no_product_loaded_does_nothing()
+        {
+            using (var frm = new FrmProdutos())
+            {
+                Assert.Equal("", frm.txtCodProduto.Text);
+                Chamar(frm, "bt_tool_salvar_Click", null, EventArgs.Empty);
+                Assert.Equal("", frm.txtCodProduto.Text);
+            }
+        }
+
+        [Fact]
         public void The_accountant_screen_saves_its_boxes_through_the_data_layer()
         {
             using (var principal = new FrmPrincipal())

@@ -117,5 +117,53 @@ namespace LorveRen.Tests
                 Assert.Equal(1, Field<PdfDocument>(form, "pdfDocument").PageCount);
             }
         }
+
+        static Classe_CTE.dados_XML_CTE Cte(string file)
+        {
+            var cte = new Classe_CTE.dados_XML_CTE();
+            foreach (PropertyInfo p in cte.GetType().GetProperties().Where(p => p.PropertyType == typeof(string)))
+                p.SetValue(cte, p.Name.Contains("dh") ? "2024-03-05T10:20:30" : "35240312345678000199570010000000771000000771");
+            cte.Nome_do_arquivo = file;
+            return cte;
+        }
+
+        [Fact]
+        public void CTe_access_key_barcode_fits_the_300_pixels_it_is_drawn_from()
+        {
+            using (var form = new FrmConverter_XML_para_DANFE())
+            {
+                Field<Classe_CTE>(form, "CteData").lista_dados_XML_CTE.Add(Cte("c1.xml"));
+                form.GerarCte();
+
+                using (var ms = new MemoryStream())
+                {
+                    Field<PdfDocument>(form, "pdfDocument").Save(ms, false);
+                    using (var pdf = UglyToad.PdfPig.PdfDocument.Open(ms.ToArray()))
+                    {
+                        // The 44-digit key needs a dense symbology (Code 128, set C) to fit.
+                        var imagens = pdf.GetPage(1).GetImages().ToList();
+                        Assert.NotEmpty(imagens);
+                        Assert.All(imagens, i => Assert.True(i.WidthInSamples <= 300, i.WidthInSamples.ToString()));
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void CTe_that_fails_while_drawing_leaves_no_page_and_is_not_marked_printed()
+        {
+            using (var form = new FrmConverter_XML_para_DANFE())
+            {
+                var cte = Cte("ruim.xml");
+                cte.infCTeNorm_dhRecbto = "sem data";
+                Field<Classe_CTE>(form, "CteData").lista_dados_XML_CTE.Add(cte);
+                // The failure is shown in a message box, which would wait for a click: close it.
+                using (new System.Threading.Timer(_ => { try { foreach (var f in System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) f.BeginInvoke((Action)f.Close); } catch (Exception) { } }, null, 500, 500))
+                    form.GerarCte();
+
+                Assert.Equal(0, Field<PdfDocument>(form, "pdfDocument").PageCount);
+                Assert.Empty(form.lista_XML_ja_na_lista_cte);
+            }
+        }
     }
 }

@@ -83,6 +83,20 @@ namespace LorveRen.Tests
             });
             Assert.Equal(2, nfe.lista_dados_XML_PRODUTOS.Count);
         }
+
+        [Fact]
+        public void LerArquivoXML_keeps_no_lines_of_a_half_read_invoice_so_the_corrected_file_is_read()
+        {
+            var nfe = new Classe_NFE();
+            UnderPtBr(() =>
+            {
+                // The second item has an empty value, so reading stops after the first item.
+                nfe.LerArquivoXML(Write("nota.xml", Nfe.Replace("<vProd>50.00</vProd>", "<vProd></vProd>")), "nota.xml");
+                Assert.Empty(nfe.lista_dados_XML_PRODUTOS);
+                nfe.LerArquivoXML(Write("nota.xml", Nfe), "nota.xml");
+            });
+            Assert.Equal(new[] { "A1", "B2" }, nfe.lista_dados_XML_PRODUTOS.Select(p => p.prod_cProd).OrderBy(c => c));
+        }
     }
 
     public class DataLayerMonitorTests

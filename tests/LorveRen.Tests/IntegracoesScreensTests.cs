@@ -98,6 +98,26 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void Separated_blocks_write_each_file_to_its_own_output()
+        {
+            string janeiro = Write("janeiro.txt", "|0000|017|0|01012024|31012024|EMPRESA|12345678000195|", "|C001|0|");
+            string fevereiro = Write("fevereiro.txt", "|0000|017|0|01022024|29022024|EMPRESA|12345678000195|", "|C001|0|");
+            using (var form = new FrmGerar_Sped_blocos_separados_ajustados())
+            {
+                string saida = Path.Combine(dir, "saida");
+                Directory.CreateDirectory(saida);
+                form.local = saida;
+
+                form.ImportacaoSpedFiscal(janeiro);
+                form.ImportacaoSpedFiscal(fevereiro);
+
+                var saidas = Directory.GetFiles(saida, "SEPARADO*").Select(f => File.ReadAllLines(f, Encoding.Default)).ToList();
+                Assert.Equal(2, saidas.Count);
+                Assert.All(saidas, linhas => Assert.Equal(2, linhas.Length));
+            }
+        }
+
+        [Fact]
         public void Factor_R_revenue_fills_a_known_period_and_adds_the_others()
         {
             using (var form = new FrmCalculo_fator_R())
@@ -285,6 +305,73 @@ namespace LorveRen.Tests
                 Assert.Equal(new long[] { 302, 303 }, faltantes.Select(f => f.Numero));
                 Assert.Equal(new[] { "KEY302", "KEY303" }, faltantes.Select(f => f.Chave_NFe));
                 Assert.Equal(new DateTime(2024, 2, 2), faltantes[0].Ent_Sai);
+            }
+        }
+
+        [Fact]
+        public void Divergence_report_reads_the_key_of_an_authorized_NFe_XML()
+        {
+            const string chave = "32240212345678000195550010000001231000001234";
+            string xmls = Path.Combine(dir, "xml");
+            Directory.CreateDirectory(xmls);
+            File.WriteAllText(Path.Combine(xmls, "nfe.xml"), "<nfeProc><NFe><infNFe Id=\"NFe" + chave + "\"><ide><natOp>VENDA</natOp></ide></infNFe></NFe>"
+                + "<protNFe><infProt><chNFe>" + chave + "</chNFe><digVal>abc=</digVal></infProt></protNFe></nfeProc>");
+            using (var form = new FrmRelatorio_de_divergencia())
+            {
+                Field<TextBox>(form, "xml_file").Text = xmls;
+                form.LerXML_identificar_faltante();
+                Assert.Equal(new[] { chave }, Field<List<FrmRelatorio_de_divergencia.XMLlidos>>(form, "xmLlidos").Select(x => x.chave));
+            }
+        }
+
+        [Fact]
+        public void Divergence_report_reads_a_SINTEGRA_file_after_one_with_a_single_type_50_record()
+        {
+            char[] cabecalho = new string('0', 126).ToCharArray();
+            "10".CopyTo(0, cabecalho, 0, 2);
+            "2024020120240229".CopyTo(0, cabecalho, 107, 16);
+            string registro10 = new string(cabecalho);
+            string registro50 = "50" + new string('0', 124);
+            string primeiro = Write("sintegra1.txt", registro10, registro50);
+            string segundo = Write("sintegra2.txt", registro10, registro50, registro50, registro50, registro50);
+            using (var form = new FrmRelatorio_de_divergencia())
+            {
+                form.ImportacaoSintegra_escritorio(primeiro);
+                form.ImportacaoSintegra_escritorio(segundo);
+                Assert.Equal(4, Field<ProgressBar>(form, "progressBar3").Maximum);
+            }
+        }
+
+        [Fact]
+        public void Tax_reform_client_table_links_three_digit_CST_codes()
+        {
+            string tabela = Path.Combine(dir, "tabela_conformidade_facil.xlsx");
+            using (var pck = new OfficeOpenXml.ExcelPackage())
+            {
+                var regra = pck.Workbook.Worksheets.Add("regra_geral");
+                regra.Cells[1, 1].Value = "000001";
+                regra.Cells[1, 4].Value = "01012100";
+                pck.Workbook.Worksheets.Add("cClassTrib").Cells[1, 1].Value = "000001";
+                var cst = pck.Workbook.Worksheets.Add("cst");
+                cst.Cells[1, 1].Value = "000";
+                cst.Cells[1, 2].Value = "Tributação integral";
+                pck.SaveAs(new FileInfo(tabela));
+            }
+            using (var form = new FrmReforma_tributaria_planilha_cliente())
+            {
+                form.Ler_planilha_tributacao(tabela);
+                var linha = Field<System.Collections.IList>(form, "lista_tabela_conformidade_facil").Cast<FrmReforma_tributaria_planilha_cliente.tabela_conformidade_facil>().Single();
+                Assert.Equal("000", linha.cst);
+                Assert.Equal("Tributação integral", linha.cst_descricao);
+            }
+        }
+
+        [Fact]
+        public void Tax_reform_client_rules_take_a_one_character_description()
+        {
+            using (var form = new FrmReforma_tributaria_planilha_cliente())
+            {
+                Assert.Equal("", (string)Call(form, "ExecutarRegrasClassificacaoProduto", "A", "01012100", ""));
             }
         }
 

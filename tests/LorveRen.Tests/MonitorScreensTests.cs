@@ -102,6 +102,79 @@ namespace LorveRen.Tests
             Assert.Equal("NFS35503082212345678000199000000000000125030000000001", nota.chaveacesso);
         }
 
+        [Fact]
+        public void ParseXmlFile_reads_the_taker_fields_from_the_toma_block()
+        {
+            var nota = Parse(Nfse);
+
+            Assert.Equal("98765432000155", nota.cnpj_tomador);
+            Assert.Equal("20040-002", nota.cep_tomador);
+            // The taker block has no e-mail; the issuer's is not taken for it.
+            Assert.Null(nota.email_tomador);
+        }
+
+        // Runs the action while a timer closes every modal dialog from inside its own loop, and
+        // returns how many were closed.
+        private static int ClosingDialogs(Action action)
+        {
+            int closed = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                for (int k = Application.OpenForms.Count - 1; k >= 0; k--)
+                {
+                    if (Application.OpenForms[k].Modal) { closed++; Application.OpenForms[k].Close(); }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return closed;
+        }
+
+        [Fact]
+        public void ParseXmlFile_keeps_an_invoice_whose_discount_has_decimals()
+        {
+            FrmMonitor_XML_portal_Servico_nacional.XML_servico nota = null;
+            ClosingDialogs(() => nota = Parse(Nfse.Replace("<vDescIncond>2</vDescIncond>", "<vDescIncond>2.00</vDescIncond>")));
+            Assert.Equal("2.00-30", nota.descContribSociais);
+        }
+
+        // PDFsharp finds no system fonts on Linux; DejaVu Sans serves every family here.
+        class DejaVuResolver : PdfSharp.Fonts.IFontResolver
+        {
+            public PdfSharp.Fonts.FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
+                => new PdfSharp.Fonts.FontResolverInfo(isBold ? "DejaVuSans-Bold" : "DejaVuSans");
+
+            public byte[] GetFont(string faceName)
+                => File.ReadAllBytes("/usr/share/fonts/truetype/dejavu/" + faceName + ".ttf");
+        }
+
+        [Fact]
+        public void GerarDanfeNfseModelo_draws_an_invoice_without_a_place_of_service()
+        {
+            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new DejaVuResolver();
+            string dir = Path.Combine(Path.GetTempPath(), "lorveren-danfse-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (var form = new FrmMonitor_XML_portal_Servico_nacional())
+                {
+                    ((TextBox)form.GetType().GetField("FileNameTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = dir;
+                    form.lista_XML_servico2.Add(new FrmMonitor_XML_portal_Servico_nacional.XML_servico { numero = "42", nome_emitente = "Prestador Ltda" });
+
+                    Assert.Equal(0, ClosingDialogs(form.GerarDanfeNfseModelo));
+                }
+            }
+            finally
+            {
+                // The report name joins the folder with a Windows separator.
+                File.Delete(dir + "\\Relatorio Nota Fiscal Servico Nacional_ - .pdf");
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Theory]
         [InlineData("2", "Retido")]
         [InlineData("3", "3")]

@@ -142,17 +142,41 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void C170_report_matches_a_product_code_written_with_dots()
+        {
+            // The 0200, 0220 and C170 lines all carry the code as written, dots included.
+            string file = Sped(
+                "|0000|017|0|01012024|31012024|Empresa|12345678000195|ES|",
+                "|0200|1.23|Produto|789|x|UN|00|12345678|x|x|x|x|0100100|",
+                "|0220|CX|12|",
+                "|C100|0|1|P1|55|00|1|100|chave44|05012024|06012024|",
+                "|C170|1|1.23|Produto|3|CX|90|0|x|000|5102|x|0|0|0|");
+            try
+            {
+                using (var form = new FrmRelatorio_quantidade_produto_C170_divergente())
+                {
+                    form.ImportacaoSpedFiscal(file);
+
+                    var item = Assert.Single(form.lista_Inventario_movimento_mercadorias);
+                    Assert.Equal(123d, item.COD_ITEM);
+                    Assert.Equal(36d, item.QTD_x_fator);
+                }
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
         public void Output_taxation_keeps_the_competence_month_notes_and_drops_the_cfops_outside_the_base()
         {
             string janeiro = Sped(
                 "|0000|017|0|01012024|31012024|Empresa|12345678000195|ES|",
                 "|C100|0|1|P1|55|00|1|100|chave-jan|05012024|06012024|x|x|x|x|x|x|",
-                "|C190|1|123|Produto|2|UN|50|0|x|000|5102|x|0|0|0|",
-                "|C190|2|123|Produto|1|UN|10|0|x|000|5929|x|0|0|0|");
+                "|C170|1|123|Produto|2|UN|50|0|x|000|5102|x|0|0|0|",
+                "|C170|2|123|Produto|1|UN|10|0|x|000|5929|x|0|0|0|");
             string fevereiro = Sped(
                 "|0000|017|0|01022024|29022024|Empresa|12345678000195|ES|",
                 "|C100|0|1|P1|55|02|1|101|chave-fev|05022024|06022024|x|x|x|x|x|x|",
-                "|C190|1|123|Produto|4|UN|80|0|x|000|5102|x|0|0|0|");
+                "|C170|1|123|Produto|4|UN|80|0|x|000|5102|x|0|0|0|");
             try
             {
                 using (var form = new FrmTributacao_de_saida_diferente_da_entrada_SPED())
