@@ -16,13 +16,13 @@ namespace LorveRen.Integrações
         public void Leitura_dos_arquivos(string caminho_arquivo_reprocessar, bool auditar_lancamentos)
         {
             // Results from an earlier run are cleared so a reprocess does not count entries twice.
-            // The conversion list this.fea is not cleared here, so it keeps any entries it already
+            // The conversion list this.lista_registro_0220 is not cleared here, so it keeps any entries it already
             // holds.
-            this.fdi.lista_Historico_de_lancamentos_sped.Clear();
-            this.fdi.lista_RelatorioST.Clear();
-            this.fdi.lista_estoque_movimento_saida.Clear();
-            this.fdi.lista_Movimento_XML.Clear();
-            this.fdt.Clear();
+            this.acesso_dados.lista_Historico_de_lancamentos_sped.Clear();
+            this.acesso_dados.lista_RelatorioST.Clear();
+            this.acesso_dados.lista_estoque_movimento_saida.Clear();
+            this.acesso_dados.lista_Movimento_XML.Clear();
+            this.lista_Xmlfaltante.Clear();
             string text = this.txt_speds_atual.Text;
             if (Directory.Exists(text))
             {
@@ -41,7 +41,7 @@ namespace LorveRen.Integrações
             }
 
             // This second pass over the same files must come after the fiscal pass.
-            // ImportacaoSpedContribuicao takes unit conversion factors from this.fea, and only
+            // ImportacaoSpedContribuicao takes unit conversion factors from this.lista_registro_0220, and only
             // ImportacaoSpedFiscal fills that list. Swapping the passes would leave every factor
             // at 1.0.
             if (Directory.Exists(text))
@@ -68,9 +68,9 @@ namespace LorveRen.Integrações
 
             // Movements are stored only when at least one entry passed the filters in
             // ImportacaoSpedContribuicao.
-            if (this.fdi.lista_Historico_de_lancamentos_sped != null && this.fdi.lista_Historico_de_lancamentos_sped.Count > 0)
+            if (this.acesso_dados.lista_Historico_de_lancamentos_sped != null && this.acesso_dados.lista_Historico_de_lancamentos_sped.Count > 0)
             {
-                this.fdi.InserirMovimento_Produtos_SPED(this.fdi.lista_Historico_de_lancamentos_sped);
+                this.acesso_dados.InserirMovimento_Produtos_SPED(this.acesso_dados.lista_Historico_de_lancamentos_sped);
             }
 
             // The audit runs after the entries are stored, so it sees this run's movements.
@@ -139,7 +139,7 @@ namespace LorveRen.Integrações
                                     lista_de_arquivos_sped.datafinal = datafinal;
                                     lista_de_arquivos_sped.cnpj = array[9];
                                     lista_de_arquivos_sped.caminho = caminho;
-                                    this.fdi.lista_lista_de_arquivos_sped.Add(lista_de_arquivos_sped);
+                                    this.acesso_dados.lista_lista_de_arquivos_sped.Add(lista_de_arquivos_sped);
                                 }
                                 // Nothing after the first field-bearing line is read, so a file
                                 // whose header is not first is never listed.
@@ -224,13 +224,13 @@ namespace LorveRen.Integrações
                                         unidade = array[6],
                                         fator = 1.0
                                     };
-                                    this.fea.Add(registro_);
+                                    this.lista_registro_0220.Add(registro_);
                                 }
 
                                 bool flag5 = text5 == coi.cpt.Css();
                                 if (flag5)
                                 {
-                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current in this.fea)
+                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current in this.lista_registro_0220)
                                     {
                                         // Matching on both code and period keeps factors from
                                         // different months apart when a folder holds several
@@ -251,7 +251,7 @@ namespace LorveRen.Integrações
                                 bool flag7 = text5 == coi.cpt.fh();
                                 if (flag7)
                                 {
-                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current2 in this.fea)
+                                    foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current2 in this.lista_registro_0220)
                                     {
                                         // Records the unit used on the item line for the first
                                         // product entry with the same code and period.
@@ -290,7 +290,7 @@ namespace LorveRen.Integrações
         {
             // Supplier and product codes only have meaning inside one file, so both lookup lists
             // are reset for every file.
-            this.fdi.lista_Bloco0150_F.Clear();
+            this.acesso_dados.lista_Bloco0150_F.Clear();
             this.lista_bloco0200.Clear();
             string path = caminho;
             if (File.Exists(path))
@@ -357,7 +357,7 @@ namespace LorveRen.Integrações
                                     bloco0150_.cnpj_0150_F = array[5];
                                     bloco0150_.inscricao_0150_F = array[7];
                                     bloco0150_.codmunicipio_0150_F = array[8];
-                                    this.fdi.lista_Bloco0150_F.Add(bloco0150_);
+                                    this.acesso_dados.lista_Bloco0150_F.Add(bloco0150_);
                                 }
 
                                 bool flag5 = text15 == coi.cpt.fH();
@@ -406,7 +406,7 @@ namespace LorveRen.Integrações
                                     historico_de_lancamentos_sped.codigo_item = array[3];
                                     // The supplier is matched by participant code; if no code
                                     // matches, the supplier fields stay unset.
-                                    using (List<W_classes.Acesso_dados.Bloco0150_F>.Enumerator enumerator5 = this.fdi.lista_Bloco0150_F.GetEnumerator())
+                                    using (List<W_classes.Acesso_dados.Bloco0150_F>.Enumerator enumerator5 = this.acesso_dados.lista_Bloco0150_F.GetEnumerator())
                                     {
                                         while (enumerator5.MoveNext())
                                         {
@@ -466,7 +466,7 @@ namespace LorveRen.Integrações
                                     bool flag12 = !text9.Contains(this.Cnpj_auditoria);
                                     if (flag12)
                                     {
-                                        foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current3 in this.fea)
+                                        foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current3 in this.lista_registro_0220)
                                         {
                                             bool flag13 = current3.codigo == historico_de_lancamentos_sped.codigo_item && current3.referencia == referencia;
                                             if (flag13)
@@ -515,7 +515,7 @@ namespace LorveRen.Integrações
                                         bool flag16 = historico_de_lancamentos_sped.cfop == coi.cpt.gw() || historico_de_lancamentos_sped.cfop == coi.cpt.gx() || historico_de_lancamentos_sped.cfop == coi.cpt.CyZ() || historico_de_lancamentos_sped.cfop == coi.cpt.CyO();
                                         if (flag16)
                                         {
-                                            this.fdi.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
+                                            this.acesso_dados.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
                                         }
 
                                         // Items with CFOPs in this second group are added only
@@ -526,7 +526,7 @@ namespace LorveRen.Integrações
                                             bool flag18 = array[9] == coi.cpt.jM();
                                             if (flag18)
                                             {
-                                                this.fdi.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
+                                                this.acesso_dados.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
                                             }
                                         }
                                     }
@@ -549,7 +549,7 @@ namespace LorveRen.Integrações
         }
 
         /// <summary>
-        /// Loads the tax payment spreadsheet into this.fdu, one object per used row of the first
+        /// Loads the tax payment spreadsheet into this.lista_Recolhimento_planilha_ICMSR, one object per used row of the first
         /// worksheet, header rows included. Any failure leaves the list empty or partly filled
         /// without notice.
         /// </summary>
@@ -557,7 +557,7 @@ namespace LorveRen.Integrações
         {
             try
             {
-                this.fdu.Clear();
+                this.lista_Recolhimento_planilha_ICMSR.Clear();
                 string text = this.fey.Text;
                 bool flag = File.Exists(text);
                 if (flag)
@@ -630,7 +630,7 @@ namespace LorveRen.Integrações
                                         {
                                         }
                                     }
-                                    this.fdu.Add(recolhimento_planilha_ICMSR);
+                                    this.lista_Recolhimento_planilha_ICMSR.Add(recolhimento_planilha_ICMSR);
                                 }
                             }
                         }

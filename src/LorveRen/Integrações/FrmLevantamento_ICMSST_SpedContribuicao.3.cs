@@ -11,30 +11,30 @@ namespace LorveRen.Integrações
     {
         /// <summary>
         /// Audits every ledger entry flagged for audit against the invoice lines with the same
-        /// access key, and fills fdi.lista_RelatorioST with one row per entry that is matched or
-        /// missing. It then lists the keys that have no invoice at all in fdt and saves the report
+        /// access key, and fills acesso_dados.lista_RelatorioST with one row per entry that is matched or
+        /// missing. It then lists the keys that have no invoice at all in lista_Xmlfaltante and saves the report
         /// rows.
         /// </summary>
         public void AuditarLançamento()
         {
             // The report list is emptied so that running the audit again does not append onto the
             // previous results.
-            fdi.lista_RelatorioST.Clear();
+            acesso_dados.lista_RelatorioST.Clear();
             Acesso_dados.RelatorioST auditoriaEstoqueST;
 
             // Entries are processed in entry-date order. Report rows therefore follow that order,
             // and when two entries compete for the same invoice line, the earlier one gets it.
-            fdi.lista_Historico_de_lancamentos_sped = fdi.lista_Historico_de_lancamentos_sped.OrderBy(x => x.data_entrada).ToList();
+            acesso_dados.lista_Historico_de_lancamentos_sped = acesso_dados.lista_Historico_de_lancamentos_sped.OrderBy(x => x.data_entrada).ToList();
 
             sefaz.Leitura_TabelasSefazES();
             // Invoice lines with CST 060, 010 or 070 are dropped before any matching. Such lines
             // can never match a ledger entry, so those entries fall through to the no-invoice
             // branch.
-            var lista_xml = fdi.lista_Movimento_XML.Where(x => x.CST_icms != "060" && x.CST_icms != "010" && x.CST_icms != "070").ToList();
+            var lista_xml = acesso_dados.lista_Movimento_XML.Where(x => x.CST_icms != "060" && x.CST_icms != "010" && x.CST_icms != "070").ToList();
             // This is a working copy. Entries are removed from it while the loop walks the
             // original list, which would throw if the same list were changed during enumeration.
-            List<Acesso_dados.Historico_de_lancamentos_sped> lista_historico_lancamento_temp = fdi.lista_Historico_de_lancamentos_sped.ToList();
-            foreach (var historico in fdi.lista_Historico_de_lancamentos_sped)
+            List<Acesso_dados.Historico_de_lancamentos_sped> lista_historico_lancamento_temp = acesso_dados.lista_Historico_de_lancamentos_sped.ToList();
+            foreach (var historico in acesso_dados.lista_Historico_de_lancamentos_sped)
             {
                 var lista_xml_temp = lista_xml.Where(x => x.chave == historico.chave).ToList();
                 string status = "";
@@ -126,7 +126,7 @@ namespace LorveRen.Integrações
                                         auditoriaEstoqueST.sped_VL_BC_PIS = historico.sped_VL_BC_ICMS;
                                         #endregion
 
-                                        fdi.lista_RelatorioST.Add(auditoriaEstoqueST);
+                                        acesso_dados.lista_RelatorioST.Add(auditoriaEstoqueST);
                                     }
                                     else
                                     {
@@ -233,7 +233,7 @@ namespace LorveRen.Integrações
                                                 auditoriaEstoqueST.sped_VL_BC_ICMS = historico.sped_VL_BC_ICMS;
                                                 auditoriaEstoqueST.sped_VL_BC_PIS = historico.sped_VL_BC_ICMS;
                                                 #endregion
-                                                fdi.lista_RelatorioST.Add(auditoriaEstoqueST);
+                                                acesso_dados.lista_RelatorioST.Add(auditoriaEstoqueST);
                                             }
                                         }
                                     }
@@ -370,7 +370,7 @@ namespace LorveRen.Integrações
                                             // by barcode, so they can be told apart in the report.
                                             auditoriaEstoqueST.similaridade = "SIM";
                                             #endregion
-                                            fdi.lista_RelatorioST.Add(auditoriaEstoqueST);
+                                            acesso_dados.lista_RelatorioST.Add(auditoriaEstoqueST);
                                         }
                                         else
                                         {
@@ -458,7 +458,7 @@ namespace LorveRen.Integrações
                                                     // recalculated rather than read from the invoice.
                                                     auditoriaEstoqueST.similaridade = "SIM";
                                                     #endregion
-                                                    fdi.lista_RelatorioST.Add(auditoriaEstoqueST);
+                                                    acesso_dados.lista_RelatorioST.Add(auditoriaEstoqueST);
                                                 }
                                             }
                                         }
@@ -550,7 +550,7 @@ namespace LorveRen.Integrações
 
 
 
-                            fdi.lista_RelatorioST.Add(auditoriaEstoqueST);
+                            acesso_dados.lista_RelatorioST.Add(auditoriaEstoqueST);
                             // The unmatched entry also leaves the working copy, so it cannot be a
                             // description candidate for later entries.
                             lista_historico_lancamento_temp.Remove(historico);
@@ -560,14 +560,14 @@ namespace LorveRen.Integrações
             }
 
             // The missing-invoice list is rebuilt from scratch on every run.
-            fdt.Clear();
+            lista_Xmlfaltante.Clear();
 
             string existe = "";
             // Every ledger entry is checked here, flagged or not, against the full invoice list
             // with no CST filter. Only keys with no invoice line at all are listed.
-            foreach (var hist in fdi.lista_Historico_de_lancamentos_sped)
+            foreach (var hist in acesso_dados.lista_Historico_de_lancamentos_sped)
             {
-                foreach (var xml in fdi.lista_Movimento_XML)
+                foreach (var xml in acesso_dados.lista_Movimento_XML)
                 {
                     if (hist.chave == xml.chave)
                     {
@@ -577,19 +577,19 @@ namespace LorveRen.Integrações
                 }
                 if (existe == "")
                 {
-                    var xmlfaltate = fdt.Where(x => x.Chave_NFe == hist.chave).ToList();
+                    var xmlfaltate = lista_Xmlfaltante.Where(x => x.Chave_NFe == hist.chave).ToList();
                     if (xmlfaltate.Count() == 0)
                     {
                         Xmlfaltante Xmlfaltantes = new Xmlfaltante();
-                        // The key is stored through fdi.EncryptString rather than as plain text.
-                        Xmlfaltantes.Chave_NFe = fdi.EncryptString(hist.chave);
+                        // The key is stored through acesso_dados.EncryptString rather than as plain text.
+                        Xmlfaltantes.Chave_NFe = acesso_dados.EncryptString(hist.chave);
                         Xmlfaltantes.Ent_Sai = hist.data_entrada;
                         Xmlfaltantes.Numero = hist.numero;
                         // In the 44-digit NF-e access key, the two characters starting at index 20
                         // are the document model. Keys shorter than 22 characters make Substring
                         // throw.
                         Xmlfaltantes.Modelo = hist.chave.Substring(20, 2);
-                        fdt.Add(Xmlfaltantes);
+                        lista_Xmlfaltante.Add(Xmlfaltantes);
                     }
                 }
                 // existe is reset per entry, so each key is judged on its own.
@@ -598,7 +598,7 @@ namespace LorveRen.Integrações
 
                 // All report rows are saved under "Relatorio_auditoria_ST", with ChaveNFe,
                 // cod_produto_sped and cProd passed as the named columns.
-                fdi.InserirMovimentoGenerico<Acesso_dados.RelatorioST>(fdi.lista_RelatorioST, "Relatorio_auditoria_ST", new string[] { "ChaveNFe", "cod_produto_sped", "cProd" });
+                acesso_dados.InserirMovimentoGenerico<Acesso_dados.RelatorioST>(acesso_dados.lista_RelatorioST, "Relatorio_auditoria_ST", new string[] { "ChaveNFe", "cod_produto_sped", "cProd" });
 
         }
 

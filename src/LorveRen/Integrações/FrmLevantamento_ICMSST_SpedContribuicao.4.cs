@@ -50,29 +50,29 @@ namespace LorveRen.Integrações
                 {
                     // The stock of entries for the audited company is reloaded on every run. It is
                     // the only source of the per-unit amount that is removed from the base.
-                    fdi.lista_RelatorioST = fdi.SelecionarEstoque(Cnpj_auditoria);
-                    // The refund and outgoing-summary lists belong to fdi and collect figures for
+                    acesso_dados.lista_RelatorioST = acesso_dados.SelecionarEstoque(Cnpj_auditoria);
+                    // The refund and outgoing-summary lists belong to acesso_dados and collect figures for
                     // this file only, so they are emptied before either pass adds to them.
-                    fdi.lista_reducao_icmsst_por_produto.Clear();
-                    fdi.lista_Relatorio_saida_resumo_ano_mes_cod.Clear();
+                    acesso_dados.lista_reducao_icmsst_por_produto.Clear();
+                    acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod.Clear();
 
                     // Only XML notes whose status is ENVIADO are grouped. The key is the issuer's
                     // CNPJ, and the C190 step looks it up with the C100 access key.
-                    var congrupoXmlsPorCnpjEmitente = fdi.lista_Movimento_XML
+                    var congrupoXmlsPorCnpjEmitente = acesso_dados.lista_Movimento_XML
                         .Where(nota => nota.Status_NFe == "ENVIADO")
                         .GroupBy(nota => nota.CNPJ_emitente)
                         .ToDictionary(g => g.Key, g => g.ToList());
 
                     // The name says CFOP, but the key is the product code. Each product maps to
                     // all of its stock entries, in the order SelecionarEstoque returned them.
-                    var congrupoRelatorioStPorCfop = fdi.lista_RelatorioST
+                    var congrupoRelatorioStPorCfop = acesso_dados.lista_RelatorioST
                         .GroupBy(nota => nota.cProd)
                         .ToDictionary(g => g.Key, g => g.ToList());
 
                     // This keeps one XML per product code, and the list is used only to test
                     // whether a C100 key has an XML. A note whose products all appear first in
                     // other notes will therefore not be found here.
-                    var lista_movimentacao_xml = fdi.lista_Movimento_XML
+                    var lista_movimentacao_xml = acesso_dados.lista_Movimento_XML
                                         .GroupBy(nota => nota.cProd)
                                         .Select(grupo => grupo.First())
                                         .ToList();
@@ -137,7 +137,7 @@ namespace LorveRen.Integrações
                                         // Keys are stored encrypted, so the lookup compares
                                         // encrypted values. A note already in the list is not
                                         // added twice.
-                                        List<Xmlfaltante> lista_xml = fdt.Where(nota => nota.Chave_NFe == fdi.EncryptString(chaveNfe)).ToList();
+                                        List<Xmlfaltante> lista_xml = lista_Xmlfaltante.Where(nota => nota.Chave_NFe == acesso_dados.EncryptString(chaveNfe)).ToList();
                                         if (lista_xml.Count == 0)
                                         {
                                             // A note number that cannot be converted only drops
@@ -146,11 +146,11 @@ namespace LorveRen.Integrações
                                             try
                                             {
                                                 Xmlfaltante fanstasma = new Xmlfaltante();
-                                                fanstasma.Chave_NFe = fdi.EncryptString(chaveNfe);
+                                                fanstasma.Chave_NFe = acesso_dados.EncryptString(chaveNfe);
                                                 fanstasma.Ent_Sai = dtEntrega;
                                                 fanstasma.Numero = Convert.ToDouble(partes[8]);
                                                 fanstasma.Modelo = partes[5];
-                                                fdt.Add(fanstasma);
+                                                lista_Xmlfaltante.Add(fanstasma);
                                             }
                                             catch (Exception)
                                             {
@@ -313,7 +313,7 @@ namespace LorveRen.Integrações
                                                     // notes in the file. The first match creates the
                                                     // entry with the stock record's description, NCM and
                                                     // CEST.
-                                                    var produtosenviar = fdi.lista_reducao_icmsst_por_produto.FirstOrDefault(obj => obj.codigo == codigo_cprod);
+                                                    var produtosenviar = acesso_dados.lista_reducao_icmsst_por_produto.FirstOrDefault(obj => obj.codigo == codigo_cprod);
                                                     if (produtosenviar != null)
                                                     {
                                                         produtosenviar.valor_restituir_pis += v_pis_apos_icms_St;
@@ -328,13 +328,13 @@ namespace LorveRen.Integrações
                                                         new_icms.cest = relatorioST_cfop.CEST;
                                                         new_icms.valor_restituir_pis = v_pis_apos_icms_St;
                                                         new_icms.valor_restituir_cofins = v_cofi_apos_icms_St;
-                                                        fdi.lista_reducao_icmsst_por_produto.Add(new_icms);
+                                                        acesso_dados.lista_reducao_icmsst_por_produto.Add(new_icms);
                                                     }
 
                                                     // The outgoing summary is keyed by product code
                                                     // only. Quantity and value accumulate across the
                                                     // whole file.
-                                                    var relailza_2 = fdi.lista_Relatorio_saida_resumo_ano_mes_cod.FirstOrDefault(lote => lote.CODIGO == codigo_cprod);
+                                                    var relailza_2 = acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod.FirstOrDefault(lote => lote.CODIGO == codigo_cprod);
                                                     
                                                     if (relailza_2 != null)
                                                     {
@@ -404,7 +404,7 @@ namespace LorveRen.Integrações
                                                         novo_resumo.BCR_UN_MAX = 0;
                                                         novo_resumo.red_PIS = 0;
                                                         novo_resumo.red_COFINS = 0;
-                                                        fdi.lista_Relatorio_saida_resumo_ano_mes_cod.Add(novo_resumo);
+                                                        acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod.Add(novo_resumo);
                                                     }
 
                                                     // Always true when reached, because the guard above
@@ -525,7 +525,7 @@ namespace LorveRen.Integrações
                                                                 double p_pis = (item.vProd * Convert.ToDouble(partes[7]) / 100) - (base_sem_icms_st * Convert.ToDouble(partes[7]) / 100);
                                                                 double p_cofins = (item.vProd * Convert.ToDouble(partes[13]) / 100) - (base_sem_icms_st * Convert.ToDouble(partes[13]) / 100);
 
-                                                                var produtosenviar = fdi.lista_reducao_icmsst_por_produto.FirstOrDefault(obj => obj.codigo == item.cProd);
+                                                                var produtosenviar = acesso_dados.lista_reducao_icmsst_por_produto.FirstOrDefault(obj => obj.codigo == item.cProd);
                                                                 if (produtosenviar != null)
                                                                 {
                                                                     produtosenviar.valor_restituir_pis += p_pis;
@@ -540,7 +540,7 @@ namespace LorveRen.Integrações
                                                                     new_icms.cest = item.CEST;
                                                                     new_icms.valor_restituir_pis = p_pis;
                                                                     new_icms.valor_restituir_cofins = p_cofins;
-                                                                    fdi.lista_reducao_icmsst_por_produto.Add(new_icms);
+                                                                    acesso_dados.lista_reducao_icmsst_por_produto.Add(new_icms);
                                                                 }
 
                                                                 // vDebido equals base_sem_icms_st, and
@@ -551,7 +551,7 @@ namespace LorveRen.Integrações
                                                                 double novocofins = (valor_item * Convert.ToDouble(partes[13]) / 100) - (vDebido * Convert.ToDouble(partes[13]) / 100);
 
                                                                 //AQUI ALTERO VALORES DOS PIS E COFINS
-                                                                var relailza = fdi.lista_Relatorio_saida_resumo_ano_mes_cod.FirstOrDefault(lote => lote.CODIGO == item.cProd);
+                                                                var relailza = acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod.FirstOrDefault(lote => lote.CODIGO == item.cProd);
 
                                                                 if (relailza != null)
                                                                 {
@@ -612,7 +612,7 @@ namespace LorveRen.Integrações
                                                                     novo_resumo.BCR_UN_MAX = bcr_max;
                                                                     novo_resumo.red_PIS = novopis;
                                                                     novo_resumo.red_COFINS = novocofins;
-                                                                    fdi.lista_Relatorio_saida_resumo_ano_mes_cod.Add(novo_resumo);
+                                                                    acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod.Add(novo_resumo);
                                                                 }
                                                             }
                                                         }
@@ -755,7 +755,7 @@ namespace LorveRen.Integrações
                                         estq2.razao =  txtRazaoSocial.Text;
                                         estq2.chave_nfe_referencia = chave_nfe_relacionada;
                                         estq2.data_chave_nfe_referencia = data_nota;
-                                        fdi.lista_estoque_movimento_saida_planilha.Add(estq2);
+                                        acesso_dados.lista_estoque_movimento_saida_planilha.Add(estq2);
                                     }
 
                                 }

@@ -85,14 +85,14 @@ namespace LorveRen.Integrações
                         ws.Cells["A3"].Value = "Cliente: ";
                         ws.Cells["A3"].Style.Font.Bold = true;
                         // B1 holds the client code in plain text, joined to the razão social after
-                        // fdi.EncryptString. The same pair is written on every sheet.
-                        ws.Cells["B1"].Value = txt_cod_cliente.Text + "_" + fdi.EncryptString(txtRazaoSocial.Text);
+                        // acesso_dados.EncryptString. The same pair is written on every sheet.
+                        ws.Cells["B1"].Value = txt_cod_cliente.Text + "_" + acesso_dados.EncryptString(txtRazaoSocial.Text);
                         // Convert.ToUInt64 needs Cnpj_auditoria to hold digits only. A CNPJ that
                         // already has dots, slash or dash throws FormatException, which lands in
                         // the outer catch, and no file is saved. The mask restores the leading
                         // zeros lost in the parse: "01234567000189" parses to 1234567000189 and is
-                        // shown as 01.234.567/0001-89 before it goes through fdi.EncryptString.
-                        ws.Cells["B3"].Value = fdi.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
+                        // shown as 01.234.567/0001-89 before it goes through acesso_dados.EncryptString.
+                        ws.Cells["B3"].Value = acesso_dados.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                         // Only this sheet and sped_Movimento_Produtos carry the selected period in
                         // B4.
                         ws.Cells["B4"].Value = Data_Inicial_selecao.ToString("dd/MM/yyyy") + " até " + Data_Final_selecao.ToString("dd/MM/yyyy");
@@ -139,10 +139,10 @@ namespace LorveRen.Integrações
                         // Sorted by entry date. Only rows whose entry month and year both equal
                         // those of Data_Inicial_selecao are written; the "MM/yyyy" string test
                         // skips the same month of another year. The sorted list is assigned back
-                        // to fdi, so later readers of lista_estoque_movimento_saida_planilha see it
+                        // to acesso_dados, so later readers of lista_estoque_movimento_saida_planilha see it
                         // in this order.
-                        fdi.lista_estoque_movimento_saida_planilha = fdi.lista_estoque_movimento_saida_planilha.OrderBy(p => p.data_entrada).ToList();
-                        foreach (W_classes.Acesso_dados.estoque linha_lista in fdi.lista_estoque_movimento_saida_planilha)
+                        acesso_dados.lista_estoque_movimento_saida_planilha = acesso_dados.lista_estoque_movimento_saida_planilha.OrderBy(p => p.data_entrada).ToList();
+                        foreach (W_classes.Acesso_dados.estoque linha_lista in acesso_dados.lista_estoque_movimento_saida_planilha)
                         {
                             if (linha_lista.data_entrada.ToString("MM/yyyy") == Data_Inicial_selecao.ToString("MM/yyyy"))
                             {
@@ -207,8 +207,8 @@ namespace LorveRen.Integrações
                         //===================================
                         ws0.Cells["A3"].Value = "Cliente: ";
                         ws0.Cells["A3"].Style.Font.Bold = true;
-                        ws0.Cells["B1"].Value = txt_cod_cliente.Text + "_" + fdi.EncryptString(txtRazaoSocial.Text);
-                        ws0.Cells["B3"].Value = fdi.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
+                        ws0.Cells["B1"].Value = txt_cod_cliente.Text + "_" + acesso_dados.EncryptString(txtRazaoSocial.Text);
+                        ws0.Cells["B3"].Value = acesso_dados.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                         //=================================
 
 
@@ -242,11 +242,11 @@ namespace LorveRen.Integrações
                         }
 
                         // The stock list is reloaded from SelecionarEstoque for this CNPJ,
-                        // replacing whatever fdi held. It is ordered by emitter CNPJ and then
+                        // replacing whatever acesso_dados held. It is ordered by emitter CNPJ and then
                         // emission date. Unlike the first sheet, there is no month filter here.
-                        fdi.lista_RelatorioST = fdi.SelecionarEstoque(Cnpj_auditoria);
-                        fdi.lista_RelatorioST = fdi.lista_RelatorioST.OrderBy(p => p.cnpj_emitente).ThenBy(p => p.data_emissao).ToList();
-                        foreach (RelatorioST linha_lista in fdi.lista_RelatorioST)
+                        acesso_dados.lista_RelatorioST = acesso_dados.SelecionarEstoque(Cnpj_auditoria);
+                        acesso_dados.lista_RelatorioST = acesso_dados.lista_RelatorioST.OrderBy(p => p.cnpj_emitente).ThenBy(p => p.data_emissao).ToList();
+                        foreach (RelatorioST linha_lista in acesso_dados.lista_RelatorioST)
                         {
 
                             try
@@ -328,8 +328,8 @@ namespace LorveRen.Integrações
                         ws1.Cells["A1"].Style.Font.Bold = true;
                         ws1.Cells["A3"].Value = "Cliente: ";
                         ws1.Cells["A3"].Style.Font.Bold = true;
-                        ws1.Cells["B1"].Value = txt_cod_cliente.Text + "_" + fdi.EncryptString(txtRazaoSocial.Text);
-                        ws1.Cells["B3"].Value = fdi.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
+                        ws1.Cells["B1"].Value = txt_cod_cliente.Text + "_" + acesso_dados.EncryptString(txtRazaoSocial.Text);
+                        ws1.Cells["B3"].Value = acesso_dados.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                         ws1.View.FreezePanes(4, 1);
                         ws1.Cells["A3:Z3"].AutoFilter = true;
 
@@ -365,8 +365,8 @@ namespace LorveRen.Integrações
                         linha = 4;
                         //===============================
 
-                        fdi.lista_reducao_icmsst_por_produto = fdi.lista_reducao_icmsst_por_produto.OrderBy(p => p.codigo).ToList();
-                        foreach (reducao_icmsst_por_produto linha_lista in fdi.lista_reducao_icmsst_por_produto)
+                        acesso_dados.lista_reducao_icmsst_por_produto = acesso_dados.lista_reducao_icmsst_por_produto.OrderBy(p => p.codigo).ToList();
+                        foreach (reducao_icmsst_por_produto linha_lista in acesso_dados.lista_reducao_icmsst_por_produto)
                         {
                             try
                             {
@@ -399,8 +399,8 @@ namespace LorveRen.Integrações
                         ws8.Cells["B1"].Style.Font.Bold = true;
                         ws8.Cells["B3"].Value = "Cliente: ";
                         ws8.Cells["B3"].Style.Font.Bold = true;
-                        ws8.Cells["C1"].Value = txt_cod_cliente.Text + "_" + fdi.EncryptString(txtRazaoSocial.Text);
-                        ws8.Cells["B4"].Value = fdi.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
+                        ws8.Cells["C1"].Value = txt_cod_cliente.Text + "_" + acesso_dados.EncryptString(txtRazaoSocial.Text);
+                        ws8.Cells["B4"].Value = acesso_dados.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                         //========================================
                         ws8.View.FreezePanes(4, 1);
                         ws8.Cells["A3:Z3"].AutoFilter = true;
@@ -433,7 +433,7 @@ namespace LorveRen.Integrações
                         // preenche os dados da planilha
                         linha = 4;
                         //===============================
-                        foreach (Xmlfaltante linha_lista in fdt)
+                        foreach (Xmlfaltante linha_lista in lista_Xmlfaltante)
                         {
                             try
                             {
@@ -458,8 +458,8 @@ namespace LorveRen.Integrações
                         ws6.Cells["A1"].Style.Font.Bold = true;
                         ws6.Cells["A3"].Value = "Cliente: ";
                         ws6.Cells["A3"].Style.Font.Bold = true;
-                        ws6.Cells["B1"].Value = txt_cod_cliente.Text + "_" + fdi.EncryptString(txtRazaoSocial.Text);
-                        ws6.Cells["B3"].Value = fdi.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
+                        ws6.Cells["B1"].Value = txt_cod_cliente.Text + "_" + acesso_dados.EncryptString(txtRazaoSocial.Text);
+                        ws6.Cells["B3"].Value = acesso_dados.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                         ws6.Cells["B4"].Value = Data_Inicial_selecao.ToString("dd/MM/yyyy") + " até " + Data_Final_selecao.ToString("dd/MM/yyyy");
                         ws6.View.FreezePanes(4, 1);
                         ws6.Cells["A3:Z3"].AutoFilter = true;
@@ -489,14 +489,14 @@ namespace LorveRen.Integrações
                             colunas.Add(nomeDaColuna(i));
                         }
                         // Rows are read on the next line from
-                        // fdi.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED, not from
+                        // acesso_dados.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED, not from
                         // anything this call returns.
-                        fdi.SelecionarMovimento_Produtos_SPED(Cnpj_auditoria);
+                        acesso_dados.SelecionarMovimento_Produtos_SPED(Cnpj_auditoria);
                         // Ordered by referencia_mes. LINQ OrderBy is stable, so rows of the same
                         // month keep the order the list already held.
-                        fdi.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED = fdi.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED.OrderBy(p => p.referencia_mes).ToList();
+                        acesso_dados.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED = acesso_dados.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED.OrderBy(p => p.referencia_mes).ToList();
 
-                        foreach (W_classes.Acesso_dados.Historico_de_lancamentos_sped linha_lista in fdi.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED)
+                        foreach (W_classes.Acesso_dados.Historico_de_lancamentos_sped linha_lista in acesso_dados.lista_Historico_de_lancamentos_sped_Movimento_Produtos_SPED)
                         {
                             try
                             {
@@ -545,8 +545,8 @@ namespace LorveRen.Integrações
                         ws7.Cells["A1"].Style.Font.Bold = true;
                         ws7.Cells["A3"].Value = "Cliente: ";
                         ws7.Cells["A3"].Style.Font.Bold = true;
-                        ws7.Cells["B1"].Value = txt_cod_cliente.Text + "_" + fdi.EncryptString(txtRazaoSocial.Text);
-                        ws7.Cells["B3"].Value = fdi.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
+                        ws7.Cells["B1"].Value = txt_cod_cliente.Text + "_" + acesso_dados.EncryptString(txtRazaoSocial.Text);
+                        ws7.Cells["B3"].Value = acesso_dados.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00"));
                         ws7.View.FreezePanes(4, 1);
                         ws7.Cells["A3:Z3"].AutoFilter = true;
                         //cabeçalho das colunas==========================
@@ -573,8 +573,8 @@ namespace LorveRen.Integrações
                             colunas.Add(nomeDaColuna(i));
                         }
                         // Ordered by Valor descending, so the largest sales totals come first.
-                        fdi.lista_Relatorio_saida_resumo_ano_mes_cod = fdi.lista_Relatorio_saida_resumo_ano_mes_cod.OrderByDescending(p => p.Valor).ToList();
-                        foreach (Relatorio_saida_resumo_ano_mes_cod linha_lista in fdi.lista_Relatorio_saida_resumo_ano_mes_cod)
+                        acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod = acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod.OrderByDescending(p => p.Valor).ToList();
+                        foreach (Relatorio_saida_resumo_ano_mes_cod linha_lista in acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod)
                         {
                             try
                             {

@@ -29,7 +29,7 @@ namespace LorveRen.Integrações
         }
 
         /// <summary>
-        /// Reads every NF-e XML under caminho (subfolders included) into fdi.lista_Movimento_XML,
+        /// Reads every NF-e XML under caminho (subfolders included) into acesso_dados.lista_Movimento_XML,
         /// one entry per item (det), with the fields the audit and the reprocessing read. Model 65
         /// documents are read only when lerModelo65 is true. A file that cannot be read is skipped.
         /// </summary>
@@ -108,7 +108,7 @@ namespace LorveRen.Integrações
                         movimento.vBC_COFINS = Numero(det, "nf:imposto/nf:COFINS/*/nf:vBC", ns);
                         movimento.pCOFINS = Numero(det, "nf:imposto/nf:COFINS/*/nf:pCOFINS", ns);
                         movimento.vCOFINS = Numero(det, "nf:imposto/nf:COFINS/*/nf:vCOFINS", ns);
-                        fdi.lista_Movimento_XML.Add(movimento);
+                        acesso_dados.lista_Movimento_XML.Add(movimento);
                     }
                 }
                 catch (Exception)
@@ -130,7 +130,7 @@ namespace LorveRen.Integrações
         }
 
         /// <summary>
-        /// Writes the "notes to post" PDF: one line per invoice key listed in fdt, laid out by the
+        /// Writes the "notes to post" PDF: one line per invoice key listed in lista_Xmlfaltante, laid out by the
         /// page header and footer helpers of this form, in the client's period folder under local.
         /// </summary>
         public void gerarPDF()
@@ -151,7 +151,7 @@ namespace LorveRen.Integrações
             d.Rodape_Fonte = new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular);
 
             PegaImagemPersonalizada(ref d);
-            foreach (Xmlfaltante nota in fdt)
+            foreach (Xmlfaltante nota in lista_Xmlfaltante)
             {
                 if (d.posicao_e > d.altura_pagina - 60)
                 {

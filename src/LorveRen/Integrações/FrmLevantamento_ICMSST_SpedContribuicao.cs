@@ -39,7 +39,7 @@ namespace LorveRen.Integrações
         private ToolStrip fez;
         private ToolStripButton ffa;
         private OpenFileDialog Buscar_arquivo_saidas;
-        private Acesso_dados fdi = new Acesso_dados();
+        private Acesso_dados acesso_dados = new Acesso_dados();
         private Classe_NFE NF_e = new Classe_NFE();
         private Monitor_de_XML monitorxml = new Monitor_de_XML();
         App.Resources.CodeTable Ac_alterar = new App.Resources.CodeTable();
@@ -61,15 +61,15 @@ namespace LorveRen.Integrações
 
         #region Variaveis globais
         List<bloco0200> lista_bloco0200 = new List<bloco0200>();
-        List<Xmlfaltante> fdt = new List<Xmlfaltante>();
-        List<Recolhimento_planilha_ICMSR> fdu = new List<Recolhimento_planilha_ICMSR>();
+        List<Xmlfaltante> lista_Xmlfaltante = new List<Xmlfaltante>();
+        List<Recolhimento_planilha_ICMSR> lista_Recolhimento_planilha_ICMSR = new List<Recolhimento_planilha_ICMSR>();
 
         List<Similirialidade> Lista_de_itens_similares = new List<Similirialidade>();
         List<Similirialidade_codigos_ja_utilizados> Lista_de_codigos_ja_utilizados_para_agrupar = new List<Similirialidade_codigos_ja_utilizados>();
         List<Novo_sped_contribuicao> lista_Novo_sped_contribuicao = new List<Novo_sped_contribuicao>();
         List<sped_contribuicao> Itens_sped_recoolhimento = new List<sped_contribuicao>();
         List<valorbasepiscofins> lista_valorbasepiscofins = new List<valorbasepiscofins>();
-        List<registro_0220> fea = new List<registro_0220>();
+        List<registro_0220> lista_registro_0220 = new List<registro_0220>();
 
         public bool gerar_por_ano = false;
 
@@ -345,7 +345,7 @@ namespace LorveRen.Integrações
             // The value here is only compared with z() below. When they differ the path boxes get
             // a password mask. The text is still set in full and can still be read from the Text
             // property.
-            string passowordstatus = fdi.EncryptString(coi.cpt.z());
+            string passowordstatus = acesso_dados.EncryptString(coi.cpt.z());
 
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
@@ -411,7 +411,7 @@ namespace LorveRen.Integrações
         /// </summary>
         private void btnBuscarxmlRecebimentos_Click(object sender, EventArgs e)
         {
-            string passowordstatus = fdi.EncryptString(coi.cpt.z());
+            string passowordstatus = acesso_dados.EncryptString(coi.cpt.z());
 
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
@@ -464,7 +464,7 @@ namespace LorveRen.Integrações
         /// </summary>
         private void BtnBuscar_cst_Click(object sender, EventArgs e)
         {
-            string passowordstatus = fdi.EncryptString(coi.cpt.z());
+            string passowordstatus = acesso_dados.EncryptString(coi.cpt.z());
 
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
@@ -511,14 +511,14 @@ namespace LorveRen.Integrações
         {
             txtRazaoSocial.Text = string.Empty;
             fel.Enabled = false;
-            fdi.SelecionarTodasEmpresas();
-            foreach (LorveRen.W_classes.minhareceita.Empresa empresa in fdi.listaEmpresas)
+            acesso_dados.SelecionarTodasEmpresas();
+            foreach (LorveRen.W_classes.minhareceita.Empresa empresa in acesso_dados.listaEmpresas)
             {
                 if (txt_cod_cliente.Text == empresa.id_sistema_interno.ToString())
                 {
                     // The stored company name is passed through EncryptString and then has every
                     // match of the chZ() pattern removed before it is shown.
-                    txtRazaoSocial.Text = System.Text.RegularExpressions.Regex.Replace(fdi.EncryptString(empresa.RazaoSocial),
+                    txtRazaoSocial.Text = System.Text.RegularExpressions.Regex.Replace(acesso_dados.EncryptString(empresa.RazaoSocial),
         coi.cpt.chZ(), string.Empty);
 
                     if (empresa.Cnpj.Length == 14)
@@ -530,7 +530,7 @@ namespace LorveRen.Integrações
                         // Convert.ToUInt64 throws FormatException for a 14-character value that is
                         // not all digits, and that exception is not caught here. The reformatted
                         // text is written back into the cached company object in
-                        // fdi.listaEmpresas, so it changes that shared list.
+                        // acesso_dados.listaEmpresas, so it changes that shared list.
                         empresa.Cnpj = Convert.ToUInt64(empresa.Cnpj).ToString(coi.cpt.ag());
                     }
                     break;
@@ -553,9 +553,9 @@ namespace LorveRen.Integrações
 
             bool criarComplemento = false;
 
-            fdi.lista_lista_de_arquivos_sped.Clear();
+            acesso_dados.lista_lista_de_arquivos_sped.Clear();
 
-            fea.Clear();
+            lista_registro_0220.Clear();
 
             // The year-2000 dates act as a "nothing chosen" marker. They stay in place when there
             // is only one file or when the date dialog is cancelled.
@@ -565,13 +565,13 @@ namespace LorveRen.Integrações
             Dge.MdiParent = null;
             string caminhodearquivos = string.Empty;
             listar_arquivos_sped();
-            if (fdi.lista_lista_de_arquivos_sped.Count > 1)
+            if (acesso_dados.lista_lista_de_arquivos_sped.Count > 1)
             {
                 // Sorting by start date descending and breaking after the first item seeds the
                 // date dialog with the latest period, for example March over February.
                 // caminhodearquivos is also set so a path exists even if the user keeps those
                 // dates.
-                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
+                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in acesso_dados.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
                 {
                     Dge.DataInicial2 = criterio.datainicial;
                     Dge.DataFinal2 = criterio.datafinal;
@@ -583,7 +583,7 @@ namespace LorveRen.Integrações
                 {
                     Data_Inicial_selecao = Dge.DataInicial2;
                     Data_Final_selecao = Dge.DataFinal2;
-                    foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped)
+                    foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in acesso_dados.lista_lista_de_arquivos_sped)
                     {
                         // Only an exact match on both the start and the end date replaces the
                         // path. If the dialog is cancelled, or the dates match no file, the run
@@ -603,7 +603,7 @@ namespace LorveRen.Integrações
                 // With exactly one file the loop sets the path from it. With none,
                 // caminhodearquivos stays empty and Leitura_dos_arquivos is still called with an
                 // empty path.
-                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped)
+                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in acesso_dados.lista_lista_de_arquivos_sped)
                 {
                     Dge.DataInicial2 = criterio.datainicial;
                     Dge.DataFinal2 = criterio.datafinal;
@@ -664,9 +664,9 @@ namespace LorveRen.Integrações
             // criarComplemento is never set to true on this path, so the yearly run never asks
             // about or builds a supplementary document.
             bool criarComplemento = false;
-            fdi.lista_lista_de_arquivos_sped.Clear();
+            acesso_dados.lista_lista_de_arquivos_sped.Clear();
 
-            fea.Clear();
+            lista_registro_0220.Clear();
 
             Data_Inicial_selecao = new DateTime(2000, 1, 1);
             Data_Final_selecao = new DateTime(2000, 1, 1);
@@ -675,11 +675,11 @@ namespace LorveRen.Integrações
 
             listar_arquivos_sped();
 
-            if (fdi.lista_lista_de_arquivos_sped.Count > 1)
+            if (acesso_dados.lista_lista_de_arquivos_sped.Count > 1)
             {
                 // Only the dialog dates are seeded here and no path is kept. The month loop looks
                 // up each path by its own dates.
-                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in fdi.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
+                foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in acesso_dados.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
                 {
                     Dge.DataInicial2 = criterio.datainicial;
                     Dge.DataFinal2 = criterio.datafinal;
@@ -726,7 +726,7 @@ namespace LorveRen.Integrações
                             // A file is used only when its period matches the calendar month
                             // exactly. A file covering a partial or longer period is skipped with
                             // no log entry.
-                            LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio = fdi.lista_lista_de_arquivos_sped.FirstOrDefault(cdc =>
+                            LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio = acesso_dados.lista_lista_de_arquivos_sped.FirstOrDefault(cdc =>
                                     cdc.datainicial == Data_Inicial_selecao &&
                                     cdc.datafinal == Data_Final_selecao);
                             if (criterio != null)
