@@ -46,21 +46,21 @@ namespace App.Resources
         }
 
         /// <summary>
-        /// A null or empty m concatenates as empty, so only the base folder is ensured.
+        /// A null or empty subfolder concatenates as empty, so only the base folder is ensured.
         /// </summary>
-        public string EnsureSubfolder(string m)
+        public string EnsureSubfolder(string subfolder)
         {
             
 
 
-            if (File.Exists(this.desktopPath + global::Resources.StringTable.CachedString879() + m))
+            if (File.Exists(this.desktopPath + global::Resources.StringTable.CachedString879() + subfolder))
             {
             }
             else
             {
-                if (!Directory.Exists(this.desktopPath + global::Resources.StringTable.CachedString879() + m))
+                if (!Directory.Exists(this.desktopPath + global::Resources.StringTable.CachedString879() + subfolder))
                 {
-                    Directory.CreateDirectory(this.desktopPath + global::Resources.StringTable.CachedString879() + m);
+                    Directory.CreateDirectory(this.desktopPath + global::Resources.StringTable.CachedString879() + subfolder);
                 }
             }
             // Callers get the desktop root, not the subfolder path.

@@ -286,11 +286,11 @@ namespace LorveRen.Relatórios
             InitializeComponent();
         }
 
-        private void FrmClientes_Load(object sender, System.EventArgs e)
+        private void FrmControle_obrigacoes_fiscais_Load(object sender, System.EventArgs e)
         {
-            App.Resources.WorkspaceInitializer o = new App.Resources.WorkspaceInitializer();
+            App.Resources.WorkspaceInitializer inicializador = new App.Resources.WorkspaceInitializer();
 
-            local = o.ResolveDataPath();
+            local = inicializador.ResolveDataPath();
 
             FrmPrincipal formContagem = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<FrmPrincipal>(System.Windows.Forms.Application.OpenForms));
 
@@ -1712,7 +1712,7 @@ namespace LorveRen.Relatórios
             Name = coi.cpt.Cur();
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = coi.cpt.cT();
-            Load += new System.EventHandler(this.FrmClientes_Load);
+            Load += new System.EventHandler(this.FrmControle_obrigacoes_fiscais_Load);
             toolStripEditar.ResumeLayout(false);
             toolStripEditar.PerformLayout();
             toolStripIncluirAlterarExcluir.ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace LorveRen.Relatórios
         W_classes.Acesso_dados acesso_Dados = new W_classes.Acesso_dados();
         W_classes.Leitura_de_tabelas_sefaz_es TabelaDevedorContumaz = new W_classes.Leitura_de_tabelas_sefaz_es();
         /// <summary>
-        /// Replaced in the Load handler by E.A(), so methods that build paths from local must run
+        /// Replaced in the Load handler by ResolveDataPath(), so methods that build paths from local must run
         /// after Load.
         /// </summary>
         public string local = coi.cpt.E();
@@ -38,8 +38,8 @@ namespace LorveRen.Relatórios
         };
         private void FrmDevedorCotumaz_Load(object sender, EventArgs e)
         {
-            App.Resources.WorkspaceInitializer E = new App.Resources.WorkspaceInitializer();
-            local = E.ResolveDataPath();
+            App.Resources.WorkspaceInitializer inicializador = new App.Resources.WorkspaceInitializer();
+            local = inicializador.ResolveDataPath();
         }
 
         /// <summary>

@@ -31,8 +31,8 @@ namespace LorveRen.Relatórios
         }
         private void FrmELVOTIACheck_Load(object sender, EventArgs e)
         {
-            App.Resources.WorkspaceInitializer a = new App.Resources.WorkspaceInitializer();
-            local = a.ResolveDataPath();
+            App.Resources.WorkspaceInitializer inicializador = new App.Resources.WorkspaceInitializer();
+            local = inicializador.ResolveDataPath();
 
             dataGridView1.AllowUserToAddRows = false;
             dataGridView1.RowHeadersVisible = false;

@@ -65,7 +65,7 @@ namespace LorveRen.Relatórios
         /// </summary>
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
-            var decrypted_aux = dt.EncryptString(Resources.StringTable.GetString63());
+            var texto_cifrado = dt.EncryptString(Resources.StringTable.GetString63());
             if (MessageBox.Show(Resources.StringTable.CachedString640(), Resources.StringTable.GetString75(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 txt_sped.Text = Resources.StringTable.GetString16();
@@ -87,7 +87,7 @@ namespace LorveRen.Relatórios
                         txt_sped.Text = txt_sped.Text + file;
                     }
                 }
-                if (decrypted_aux != Resources.StringTable.GetString63())
+                if (texto_cifrado != Resources.StringTable.GetString63())
                 {
                     txt_sped.PasswordChar = '*';
                 }
@@ -100,7 +100,7 @@ namespace LorveRen.Relatórios
                 {
                     txt_sped.Text = txt_sped.Text + this.folderBrowserDialog1.SelectedPath;
                 }
-                if (decrypted_aux != Resources.StringTable.GetString63())
+                if (texto_cifrado != Resources.StringTable.GetString63())
                 {
                     txt_sped.PasswordChar = '*';
                 }
@@ -408,7 +408,7 @@ namespace LorveRen.Relatórios
                             // the first key are ordered by tax chapter, highest first.
                             lista_Inventario = lista_Inventario.OrderBy(a => a.data_ultima_entrada).ThenByDescending(a => a.NCM_capitulo).ToList();
 
-                            foreach (var bloco0200_aux in lista_Inventario)
+                            foreach (var inventario in lista_Inventario)
                             {
                                 // Keeps the UI responsive while rows are written.
                                 System.Windows.Forms.Application.DoEvents();
@@ -420,17 +420,17 @@ namespace LorveRen.Relatórios
                                     // At this point k is always 'A', so only the date column gets
                                     // this number format.
                                     ws.Cells[k + i.ToString()].Style.Numberformat.Format = Resources.StringTable.GetString68();
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.data.ToString(Resources.StringTable.GetString68()); k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.COD_ITEM; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.Descricao; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.Cod_barra; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.NCM; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.UNID; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.QTD; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.VL_UNIT; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.VL_ITEM; k++;
-                                    ws.Cells[k + i.ToString()].Value = bloco0200_aux.NCM_capitulo; k++;
-                                    ws.Cells[k + i.ToString()].Value = Descricao_tabela(tipos_item, bloco0200_aux.TIPO_ITEM); k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.data.ToString(Resources.StringTable.GetString68()); k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.COD_ITEM; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.Descricao; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.Cod_barra; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.NCM; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.UNID; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.QTD; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.VL_UNIT; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.VL_ITEM; k++;
+                                    ws.Cells[k + i.ToString()].Value = inventario.NCM_capitulo; k++;
+                                    ws.Cells[k + i.ToString()].Value = Descricao_tabela(tipos_item, inventario.TIPO_ITEM); k++;
                                     string classifica = Resources.StringTable.GetString16();
                                     string classifica1 = Resources.StringTable.GetString16();
                                     ws.Cells[k + i.ToString()].Value = classifica1; k++;

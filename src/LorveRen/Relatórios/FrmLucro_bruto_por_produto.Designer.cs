@@ -193,7 +193,7 @@ namespace LorveRen.Relatórios
             this.Name = "FrmLucro_bruto_por_produto";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Margem de lucro - Mercadoria";
-            this.Load += new System.EventHandler(this.Frmclientegerenciador_Load);
+            this.Load += new System.EventHandler(this.FrmLucro_bruto_por_produto_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.toolStrip2.ResumeLayout(false);

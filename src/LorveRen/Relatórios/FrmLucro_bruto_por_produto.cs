@@ -191,10 +191,10 @@ namespace LorveRen.Relatórios
         /// The output folder is read when the form loads, and the report file name is built on top
         /// of it.
         /// </summary>
-        private void Frmclientegerenciador_Load(object sender, EventArgs e)
+        private void FrmLucro_bruto_por_produto_Load(object sender, EventArgs e)
         {
-            App.Resources.WorkspaceInitializer E = new App.Resources.WorkspaceInitializer();
-            local = E.ResolveDataPath();
+            App.Resources.WorkspaceInitializer inicializador = new App.Resources.WorkspaceInitializer();
+            local = inicializador.ResolveDataPath();
 
             this.ActiveControl = txt_cod_cliente;
         }
@@ -417,11 +417,11 @@ namespace LorveRen.Relatórios
                     // ends in .xlsx exactly once.
                     string caminho_arquivo = local.Replace(".xlsx", "").Replace(".xlsm", "") + ".xlsx";
                     int linha = 0;
-                    bool xx = true;
+                    bool gerar_planilhas = true;
                     using (ExcelPackage excel = new ExcelPackage())
                     {
                         List<Xml_leitura.XML> lista_produtos_Name = new List<Xml_leitura.XML>();
-                        if (xx == true)
+                        if (gerar_planilhas == true)
                         {
                             var worksheet = excel.Workbook.Worksheets.Add("Planilha1"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();
@@ -578,7 +578,7 @@ namespace LorveRen.Relatórios
                             worksheet.View.ZoomScale = 70;
                         }
 
-                        if (xx == true)
+                        if (gerar_planilhas == true)
                         {
                             var worksheet = excel.Workbook.Worksheets.Add("NFe_Saida_Compara_pis_cofins"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();
@@ -816,7 +816,7 @@ namespace LorveRen.Relatórios
                             worksheet.View.ZoomScale = 70;
                         }//comparação pis - cofins
 
-                        if (xx == true)
+                        if (gerar_planilhas == true)
                         {
                             var worksheet = excel.Workbook.Worksheets.Add("NFe_Saida_Compara_ICMS"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();
@@ -1014,7 +1014,7 @@ namespace LorveRen.Relatórios
                             worksheet.View.ZoomScale = 70;
                         }//comparação compara icms
 
-                        if (xx == true)
+                        if (gerar_planilhas == true)
                         {
                             var worksheet = excel.Workbook.Worksheets.Add("NFe_Saida_sem_lancar"); //Worksheet name
                             worksheet.Cells["A1"].Value = Class1.Versao_Frm();

@@ -261,22 +261,22 @@ namespace LorveRen.Relatórios
         {
             dataInicio = DateTime.Now;
             datafinal = DateTime.Now;
-            FrmPrincipal frm1 = Application.OpenForms.OfType<FrmPrincipal>().FirstOrDefault();
-            if (frm1 != null)
+            FrmPrincipal principal = Application.OpenForms.OfType<FrmPrincipal>().FirstOrDefault();
+            if (principal != null)
             {
                 // The TryParseExact result is ignored. On failure dataInicial becomes
                 // DateTime.MinValue and the competence becomes the first month of year 1.
                 // Substring(0, 10) throws when the text is shorter than ten characters.
-                if (DateTime.TryParseExact(frm1.toolStripTextBoxMenu_competencia_sistema.Text.Substring(0, 10), "dd/MM/yyyy", new CultureInfo("pt-BR"), DateTimeStyles.None, out dataInicial)) { }
+                if (DateTime.TryParseExact(principal.toolStripTextBoxMenu_competencia_sistema.Text.Substring(0, 10), "dd/MM/yyyy", new CultureInfo("pt-BR"), DateTimeStyles.None, out dataInicial)) { }
                 // These assign the fields that the SPED import reads for its month test, so they
                 // must be set before any file is imported. For example, February of a leap year
                 // gives the 1st to the 29th.
                 dataInicio = new DateTime(dataInicial.Year, dataInicial.Month, 1);
                 datafinal = new DateTime(dataInicial.Year, dataInicial.Month, DateTime.DaysInMonth(dataInicial.Year, dataInicial.Month));
             }
-            FrmInformacoes frm2 = new FrmInformacoes();
-            frm2.MdiParent = this.MdiParent;
-            frm2.Show();
+            FrmInformacoes informacoes = new FrmInformacoes();
+            informacoes.MdiParent = this.MdiParent;
+            informacoes.Show();
             dc.listaEmpresas.Clear();
             dc.SelecionarTodasEmpresas();
             lista_Historico_de_lancamentos_sped.Clear();
@@ -309,7 +309,7 @@ namespace LorveRen.Relatórios
             {
                 Buscar_tributacao_Produto_no_banco_do_sistema_LorveRen_e_comparar_com_a_saida_no_modelo_65();
             }
-            frm2.Close();
+            informacoes.Close();
         }
         /// <summary>
         /// Reads one SPED Fiscal text file line by line and appends entries to
@@ -626,9 +626,9 @@ namespace LorveRen.Relatórios
         public void LerArquivosXmlNFeModelo55(string caminho)
         {
             #region pegar notas fiscais modelo 55 eletronicas e coloca na planilha  
-            FrmInformacoes frm2 = new FrmInformacoes();
-            frm2.MdiParent = this.MdiParent;
-            frm2.Show();
+            FrmInformacoes informacoes = new FrmInformacoes();
+            informacoes.MdiParent = this.MdiParent;
+            informacoes.Show();
             dc.lista_Movimento_XML.Clear();
             dc.lista_XML_planilha.Clear();
             dc.lista_XML_planilha_55.Clear();
@@ -1197,7 +1197,7 @@ namespace LorveRen.Relatórios
                     }
                 }
             }
-            frm2.Close();
+            informacoes.Close();
             #endregion
         }
         /// <summary>
@@ -1210,10 +1210,10 @@ namespace LorveRen.Relatórios
             // uses these values, which stay at today when the main form is not open.
             DateTime dataInicio = DateTime.Now;
             DateTime datafinal = DateTime.Now;
-            FrmPrincipal frm1 = Application.OpenForms.OfType<FrmPrincipal>().FirstOrDefault();
-            if (frm1 != null)
+            FrmPrincipal principal = Application.OpenForms.OfType<FrmPrincipal>().FirstOrDefault();
+            if (principal != null)
             {
-                if (DateTime.TryParseExact(frm1.toolStripTextBoxMenu_competencia_sistema.Text.Substring(0, 10), "dd/MM/yyyy", new CultureInfo("pt-BR"), DateTimeStyles.None, out dataInicial)) { }
+                if (DateTime.TryParseExact(principal.toolStripTextBoxMenu_competencia_sistema.Text.Substring(0, 10), "dd/MM/yyyy", new CultureInfo("pt-BR"), DateTimeStyles.None, out dataInicial)) { }
                 dataInicio = new DateTime(dataInicial.Year, dataInicial.Month, 1);
                 datafinal = new DateTime(dataInicial.Year, dataInicial.Month, DateTime.DaysInMonth(dataInicial.Year, dataInicial.Month));
             }
@@ -2010,10 +2010,10 @@ namespace LorveRen.Relatórios
         /// </summary>
         public void listar_arquivos_sped()
         {
-            FrmInformacoes frm2 = new FrmInformacoes();
-            frm2.MdiParent = this.MdiParent;
-            frm2.Text = "Atualizando Listagem de MDFE";
-            frm2.Show();
+            FrmInformacoes informacoes = new FrmInformacoes();
+            informacoes.MdiParent = this.MdiParent;
+            informacoes.Text = "Atualizando Listagem de MDFE";
+            informacoes.Show();
             Application.DoEvents();
             dc.lista_lista_de_arquivos_sped.Clear();
             spd.lista_Historico_de_lancamentos_sped.Clear();
@@ -2088,10 +2088,10 @@ namespace LorveRen.Relatórios
             FrmTempo_de_processamento frm = new FrmTempo_de_processamento();
             frm.MdiParent = this.MdiParent;
             frm.ProcessamentoIniciar();
-            FrmInformacoes frm2 = new FrmInformacoes();
-            frm2.MdiParent = this.MdiParent;
-            frm2.Show();
-            frm2.Close();
+            FrmInformacoes informacoes = new FrmInformacoes();
+            informacoes.MdiParent = this.MdiParent;
+            informacoes.Show();
+            informacoes.Close();
             Importar_sped_fiscal_e_comparar_a_tributacao_de_entrada_com_a_saida_e_tambem_com_o_do_cadastro();
             frm.ProcessamentoParar();
             frm.Show();

@@ -32,10 +32,10 @@ namespace LorveRen.Relatórios
 
         private void FrmWebDriver_Load(object sender, EventArgs e)
         {
-            FrmLivro_de_apuracao btn_imp_r = Application.OpenForms["FrmLivro_de_apuracao"] as FrmLivro_de_apuracao;
-            if (btn_imp_r != null)
+            FrmLivro_de_apuracao livro_apuracao = Application.OpenForms["FrmLivro_de_apuracao"] as FrmLivro_de_apuracao;
+            if (livro_apuracao != null)
             {
-                if (btn_imp_r.Text == "Livro de Apuração (ICMS)")
+                if (livro_apuracao.Text == "Livro de Apuração (ICMS)")
                 {
                     // Created only for its constructor's side effects; the instance is never used
                     // afterwards.
@@ -49,19 +49,19 @@ namespace LorveRen.Relatórios
             // branch.
             if (MessageBox.Show("Você finalizou a impressão do Livro Fiscal ?", "ELVOTIA-Contador", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                FrmLivro_de_apuracao btn_imp_r_t = Application.OpenForms["FrmLivro_de_apuracao"] as FrmLivro_de_apuracao;
-                if (btn_imp_r_t != null)
+                FrmLivro_de_apuracao livro_apuracao_exportar = Application.OpenForms["FrmLivro_de_apuracao"] as FrmLivro_de_apuracao;
+                if (livro_apuracao_exportar != null)
                 {
                     // Title decides the export: the plain ledger title exports totals only, the
                     // "Imprimir" title exports the full ledger and closes this window.
-                    if (btn_imp_r_t.Text == "Livro de Apuração (ICMS)")
+                    if (livro_apuracao_exportar.Text == "Livro de Apuração (ICMS)")
                     {
-                        btn_imp_r_t.Registro_icms_EXCEL_TOTAIS();
+                        livro_apuracao_exportar.Registro_icms_EXCEL_TOTAIS();
                     }
 
-                    if (btn_imp_r_t.Text == "Imprimir Livro de Apuração (ICMS)")
+                    if (livro_apuracao_exportar.Text == "Imprimir Livro de Apuração (ICMS)")
                     {
-                        btn_imp_r_t.Registro_icms_EXCEL();
+                        livro_apuracao_exportar.Registro_icms_EXCEL();
                         // Close is deferred with BeginInvoke because closing a form from inside
                         // its own Load handler is not allowed directly.
                         BeginInvoke(new Action(close_form_status));
@@ -69,10 +69,10 @@ namespace LorveRen.Relatórios
                 }
             }
 
-            FrmLivro_de_apuracao btn_c_imp_r_t = Application.OpenForms["FrmLivro_de_apuracao"] as FrmLivro_de_apuracao;
-            if (btn_c_imp_r_t != null)
+            FrmLivro_de_apuracao livro_apuracao_fechar = Application.OpenForms["FrmLivro_de_apuracao"] as FrmLivro_de_apuracao;
+            if (livro_apuracao_fechar != null)
             {
-                if (btn_c_imp_r_t.Text == "Imprimir Livro de Apuração (ICMS)")
+                if (livro_apuracao_fechar.Text == "Imprimir Livro de Apuração (ICMS)")
                 {
                     // For the "Imprimir" title a close is queued whatever the answer, so a Yes
                     // queues two closes.
