@@ -558,7 +558,7 @@ namespace LorveRen.Integrações
             try
             {
                 this.lista_Recolhimento_planilha_ICMSR.Clear();
-                string text = this.fey.Text;
+                string text = this.txt_planilha_cst.Text;
                 bool flag = File.Exists(text);
                 if (flag)
                 {

@@ -15,29 +15,29 @@ namespace LorveRen.Integrações
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmLevantamento_ICMSST_SpedContribuicao));
             this.txtRazaoSocial = new System.Windows.Forms.TextBox();
-            this.fek = new System.Windows.Forms.Label();
+            this.lblRazaoSocial = new System.Windows.Forms.Label();
             this.txt_cod_cliente = new System.Windows.Forms.TextBox();
-            this.fel = new System.Windows.Forms.Button();
+            this.btnIniciar_SPED_INFORMA_ICMS = new System.Windows.Forms.Button();
             this.txt_speds_atual = new System.Windows.Forms.TextBox();
-            this.fem = new System.Windows.Forms.Label();
-            this.fen = new System.Windows.Forms.Label();
+            this.lblSpeds = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
             this.txt_xmls_recebimentos = new System.Windows.Forms.TextBox();
-            this.fep = new System.Windows.Forms.ToolStrip();
-            this.feq = new System.Windows.Forms.ToolStripButton();
-            this.fer = new System.Windows.Forms.ToolStrip();
-            this.fes = new System.Windows.Forms.ToolStripButton();
+            this.toolStrip8 = new System.Windows.Forms.ToolStrip();
+            this.toolStripButton_Atualiza_Speds = new System.Windows.Forms.ToolStripButton();
+            this.toolStrip7 = new System.Windows.Forms.ToolStrip();
+            this.toolStripButton_sped_saida = new System.Windows.Forms.ToolStripButton();
             this.Buscar_sped_atual = new System.Windows.Forms.OpenFileDialog();
             this.Buscar_recebimentos = new System.Windows.Forms.OpenFileDialog();
             this.selecionar_pasta_sped_atual = new System.Windows.Forms.FolderBrowserDialog();
             this.selecionar_pasta_recebimentos = new System.Windows.Forms.FolderBrowserDialog();
-            this.fex = new System.Windows.Forms.Label();
-            this.fey = new System.Windows.Forms.TextBox();
-            this.fez = new System.Windows.Forms.ToolStrip();
-            this.ffa = new System.Windows.Forms.ToolStripButton();
+            this.lblPlanilha_cst = new System.Windows.Forms.Label();
+            this.txt_planilha_cst = new System.Windows.Forms.TextBox();
+            this.toolStrip10 = new System.Windows.Forms.ToolStrip();
+            this.toolStripButton_ajustar_c170 = new System.Windows.Forms.ToolStripButton();
             this.Buscar_arquivo_saidas = new System.Windows.Forms.OpenFileDialog();
-            this.fep.SuspendLayout();
-            this.fer.SuspendLayout();
-            this.fez.SuspendLayout();
+            this.toolStrip8.SuspendLayout();
+            this.toolStrip7.SuspendLayout();
+            this.toolStrip10.SuspendLayout();
             this.SuspendLayout();
             // 
             // txtRazaoSocial
@@ -50,12 +50,12 @@ namespace LorveRen.Integrações
             // 
             // lblRazaoSocial
             // 
-            this.fek.AutoSize = true;
-            this.fek.Location = new System.Drawing.Point(101, 25);
-            this.fek.Name = "lblRazaoSocial";
-            this.fek.Size = new System.Drawing.Size(43, 13);
-            this.fek.TabIndex = 196;
-            this.fek.Text = "Cliente:";
+            this.lblRazaoSocial.AutoSize = true;
+            this.lblRazaoSocial.Location = new System.Drawing.Point(101, 25);
+            this.lblRazaoSocial.Name = "lblRazaoSocial";
+            this.lblRazaoSocial.Size = new System.Drawing.Size(43, 13);
+            this.lblRazaoSocial.TabIndex = 196;
+            this.lblRazaoSocial.Text = "Cliente:";
             // 
             // txt_cod_cliente
             // 
@@ -67,15 +67,15 @@ namespace LorveRen.Integrações
             // 
             // btnIniciar_SPED_INFORMA_ICMS
             // 
-            this.fel.Enabled = false;
-            this.fel.Location = new System.Drawing.Point(302, 209);
-            this.fel.Margin = new System.Windows.Forms.Padding(4);
-            this.fel.Name = "btnIniciar_SPED_INFORMA_ICMS";
-            this.fel.Size = new System.Drawing.Size(84, 28);
-            this.fel.TabIndex = 194;
-            this.fel.Text = "Iniciar";
-            this.fel.UseVisualStyleBackColor = true;
-            this.fel.Click += new System.EventHandler(this.btnIniciar_Click);
+            this.btnIniciar_SPED_INFORMA_ICMS.Enabled = false;
+            this.btnIniciar_SPED_INFORMA_ICMS.Location = new System.Drawing.Point(302, 209);
+            this.btnIniciar_SPED_INFORMA_ICMS.Margin = new System.Windows.Forms.Padding(4);
+            this.btnIniciar_SPED_INFORMA_ICMS.Name = "btnIniciar_SPED_INFORMA_ICMS";
+            this.btnIniciar_SPED_INFORMA_ICMS.Size = new System.Drawing.Size(84, 28);
+            this.btnIniciar_SPED_INFORMA_ICMS.TabIndex = 194;
+            this.btnIniciar_SPED_INFORMA_ICMS.Text = "Iniciar";
+            this.btnIniciar_SPED_INFORMA_ICMS.UseVisualStyleBackColor = true;
+            this.btnIniciar_SPED_INFORMA_ICMS.Click += new System.EventHandler(this.btnIniciar_Click);
             // 
             // txt_speds_atual
             // 
@@ -87,24 +87,24 @@ namespace LorveRen.Integrações
             // 
             // lblSpeds
             // 
-            this.fem.AutoSize = true;
-            this.fem.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.fem.Location = new System.Drawing.Point(87, 63);
-            this.fem.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.fem.Name = "lblSpeds";
-            this.fem.Size = new System.Drawing.Size(112, 15);
-            this.fem.TabIndex = 200;
-            this.fem.Text = "Sped Contribuição PIS:";
+            this.lblSpeds.AutoSize = true;
+            this.lblSpeds.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSpeds.Location = new System.Drawing.Point(87, 63);
+            this.lblSpeds.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.lblSpeds.Name = "lblSpeds";
+            this.lblSpeds.Size = new System.Drawing.Size(112, 15);
+            this.lblSpeds.TabIndex = 200;
+            this.lblSpeds.Text = "Sped Contribuição PIS:";
             // 
             // label1
             // 
-            this.fen.AutoSize = true;
-            this.fen.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.fen.Location = new System.Drawing.Point(115, 106);
-            this.fen.Name = "label1";
-            this.fen.Size = new System.Drawing.Size(84, 15);
-            this.fen.TabIndex = 198;
-            this.fen.Text = "Sped Contribuição COFINS:";
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Location = new System.Drawing.Point(115, 106);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(84, 15);
+            this.label1.TabIndex = 198;
+            this.label1.Text = "Sped Contribuição COFINS:";
             // 
             // txt_speds_Saida
             // 
@@ -115,45 +115,45 @@ namespace LorveRen.Integrações
             // 
             // toolStrip8
             // 
-            this.fep.Dock = System.Windows.Forms.DockStyle.None;
-            this.fep.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.fep.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.feq});
-            this.fep.Location = new System.Drawing.Point(629, 62);
-            this.fep.Name = "toolStrip8";
-            this.fep.Size = new System.Drawing.Size(26, 25);
-            this.fep.TabIndex = 202;
-            this.fep.Text = "toolStrip8";
+            this.toolStrip8.Dock = System.Windows.Forms.DockStyle.None;
+            this.toolStrip8.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolStrip8.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripButton_Atualiza_Speds});
+            this.toolStrip8.Location = new System.Drawing.Point(629, 62);
+            this.toolStrip8.Name = "toolStrip8";
+            this.toolStrip8.Size = new System.Drawing.Size(26, 25);
+            this.toolStrip8.TabIndex = 202;
+            this.toolStrip8.Text = "toolStrip8";
             // 
             // toolStripButton_Atualiza_Speds
             // 
-            this.feq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.feq.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_Atualiza_Speds.Image")));
-            this.feq.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.feq.Name = "toolStripButton_Atualiza_Speds";
-            this.feq.Size = new System.Drawing.Size(23, 22);
-            this.feq.Click += new System.EventHandler(this.btnBuscarSpeds_atual_Click);
+            this.toolStripButton_Atualiza_Speds.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButton_Atualiza_Speds.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_Atualiza_Speds.Image")));
+            this.toolStripButton_Atualiza_Speds.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton_Atualiza_Speds.Name = "toolStripButton_Atualiza_Speds";
+            this.toolStripButton_Atualiza_Speds.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButton_Atualiza_Speds.Click += new System.EventHandler(this.btnBuscarSpeds_atual_Click);
             // 
             // toolStrip7
             // 
-            this.fer.Dock = System.Windows.Forms.DockStyle.None;
-            this.fer.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.fer.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fes});
-            this.fer.Location = new System.Drawing.Point(629, 106);
-            this.fer.Name = "toolStrip7";
-            this.fer.Size = new System.Drawing.Size(26, 25);
-            this.fer.TabIndex = 203;
-            this.fer.Text = "toolStrip7";
+            this.toolStrip7.Dock = System.Windows.Forms.DockStyle.None;
+            this.toolStrip7.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolStrip7.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripButton_sped_saida});
+            this.toolStrip7.Location = new System.Drawing.Point(629, 106);
+            this.toolStrip7.Name = "toolStrip7";
+            this.toolStrip7.Size = new System.Drawing.Size(26, 25);
+            this.toolStrip7.TabIndex = 203;
+            this.toolStrip7.Text = "toolStrip7";
             // 
             // toolStripButton_sped_saida
             // 
-            this.fes.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.fes.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_sped_saida.Image")));
-            this.fes.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.fes.Name = "toolStripButton_sped_saida";
-            this.fes.Size = new System.Drawing.Size(23, 22);
-            this.fes.Click += new System.EventHandler(this.btnBuscarxmlRecebimentos_Click);
+            this.toolStripButton_sped_saida.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButton_sped_saida.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_sped_saida.Image")));
+            this.toolStripButton_sped_saida.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton_sped_saida.Name = "toolStripButton_sped_saida";
+            this.toolStripButton_sped_saida.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButton_sped_saida.Click += new System.EventHandler(this.btnBuscarxmlRecebimentos_Click);
             // 
             // openFileDialog_abrir_sped_atual
             // 
@@ -165,41 +165,41 @@ namespace LorveRen.Integrações
             // 
             // txt_Ncm_para_trocar
             // 
-            this.fex.AutoSize = true;
-            this.fex.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.fex.Location = new System.Drawing.Point(105, 151);
-            this.fex.Name = "txt_Ncm_para_trocar";
-            this.fex.Size = new System.Drawing.Size(94, 15);
-            this.fex.TabIndex = 204;
-            this.fex.Text = "Sped Informa ICMS:";
+            this.lblPlanilha_cst.AutoSize = true;
+            this.lblPlanilha_cst.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblPlanilha_cst.Location = new System.Drawing.Point(105, 151);
+            this.lblPlanilha_cst.Name = "txt_Ncm_para_trocar";
+            this.lblPlanilha_cst.Size = new System.Drawing.Size(94, 15);
+            this.lblPlanilha_cst.TabIndex = 204;
+            this.lblPlanilha_cst.Text = "Sped Informa ICMS:";
             // 
             // txt_Ncm_para_trocar_C170
             // 
-            this.fey.Location = new System.Drawing.Point(207, 150);
-            this.fey.Name = "txt_Ncm_para_trocar_C170";
-            this.fey.Size = new System.Drawing.Size(418, 20);
-            this.fey.TabIndex = 205;
+            this.txt_planilha_cst.Location = new System.Drawing.Point(207, 150);
+            this.txt_planilha_cst.Name = "txt_Ncm_para_trocar_C170";
+            this.txt_planilha_cst.Size = new System.Drawing.Size(418, 20);
+            this.txt_planilha_cst.TabIndex = 205;
             // 
             // toolStrip10
             // 
-            this.fez.Dock = System.Windows.Forms.DockStyle.None;
-            this.fez.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.fez.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ffa});
-            this.fez.Location = new System.Drawing.Point(629, 150);
-            this.fez.Name = "toolStrip10";
-            this.fez.Size = new System.Drawing.Size(26, 25);
-            this.fez.TabIndex = 206;
-            this.fez.Text = "toolStrip10";
+            this.toolStrip10.Dock = System.Windows.Forms.DockStyle.None;
+            this.toolStrip10.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolStrip10.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripButton_ajustar_c170});
+            this.toolStrip10.Location = new System.Drawing.Point(629, 150);
+            this.toolStrip10.Name = "toolStrip10";
+            this.toolStrip10.Size = new System.Drawing.Size(26, 25);
+            this.toolStrip10.TabIndex = 206;
+            this.toolStrip10.Text = "toolStrip10";
             // 
             // toolStripButton_ajustar_c170
             // 
-            this.ffa.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.ffa.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_ajustar_c170.Image")));
-            this.ffa.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.ffa.Name = "toolStripButton_ajustar_c170";
-            this.ffa.Size = new System.Drawing.Size(23, 22);
-            this.ffa.Click += new System.EventHandler(this.BtnBuscar_cst_Click);
+            this.toolStripButton_ajustar_c170.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButton_ajustar_c170.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_ajustar_c170.Image")));
+            this.toolStripButton_ajustar_c170.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton_ajustar_c170.Name = "toolStripButton_ajustar_c170";
+            this.toolStripButton_ajustar_c170.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButton_ajustar_c170.Click += new System.EventHandler(this.BtnBuscar_cst_Click);
             // 
             // openFileDialog_PIS
             // 
@@ -210,30 +210,30 @@ namespace LorveRen.Integrações
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(669, 269);
-            this.Controls.Add(this.fez);
-            this.Controls.Add(this.fex);
-            this.Controls.Add(this.fey);
-            this.Controls.Add(this.fer);
-            this.Controls.Add(this.fep);
+            this.Controls.Add(this.toolStrip10);
+            this.Controls.Add(this.lblPlanilha_cst);
+            this.Controls.Add(this.txt_planilha_cst);
+            this.Controls.Add(this.toolStrip7);
+            this.Controls.Add(this.toolStrip8);
             this.Controls.Add(this.txt_speds_atual);
-            this.Controls.Add(this.fem);
-            this.Controls.Add(this.fen);
+            this.Controls.Add(this.lblSpeds);
+            this.Controls.Add(this.label1);
             this.Controls.Add(this.txt_xmls_recebimentos);
             this.Controls.Add(this.txtRazaoSocial);
-            this.Controls.Add(this.fek);
+            this.Controls.Add(this.lblRazaoSocial);
             this.Controls.Add(this.txt_cod_cliente);
-            this.Controls.Add(this.fel);
+            this.Controls.Add(this.btnIniciar_SPED_INFORMA_ICMS);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FrmLevantamento_ICMSST_SpedContribuicao";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Xml X Sped Contribuições";
             this.Load += new System.EventHandler(this.BtnPesquisarBD_Click);
-            this.fep.ResumeLayout(false);
-            this.fep.PerformLayout();
-            this.fer.ResumeLayout(false);
-            this.fer.PerformLayout();
-            this.fez.ResumeLayout(false);
-            this.fez.PerformLayout();
+            this.toolStrip8.ResumeLayout(false);
+            this.toolStrip8.PerformLayout();
+            this.toolStrip7.ResumeLayout(false);
+            this.toolStrip7.PerformLayout();
+            this.toolStrip10.ResumeLayout(false);
+            this.toolStrip10.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 

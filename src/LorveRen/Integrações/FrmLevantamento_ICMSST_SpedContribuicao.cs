@@ -19,25 +19,25 @@ namespace LorveRen.Integrações
     public partial class FrmLevantamento_ICMSST_SpedContribuicao : Form
     {
         public TextBox txtRazaoSocial;
-        private Label fek;
+        private Label lblRazaoSocial;
         public TextBox txt_cod_cliente;
-        private Button fel;
+        private Button btnIniciar_SPED_INFORMA_ICMS;
         public TextBox txt_speds_atual;
-        private Label fem;
-        private Label fen;
+        private Label lblSpeds;
+        private Label label1;
         private TextBox txt_xmls_recebimentos;
-        private ToolStrip fep;
-        private ToolStripButton feq;
-        private ToolStrip fer;
-        private ToolStripButton fes;
+        private ToolStrip toolStrip8;
+        private ToolStripButton toolStripButton_Atualiza_Speds;
+        private ToolStrip toolStrip7;
+        private ToolStripButton toolStripButton_sped_saida;
         private OpenFileDialog Buscar_sped_atual;
         private OpenFileDialog Buscar_recebimentos; 
         private FolderBrowserDialog selecionar_pasta_sped_atual;
         private FolderBrowserDialog selecionar_pasta_recebimentos;
-        private Label fex;
-        private TextBox fey;
-        private ToolStrip fez;
-        private ToolStripButton ffa;
+        private Label lblPlanilha_cst;
+        private TextBox txt_planilha_cst;
+        private ToolStrip toolStrip10;
+        private ToolStripButton toolStripButton_ajustar_c170;
         private OpenFileDialog Buscar_arquivo_saidas;
         private Acesso_dados acesso_dados = new Acesso_dados();
         private Classe_NFE NF_e = new Classe_NFE();
@@ -469,7 +469,7 @@ namespace LorveRen.Integrações
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
                 //Processar pasta de arquivos ou pastas
-                fey.Text = string.Empty;
+                txt_planilha_cst.Text = string.Empty;
                 Buscar_arquivo_saidas.Multiselect = false;
                 Buscar_arquivo_saidas.Title = coi.cpt.jT();
                 Buscar_arquivo_saidas.InitialDirectory = string.IsNullOrEmpty(SelectedPath_planilhacst) ? coi.cpt.ccx() : SelectedPath_planilhacst;
@@ -483,14 +483,14 @@ namespace LorveRen.Integrações
                 {
                     foreach (String file in Buscar_arquivo_saidas.FileNames)
                     {
-                        fey.Text += file;
+                        txt_planilha_cst.Text += file;
                     }
 
                     SelectedPath_planilhacst = Path.GetDirectoryName(Buscar_arquivo_saidas.FileName); ;
                 }
                 if (passowordstatus != coi.cpt.z())
                 {
-                    fey.PasswordChar = '*';
+                    txt_planilha_cst.PasswordChar = '*';
                 }
             }
 
@@ -510,7 +510,7 @@ namespace LorveRen.Integrações
         public void BuscarEmpresa_com_lancamento()
         {
             txtRazaoSocial.Text = string.Empty;
-            fel.Enabled = false;
+            btnIniciar_SPED_INFORMA_ICMS.Enabled = false;
             acesso_dados.SelecionarTodasEmpresas();
             foreach (LorveRen.W_classes.minhareceita.Empresa empresa in acesso_dados.listaEmpresas)
             {
@@ -526,7 +526,7 @@ namespace LorveRen.Integrações
                         // Cnpj_auditoria keeps the raw 14-character value, taken before the
                         // reformat below changes empresa.Cnpj.
                         Cnpj_auditoria = empresa.Cnpj;
-                        fel.Enabled = true;
+                        btnIniciar_SPED_INFORMA_ICMS.Enabled = true;
                         // Convert.ToUInt64 throws FormatException for a 14-character value that is
                         // not all digits, and that exception is not caught here. The reformatted
                         // text is written back into the cached company object in
