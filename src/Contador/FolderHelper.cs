@@ -16,8 +16,7 @@ namespace Contador
             // throw there.
             if (!File.Exists(desktopPath + cpt.hh()) && !Directory.Exists(desktopPath + cpt.hh()))
                 Directory.CreateDirectory(desktopPath + cpt.hh());
-            string str = desktopPath + cpt.hI();
-            return str;
+            return desktopPath + cpt.hI();
         }
 
         public void EnsureApplicationFolder()
@@ -31,8 +30,7 @@ namespace Contador
             if (!File.Exists(desktopPath + cpt.hJ() + folderName) && !Directory.Exists(desktopPath + cpt.hJ() + folderName))
                 Directory.CreateDirectory(desktopPath + cpt.hJ() + folderName);
             // Returns the desktop root, not the subfolder just ensured.
-            string path = desktopPath;
-            return path;
+            return desktopPath;
         }
 
         /// <summary>

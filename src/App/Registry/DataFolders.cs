@@ -27,8 +27,7 @@ namespace App.Registry
                     System.IO.Directory.CreateDirectory(desktopPath + App.Resources.StringTable.CachedString801());
                 }
             }
-            string folderPath = desktopPath + App.Resources.StringTable.CachedString802();
-            return folderPath;
+            return desktopPath + App.Resources.StringTable.CachedString802();
         }
         public void EnsureBaseFolder()
         {
@@ -61,8 +60,7 @@ namespace App.Registry
                     System.IO.Directory.CreateDirectory(desktopPath + App.Resources.StringTable.CachedString804() + subfolder);
                 }
             }
-            string folderPath = desktopPath;
-            return folderPath;
+            return desktopPath;
         }
     }
 }

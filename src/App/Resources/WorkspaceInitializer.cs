@@ -30,8 +30,7 @@ namespace App.Resources
                     Directory.CreateDirectory(this.desktopPath + global::Resources.StringTable.CachedString876());
                 }
             }
-            string text = this.desktopPath + global::Resources.StringTable.CachedString877();
-            return text;
+            return this.desktopPath + global::Resources.StringTable.CachedString877();
         }
 
         public void EnsureCacheFolder()
@@ -64,8 +63,7 @@ namespace App.Resources
                 }
             }
             // Callers get the desktop root, not the subfolder path.
-            string text = this.desktopPath;
-            return text;
+            return this.desktopPath;
         }
 
 

@@ -262,10 +262,10 @@ namespace LorveRen.Relatórios
                 // The step is 100 divided by the file count. With 3 files each step adds 33.33,
                 // and the cast truncates, so the bar shows 33, 66, 99. It is set to 100 once the
                 // loop ends. With no files the loop never runs and nothing is divided.
-                double count = Enumerable.Count<FileInfo>((IEnumerable<FileInfo>)SubFiles);
+                double count = Enumerable.Count<FileInfo>(SubFiles);
                 double counted = 0;
                 int Cont = 0;
-                foreach (FileInfo Arq in (IEnumerable<FileInfo>)SubFiles)
+                foreach (FileInfo Arq in SubFiles)
                 {
                     Cont++;
                     lbl_msg.Text = Cont.ToString();

@@ -337,7 +337,7 @@ namespace LorveRen.Relatórios
                                     workSheet.Cells[Convert.ToString(letra) + linha].Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;
                                     workSheet.Cells[letra++ + Convert.ToString(linha)].Value = rd.periodo.ToString(@"dd/MM/yyy", new CultureInfo("pt-BR"));
                                     workSheet.Cells[letra + Convert.ToString(linha)].Style.Numberformat.Format = "#,##0.00";
-                                    workSheet.Cells[letra++ + Convert.ToString(linha)].Value = Convert.ToDouble(rd.valor);
+                                    workSheet.Cells[letra++ + Convert.ToString(linha)].Value = rd.valor;
                                     linha += 1;
                                     break;
                                 }
