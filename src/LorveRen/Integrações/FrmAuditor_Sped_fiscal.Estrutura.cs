@@ -40,7 +40,7 @@ namespace LorveRen.Integrações
         private List<Produto_ja_utilizado> lista_Produto_ja_utilizado = new List<Produto_ja_utilizado>();
         private List<cadastro_produtos> productRecords = new List<cadastro_produtos>();
         // Counters of the normal / ST decision; the decision code keeps exactly one entry here.
-        private List<Tributacao> ehf = new List<Tributacao>();
+        private List<Tributacao> contagem_tributacao = new List<Tributacao>();
 
         // Tables whose rows are not part of the project: CFOP pairs (XML CFOP, ledger CFOP) for
         // the entry conversion and the (title, width) header rows of the three worksheets.

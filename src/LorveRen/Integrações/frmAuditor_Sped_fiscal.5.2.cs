@@ -22,11 +22,11 @@ namespace LorveRen.Integrações
             // Every path that finds nothing to count returns this initial value, and a caller can
             // test for it.
             string resultado = coi.cpt.E();
-            ehf.Clear();
-            // All counters live in ehf[0], which Somar_tributacao_pelo_cfop and Decidir_tributacao
+            contagem_tributacao.Clear();
+            // All counters live in contagem_tributacao[0], which Somar_tributacao_pelo_cfop and Decidir_tributacao
             // both read, so the list must be reset to exactly one zeroed entry before counting, or
             // counts from the previous product would carry over.
-            ehf.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
+            contagem_tributacao.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
 
             // The window is the last 12 months counted back from the current clock, so the same
             // history can give a different answer on another day. Entries whose referencia_mes is
@@ -72,8 +72,8 @@ namespace LorveRen.Integrações
         public string Produto_Normal_ou_ST_cadastro_interno_codigo_barra(string codigo_barra)
         {
             string resultado = coi.cpt.E();
-            ehf.Clear();
-            ehf.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
+            contagem_tributacao.Clear();
+            contagem_tributacao.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
 
             DateTime dataLimite = DateTime.Now.AddMonths(-12);
             List<Historico_de_lancamentos_sped> historico = lista_Historico_de_lancamentos_sped
@@ -95,8 +95,8 @@ namespace LorveRen.Integrações
         public double Produto_tem_historico_de_credito(string codigo_item)
         {
             double credito = 0;
-            ehf.Clear();
-            ehf.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
+            contagem_tributacao.Clear();
+            contagem_tributacao.Add(new Tributacao { Normal = 0, ST = 0, Credito = 0 });
 
             DateTime dataLimite = DateTime.Now.AddMonths(-12);
             List<Historico_de_lancamentos_sped> historico = lista_Historico_de_lancamentos_sped
@@ -123,9 +123,9 @@ namespace LorveRen.Integrações
 
                 // Credit is reported only when normal entries outnumber ST entries. A tie or an ST
                 // majority returns 0 even if ICMS was recorded.
-                if (ehf[0].Normal > ehf[0].ST)
+                if (contagem_tributacao[0].Normal > contagem_tributacao[0].ST)
                 {
-                    credito = ehf.Sum(t => t.Credito);
+                    credito = contagem_tributacao.Sum(t => t.Credito);
                 }
             }
 
@@ -135,10 +135,10 @@ namespace LorveRen.Integrações
         public string Produto_Normal_ou_ST_PelaDescricao(string descricao, string ncm)
         {
             string resultado = coi.cpt.E();
-            ehf.Clear();
+            contagem_tributacao.Clear();
             // Credito is left at its default here, because this path counts registry rows, not
             // ledger entries.
-            ehf.Add(new Tributacao { Normal = 0, ST = 0 });
+            contagem_tributacao.Add(new Tributacao { Normal = 0, ST = 0 });
 
             List<cadastro_produtos> produtos = productRecords.Where(p => p.ncm == ncm).ToList();
 
@@ -153,11 +153,11 @@ namespace LorveRen.Integrações
                     // neither counter.
                     if (produto.tributacao == coi.cpt.Cyk())
                     {
-                        ehf[0].Normal += 1;
+                        contagem_tributacao[0].Normal += 1;
                     }
                     else if (produto.tributacao == coi.cpt.km())
                     {
-                        ehf[0].ST += 1;
+                        contagem_tributacao[0].ST += 1;
                     }
                 }
             }
@@ -174,20 +174,20 @@ namespace LorveRen.Integrações
             // without recording credit.
             if (cfop == coi.cpt.gh() || cfop == coi.cpt.Cyn() || cfop == coi.cpt.gH() || cfop == coi.cpt.Cyo())
             {
-                ehf[0].Normal += 1;
-                ehf[0].Credito += lancamento.valor_icms;
+                contagem_tributacao[0].Normal += 1;
+                contagem_tributacao[0].Credito += lancamento.valor_icms;
             }
             if (cfop == coi.cpt.gx() || cfop == coi.cpt.CyO() || cfop == coi.cpt.gw() || cfop == coi.cpt.CyZ())
             {
-                ehf[0].ST += 1;
+                contagem_tributacao[0].ST += 1;
             }
             if (cfop == coi.cpt.CsX() || cfop == coi.cpt.CsY())
             {
-                ehf[0].Normal += 1;
+                contagem_tributacao[0].Normal += 1;
             }
             if (cfop == coi.cpt.Csx() || cfop == coi.cpt.Csy())
             {
-                ehf[0].ST += 1;
+                contagem_tributacao[0].ST += 1;
             }
         }
 
@@ -195,11 +195,11 @@ namespace LorveRen.Integrações
         {
             // A tie, including zero against zero when nothing was counted, falls through to the
             // third result.
-            if (ehf[0].Normal > ehf[0].ST)
+            if (contagem_tributacao[0].Normal > contagem_tributacao[0].ST)
             {
                 return coi.cpt.kl();
             }
-            if (ehf[0].ST > ehf[0].Normal)
+            if (contagem_tributacao[0].ST > contagem_tributacao[0].Normal)
             {
                 return coi.cpt.km();
             }
@@ -219,26 +219,26 @@ namespace LorveRen.Integrações
             };
         }
 
-        private static double CalcularSemelhancaProduto(string v, string w, string x, string y, string z, string aa)
+        private static double CalcularSemelhancaProduto(string descricao1, string codigo1, string ncm1, string descricao2, string codigo2, string ncm2)
         {
             // The three weights add up to 1, so the result stays between 0 and 1. For example, a
             // description score of 0.5 with equal codes and different NCM gives 0.5*0.6 + 1*0.3 +
             // 0 = 0.6.
-            double ab = 0.6; //peso da descrição
-            double ac = 0.3; // peso do "cprod"
-            double ad = 0.1; // peso do ncm
+            double peso_descricao = 0.6; //peso da descrição
+            double peso_codigo = 0.3; // peso do "cprod"
+            double peso_ncm = 0.1; // peso do ncm
 
-            double ae = SemelhancaDescricao(v, y);// comparacao inteligente por palavras chaves, quante as palavras iguais existem.
-            double af = w == z ? 1.0 : 0.0; //se foi igual os codigos do produto "c prod" = 1 se não 0 
-            double ag = x == aa ? 1.0 : 0.0; // se foi igual o ncm, = 1 se não = 0
+            double semelhanca_descricao = SemelhancaDescricao(descricao1, descricao2);// comparacao inteligente por palavras chaves, quante as palavras iguais existem.
+            double codigos_iguais = codigo1 == codigo2 ? 1.0 : 0.0; //se foi igual os codigos do produto "c prod" = 1 se não 0 
+            double ncms_iguais = ncm1 == ncm2 ? 1.0 : 0.0; // se foi igual o ncm, = 1 se não = 0
 
-            return ae * ab + af * ac + ag * ad;
+            return semelhanca_descricao * peso_descricao + codigos_iguais * peso_codigo + ncms_iguais * peso_ncm;
         }
 
-        private static double SemelhancaDescricao(string v, string w)
+        private static double SemelhancaDescricao(string descricao1, string descricao2)
         {
             //o range da resuslta é de 0 á 1 , então resultado 0.5 é 50 % de igual
-            List<string> lista = new List<string> { v, w };
+            List<string> lista = new List<string> { descricao1, descricao2 };
             // The text is split on single spaces only, so a repeated space yields an empty token
             // that counts as a word in both the vocabulary and the word totals.
             var allWords = lista.SelectMany(s => s.ToLower().Split(' ')).Distinct().ToList();
@@ -252,56 +252,57 @@ namespace LorveRen.Integrações
         // tf= número de vezes que uma palavra aparece na descrição / número total de palavras na descrição
         // Formula usada para calcular o idf:
         // idf= log do = idf(t) = log (número total de documentos / número de documentos que contém a palavra).
-        private static double[] VetorTfIdf(string v, List<string> w, List<string> x)
+        private static double[] VetorTfIdf(string texto, List<string> vocabulario, List<string> documentos)
         {
-            string[] words = v.ToLower().Split(' ');
+            string[] words = texto.ToLower().Split(' ');
 
-            double[] vector = new double[w.Count];
+            double[] vector = new double[vocabulario.Count];
 
-            for (int m = 0; m < w.Count; m++)
+            for (int m = 0; m < vocabulario.Count; m++)
             {
-                string aa = w[m];
+                string termo = vocabulario[m];
                 // Term Frequency (TF): frequência do termo na descrição
-                double ab = (double)words.Count(a => a == aa) / words.Length;
+                double tf = (double)words.Count(a => a == termo) / words.Length;
 
                 // Inverse Document Frequency (IDF): raridade do termo nas descrições
-                double ac = x.Count(a => a == aa);
+                double documentosComTermo = documentos.Count(a => a == termo);
                 // The 1 added inside the log keeps the weight above zero. With two descriptions
-                // and ac = 0, this is log(1 + 2/1) ≈ 1.10; with ac = 1, it is log(1 + 2/2) ≈ 0.69.
-                double ad = Math.Log(1.0 + x.Count / (1 + ac));
+                // and documentosComTermo = 0, this is log(1 + 2/1) ≈ 1.10; with documentosComTermo = 1,
+                // it is log(1 + 2/2) ≈ 0.69.
+                double idf = Math.Log(1.0 + documentos.Count / (1 + documentosComTermo));
 
-                vector[m] = ab * ad;
+                vector[m] = tf * idf;
             }
 
             return vector;
         }
 
         // Função para calcular a similaridade do cosseno entre dois vetores
-        private static double SimilaridadeCosseno(double[] v, double[] w)
+        private static double SimilaridadeCosseno(double[] vetorA, double[] vetorB)
         {
             // Produto escalar dos vetores
-            double x = v.Zip(w, (n, o) => n * o).Sum();
+            double produtoEscalar = vetorA.Zip(vetorB, (n, o) => n * o).Sum();
 
             // Normas dos vetores
-            double mn = Math.Sqrt(v.Sum(n => n * n));
-            double op = Math.Sqrt(w.Sum(o => o * o));
+            double normaA = Math.Sqrt(vetorA.Sum(n => n * n));
+            double normaB = Math.Sqrt(vetorB.Sum(o => o * o));
 
             // Calcula a similaridade
-            return mn == 0 || op == 0 ? 0.0 : x / (mn * op);
+            return normaA == 0 || normaB == 0 ? 0.0 : produtoEscalar / (normaA * normaB);
         }
 
-        private async void CompararDescricoes(string v, string w)
+        private async void CompararDescricoes(string descricao1, string descricao2)
         {
-            string x = NormalizarTexto(v);
-            double y = await CalcularSemelhancaAsync(x, w);
+            string descricaoNormalizada = NormalizarTexto(descricao1);
+            double semelhanca = await CalcularSemelhancaAsync(descricaoNormalizada, descricao2);
 
             return;
         }
 
         // Função principal para calcular a semelhança entre duas descrições
-        private static async Task<double> CalcularSemelhancaAsync(string v, string w)
+        private static async Task<double> CalcularSemelhancaAsync(string descricao1, string descricao2)
         {
-            List<string> list = new List<string> { v, w };
+            List<string> list = new List<string> { descricao1, descricao2 };
 
             // Tokeniza e cria a lista de todas as palavras únicas
             var allWords = list.SelectMany(s => s.ToLower().Split(' ')).Distinct().ToList();
@@ -313,9 +314,9 @@ namespace LorveRen.Integrações
             return SimilaridadeCosseno(vectors[0], vectors[1]);
         }
 
-        private static string NormalizarTexto(string v)
+        private static string NormalizarTexto(string texto)
         {
-            return v.Trim().ToLower();
+            return texto.Trim().ToLower();
         }
 
         public void Importar_sped_fiscal_e_comparar_a_tributacao_de_entrada_com_a_saida_e_tambem_com_o_do_cadastro()
