@@ -249,8 +249,8 @@ namespace LorveRen.Integrações
         private struct Pagina_relatorio
         {
             public PdfSharp.Pdf.PdfDocument Documento;
-            public PdfSharp.Pdf.PdfPage Despesa_Aluguel;
-            public PdfSharp.Drawing.XGraphics Despesa_Aluguel_graphics;
+            public PdfSharp.Pdf.PdfPage Pagina;
+            public PdfSharp.Drawing.XGraphics Pagina_graphics;
             public double posicao_e;
             /// <summary>
             /// Top margin. Every new page resets the cursor posicao_e to this value.
@@ -276,11 +276,11 @@ namespace LorveRen.Integrações
         /// headings. This replaces the page and graphics in d, so call Rodape_pagina for the
         /// previous page before calling this again. Otherwise that footer lands on the new page.
         /// </summary>
-        private void PegaImagemPersonalizada(ref Pagina_relatorio d)
+        private void Nova_pagina_com_cabecalho(ref Pagina_relatorio d)
         {
-            d.Despesa_Aluguel = d.Documento.AddPage();
-            d.Despesa_Aluguel.Size = PdfSharp.PageSize.A4;
-            d.Despesa_Aluguel_graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(d.Despesa_Aluguel);
+            d.Pagina = d.Documento.AddPage();
+            d.Pagina.Size = PdfSharp.PageSize.A4;
+            d.Pagina_graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(d.Pagina);
 
             // The header adds 30 + 45 + 8 + 25 + 15 = 123 points, so body rows start at y2 + 123.
             d.posicao_e = d.y2;
@@ -288,45 +288,45 @@ namespace LorveRen.Integrações
             var borderPen = PdfSharp.Drawing.XPens.Black;
             // The border is offset 12 left and 15 up from the margin point, so it frames the title
             // drawn at y2.
-            d.Despesa_Aluguel_graphics.DrawRectangle(borderPen, d.x2 - 12, d.y2 - 15, 550, 800);
+            d.Pagina_graphics.DrawRectangle(borderPen, d.x2 - 12, d.y2 - 15, 550, 800);
 
             string titulo = "Conferência de SPEDs Pis/Cofins X Mastersaf";
 
-            PdfSharp.Drawing.XSize tamanhoTitulo = d.Despesa_Aluguel_graphics.MeasureString(titulo, d.Titulo_Item);
+            PdfSharp.Drawing.XSize tamanhoTitulo = d.Pagina_graphics.MeasureString(titulo, d.Titulo_Item);
             // Centres the title on the actual page width. For example, a 595-point A4 width and a
             // 195-point title give x = 200.
-            double posicaoTitulo = ((double)d.Despesa_Aluguel.Width - tamanhoTitulo.Width) / 2;
+            double posicaoTitulo = ((double)d.Pagina.Width - tamanhoTitulo.Width) / 2;
 
-            d.Despesa_Aluguel_graphics.DrawString(titulo, d.Titulo_Item, PdfSharp.Drawing.XBrushes.Black, posicaoTitulo, d.posicao_e);
+            d.Pagina_graphics.DrawString(titulo, d.Titulo_Item, PdfSharp.Drawing.XBrushes.Black, posicaoTitulo, d.posicao_e);
             d.posicao_e += 30;
 
-            d.Despesa_Aluguel_graphics.DrawString("Cliente: " + d.Nome_da_empresa, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawString("CNPJ: " + d.Cnpj_da_empresa, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 200, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawString("Período: ", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 230, d.posicao_e + 15);
+            d.Pagina_graphics.DrawString("Cliente: " + d.Nome_da_empresa, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2, d.posicao_e);
+            d.Pagina_graphics.DrawString("CNPJ: " + d.Cnpj_da_empresa, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 200, d.posicao_e);
+            d.Pagina_graphics.DrawString("Período: ", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 230, d.posicao_e + 15);
             // The period text comes from a form-level field, not from d. It must be set before the
             // first page is created.
-            d.Despesa_Aluguel_graphics.DrawString(periodo, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 200, d.posicao_e + 30);
+            d.Pagina_graphics.DrawString(periodo, d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, d.x2 + 200, d.posicao_e + 30);
             d.posicao_e += 45;
 
             // These rules use fixed x positions 28 to 578 rather than x2. Moving x2 shifts the
             // text but not the lines.
-            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e, 578, d.posicao_e);
+            d.Pagina_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e, 578, d.posicao_e);
             d.posicao_e += 8;
 
-            d.Despesa_Aluguel_graphics.DrawString("Notas a lançar (Mastersaf)", d.Titulo_Item_Fonte, PdfSharp.Drawing.XBrushes.Black, d.x2, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e + 10, 578, d.posicao_e + 10);
+            d.Pagina_graphics.DrawString("Notas a lançar (Mastersaf)", d.Titulo_Item_Fonte, PdfSharp.Drawing.XBrushes.Black, d.x2, d.posicao_e);
+            d.Pagina_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e + 10, 578, d.posicao_e + 10);
             d.posicao_e += 25;
 
             // Desenhar os títulos das colunas
-            d.Despesa_Aluguel_graphics.DrawString("Nº", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 30, d.posicao_e);
+            d.Pagina_graphics.DrawString("Nº", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 30, d.posicao_e);
             // Column x positions are fixed. Body rows must use the same offsets to stay aligned
             // with these headings.
-            d.Despesa_Aluguel_graphics.DrawString("Data", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 60, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawString("Chave Eletrônica", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 380, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawString("UF", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 430, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawString("Mod", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 480, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawString("Situação", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 530, d.posicao_e);
-            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e + 5, 578, d.posicao_e + 5);
+            d.Pagina_graphics.DrawString("Data", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 60, d.posicao_e);
+            d.Pagina_graphics.DrawString("Chave Eletrônica", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 380, d.posicao_e);
+            d.Pagina_graphics.DrawString("UF", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 430, d.posicao_e);
+            d.Pagina_graphics.DrawString("Mod", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 480, d.posicao_e);
+            d.Pagina_graphics.DrawString("Situação", d.Documento_Titulo, PdfSharp.Drawing.XBrushes.Black, 530, d.posicao_e);
+            d.Pagina_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, d.posicao_e + 5, 578, d.posicao_e + 5);
 
             // Leaves 15 points under the heading rule before the first data row.
             d.posicao_e += 15;
@@ -341,19 +341,19 @@ namespace LorveRen.Integrações
             // rows must stop above altura_pagina - 50 to avoid overlap.
             double posicaoY = d.altura_pagina - 40;
 
-            d.Despesa_Aluguel_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, posicaoY - 10, 578, posicaoY - 10);
+            d.Pagina_graphics.DrawLine(PdfSharp.Drawing.XPens.Black, 28, posicaoY - 10, 578, posicaoY - 10);
 
             // Escrever "TORTATIX" à esquerda
-            d.Despesa_Aluguel_graphics.DrawString("TORTATIX", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, d.x2, posicaoY);
+            d.Pagina_graphics.DrawString("TORTATIX", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, d.x2, posicaoY);
 
             // The page number is placed 100 points from the right edge and the timestamp 180
             // points from it. The timestamp is drawn at each footer, so pages can show different
             // times.
-            d.Despesa_Aluguel_graphics.DrawString($"Pág. {d.pag_num}", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, (double)d.Despesa_Aluguel.Width - 100, posicaoY);
+            d.Pagina_graphics.DrawString($"Pág. {d.pag_num}", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, (double)d.Pagina.Width - 100, posicaoY);
 
             // Escrever a data e hora na página começando do final
             string dataHora = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
-            d.Despesa_Aluguel_graphics.DrawString(dataHora, d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, (double)d.Despesa_Aluguel.Width - 180, posicaoY);
+            d.Pagina_graphics.DrawString(dataHora, d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, (double)d.Pagina.Width - 180, posicaoY);
         }
         #region "Estrutura dos arrays"
 

@@ -150,18 +150,18 @@ namespace LorveRen.Integrações
             d.Titulo_Item_Fonte = new PdfSharp.Drawing.XFont("Arial", 10, PdfSharp.Drawing.XFontStyleEx.Bold);
             d.Rodape_Fonte = new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular);
 
-            PegaImagemPersonalizada(ref d);
+            Nova_pagina_com_cabecalho(ref d);
             foreach (Xmlfaltante nota in lista_Xmlfaltante)
             {
                 if (d.posicao_e > d.altura_pagina - 60)
                 {
                     Rodape_pagina(ref d);
-                    PegaImagemPersonalizada(ref d);
+                    Nova_pagina_com_cabecalho(ref d);
                 }
-                d.Despesa_Aluguel_graphics.DrawString(nota.Numero.ToString(), d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 30, d.posicao_e);
-                d.Despesa_Aluguel_graphics.DrawString(nota.Ent_Sai.ToString("dd/MM/yyyy"), d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 60, d.posicao_e);
-                d.Despesa_Aluguel_graphics.DrawString(nota.Chave_NFe ?? "", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 380, d.posicao_e);
-                d.Despesa_Aluguel_graphics.DrawString(nota.Modelo ?? "", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 480, d.posicao_e);
+                d.Pagina_graphics.DrawString(nota.Numero.ToString(), d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 30, d.posicao_e);
+                d.Pagina_graphics.DrawString(nota.Ent_Sai.ToString("dd/MM/yyyy"), d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 60, d.posicao_e);
+                d.Pagina_graphics.DrawString(nota.Chave_NFe ?? "", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 380, d.posicao_e);
+                d.Pagina_graphics.DrawString(nota.Modelo ?? "", d.Rodape_Fonte, PdfSharp.Drawing.XBrushes.Black, 480, d.posicao_e);
                 d.posicao_e += 12;
             }
             Rodape_pagina(ref d);
