@@ -191,7 +191,7 @@ namespace LorveRen.Relatórios
         }
         private void Bt_locSpeds_Click(object sender, EventArgs e)
         {
-            string mudarsenha = ADM.EncryptString("pavilion");
+            string texto_cifrado = ADM.EncryptString("pavilion");
 
             DialogResult myResult = MessageBox.Show("Arquivo(SIM) ou pasta(NAO)? ", "ELVOTIA Contador", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (myResult == DialogResult.Yes)
@@ -215,7 +215,7 @@ namespace LorveRen.Relatórios
                         txt_speds.Text += file;
                     }
                 }
-                if (mudarsenha != "pavilion")
+                if (texto_cifrado != "pavilion")
                 {
                     txt_speds.PasswordChar = '*';
                 }
@@ -228,7 +228,7 @@ namespace LorveRen.Relatórios
                 {
                     txt_speds.Text += folderBrowserDialog4.SelectedPath;
                 }
-                if (mudarsenha != "pavilion")
+                if (texto_cifrado != "pavilion")
                 {
                     txt_speds.PasswordChar = '*';
                 }
