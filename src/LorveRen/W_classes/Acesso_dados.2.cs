@@ -313,14 +313,14 @@ namespace LorveRen.W_classes
                         byte[] fileBytes = Convert.FromBase64String(item.arquivo);
 
                         // Define o caminho de destino
-                        string destinationFilePath2 = System.IO.Path.Combine(destinationFilePath, Resources.StringTable.StringAt1555());
+                        string destinationFile = System.IO.Path.Combine(destinationFilePath, Resources.StringTable.StringAt1555());
 
                         // Garante que a pasta exista
                         if (!Directory.Exists(destinationFilePath))
                             Directory.CreateDirectory(destinationFilePath);
 
                         // Grava o arquivo .exe
-                        File.WriteAllBytes(destinationFilePath2, fileBytes);
+                        File.WriteAllBytes(destinationFile, fileBytes);
                     }
 
                 }

@@ -16,11 +16,11 @@ namespace LorveRen.W_classes
 			{
 				get
 				{
-					return this.d;
+					return this._data_consulta;
 				}
 				set
 				{
-					this.d = value;
+					this._data_consulta = value;
 				}
 			}
 
@@ -28,11 +28,11 @@ namespace LorveRen.W_classes
 			{
 				get
 				{
-					return this.E;
+					return this._codigo_e_descricao_atividade_principal;
 				}
 				set
 				{
-					this.E = value;
+					this._codigo_e_descricao_atividade_principal = value;
 				}
 			}
 

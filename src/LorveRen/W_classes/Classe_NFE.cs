@@ -2024,7 +2024,7 @@ namespace LorveRen.W_classes
 
                         // This first instance only carries the access key for the duplicate check.
                         // Each det line below gets a fresh object.
-                        dados_XML_PRODUTOS dua = new dados_XML_PRODUTOS();
+                        dados_XML_PRODUTOS d_xml_produto = new dados_XML_PRODUTOS();
 
 
                         // Missing NFe, infNFe or protNFe throws on the [0] index, and the file is
@@ -2046,12 +2046,12 @@ namespace LorveRen.W_classes
                         foreach (XmlElement childrenNode_infProt in infProt)
                         {
                             chNFe = childrenNode_infProt.GetElementsByTagName("chNFe");
-                            dua.chNFe_chNFe = chNFe[0].InnerText.Trim();
+                            d_xml_produto.chNFe_chNFe = chNFe[0].InnerText.Trim();
 
                             nProt = childrenNode_infProt.GetElementsByTagName("nProt");
                             if (nProt.Count > 0)
                             {
-                                dua.nProt_nProt = nProt[0].InnerText.Trim();
+                                d_xml_produto.nProt_nProt = nProt[0].InnerText.Trim();
                             }
 
                         }
@@ -2059,9 +2059,9 @@ namespace LorveRen.W_classes
                         // Files whose access key is already in the list are skipped, so reading
                         // the same NF-e twice adds its products only once. Lines from other
                         // instances or earlier runs are not seen.
-                        List<dados_XML_PRODUTOS> ler_prod2 = lista_dados_XML_PRODUTOS.Where(c => c.chNFe_chNFe == dua.chNFe_chNFe).ToList();
+                        List<dados_XML_PRODUTOS> produtos_com_a_mesma_chave = lista_dados_XML_PRODUTOS.Where(c => c.chNFe_chNFe == d_xml_produto.chNFe_chNFe).ToList();
 
-                        if (ler_prod2.Count() == 0)
+                        if (produtos_com_a_mesma_chave.Count() == 0)
                         {
 
                             // Creates one dados_XML_PRODUTOS per det, that is per invoice line.
@@ -2070,17 +2070,17 @@ namespace LorveRen.W_classes
                             foreach (XmlElement childrenNode_infNFe in det)
                             {
 
-                                dua = new dados_XML_PRODUTOS();
+                                d_xml_produto = new dados_XML_PRODUTOS();
 
 
                                 // Sets every string property to "" so unset fields are empty
                                 // rather than null for later consumers. Numeric and DateTime
                                 // properties keep their defaults of 0 and DateTime.MinValue.
-                                foreach (System.Reflection.PropertyInfo prop in dua.GetType().GetProperties())
+                                foreach (System.Reflection.PropertyInfo prop in d_xml_produto.GetType().GetProperties())
                                 {
 
                                     if (prop.PropertyType == typeof(string))
-                                        prop.SetValue(dua, "", null);
+                                        prop.SetValue(d_xml_produto, "", null);
                                 }
 
                                 XmlNodeList infNFe_chNFe;
@@ -2092,12 +2092,12 @@ namespace LorveRen.W_classes
                                 {
 
                                     infNFe_chNFe = childrenNode_infG.GetElementsByTagName("chNFe");
-                                    dua.chNFe_chNFe = infNFe_chNFe[0].InnerText.Trim();
+                                    d_xml_produto.chNFe_chNFe = infNFe_chNFe[0].InnerText.Trim();
 
                                     infNFe_nProt = childrenNode_infG.GetElementsByTagName("nProt");
                                     if (infNFe_nProt.Count > 0)
                                     {
-                                        dua.nProt_nProt = infNFe_nProt[0].InnerText.Trim();
+                                        d_xml_produto.nProt_nProt = infNFe_nProt[0].InnerText.Trim();
                                     }
 
                                 }
@@ -2111,14 +2111,14 @@ namespace LorveRen.W_classes
                                     // nNF is read without a count check, so an ide without nNF
                                     // throws and drops the whole file.
                                     XmlNodeList ide_nNF = childrenNode_ide.GetElementsByTagName("nNF");
-                                    dua.ide_nNF = ide_nNF[0].InnerText.Trim();
+                                    d_xml_produto.ide_nNF = ide_nNF[0].InnerText.Trim();
 
                                     XmlNodeList ide_dhEmi = childrenNode_ide.GetElementsByTagName("dhEmi");
                                     if (ide_dhEmi.Count > 0)
                                     {
                                         // Parsed with the current culture. A timestamp with an
                                         // offset becomes local time. An unparsable value throws.
-                                        dua.ide_dhEmi = DateTime.Parse(ide_dhEmi[0].InnerText.Trim());
+                                        d_xml_produto.ide_dhEmi = DateTime.Parse(ide_dhEmi[0].InnerText.Trim());
                                     }
 
                                     // This reads dhEmi a second time, not dhSaiEnt, so ide_dhEmi
@@ -2127,7 +2127,7 @@ namespace LorveRen.W_classes
                                     XmlNodeList ide_dhSaiEnt = childrenNode_ide.GetElementsByTagName("dhEmi");
                                     if (ide_dhSaiEnt.Count > 0)
                                     {
-                                        dua.ide_dhEmi = DateTime.Parse(ide_dhSaiEnt[0].InnerText.Trim());
+                                        d_xml_produto.ide_dhEmi = DateTime.Parse(ide_dhSaiEnt[0].InnerText.Trim());
                                     }
 
                                     XmlNodeList ide_serie = childrenNode_ide.GetElementsByTagName("serie");
@@ -2135,19 +2135,19 @@ namespace LorveRen.W_classes
                                     {
                                         // The series is left-padded to three digits. For example
                                         // "1" becomes "001", while "12345" is left as is.
-                                        dua.ide_serie = ide_serie[0].InnerText.Trim().PadLeft(3, '0');
+                                        d_xml_produto.ide_serie = ide_serie[0].InnerText.Trim().PadLeft(3, '0');
                                     }
 
                                     XmlNodeList ide_mod = childrenNode_ide.GetElementsByTagName("mod");
                                     if (ide_mod.Count > 0)
                                     {
-                                        dua.ide_mod = ide_mod[0].InnerText.Trim();
+                                        d_xml_produto.ide_mod = ide_mod[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList ide_natOp = childrenNode_ide.GetElementsByTagName("natOp");
                                     if (ide_natOp.Count > 0)
                                     {
-                                        dua.ide_natOp = ide_natOp[0].InnerText.Trim();
+                                        d_xml_produto.ide_natOp = ide_natOp[0].InnerText.Trim();
                                     }
 
                                 }
@@ -2161,18 +2161,18 @@ namespace LorveRen.W_classes
                                     XmlNodeList emit_xNome = childrenNode_emit.GetElementsByTagName("xNome");
                                     if (emit_xNome.Count > 0)
                                     {
-                                        dua.emit_xNome = emit_xNome[0].InnerText.Trim();
+                                        d_xml_produto.emit_xNome = emit_xNome[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_CNPJ = childrenNode_emit.GetElementsByTagName("CNPJ");
                                     if (emit_CNPJ.Count > 0)
                                     {
-                                        dua.emit_CNPJ = emit_CNPJ[0].InnerText.Trim();
+                                        d_xml_produto.emit_CNPJ = emit_CNPJ[0].InnerText.Trim();
                                     }
                                     XmlNodeList emit_CPF = childrenNode_emit.GetElementsByTagName("CPF");
                                     if (emit_CPF.Count > 0)
                                     {
-                                        dua.emit_CPF = emit_CPF[0].InnerText.Trim();
+                                        d_xml_produto.emit_CPF = emit_CPF[0].InnerText.Trim();
                                     }
 
 
@@ -2180,65 +2180,65 @@ namespace LorveRen.W_classes
                                     XmlNodeList emit_xLgr = childrenNode_emit.GetElementsByTagName("xLgr");
                                     if (emit_xLgr.Count > 0)
                                     {
-                                        dua.emit_enderEmit_xLgr = emit_xLgr[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_xLgr = emit_xLgr[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_nro = childrenNode_emit.GetElementsByTagName("nro");
                                     if (emit_nro.Count > 0)
                                     {
-                                        dua.emit_enderEmit_nro = emit_nro[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_nro = emit_nro[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_xCpl = childrenNode_emit.GetElementsByTagName("xCpl");
                                     if (emit_xCpl.Count > 0)
                                     {
-                                        dua.emit_enderEmit_xCpl = emit_xCpl[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_xCpl = emit_xCpl[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_xBairro = childrenNode_emit.GetElementsByTagName("xBairro");
                                     if (emit_xBairro.Count > 0)
                                     {
-                                        dua.emit_enderEmit_xBairro = emit_xBairro[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_xBairro = emit_xBairro[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_xMun = childrenNode_emit.GetElementsByTagName("xMun");
                                     if (emit_xMun.Count > 0)
                                     {
-                                        dua.emit_enderEmit_xMun = emit_xMun[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_xMun = emit_xMun[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_UF = childrenNode_emit.GetElementsByTagName("UF");
                                     if (emit_UF.Count > 0)
                                     {
-                                        dua.emit_enderEmit_UF = emit_UF[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_UF = emit_UF[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_CEP = childrenNode_emit.GetElementsByTagName("CEP");
                                     if (emit_CEP.Count > 0)
                                     {
-                                        dua.emit_enderEmit_CEP = emit_CEP[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_CEP = emit_CEP[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_IE = childrenNode_emit.GetElementsByTagName("IE");
                                     if (emit_IE.Count > 0)
                                     {
-                                        dua.emit_enderEmit_IE = emit_IE[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_IE = emit_IE[0].InnerText.Trim();
                                     }
                                     XmlNodeList emit_fone = childrenNode_emit.GetElementsByTagName("fone");
                                     if (emit_fone.Count > 0)
                                     {
-                                        dua.emit_enderEmit_fone = emit_fone[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_fone = emit_fone[0].InnerText.Trim();
                                     }
                                     XmlNodeList emit_IM = childrenNode_emit.GetElementsByTagName("IM");
                                     if (emit_IM.Count > 0)
                                     {
-                                        dua.emit_IM = emit_IM[0].InnerText.Trim();
+                                        d_xml_produto.emit_IM = emit_IM[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList emit_IEST = childrenNode_emit.GetElementsByTagName("IEST");
                                     if (emit_IEST.Count > 0)
                                     {
-                                        dua.emit_enderEmit_IEST = emit_IEST[0].InnerText.Trim();
+                                        d_xml_produto.emit_enderEmit_IEST = emit_IEST[0].InnerText.Trim();
                                     }
 
                                     // Only the first emit is used.
@@ -2255,82 +2255,82 @@ namespace LorveRen.W_classes
                                     XmlNodeList dest_xNome = childrenNode_dest.GetElementsByTagName("xNome");
                                     if (dest_xNome.Count > 0)
                                     {
-                                        dua.dest_xNome = dest_xNome[0].InnerText.Trim();
+                                        d_xml_produto.dest_xNome = dest_xNome[0].InnerText.Trim();
                                     }
 
 
                                     XmlNodeList dest_CNPJ = childrenNode_dest.GetElementsByTagName("CNPJ");
                                     if (dest_CNPJ.Count > 0)
                                     {
-                                        dua.dest_CNPJ = dest_CNPJ[0].InnerText.Trim();
+                                        d_xml_produto.dest_CNPJ = dest_CNPJ[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_CPF = childrenNode_dest.GetElementsByTagName("CPF");
                                     if (dest_CPF.Count > 0)
                                     {
-                                        dua.dest_CPF = dest_CPF[0].InnerText.Trim();
+                                        d_xml_produto.dest_CPF = dest_CPF[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_xLgr = childrenNode_dest.GetElementsByTagName("xLgr");
                                     if (dest_xLgr.Count > 0)
                                     {
-                                        dua.dest_enderDest_xLgr = dest_xLgr[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_xLgr = dest_xLgr[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_nro = childrenNode_dest.GetElementsByTagName("nro");
                                     if (dest_nro.Count > 0)
                                     {
-                                        dua.dest_enderDest_nro = dest_nro[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_nro = dest_nro[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_xCpl = childrenNode_dest.GetElementsByTagName("xCpl");
                                     if (dest_xCpl.Count > 0)
                                     {
-                                        dua.dest_enderDest_xCpl = dest_xCpl[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_xCpl = dest_xCpl[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_xBairro = childrenNode_dest.GetElementsByTagName("xBairro");
                                     if (dest_xBairro.Count > 0)
                                     {
-                                        dua.dest_enderDest_xBairro = dest_xBairro[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_xBairro = dest_xBairro[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_xMun = childrenNode_dest.GetElementsByTagName("xMun");
                                     if (dest_xMun.Count > 0)
                                     {
-                                        dua.dest_enderDest_xMun = dest_xMun[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_xMun = dest_xMun[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_UF = childrenNode_dest.GetElementsByTagName("UF");
                                     if (dest_UF.Count > 0)
                                     {
-                                        dua.dest_enderDest_UF = dest_UF[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_UF = dest_UF[0].InnerText.Trim();
                                     }
 
 
                                     XmlNodeList dest_CEP = childrenNode_dest.GetElementsByTagName("CEP");
                                     if (dest_CEP.Count > 0)
                                     {
-                                        dua.dest_enderDest_CEP = dest_CEP[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_CEP = dest_CEP[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_IE = childrenNode_dest.GetElementsByTagName("IE");
                                     if (dest_IE.Count > 0)
                                     {
-                                        dua.dest_enderDest_IE = dest_IE[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_IE = dest_IE[0].InnerText.Trim();
                                     }
 
                                     XmlNodeList dest_fone = childrenNode_dest.GetElementsByTagName("fone");
                                     if (dest_fone.Count > 0)
                                     {
-                                        dua.dest_enderDest_fone = dest_fone[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_fone = dest_fone[0].InnerText.Trim();
                                     }
 
 
                                     XmlNodeList dest_email = childrenNode_dest.GetElementsByTagName("email");
                                     if (dest_email.Count > 0)
                                     {
-                                        dua.dest_enderDest_email = dest_email[0].InnerText.Trim();
+                                        d_xml_produto.dest_enderDest_email = dest_email[0].InnerText.Trim();
                                     }
 
                                 }
@@ -2345,13 +2345,13 @@ namespace LorveRen.W_classes
                                 XmlNodeList prod_CFOP = childrenNode_infNFe.GetElementsByTagName("CFOP");
                                 if (prod_CFOP.Count > 0)
                                 {
-                                    dua.prod_CFOP = prod_CFOP[0].InnerText.Trim();
+                                    d_xml_produto.prod_CFOP = prod_CFOP[0].InnerText.Trim();
                                 }
 
                                 XmlNodeList prod_uCom = childrenNode_infNFe.GetElementsByTagName("uCom");
                                 if (prod_uCom.Count > 0)
                                 {
-                                    dua.prod_uCom = prod_uCom[0].InnerText.Trim();
+                                    d_xml_produto.prod_uCom = prod_uCom[0].InnerText.Trim();
                                 }
 
                                 XmlNodeList prod_qCom = childrenNode_infNFe.GetElementsByTagName("qCom");
@@ -2360,55 +2360,55 @@ namespace LorveRen.W_classes
                                     // The dots are stripped from the quantity. For example
                                     // "2.0000" becomes "20000", so this string doesn't hold the
                                     // numeric quantity.
-                                    dua.prod_qCom = prod_qCom[0].InnerText.Trim().Replace(".", "");
+                                    d_xml_produto.prod_qCom = prod_qCom[0].InnerText.Trim().Replace(".", "");
                                 }
 
                                 XmlNodeList prod_vUnCom = childrenNode_infNFe.GetElementsByTagName("vUnCom");
                                 if (prod_vUnCom.Count > 0)
                                 {
-                                    dua.prod_vUnCom = (Convert.ToDouble(prod_vUnCom[0].InnerText.Trim()));
+                                    d_xml_produto.prod_vUnCom = (Convert.ToDouble(prod_vUnCom[0].InnerText.Trim()));
                                 }
 
                                 XmlNodeList prod_cProd = childrenNode_infNFe.GetElementsByTagName("cProd");
                                 if (prod_cProd.Count > 0)
                                 {
-                                    dua.prod_cProd = prod_cProd[0].InnerText.Trim();
+                                    d_xml_produto.prod_cProd = prod_cProd[0].InnerText.Trim();
                                 }
                                 XmlNodeList prod_cEAN = childrenNode_infNFe.GetElementsByTagName("cEAN");
                                 if (prod_cEAN.Count > 0)
                                 {
-                                    dua.prod_cEAN = prod_cEAN[0].InnerText.Trim();
+                                    d_xml_produto.prod_cEAN = prod_cEAN[0].InnerText.Trim();
                                 }
 
 
                                 XmlNodeList prod_cEANTrib = childrenNode_infNFe.GetElementsByTagName("cEANTrib");
                                 if (prod_cEANTrib.Count > 0)
                                 {
-                                    dua.prod_cEANTrib = prod_cEANTrib[0].InnerText.Trim();
+                                    d_xml_produto.prod_cEANTrib = prod_cEANTrib[0].InnerText.Trim();
                                 }
 
 
                                 XmlNodeList prod_xProd = childrenNode_infNFe.GetElementsByTagName("xProd");
                                 if (prod_xProd.Count > 0)
                                 {
-                                    dua.prod_xProd = prod_xProd[0].InnerText.Trim();
+                                    d_xml_produto.prod_xProd = prod_xProd[0].InnerText.Trim();
                                 }
 
                                 XmlNodeList prod_NCM = childrenNode_infNFe.GetElementsByTagName("NCM");
                                 if (prod_NCM.Count > 0)
                                 {
-                                    dua.prod_NCM = prod_NCM[0].InnerText.Trim();
+                                    d_xml_produto.prod_NCM = prod_NCM[0].InnerText.Trim();
                                 }
 
                                 XmlNodeList prod_uTrib = childrenNode_infNFe.GetElementsByTagName("uTrib");
                                 if (prod_uTrib.Count > 0)
                                 {
-                                    dua.prod_uTrib = prod_uTrib[0].InnerText.Trim();
+                                    d_xml_produto.prod_uTrib = prod_uTrib[0].InnerText.Trim();
                                 }
                                 XmlNodeList prod_CEST = childrenNode_infNFe.GetElementsByTagName("CEST");
                                 if (prod_CEST.Count > 0)
                                 {
-                                    dua.prod_CEST = prod_CEST[0].InnerText.Trim();
+                                    d_xml_produto.prod_CEST = prod_CEST[0].InnerText.Trim();
                                 }
                                 // This reads vUnCom again, not vUnTrib, and overwrites
                                 // prod_vUnCom.
@@ -2420,44 +2420,44 @@ namespace LorveRen.W_classes
                                     // as 12.5 there. Under a culture that uses "." as the decimal
                                     // point, the comma is taken as a group separator and the value
                                     // comes out as 1250.
-                                    dua.prod_vUnCom = Convert.ToDouble(prod_vUnTrib[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_vUnCom = Convert.ToDouble(prod_vUnTrib[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_vProd = childrenNode_infNFe.GetElementsByTagName("vProd");
                                 if (prod_vProd.Count > 0)
                                 {
-                                    dua.prod_vProd = Convert.ToDouble(prod_vProd[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_vProd = Convert.ToDouble(prod_vProd[0].InnerText.Trim().Replace(".", ","));
                                 }
 
 
                                 XmlNodeList prod_vFrete = childrenNode_infNFe.GetElementsByTagName("vFrete");
                                 if (prod_vFrete.Count > 0)
                                 {
-                                    dua.prod_vFrete = Convert.ToDouble(prod_vFrete[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_vFrete = Convert.ToDouble(prod_vFrete[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_vDesc = childrenNode_infNFe.GetElementsByTagName("vDesc");
                                 if (prod_vDesc.Count > 0)
                                 {
-                                    dua.prod_vDesc = Convert.ToDouble(prod_vDesc[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_vDesc = Convert.ToDouble(prod_vDesc[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_vOutro = childrenNode_infNFe.GetElementsByTagName("vOutro");
                                 if (prod_vOutro.Count > 0)
                                 {
-                                    dua.prod_vOutro = Convert.ToDouble(prod_vOutro[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_vOutro = Convert.ToDouble(prod_vOutro[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_vBCST = childrenNode_infNFe.GetElementsByTagName("vBCST");
                                 if (prod_vBCST.Count > 0)
                                 {
-                                    dua.prod_ICMS10_vBCST = Convert.ToDouble(prod_vBCST[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_ICMS10_vBCST = Convert.ToDouble(prod_vBCST[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_vICMSST = childrenNode_infNFe.GetElementsByTagName("vICMSST");
                                 if (prod_vICMSST.Count > 0)
                                 {
-                                    dua.prod_ICMS10_vICMSST = Convert.ToDouble(prod_vICMSST[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_ICMS10_vICMSST = Convert.ToDouble(prod_vICMSST[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 // vICMSDeson is kept as raw text, unlike the other money fields,
@@ -2465,13 +2465,13 @@ namespace LorveRen.W_classes
                                 XmlNodeList prod_vICMSDeson = childrenNode_infNFe.GetElementsByTagName("vICMSDeson");
                                 if (prod_vICMSDeson.Count > 0)
                                 {
-                                    dua.prod_ICMS20_vICMSDeson = prod_vICMSDeson[0].InnerText.Trim();
+                                    d_xml_produto.prod_ICMS20_vICMSDeson = prod_vICMSDeson[0].InnerText.Trim();
                                 }
 
                                 XmlNodeList prod_vFCPST = childrenNode_infNFe.GetElementsByTagName("vFCPST");
                                 if (prod_vFCPST.Count > 0)
                                 {
-                                    dua.prod_ICMS10_vFCPST = Convert.ToDouble(prod_vFCPST[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_ICMS10_vFCPST = Convert.ToDouble(prod_vFCPST[0].InnerText.Trim().Replace(".", ","));
                                 }
 
 
@@ -2479,7 +2479,7 @@ namespace LorveRen.W_classes
                                 XmlNodeList prod_vFCPST20 = childrenNode_infNFe.GetElementsByTagName("vFCPST");
                                 if (prod_vFCPST20.Count > 0)
                                 {
-                                    dua.prod_ICMS10_vFCPST = Convert.ToDouble(prod_vFCPST20[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_ICMS10_vFCPST = Convert.ToDouble(prod_vFCPST20[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_pFCP = childrenNode_infNFe.GetElementsByTagName("pFCP");
@@ -2487,13 +2487,13 @@ namespace LorveRen.W_classes
                                 {
                                     // Parsed without the dot-to-comma swap, so the result depends
                                     // on the current culture matching the XML's decimal point.
-                                    dua.prod_ICMS00_pFCP = Convert.ToDouble(prod_pFCP[0].InnerText.Trim());
+                                    d_xml_produto.prod_ICMS00_pFCP = Convert.ToDouble(prod_pFCP[0].InnerText.Trim());
                                 }
 
                                 XmlNodeList total_vIPIDevol = childrenNode_infNFe.GetElementsByTagName("vIPIDevol");
                                 if (total_vIPIDevol.Count > 0)
                                 {
-                                    dua.total_ICMSTot_vIPIDevol = Convert.ToDouble(total_vIPIDevol[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.total_ICMSTot_vIPIDevol = Convert.ToDouble(total_vIPIDevol[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 // vIPI is stored twice: once as the line's total IPI and once as
@@ -2501,25 +2501,25 @@ namespace LorveRen.W_classes
                                 XmlNodeList prod_vIPI = childrenNode_infNFe.GetElementsByTagName("vIPI");
                                 if (prod_vIPI.Count > 0)
                                 {
-                                    dua.total_ICMSTot_vIPI = Convert.ToDouble(prod_vIPI[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.total_ICMSTot_vIPI = Convert.ToDouble(prod_vIPI[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_IPItrib_vIPI = childrenNode_infNFe.GetElementsByTagName("vIPI");
                                 if (prod_IPItrib_vIPI.Count > 0)
                                 {
-                                    dua.IPI_IPITrib_vIPI = Convert.ToDouble(prod_IPItrib_vIPI[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.IPI_IPITrib_vIPI = Convert.ToDouble(prod_IPItrib_vIPI[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_IPItrib_pIPI = childrenNode_infNFe.GetElementsByTagName("pIPI");
                                 if (prod_IPItrib_pIPI.Count > 0)
                                 {
-                                    dua.IPI_IPITrib_pIPI = Convert.ToDouble(prod_IPItrib_pIPI[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.IPI_IPITrib_pIPI = Convert.ToDouble(prod_IPItrib_pIPI[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 XmlNodeList prod_vSeg = childrenNode_infNFe.GetElementsByTagName("vSeg");
                                 if (prod_vSeg.Count > 0)
                                 {
-                                    dua.prod_vSeg = Convert.ToDouble(prod_vSeg[0].InnerText.Trim().Replace(".", ","));
+                                    d_xml_produto.prod_vSeg = Convert.ToDouble(prod_vSeg[0].InnerText.Trim().Replace(".", ","));
                                 }
 
                                 // Each ICMS group under the line is read. The pICMS, vBC and vICMS
@@ -2540,20 +2540,20 @@ namespace LorveRen.W_classes
                                         XmlNodeList ICMS00_pICMS = childrenNode_ICMS.GetElementsByTagName("pICMS");
                                         if (ICMS00_pICMS.Count > 0)
                                         {
-                                            dua.prod_ICMS00_pICMS = Convert.ToDouble(ICMS00_pICMS[0].InnerText.Trim().Replace(".", ","));
+                                            d_xml_produto.prod_ICMS00_pICMS = Convert.ToDouble(ICMS00_pICMS[0].InnerText.Trim().Replace(".", ","));
                                         }
 
                                         XmlNodeList ICMS00_vBC = childrenNode_ICMS.GetElementsByTagName("vBC");
                                         if (ICMS00_vBC.Count > 0)
                                         {
-                                            dua.prod_ICMS00_vBC = Convert.ToDouble(ICMS00_vBC[0].InnerText.Trim().Replace(".", ","));
+                                            d_xml_produto.prod_ICMS00_vBC = Convert.ToDouble(ICMS00_vBC[0].InnerText.Trim().Replace(".", ","));
                                         }
 
 
                                         XmlNodeList ICMS00_vICMS = childrenNode_ICMS.GetElementsByTagName("vICMS");
                                         if (ICMS00_vICMS.Count > 0)
                                         {
-                                            dua.prod_ICMS00_vICMS = Convert.ToDouble(ICMS00_vICMS[0].InnerText.Trim().Replace(".", ","));
+                                            d_xml_produto.prod_ICMS00_vICMS = Convert.ToDouble(ICMS00_vICMS[0].InnerText.Trim().Replace(".", ","));
                                         }
 
 
@@ -2566,7 +2566,7 @@ namespace LorveRen.W_classes
                                         // same element.
                                         if (ICMS10_vICMSST10.Count > 0)
                                         {
-                                            dua.prod_ICMS10_vICMSST = Convert.ToDouble(ICMS10_vICMSST10[0].InnerText.Trim().Replace(".", ","));
+                                            d_xml_produto.prod_ICMS10_vICMSST = Convert.ToDouble(ICMS10_vICMSST10[0].InnerText.Trim().Replace(".", ","));
                                         }
 
 
@@ -2578,7 +2578,7 @@ namespace LorveRen.W_classes
                                         {
                                             // The stored code is orig followed by CST. For example
                                             // orig "0" and CST "00" give "000".
-                                            dua.prod_ICMS00_CST = ICMS00_orig[0].InnerText.Trim() + ICMS00_CST[0].InnerText.Trim();
+                                            d_xml_produto.prod_ICMS00_CST = ICMS00_orig[0].InnerText.Trim() + ICMS00_CST[0].InnerText.Trim();
                                         }
 
 
@@ -2586,25 +2586,25 @@ namespace LorveRen.W_classes
                                         XmlNodeList CSOSN500 = childrenNode_ICMS.GetElementsByTagName("CSOSN");
                                         if (CSOSN500.Count > 0)
                                         {
-                                            dua.prod_ICMSSN101_CSOSN = CSOSN500[0].InnerText.Trim();
+                                            d_xml_produto.prod_ICMSSN101_CSOSN = CSOSN500[0].InnerText.Trim();
                                             // For Simples Nacional lines the CSOSN replaces the
                                             // combined orig and CST code, so prod_ICMS00_CST holds
                                             // whichever code applies to the line.
-                                            dua.prod_ICMS00_CST = dua.prod_ICMSSN101_CSOSN;
+                                            d_xml_produto.prod_ICMS00_CST = d_xml_produto.prod_ICMSSN101_CSOSN;
                                         }
 
 
                                         XmlNodeList pCredSN500 = childrenNode_ICMS.GetElementsByTagName("pCredSN");
                                         if (pCredSN500.Count > 0)
                                         {
-                                            dua.prod_ICMSSN101_pCredSN = Convert.ToDouble(pCredSN500[0].InnerText.Trim().Replace(".", ","));
+                                            d_xml_produto.prod_ICMSSN101_pCredSN = Convert.ToDouble(pCredSN500[0].InnerText.Trim().Replace(".", ","));
                                         }
 
 
                                         XmlNodeList vCredICMSSN500 = childrenNode_ICMS.GetElementsByTagName("vCredICMSSN");
                                         if (vCredICMSSN500.Count > 0)
                                         {
-                                            dua.prod_ICMSSN101_vCredICMSSN = Convert.ToDouble(vCredICMSSN500[0].InnerText.Trim().Replace(".", ","));
+                                            d_xml_produto.prod_ICMSSN101_vCredICMSSN = Convert.ToDouble(vCredICMSSN500[0].InnerText.Trim().Replace(".", ","));
                                         }
 
 
@@ -2614,7 +2614,7 @@ namespace LorveRen.W_classes
 
                                 // The record is new for each det, so this "total" holds only this
                                 // line's vProd, not the invoice total.
-                                dua.total_ICMSTot_vProd += dua.prod_vProd;
+                                d_xml_produto.total_ICMSTot_vProd += d_xml_produto.prod_vProd;
 
 
 
@@ -2622,14 +2622,14 @@ namespace LorveRen.W_classes
                                 // charges, insurance and FCP-ST, minus discount. For example 100 +
                                 // 5 + 10 + 8 + 2 + 1 + 0.5 − 3 = 123.5. A tag the XML lacks counts
                                 // as 0.
-                                dua.prod_valor_total = dua.prod_vProd  + dua.prod_ICMS10_vICMSST + dua.IPI_IPITrib_vIPI + dua.prod_vFrete + dua.prod_vOutro + dua.prod_vSeg + dua.prod_ICMS10_vFCPST - dua.prod_vDesc;
+                                d_xml_produto.prod_valor_total = d_xml_produto.prod_vProd  + d_xml_produto.prod_ICMS10_vICMSST + d_xml_produto.IPI_IPITrib_vIPI + d_xml_produto.prod_vFrete + d_xml_produto.prod_vOutro + d_xml_produto.prod_vSeg + d_xml_produto.prod_ICMS10_vFCPST - d_xml_produto.prod_vDesc;
 
 
 
                                 // Lines are added one at a time. If a later det throws, the catch
                                 // removes the lines already added for this invoice, so it can be
                                 // read again.
-                                lista_dados_XML_PRODUTOS.Add(dua);
+                                lista_dados_XML_PRODUTOS.Add(d_xml_produto);
 
 
                             }

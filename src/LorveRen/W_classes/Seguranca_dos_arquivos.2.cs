@@ -10,18 +10,18 @@ namespace LorveRen.W_classes
         {
 
 
-            string nombre = System.IO.Path.GetFileName(inputFilePath);
-            if (nombre != coi.cpt.Cm() && 
-                      nombre != coi.cpt.CN() && 
-                      nombre != coi.cpt.Cn())
+            string name_file = System.IO.Path.GetFileName(inputFilePath);
+            if (name_file != coi.cpt.Cm() && 
+                      name_file != coi.cpt.CN() && 
+                      name_file != coi.cpt.Cn())
             {
-              var PP = coi.cpt.Csr();
-                var IP = coi.cpt.CsS();
+              var key = coi.cpt.Csr();
+                var iv = coi.cpt.CsS();
 
                 using (Aes aesAlg = Aes.Create())
                 {
-                    aesAlg.Key = Encoding.UTF8.GetBytes(PP);
-                    aesAlg.IV = Encoding.UTF8.GetBytes(IP);
+                    aesAlg.Key = Encoding.UTF8.GetBytes(key);
+                    aesAlg.IV = Encoding.UTF8.GetBytes(iv);
 
                     using (FileStream fsOutput = new FileStream(outputFilePath, FileMode.Create))
                     using (CryptoStream cryptoStream = new CryptoStream(fsOutput, aesAlg.CreateEncryptor(), CryptoStreamMode.Write))
@@ -39,13 +39,13 @@ namespace LorveRen.W_classes
         {
             try
             {
-                var PP = coi.cpt.Csr();
-                var IP = coi.cpt.CsS();
+                var key = coi.cpt.Csr();
+                var iv = coi.cpt.CsS();
 
                 using (Aes aesAlg = Aes.Create())
                 {
-                    aesAlg.Key = Encoding.UTF8.GetBytes(PP);
-                    aesAlg.IV = Encoding.UTF8.GetBytes(IP);
+                    aesAlg.Key = Encoding.UTF8.GetBytes(key);
+                    aesAlg.IV = Encoding.UTF8.GetBytes(iv);
 
                     using (FileStream fsInput = new FileStream(encryptedFilePath, FileMode.Open))
                     using (CryptoStream cryptoStream = new CryptoStream(fsInput, aesAlg.CreateDecryptor(), CryptoStreamMode.Read))

@@ -717,63 +717,63 @@ namespace LorveRen.W_classes
             // A new XML is created for each copied record, so lista_XML_planilha never shares
             // instances with lista_XML. cod_produto_sped, total_danfe, vBC_PIS, pPIS, vBC_COFINS
             // and pCOFINS are not copied.
-            XML xml2 = new XML();
-            foreach (XML rede in lista_XML)
+            XML copia = new XML();
+            foreach (XML origem in lista_XML)
             {
-                xml2 = new XML();
+                copia = new XML();
 
-                xml2.data_emissao = rede.data_emissao;
-                xml2.data_entrada = rede.data_entrada;
-                xml2.situacao = rede.situacao;
-                xml2.operacao = rede.operacao;
-                xml2.numero = Convert.ToDouble(rede.numero);
-                xml2.nItem = rede.nItem;
-                xml2.cod_produto_xml = rede.cod_produto_xml;
-                xml2.quantidade = rede.quantidade;
-                xml2.unidade = rede.unidade;
-                xml2.descricao = rede.descricao;
-                xml2.chave = rede.chave;
-                xml2.codigo_barra = rede.codigo_barra;
-                xml2.ncm = rede.ncm;
-                xml2.cest = rede.cest;
-                xml2.cfop = rede.cfop;
-                xml2.cst = rede.cst;
-                xml2.vUnCom = rede.vUnCom;
-                xml2.valor = rede.valor;
-                xml2.icms = rede.icms;
-                xml2.icms_st = rede.icms_st;
+                copia.data_emissao = origem.data_emissao;
+                copia.data_entrada = origem.data_entrada;
+                copia.situacao = origem.situacao;
+                copia.operacao = origem.operacao;
+                copia.numero = Convert.ToDouble(origem.numero);
+                copia.nItem = origem.nItem;
+                copia.cod_produto_xml = origem.cod_produto_xml;
+                copia.quantidade = origem.quantidade;
+                copia.unidade = origem.unidade;
+                copia.descricao = origem.descricao;
+                copia.chave = origem.chave;
+                copia.codigo_barra = origem.codigo_barra;
+                copia.ncm = origem.ncm;
+                copia.cest = origem.cest;
+                copia.cfop = origem.cfop;
+                copia.cst = origem.cst;
+                copia.vUnCom = origem.vUnCom;
+                copia.valor = origem.valor;
+                copia.icms = origem.icms;
+                copia.icms_st = origem.icms_st;
                 // cst_pis_cofins takes the PIS value; the COFINS CST stays only in CST_COFINS.
-                xml2.cst_pis_cofins = rede.CST_PIS;
-                xml2.CST_PIS = rede.CST_PIS;
-                xml2.vPIS = rede.vPIS;
-                xml2.CST_COFINS = rede.CST_COFINS;
-                xml2.vCOFINS = rede.vCOFINS;
-                xml2.cnpj_referencia = rede.cnpj_referencia;
-                xml2.cnpj_emitente = rede.cnpj_emitente;
-                xml2.razao = rede.razao;
-                xml2.inscricao_estadual = rede.inscricao_estadual;
-                xml2.uf = rede.uf;
-                xml2.modelo = rede.modelo;
-                xml2.serie = rede.serie;
-                xml2.base_icms = rede.base_icms;
-                xml2.aliq_icms = rede.aliq_icms;
-                xml2.ipi = rede.ipi;
-                xml2.frete = rede.frete;
-                xml2.vFCP = rede.vFCP;
-                xml2.vFCPST = rede.vFCPST;
-                xml2.seguro = rede.seguro;
-                xml2.outras = rede.outras;
-                xml2.desconto = rede.desconto;
-                xml2.total = rede.total;
-                xml2.aliq_PIS = rede.aliq_PIS;
-                xml2.base_PIS = rede.base_PIS;
-                xml2.aliq_COFINS = rede.aliq_COFINS;
-                xml2.base_COFINS = rede.base_COFINS;
-                xml2.aliq_SN = rede.aliq_SN;
-                xml2.icms_SN = rede.icms_SN;
-                xml2.infCpl = rede.infCpl;
+                copia.cst_pis_cofins = origem.CST_PIS;
+                copia.CST_PIS = origem.CST_PIS;
+                copia.vPIS = origem.vPIS;
+                copia.CST_COFINS = origem.CST_COFINS;
+                copia.vCOFINS = origem.vCOFINS;
+                copia.cnpj_referencia = origem.cnpj_referencia;
+                copia.cnpj_emitente = origem.cnpj_emitente;
+                copia.razao = origem.razao;
+                copia.inscricao_estadual = origem.inscricao_estadual;
+                copia.uf = origem.uf;
+                copia.modelo = origem.modelo;
+                copia.serie = origem.serie;
+                copia.base_icms = origem.base_icms;
+                copia.aliq_icms = origem.aliq_icms;
+                copia.ipi = origem.ipi;
+                copia.frete = origem.frete;
+                copia.vFCP = origem.vFCP;
+                copia.vFCPST = origem.vFCPST;
+                copia.seguro = origem.seguro;
+                copia.outras = origem.outras;
+                copia.desconto = origem.desconto;
+                copia.total = origem.total;
+                copia.aliq_PIS = origem.aliq_PIS;
+                copia.base_PIS = origem.base_PIS;
+                copia.aliq_COFINS = origem.aliq_COFINS;
+                copia.base_COFINS = origem.base_COFINS;
+                copia.aliq_SN = origem.aliq_SN;
+                copia.icms_SN = origem.icms_SN;
+                copia.infCpl = origem.infCpl;
 
-                lista_XML_planilha.Add(xml2);
+                lista_XML_planilha.Add(copia);
             }
         }
         #endregion

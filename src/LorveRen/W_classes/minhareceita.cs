@@ -800,8 +800,8 @@ namespace LorveRen.W_classes
         g => g.OrderBy(a => a.nome).ToList() // Ordena pelo nome
     );
 
-            Leitura_de_tabela_municipio lert = new Leitura_de_tabela_municipio();
-            lert.Leitura_Tabela();
+            Leitura_de_tabela_municipio leitor_municipios = new Leitura_de_tabela_municipio();
+            leitor_municipios.Leitura_Tabela();
 
             using (SQLiteConnection conn = new SQLiteConnection(conexao_banco_de_dados_minhareceita))
             {
@@ -866,7 +866,7 @@ namespace LorveRen.W_classes
                                     // A linear search per company replaces the municipality code
                                     // with its description. When nothing matches, the code stays
                                     // in municipio.
-                                    foreach (var item in lert.lista_leitura_tabelas_municipio)
+                                    foreach (var item in leitor_municipios.lista_leitura_tabelas_municipio)
                                     {
                                         if (item.codigo == m.municipio)
                                         {
@@ -923,12 +923,12 @@ namespace LorveRen.W_classes
                 {
                     try
                     {
-                        WebClient webClient2 = new WebClient();
-                        webClient2.Encoding = System.Text.Encoding.UTF8;
+                        WebClient webClient = new WebClient();
+                        webClient.Encoding = System.Text.Encoding.UTF8;
                         // One blocking request per record, made one after another. Any failure,
                         // including a missing start date that makes Replace throw, skips that
                         // record silently.
-                        string retorno = webClient2.DownloadString(StringTable.GetString67() + item.cnpj);
+                        string retorno = webClient.DownloadString(StringTable.GetString67() + item.cnpj);
                         Empresa empresa = JsonConvert.DeserializeObject<Empresa>(retorno);
                         // The two branches differ only in the regime flag passed on.
                         if (empresa.OpcaoPeloSimples == StringTable.GetString71())
