@@ -462,8 +462,7 @@ namespace LorveRen.W_classes
                             if (controle_captacao_clientes.DataInicioAtividade != StringTable.GetString16())
                             {
                                 DateTime data = DateTime.ParseExact(controle_captacao_clientes.DataInicioAtividade, StringTable.CachedString1213(), null);
-                                string data2 = data.ToString(StringTable.GetString68());
-                                controle_captacao_clientes.DataInicioAtividade = data2;
+                                controle_captacao_clientes.DataInicioAtividade = data.ToString(StringTable.GetString68());
                             }
                             // data_consulta is stored in a different format (GetString127) from
                             // DataInicioAtividade. Both are rewritten to the GetString68 display
@@ -471,8 +470,7 @@ namespace LorveRen.W_classes
                             if (controle_captacao_clientes.data_consulta != StringTable.GetString16())
                             {
                                 DateTime data = DateTime.ParseExact(controle_captacao_clientes.data_consulta, StringTable.GetString127(), null);
-                                string data2 = data.ToString(StringTable.GetString68());
-                                controle_captacao_clientes.data_consulta = data2;
+                                controle_captacao_clientes.data_consulta = data.ToString(StringTable.GetString68());
                             }
 
                             lista_controle_captacao_clientes.Add(controle_captacao_clientes);

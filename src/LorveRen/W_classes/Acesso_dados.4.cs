@@ -192,8 +192,7 @@ namespace LorveRen.W_classes
             // Doubling single quotes keeps a value such as O'B as O''B when it sits inside a
             // quoted SQL literal. A null cnpj_referencia adds nothing to the clause.
             string clausulaWhere = Resources.StringTable.CachedText1689() + cnpj_referencia?.Replace("'", "''") + Resources.StringTable.CachedString464();
-            List<RelatorioST> resultados = ConsultarDinamico<RelatorioST>(Resources.StringTable.StringAt1477(), clausulaWhere);
-            return resultados;
+            return ConsultarDinamico<RelatorioST>(Resources.StringTable.StringAt1477(), clausulaWhere);
         }
 
         public void InserirMovimento_Estoque_Vendas(List<estoque> lista_estoque_movimento_saida)

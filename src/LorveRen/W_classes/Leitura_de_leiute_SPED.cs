@@ -70,16 +70,14 @@ namespace LorveRen.W_classes
                             {
                                 // A failing line shows its own message and reading continues with
                                 // the next line.
-                                string message2 = cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace;
-                                MessageBox.Show(message2, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                MessageBox.Show(cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    string message2 = cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace;
-                    MessageBox.Show(message2, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }

@@ -67,8 +67,7 @@ namespace LorveRen.W_classes
                             }
                             catch (Exception ex)
                             {
-                                string message2 = cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace;
-                                MessageBox.Show(message2, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                MessageBox.Show(cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
                         }
                     }

@@ -123,8 +123,7 @@ namespace LorveRen.W_classes
                     }
                     catch (Exception ex)
                     {
-                        string message2 = cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace;
-                        MessageBox.Show(message2, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
 
@@ -159,16 +158,14 @@ namespace LorveRen.W_classes
                                 }
                                 catch (Exception ex)
                                 {
-                                    string message2 = cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace;
-                                    MessageBox.Show(message2, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                    MessageBox.Show(cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 }
                             }
                         }
                     }
                     catch (Exception ex)
                     {
-                        string message2 = cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace;
-                        MessageBox.Show(message2, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(cpt.aK() + ex.Message + cpt.ak() + ex.StackTrace, cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
             }

@@ -53,8 +53,7 @@ namespace LorveRen.W_classes
             acesso_dados.lista_Bloco0150_F.Clear();
             lista_bloco0200.Clear();
             lista_Bens_ciap.Clear();
-            string csv_XMLs = caminho;
-            if (File.Exists(csv_XMLs))
+            if (File.Exists(caminho))
             {
                 try
                 {
@@ -913,7 +912,7 @@ namespace LorveRen.W_classes
             else
             {
 
-                MessageBox.Show(Textos.AvisoArquivoInicio() + csv_XMLs + Textos.AvisoArquivoFim(),   Textos.TituloAviso(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Textos.AvisoArquivoInicio() + caminho + Textos.AvisoArquivoFim(),   Textos.TituloAviso(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             }
         }
