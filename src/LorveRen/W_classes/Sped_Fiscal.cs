@@ -388,9 +388,9 @@ namespace LorveRen.W_classes
                                             // code or no municipality found, leaves the state and
                                             // city unset.
                                             obj_historico.ibge_fornecedor = monitor_xml.ufestado(objDadosDe0150F.codmunicipio_0150_F.Substring(0, 2));
-                                            var muniCultura = cidade_ibge.Find(objDadosDe0150F.codmunicipio_0150_F);
+                                            var municipio = cidade_ibge.Find(objDadosDe0150F.codmunicipio_0150_F);
 
-                                            obj_historico.cidade = muniCultura.Value.Name;
+                                            obj_historico.cidade = municipio.Value.Name;
 
                                         }
                                         catch (Exception)
