@@ -437,8 +437,7 @@ namespace LorveRen
                     dst.FilterIndex = 2;
                     dst.ReadOnlyChecked = true;
                     dst.ShowReadOnly = true;
-                    var t1 = dst.ShowDialog();
-                    if (t1 == DialogResult.OK)
+                    if (dst.ShowDialog() == DialogResult.OK)
                     {
                         foreach (var filePath in dst.FileNames)
                         {
@@ -450,8 +449,7 @@ namespace LorveRen
                 else
                 {
                     FileNameTextBox.Text = "";
-                    var t1 = FolderDialog.ShowDialog();
-                    if (t1 == DialogResult.OK)
+                    if (FolderDialog.ShowDialog() == DialogResult.OK)
                     {
                         FileNameTextBox.Text += FolderDialog.SelectedPath;
                         LerArquivosXmlNFeModelo55(FileNameTextBox.Text);

@@ -20,7 +20,7 @@ namespace LorveRen
             /// </summary>
             internal async Task RunAsync()
             {
-                await this.Holder.Page.EvaluateAsync(StringTable.DCY(), (object)(StringTable.GetString16315() + this.Expression));
+                await this.Holder.Page.EvaluateAsync(StringTable.DCY(), StringTable.GetString16315() + this.Expression);
             }
         }
 
@@ -31,7 +31,7 @@ namespace LorveRen
 
             internal async Task RunAsync()
             {
-                await this.Session.Page.EvaluateAsync(StringTable.DCY(), (object)(StringTable.GetString16315() + this.Path));
+                await this.Session.Page.EvaluateAsync(StringTable.DCY(), StringTable.GetString16315() + this.Path);
             }
         }
 
@@ -96,7 +96,7 @@ namespace LorveRen
 
             internal async Task RunAsync()
             {
-                await this.Holder.Page.EvaluateAsync(StringTable.DCY(), (object)(StringTable.GetString16315() + this.Expression));
+                await this.Holder.Page.EvaluateAsync(StringTable.DCY(), StringTable.GetString16315() + this.Expression);
             }
         }
 
@@ -112,7 +112,7 @@ namespace LorveRen
 
 			internal async Task RunAsync()
 			{
-				await this.Holder.Page.EvaluateAsync(StringTable.DCY(), (object)(StringTable.GetString16315() + this.Expression));
+				await this.Holder.Page.EvaluateAsync(StringTable.DCY(), StringTable.GetString16315() + this.Expression);
 			}
 		}
 		private sealed class ExportKind
@@ -123,7 +123,7 @@ namespace LorveRen
 
 			internal async Task RunAsync()
 			{
-				await this.Holder.Page.EvaluateAsync(StringTable.DCY(), (object)(StringTable.GetString16315() + this.Expression));
+				await this.Holder.Page.EvaluateAsync(StringTable.DCY(), StringTable.GetString16315() + this.Expression);
 			}
         }
     }
