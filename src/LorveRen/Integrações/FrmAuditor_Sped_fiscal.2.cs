@@ -42,17 +42,17 @@ namespace LorveRen.Integrações
                     // names are decoded through that page.
                     using (StreamReader sr = new StreamReader(caminho, System.Text.Encoding.Default))
                     {
-                        string la = ""
+                        string ultimo_cod_bem = ""
                               , cod_participante = ""
                               , empresa = ""
                               , cnpj_empresa = ""
                               , data_documento = ""
-                              , lb = ""
+                              , valor_mercadorias = ""
                               , modelo_sped = ""
                               , numero_nota = ""
                               , serie = ""
                               , codigo_produto = ""
-                              , moedafrete = "";
+                              , chave_nfe = "";
                         string linha;
                         // Dates default to now until the "0000" and "H005" records set them.
                         // Records read before those see the current date.
@@ -119,8 +119,8 @@ namespace LorveRen.Integrações
                                     // stored either way, so the 0220, C170 and H010 lines, which
                                     // quote the raw code, find it. For example, "AB-123" is stored
                                     // as "AB-123".
-                                    string val = System.Text.RegularExpressions.Regex.Replace(tokens[2], "[^0-9]", "");
-                                    if (System.Text.RegularExpressions.Regex.IsMatch(val, "^[0-9]+$"))
+                                    string codigo_so_digitos = System.Text.RegularExpressions.Regex.Replace(tokens[2], "[^0-9]", "");
+                                    if (System.Text.RegularExpressions.Regex.IsMatch(codigo_so_digitos, "^[0-9]+$"))
                                     {
                                         b200.codigoproduto0200 = tokens[2];
                                     }
@@ -192,7 +192,7 @@ namespace LorveRen.Integrações
                                     lista_Bens_ciap.Add(bem);
                                     // Remembers the last asset code so the following G130 lines
                                     // update that asset.
-                                    la = tokens[2];
+                                    ultimo_cod_bem = tokens[2];
                                 }
                                 #endregion
                                 #region Alteração do Bem pertencente ao ativo imobilizado
@@ -202,7 +202,7 @@ namespace LorveRen.Integrações
                                     // G130 must follow its G125.
                                     foreach (Bens_ciap bem in lista_Bens_ciap)
                                     {
-                                        if (bem.cod_bem == la)
+                                        if (bem.cod_bem == ultimo_cod_bem)
                                         {
                                             bem.centro_de_custo = tokens[2];
                                             bem.funcao = tokens[3];
@@ -246,7 +246,7 @@ namespace LorveRen.Integrações
                                 {
                                     modelo_sped = tokens[5];
                                     numero_nota = tokens[8];
-                                    lb = tokens[16];
+                                    valor_mercadorias = tokens[16];
                                     data_documento = tokens[11];
                                     // Falls back to the field before it when this date is empty.
                                     // The same value later dates the C170 items.
@@ -259,24 +259,24 @@ namespace LorveRen.Integrações
 
                                     // Today's date is used for either date when its field is
                                     // empty.
-                                    DateTime e = DateTime.Now.Date;
-                                    DateTime s = DateTime.Now.Date;
+                                    DateTime data_emissao = DateTime.Now.Date;
+                                    DateTime data_entrada_saida = DateTime.Now.Date;
 
-                                    moedafrete = tokens[9];
+                                    chave_nfe = tokens[9];
                                     string emi = tokens[10];
                                     if (emi != "")
                                     {
-                                        e = DateTime.ParseExact(emi, "ddMMyyyy", null);
+                                        data_emissao = DateTime.ParseExact(emi, "ddMMyyyy", null);
                                     }
                                     string ent = tokens[11];
                                     if (ent != "")
                                     {
-                                        s = DateTime.ParseExact(ent, "ddMMyyyy", null);
+                                        data_entrada_saida = DateTime.ParseExact(ent, "ddMMyyyy", null);
                                     }
                                     notas_lancadas_do_sped_fiscal n = new notas_lancadas_do_sped_fiscal();
-                                    n.Chave = moedafrete;
-                                    n.Emissao = e;
-                                    n.Entrada = s;
+                                    n.Chave = chave_nfe;
+                                    n.Emissao = data_emissao;
+                                    n.Entrada = data_entrada_saida;
                                     n.Operacao_Entrada_saida = tokens[2];
                                     n.numero = tokens[8];
                                     n.Modelo = tokens[5];
@@ -335,7 +335,7 @@ namespace LorveRen.Integrações
                                     catch (Exception)
                                     {
                                     }
-                                    HLS.chave = moedafrete;
+                                    HLS.chave = chave_nfe;
 
 
                                     HLS.unidade = tokens[6];
@@ -407,10 +407,10 @@ namespace LorveRen.Integrações
                                                         im.data = DateTime.ParseExact(data_documento, "ddMMyyyy", null);
                                                         im.ano = referencia.ToString("yyyy");
 
-                                                        string val = System.Text.RegularExpressions.Regex.Replace(tokens[3], "[^0-9]", "");
-                                                        if (System.Text.RegularExpressions.Regex.IsMatch(val, "^[0-9]+$"))
+                                                        string codigo_so_digitos = System.Text.RegularExpressions.Regex.Replace(tokens[3], "[^0-9]", "");
+                                                        if (System.Text.RegularExpressions.Regex.IsMatch(codigo_so_digitos, "^[0-9]+$"))
                                                         {
-                                                            im.COD_ITEM = Convert.ToDouble( val.Replace(',', '.'));
+                                                            im.COD_ITEM = Convert.ToDouble( codigo_so_digitos.Replace(',', '.'));
                                                         }
                                                         else
                                                         {

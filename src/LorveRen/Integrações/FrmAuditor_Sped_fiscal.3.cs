@@ -42,17 +42,17 @@ namespace LorveRen.Integrações
                         string line;
                         string empresa = "";
                         string cnpj = "";
-                        string btnnotas = "";
-                        string razao = "";
-                        string chave = "";
-                        string DataNota = "";
-                        string aliquota = "";
-                        string ValorItem = "";
+                        string chave_nfe = "";
+                        string situacao = "";
+                        string modelo = "";
+                        string numero_nota = "";
+                        string valor_mercadorias = "";
+                        string data_entrada = "";
                         // If no 0000 record comes before an item, the item gets the current time
                         // as its reference month.
                         DateTime datareferecia = DateTime.Now;
                         string codigoparticipante = "";
-                        string ICMS = "";
+                        string data_documento = "";
                         // Values taken from the 0000 record and the last C100 carry over to every
                         // later item line until replaced, so item entries depend on line order in
                         // the file.
@@ -102,13 +102,13 @@ namespace LorveRen.Integrações
                             }
                             if (operacao == "C100")
                             {
-                                chave = parts[5];
-                                DataNota = parts[8];
-                                btnnotas = parts[9];
-                                aliquota = parts[16];
-                                ICMS = parts[10];
-                                ValorItem = parts[11];
-                                razao = parts[6];
+                                modelo = parts[5];
+                                numero_nota = parts[8];
+                                chave_nfe = parts[9];
+                                valor_mercadorias = parts[16];
+                                data_documento = parts[10];
+                                data_entrada = parts[11];
+                                situacao = parts[6];
                                 codigoparticipante = parts[4];
                             }
                             if (operacao == StringTable.CachedString669())
@@ -118,7 +118,7 @@ namespace LorveRen.Integrações
                                 a.referencia_mes = datareferecia;
                                 a.empresa = empresa;
                                 a.cnpj_declarante = cnpj;
-                                a.numero = Convert.ToDouble(DataNota);
+                                a.numero = Convert.ToDouble(numero_nota);
                                 a.codigo_item = parts[3];
                                 // The first supplier with a matching code wins. With no match, the
                                 // supplier and city fields stay unset.
@@ -132,14 +132,14 @@ namespace LorveRen.Integrações
                                         // The first two digits of the municipality code go to
                                         // ufestado. A code shorter than two characters throws.
                                         a.ibge_fornecedor = xmlMonitor.ufestado(p.codmunicipio_0150_F.Substring(0, 2));
-                                        var AA = cityLookup.Find(p.codmunicipio_0150_F);
-                                        a.cidade = AA.Value.Name;
+                                        var municipio = cityLookup.Find(p.codmunicipio_0150_F);
+                                        a.cidade = municipio.Value.Name;
 
                                         break;
                                     }
                                 }
-                                a.data_entrada = DateTime.ParseExact(ValorItem, "ddMMyyyy", null);
-                                a.chave = btnnotas;
+                                a.data_entrada = DateTime.ParseExact(data_entrada, "ddMMyyyy", null);
+                                a.chave = chave_nfe;
                                 // The first product with a matching code wins. With no match, the
                                 // product fields stay unset.
                                 foreach (bloco0200 p in productBlocks)

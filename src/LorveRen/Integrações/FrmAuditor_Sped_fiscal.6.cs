@@ -220,10 +220,10 @@ namespace LorveRen.Integrações
                     {
                         string inputLine;
 
-                        String empresa = "";
-                        String referencia = "";
+                        String cnpj_empresa = "";
+                        String nome_empresa = "";
                         String razao_0000 = "";
-                        String cnpj_0000 = "";
+                        String cod_participante_c100 = "";
                         String bloco_c = "";
                         String modelo_c100 = "";
                         String serie_c100 = "";
@@ -262,13 +262,13 @@ namespace LorveRen.Integrações
                                     // fails, data keeps DateTime.Now and the window check below
                                     // runs on that.
                                     data = DateTime.ParseExact(fields[4], "ddMMyyyy", null);
-                                    referencia = fields[6];
-                                    empresa = fields[7];
+                                    nome_empresa = fields[6];
+                                    cnpj_empresa = fields[7];
                                     // When no company matches, declarante_cod stays 0 and
                                     // razao_0000 stays empty on every item.
                                     foreach (W_classes.minhareceita.Empresa empresas in dataAccess.listaEmpresas)
                                     {
-                                        if (empresas.Cnpj == empresa)
+                                        if (empresas.Cnpj == cnpj_empresa)
                                         {
                                             declarante_cod = empresas.id_sistema_interno;
                                             razao_0000 = empresas.RazaoSocial;
@@ -379,9 +379,8 @@ namespace LorveRen.Integrações
                                     data_entrada_c100 = fields[10];
                                 }
                                 situacao_c100 = fields[6];
-                                // Despite the name, this holds the participant code from C100,
-                                // which is compared with the 0150 codes below.
-                                cnpj_0000 = fields[4];
+                                // The participant code, compared with the 0150 codes below.
+                                cod_participante_c100 = fields[4];
                                 serie_c100 = fields[7];
                                
                                 bloco_c = "Não";
@@ -396,11 +395,11 @@ namespace LorveRen.Integrações
 
                                 notas.sped_para_auditar = sped_para_auditar;
                                 notas.referencia_mes = data;
-                                notas.empresa = referencia;
+                                notas.empresa = nome_empresa;
                                 notas.modelo_sped = modelo_c100;
                                 notas.codigo_declarante = declarante_cod;
                                 notas.nome_declarante = razao_0000;
-                                notas.cnpj_declarante = empresa;
+                                notas.cnpj_declarante = cnpj_empresa;
                                 notas.serie = serie_c100;
 
                                 // An empty or non-numeric number throws FormatException. The outer
@@ -412,7 +411,7 @@ namespace LorveRen.Integrações
                                 foreach (Acesso_dados.Bloco0150_F bloco_0150F in dataAccess.lista_Bloco0150_F)
                                 {
 
-                                    if (bloco_0150F.codigo_0150_F == cnpj_0000)
+                                    if (bloco_0150F.codigo_0150_F == cod_participante_c100)
                                     {
                                         notas.cnpj_fornecedor = bloco_0150F.cnpj_0150_F;
                                         notas.nome_fornecedor = bloco_0150F.razao_0150_F;
