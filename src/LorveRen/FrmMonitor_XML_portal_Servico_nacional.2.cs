@@ -413,7 +413,7 @@ namespace LorveRen
             }
         }
 
-        private void OnSelectSourceClick(object i, EventArgs j)
+        private void OnSelectSourceClick(object sender, EventArgs e)
         {
             // Nothing is read until a company name is entered.
             if (txtRazaoSocial.Text != "")
@@ -428,18 +428,18 @@ namespace LorveRen
                     FileNameTextBox.Text = "";
                     // With Multiselect off, FileNames holds one path, so the text box ends up
                     // holding just that file.
-                    dst.Multiselect = false;
-                    dst.Title = "Selecione os arquivos XML do servico nacional para monitoramento do contador...";
-                    dst.CheckFileExists = true;
-                    dst.CheckPathExists = true;
+                    XmlFileDialog.Multiselect = false;
+                    XmlFileDialog.Title = "Selecione os arquivos XML do servico nacional para monitoramento do contador...";
+                    XmlFileDialog.CheckFileExists = true;
+                    XmlFileDialog.CheckPathExists = true;
                     // FilterIndex is 1-based, so this selects the second entry of the dialog's
                     // filter list.
-                    dst.FilterIndex = 2;
-                    dst.ReadOnlyChecked = true;
-                    dst.ShowReadOnly = true;
-                    if (dst.ShowDialog() == DialogResult.OK)
+                    XmlFileDialog.FilterIndex = 2;
+                    XmlFileDialog.ReadOnlyChecked = true;
+                    XmlFileDialog.ShowReadOnly = true;
+                    if (XmlFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        foreach (var filePath in dst.FileNames)
+                        foreach (var filePath in XmlFileDialog.FileNames)
                         {
                             FileNameTextBox.Text += filePath;
                             LerArquivosXmlNFeModelo55(FileNameTextBox.Text);

@@ -36,8 +36,8 @@ namespace LorveRen
 
             string PathSave = Resources.StringTable.GetString16();
 
-            string pathDownloads = txtCodigoEmpresa.Text;
-            string pathDownloads_2 = txtRazaoSocial.Text;
+            string codigoEmpresa = txtCodigoEmpresa.Text;
+            string razaoSocial = txtRazaoSocial.Text;
 
             string pathUsuario = Resources.StringTable.CachedString1210();
 
@@ -48,15 +48,15 @@ namespace LorveRen
             // stay different, since both files are open at once. The company code and name come
             // straight from the text boxes. A character not allowed in a file name makes the
             // StreamWriter constructors below throw.
-            string PathSave_Peers = this.FileNameTextBox.Text + Resources.StringTable.GetString311() + pathDownloads + Resources.StringTable.GetString69() + pathDownloads_2 + Resources.StringTable.CachedString1211();
-            string PathSave_Participantes = this.FileNameTextBox.Text + Resources.StringTable.GetString311() + pathDownloads + Resources.StringTable.GetString69() + pathDownloads_2 + Resources.StringTable.CachedString1212();
+            string PathSave_Lancamentos = this.FileNameTextBox.Text + Resources.StringTable.GetString311() + codigoEmpresa + Resources.StringTable.GetString69() + razaoSocial + Resources.StringTable.CachedString1211();
+            string PathSave_Participantes = this.FileNameTextBox.Text + Resources.StringTable.GetString311() + codigoEmpresa + Resources.StringTable.GetString69() + razaoSocial + Resources.StringTable.CachedString1212();
 
             // Both writers open in append mode, so the old files are removed first to start each
             // run fresh. Errors are swallowed. If a delete fails, for example because the file is
             // open elsewhere, the new lines are appended after the previous run's content.
             try
             {
-                File.Delete(PathSave_Peers);
+                File.Delete(PathSave_Lancamentos);
             }
             catch (Exception) { }
 
@@ -69,12 +69,12 @@ namespace LorveRen
 
 
             //Cria o arquivo txt
-            var writer = new StreamWriter(PathSave_Peers, true, Encoding.Default);
+            var writer = new StreamWriter(PathSave_Lancamentos, true, Encoding.Default);
             // Both files are created here, before any invoice is checked, so a run that matches
             // nothing still leaves two empty files. Encoding.Default is the machine's ANSI code
             // page on .NET Framework. Accented names are therefore written in the code page chosen
             // by the Windows regional settings, and the importer must read the same one.
-            var writerE = new StreamWriter(PathSave_Participantes, true, Encoding.Default);
+            var writerParticipantes = new StreamWriter(PathSave_Participantes, true, Encoding.Default);
 
             // The first pass walks the full list, so a provider with several invoices gets one
             // entry line per invoice.
@@ -82,7 +82,7 @@ namespace LorveRen
             {
                 // Nothing is written when the company code or the company name equals GetString16.
                 // The two files are still created and left as they are.
-                if (pathDownloads != Resources.StringTable.GetString16() && pathDownloads_2 != Resources.StringTable.GetString16())
+                if (codigoEmpresa != Resources.StringTable.GetString16() && razaoSocial != Resources.StringTable.GetString16())
                 {
                     // Only invoices where the audited company is the taker are exported. This is
                     // an exact ordinal string comparison, so a CNPJ stored with a different format
@@ -506,7 +506,7 @@ namespace LorveRen
             // A (audited) and B, and both are written.
             foreach (var all in this.lista_XML_servico2)
             {
-                if (pathDownloads != Resources.StringTable.GetString16() && pathDownloads_2 != Resources.StringTable.GetString16())
+                if (codigoEmpresa != Resources.StringTable.GetString16() && razaoSocial != Resources.StringTable.GetString16())
                 {
                     if (all.cnpj_tomador == Cnpj_auditoria)
                     {
@@ -515,7 +515,7 @@ namespace LorveRen
                         // is replaced by GetString16, while UF_emitente is written as is. A null
                         // name, street, district or city makes Replace throw, which stops the
                         // export with the participant file partly written.
-                        writerE.WriteLine(i2.ToString() + Resources.StringTable.CachedString1224() + all.cnpj_emitente + Resources.StringTable.CachedString1221() + all.nome_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.nome_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.logradouro.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1225() + all.bairro.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1226() + all.municipio_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.UF_emitente + Resources.StringTable.CachedString1227() + all.cnpj_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.nome_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1228());
+                        writerParticipantes.WriteLine(i2.ToString() + Resources.StringTable.CachedString1224() + all.cnpj_emitente + Resources.StringTable.CachedString1221() + all.nome_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.nome_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.logradouro.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1225() + all.bairro.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1226() + all.municipio_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.UF_emitente + Resources.StringTable.CachedString1227() + all.cnpj_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1221() + all.nome_emitente.Replace(Resources.StringTable.CachedString448(), Resources.StringTable.GetString16()) + Resources.StringTable.CachedString1228());
                         // Participant numbering is independent of the entry keys and starts at 1.
                         // It counts only written participant lines.
                         i2++;
@@ -527,7 +527,7 @@ namespace LorveRen
             // The year filter of the first pass is not applied here. A provider whose invoices all
             // predate 2025 still gets a participant record if any of its invoices has the audited
             // company as taker.
-            writerE.Close();
+            writerParticipantes.Close();
 
 
 

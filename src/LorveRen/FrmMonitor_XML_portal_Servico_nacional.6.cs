@@ -54,14 +54,14 @@ namespace LorveRen
             public double Width;
 
             /// <summary>
-            /// The label is drawn at l and its value 8 points lower, each in a box m wide and 10
-            /// high. With l = 100 the value starts at 108.
+            /// The label is drawn at y and its value 8 points lower, each in a box largura wide and 10
+            /// high. With y = 100 the value starts at 108.
             /// </summary>
-            internal void DrawLabelValue(string i, string j, double k, double l, double m = 180d)
+            internal void DrawLabelValue(string label, string valor, double x, double y, double largura = 180d)
             {
-                this.Graphics.DrawString(i, this.LabelFont, XBrushes.Black, new XRect(k, l, m, 10d), XStringFormats.TopLeft);
+                this.Graphics.DrawString(label, this.LabelFont, XBrushes.Black, new XRect(x, y, largura, 10d), XStringFormats.TopLeft);
                 // A null value prints a fixed text instead.
-                this.Graphics.DrawString(j ?? StringTable.GetString66(), this.ValueFont, XBrushes.Black, new XRect(k, l + 8d, m, 10d), XStringFormats.TopLeft);
+                this.Graphics.DrawString(valor ?? StringTable.GetString66(), this.ValueFont, XBrushes.Black, new XRect(x, y + 8d, largura, 10d), XStringFormats.TopLeft);
             }
 
             internal void DrawSeparator()
@@ -73,11 +73,11 @@ namespace LorveRen
             /// Draws a 12-point grey bar across Width with the title inset 2 points. It then moves
             /// CursorY below the bar, for example from 100 to 112, so later rows don't overlap it.
             /// </summary>
-            internal void DrawHeaderBar(string i)
+            internal void DrawHeaderBar(string titulo)
             {
-                XSolidBrush j = new XSolidBrush(XColor.FromArgb(220, 220, 220));
-                this.Graphics.DrawRectangle(j, this.LeftX, this.CursorY, this.Width, 12d);
-                this.Graphics.DrawString(i, this.LabelFont, XBrushes.Black, new XRect(this.LeftX + 2d, this.CursorY + 2d, this.Width, 10d), XStringFormats.TopLeft);
+                XSolidBrush fundo = new XSolidBrush(XColor.FromArgb(220, 220, 220));
+                this.Graphics.DrawRectangle(fundo, this.LeftX, this.CursorY, this.Width, 12d);
+                this.Graphics.DrawString(titulo, this.LabelFont, XBrushes.Black, new XRect(this.LeftX + 2d, this.CursorY + 2d, this.Width, 10d), XStringFormats.TopLeft);
                 this.CursorY += 12d;
             }
 

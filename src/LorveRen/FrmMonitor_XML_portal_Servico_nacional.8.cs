@@ -22,15 +22,15 @@ namespace LorveRen
             dataAccess.SelecionarTodasEmpresas();
             // Root folder for every download. All per-company folders are built under it, and it
             // is created again for each company at the start of the try block.
-            string tarifa = Resources.StringTable.CachedString1210();
-            int ct = 0;
-            int cnt = 0;
+            string pastaDownloads = Resources.StringTable.CachedString1210();
+            int totalRecebidasBaixadas = 0;
+            int totalEmitidasBaixadas = 0;
             foreach (W_classes.minhareceita.Empresa e in dataAccess.listaEmpresas)
             {
                 // Both counters are reset per company, so the summary line only counts this
-                // company's files. cnt counts issued files and ct counts received files.
-                ct = 0;
-                cnt = 0;
+                // company's files. totalEmitidasBaixadas counts issued files and totalRecebidasBaixadas counts received files.
+                totalRecebidasBaixadas = 0;
+                totalEmitidasBaixadas = 0;
                 FooterLabel.Text = e.id_sistema_interno + Resources.StringTable.GetString69() + e.RazaoSocial;
                 // This only writes a log line. Whether the company is skipped is decided
                 // separately by the password check below.
@@ -56,7 +56,7 @@ namespace LorveRen
                     // The holder shares this one page with every DownloadStep and NavigationStep,
                     // so each step's RunAsync acts on the logged-in page.
                     var holder = new PageHolder2();
-                    Directory.CreateDirectory(tarifa);
+                    Directory.CreateDirectory(pastaDownloads);
                     playwright = await Playwright.CreateAsync();
                     // A new Playwright instance and a visible Chromium are started for each
                     // company, so one company's session never carries over to the next.
@@ -217,7 +217,7 @@ namespace LorveRen
                                     }
                                     // The folder layout is root / code + separator + name / year /
                                     // month / query type / status.
-                                    string pasta = Path.Combine(tarifa, codigoEmpresa + Resources.StringTable.GetString69() + empresa, ano, mes, competenciaBusca, cabecalho);
+                                    string pasta = Path.Combine(pastaDownloads, codigoEmpresa + Resources.StringTable.GetString69() + empresa, ano, mes, competenciaBusca, cabecalho);
 
                                     Directory.CreateDirectory(pasta);
 
@@ -232,7 +232,7 @@ namespace LorveRen
                                         string caminhoArquivo = Path.Combine(pasta, fileName + Resources.StringTable.CachedString909());
 
                                         // Existing files are skipped, so running the same range
-                                        // again downloads only what is new. cnt counts only new
+                                        // again downloads only what is new. totalEmitidasBaixadas counts only new
                                         // downloads.
                                         if (!File.Exists(caminhoArquivo))
                                         {
@@ -240,7 +240,7 @@ namespace LorveRen
                                             var download = await passo.Holder.Page.RunAndWaitForDownloadAsync(passo.RunAsync);
                                             // The counter goes up before the file is saved, so a
                                             // failed save is still counted.
-                                            cnt++;
+                                            totalEmitidasBaixadas++;
 
                                             // Salvar o arquivo
                                             await download.SaveAsAsync(caminhoArquivo);
@@ -374,7 +374,7 @@ namespace LorveRen
                                             break;
                                         }
                                     }
-                                    string pastaRecebida = Path.Combine(tarifa, codigoRecebida + Resources.StringTable.GetString69() + empresaRecebida, anoRecebida, mesRecebida, tipoRecebida, subPasta);
+                                    string pastaRecebida = Path.Combine(pastaDownloads, codigoRecebida + Resources.StringTable.GetString69() + empresaRecebida, anoRecebida, mesRecebida, tipoRecebida, subPasta);
 
                                     Directory.CreateDirectory(pastaRecebida);
 
@@ -390,7 +390,7 @@ namespace LorveRen
                                         {
                                             // Iniciar o download da nota fiscal
                                             var downloadRecebida = await navegacao.Holder.Page.RunAndWaitForDownloadAsync(navegacao.RunAsync);
-                                            ct++;
+                                            totalRecebidasBaixadas++;
 
                                             // Salvar o arquivo
                                             await downloadRecebida.SaveAsAsync(caminhoRecebida);
@@ -459,9 +459,9 @@ namespace LorveRen
                 }
 
                 // Written for every company that had a password, even after an exception, because
-                // the catch blocks are empty. It reports cnt for issued and ct for received.
+                // the catch blocks are empty. It reports totalEmitidasBaixadas for issued and totalRecebidasBaixadas for received.
                 logWriter.WriteLine(Resources.StringTable.GetString16309() + e.id_sistema_interno + Resources.StringTable.GetString16293() + e.Cnpj + Resources.StringTable.GetString69() + e.RazaoSocial
-                                           + Resources.StringTable.GetString16310() + cnt.ToString() + Resources.StringTable.GetString16311() + ct.ToString()
+                                           + Resources.StringTable.GetString16310() + totalEmitidasBaixadas.ToString() + Resources.StringTable.GetString16311() + totalRecebidasBaixadas.ToString()
                                            + Resources.StringTable.GetString16294() + StartDatePicker.Value.Date.ToString(Resources.StringTable.GetString68())
                                            + Resources.StringTable.GetString13530() + EndDatePicker.Value.Date.ToString(Resources.StringTable.GetString68()));
 

@@ -5,7 +5,7 @@ namespace LorveRen
 {
     public partial class FrmMonitor_XML_portal_Servico_nacional : Form
     {
-        private void OnCodigoTextChanged(object i, EventArgs j)
+        private void OnCodigoTextChanged(object sender, EventArgs e)
         {
             ConsultaCadastro(Resources.StringTable.GetString16(), txtCodigoEmpresa.Text);
         }
@@ -23,8 +23,8 @@ namespace LorveRen
                     
                     } catch (Exception er2) {
 
-                    String teste8_2 = Resources.StringTable.GetString87() + er2.Message + Resources.StringTable.GetString88() + er2.StackTrace;
-                    MessageBox.Show(teste8_2, Resources.StringTable.GetString89(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    String mensagem = Resources.StringTable.GetString87() + er2.Message + Resources.StringTable.GetString88() + er2.StackTrace;
+                    MessageBox.Show(mensagem, Resources.StringTable.GetString89(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     
                 }
@@ -44,7 +44,7 @@ namespace LorveRen
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMonitor_XML_portal_Servico_nacional));
             SourceFileDialog = new OpenFileDialog();
-            dst = new OpenFileDialog();
+            XmlFileDialog = new OpenFileDialog();
             FolderDialog = new FolderBrowserDialog();
             MainTabs = new TabControl();
             SearchTab = new TabPage();
@@ -72,9 +72,9 @@ namespace LorveRen
             // 
             SourceFileDialog.FileName = Resources.StringTable.GetString264();
             // 
-            // dst
+            // XmlFileDialog
             // 
-            dst.FileName = Resources.StringTable.GetString264();
+            XmlFileDialog.FileName = Resources.StringTable.GetString264();
             // 
             // MainTabs
             // 

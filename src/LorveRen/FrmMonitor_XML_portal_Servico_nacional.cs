@@ -25,7 +25,7 @@ namespace LorveRen
     {
         StreamWriter logWriter;
         private OpenFileDialog SourceFileDialog;
-        private OpenFileDialog dst;
+        private OpenFileDialog XmlFileDialog;
         private FolderBrowserDialog FolderDialog;
         private TabControl MainTabs;
         private TabPage SearchTab;
@@ -422,8 +422,8 @@ public string Campo264 = StringTable.GetString16();
             // The output path combines the file-name box, the company code, the company name and a
             // fixed suffix. Any character in these boxes that a path cannot hold makes SaveAs fail
             // later, and that failure is reported by the outer catch.
-            string s1 = FileNameTextBox.Text + StringTable.GetString311() + txtCodigoEmpresa.Text + StringTable.GetString69() + txtRazaoSocial.Text + StringTable.CachedString1107();
-            if (s1 != StringTable.GetString16())
+            string caminhoPlanilha = FileNameTextBox.Text + StringTable.GetString311() + txtCodigoEmpresa.Text + StringTable.GetString69() + txtRazaoSocial.Text + StringTable.CachedString1107();
+            if (caminhoPlanilha != StringTable.GetString16())
             {
                 try
                 {
@@ -454,26 +454,26 @@ public string Campo264 = StringTable.GetString16();
 
 
 
-                        int ini_0 = 0;
-                        string text_d_0 = StringTable.GetString16();
-                        int text_t_0 = 0;
-                        for (int i_0 = 0; i_0 < ColunasExcel.GetLength(0); i_0++)
+                        int indiceColuna = 0;
+                        string tituloColuna = StringTable.GetString16();
+                        int larguraColuna = 0;
+                        for (int i = 0; i < ColunasExcel.GetLength(0); i++)
                         {
-                            text_d_0 = ColunasExcel[i_0, 0];
+                            tituloColuna = ColunasExcel[i, 0];
                             // Convert.ToInt32 throws FormatException on a non-numeric width. The
                             // outer catch shows a message, and no file is saved in that case.
-                            text_t_0 = Convert.ToInt32(ColunasExcel[i_0, 1]);
+                            larguraColuna = Convert.ToInt32(ColunasExcel[i, 1]);
 
-                            // ini_0 always equals i_0 here, so header k lands in the k-th column
+                            // indiceColuna always equals i here, so header k lands in the k-th column
                             // counting from zero.
-                            string letra = ColumnLetter(ini_0);
-                            ws.Cells[letra + StringTable.CachedString672()].Value = text_d_0;
+                            string letra = ColumnLetter(indiceColuna);
+                            ws.Cells[letra + StringTable.CachedString672()].Value = tituloColuna;
                             ws.Cells[letra + StringTable.CachedString672()].Style.Font.Bold = true;
                             // ws.Column is one-based while ColumnLetter is zero-based, hence the
                             // +1. Column index 0 is letter A and also column 1.
-                            ws.Column(ini_0 + 1).Width = text_t_0;
+                            ws.Column(indiceColuna + 1).Width = larguraColuna;
 
-                            ini_0++;
+                            indiceColuna++;
                         }
 
                         // Data starts on row 4, which is the first row below the area frozen by
@@ -560,7 +560,7 @@ public string Campo264 = StringTable.GetString16();
                         // The file is only written after every row has been filled. An exception
                         // here, for example when the target file cannot be written, reaches the
                         // outer catch, and nothing is saved.
-                        pck.SaveAs(new FileInfo(s1));
+                        pck.SaveAs(new FileInfo(caminhoPlanilha));
                             
                     }
 
