@@ -1135,13 +1135,13 @@ namespace LorveRen
             // With no records nothing is written and no message is shown.
             if (registros.Count > 0)
             {
-                using (ExcelPackage exceptionLog = new ExcelPackage())
+                using (ExcelPackage pacote = new ExcelPackage())
                 {
-                    ExcelWorksheet worksheet = exceptionLog.Workbook.Worksheets.Add(Funcoes.clSpedfiscalentradaseguiasparapagamento());
-                    ExcelWorksheet worksheet2 = exceptionLog.Workbook.Worksheets.Add(Funcoes.clOBSERVAÇesporEstado());
-                    ExcelWorksheet worksheet3 = exceptionLog.Workbook.Worksheets.Add(Funcoes.clFaturamentoatualizado());
-                    ExcelWorksheet worksheet4 = exceptionLog.Workbook.Worksheets.Add(Funcoes.clFaturamentoporestado());
-                    ExcelWorksheet worksheet5 = exceptionLog.Workbook.Worksheets.Add(Funcoes.clServiços());
+                    ExcelWorksheet worksheet = pacote.Workbook.Worksheets.Add(Funcoes.clSpedfiscalentradaseguiasparapagamento());
+                    ExcelWorksheet worksheet2 = pacote.Workbook.Worksheets.Add(Funcoes.clOBSERVAÇesporEstado());
+                    ExcelWorksheet worksheet3 = pacote.Workbook.Worksheets.Add(Funcoes.clFaturamentoatualizado());
+                    ExcelWorksheet worksheet4 = pacote.Workbook.Worksheets.Add(Funcoes.clFaturamentoporestado());
+                    ExcelWorksheet worksheet5 = pacote.Workbook.Worksheets.Add(Funcoes.clServiços());
 
                     // The header row is frozen and the filter is placed on the range from
                     // Funcoes.EstadoCidade().
@@ -1396,7 +1396,7 @@ namespace LorveRen
                     worksheet5.View.ZoomScale = 85;
                     // The file name joins the program folder, a fixed part and the current
                     // timestamp, so each export creates a new workbook.
-                    exceptionLog.SaveAs(new FileInfo(caminho));
+                    pacote.SaveAs(new FileInfo(caminho));
                 }
                 MessageBox.Show(Funcoes.gerado_excel(), Funcoes.TituloSistema());
             }

@@ -114,47 +114,47 @@ namespace LorveRen.Configurações
                 // Each saved entry has the form enabled|day|start|end, for example
                 // "True|segunda-feira|08:00:00|18:00:00", and entries are separated by commas.
                 // Every entry needs at least four parts.
-                foreach ((string str1, string str2, string str3, string str4) in configuracaoGerais.diaHora_baixar.Split(',').Select(x => x.Split('|')).Select(x => (x[0], x[1], x[2], x[3])).ToArray())
+                foreach ((string ativo, string dia, string horaInicial, string horaFinal) in configuracaoGerais.diaHora_baixar.Split(',').Select(x => x.Split('|')).Select(x => (x[0], x[1], x[2], x[3])).ToArray())
                 {
                     // Day names must match the exact strings written by gravarConfiguracao,
                     // accents included. An entry with any other name is skipped, so its day keeps
                     // the disabled defaults.
-                    switch (str2)
+                    switch (dia)
                     {
                         case "segunda-feira":
-                            this.chk_segunda.Checked = Convert.ToBoolean(str1);
-                            this.dtp_segunda_inicial.Text = str3;
-                            this.dtp_segunda_final.Text = str4;
+                            this.chk_segunda.Checked = Convert.ToBoolean(ativo);
+                            this.dtp_segunda_inicial.Text = horaInicial;
+                            this.dtp_segunda_final.Text = horaFinal;
                             break;
                         case "terça-feira":
-                            this.chk_terca.Checked = Convert.ToBoolean(str1);
-                            this.dtp_terca_inicial.Text = str3;
-                            this.dtp_terca_final.Text = str4;
+                            this.chk_terca.Checked = Convert.ToBoolean(ativo);
+                            this.dtp_terca_inicial.Text = horaInicial;
+                            this.dtp_terca_final.Text = horaFinal;
                             break;
                         case "quarta-feira":
-                            this.chk_quarta.Checked = Convert.ToBoolean(str1);
-                            this.dtp_quarta_inicial.Text = str3;
-                            this.dtp_quarta_final.Text = str4;
+                            this.chk_quarta.Checked = Convert.ToBoolean(ativo);
+                            this.dtp_quarta_inicial.Text = horaInicial;
+                            this.dtp_quarta_final.Text = horaFinal;
                             break;
                         case "quinta-feira":
-                            this.chk_quinta.Checked = Convert.ToBoolean(str1);
-                            this.dtp_quinta_inicial.Text = str3;
-                            this.dtp_quinta_final.Text = str4;
+                            this.chk_quinta.Checked = Convert.ToBoolean(ativo);
+                            this.dtp_quinta_inicial.Text = horaInicial;
+                            this.dtp_quinta_final.Text = horaFinal;
                             break;
                         case "sexta-feira":
-                            this.chk_sexta.Checked = Convert.ToBoolean(str1);
-                            this.dtp_sexta_inicial.Text = str3;
-                            this.dtp_sexta_final.Text = str4;
+                            this.chk_sexta.Checked = Convert.ToBoolean(ativo);
+                            this.dtp_sexta_inicial.Text = horaInicial;
+                            this.dtp_sexta_final.Text = horaFinal;
                             break;
                         case "sábado":
-                            this.chk_sabado.Checked = Convert.ToBoolean(str1);
-                            this.dtp_sabado_inicial.Text = str3;
-                            this.dtp_sabado_final.Text = str4;
+                            this.chk_sabado.Checked = Convert.ToBoolean(ativo);
+                            this.dtp_sabado_inicial.Text = horaInicial;
+                            this.dtp_sabado_final.Text = horaFinal;
                             break;
                         case "domingo":
-                            this.chk_domingo.Checked = Convert.ToBoolean(str1);
-                            this.dtp_domingo_inicial.Text = str3;
-                            this.dtp_domingo_final.Text = str4;
+                            this.chk_domingo.Checked = Convert.ToBoolean(ativo);
+                            this.dtp_domingo_inicial.Text = horaInicial;
+                            this.dtp_domingo_final.Text = horaFinal;
                             break;
                     }
                 }
