@@ -19,7 +19,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
   /// </summary>
   public void LerArquivoXML(string caminhoXML, string filenome)
   {
-    double num1 = 0.0;
+    double vDesc_item = 0.0;
     try
     {
       string extension = Path.GetExtension(caminhoXML);
@@ -33,8 +33,8 @@ public partial class FrmConverter_XML_para_DANFE : Form
         xmlDocument.XmlResolver = null;
         xmlDocument.Load(caminhoXML);
         // The two branches are independent. A document containing both root tags fills both lists.
-        XmlNodeList elementsByTagName1 = xmlDocument.GetElementsByTagName(Resources.StringTable.CachedString1055());
-        if (elementsByTagName1.Count > 0)
+        XmlNodeList elementos_cteProc = xmlDocument.GetElementsByTagName(Resources.StringTable.CachedString1055());
+        if (elementos_cteProc.Count > 0)
         {
           dados_XML_CTE dados_XmlCTe = new dados_XML_CTE();
           dados_XmlCTe.Nome_do_arquivo = filenome;
@@ -42,25 +42,25 @@ public partial class FrmConverter_XML_para_DANFE : Form
           // matches in document order. An empty list makes [0] null, so the cast and call throw
           // NullReferenceException, which the outer catch turns into a log entry. The elements
           // reached through [0] here are therefore required.
-          XmlNodeList elementsByTagName2 = ((XmlElement) elementsByTagName1[0]).GetElementsByTagName(Resources.StringTable.CachedString449());
-          XmlNodeList elementsByTagName3 = ((XmlElement) elementsByTagName2[0]).GetElementsByTagName(Resources.StringTable.CachedString1056());
-          XmlNodeList elementsByTagName4 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.CachedString1058());
-          XmlNodeList elementsByTagName5 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.GetString12896());
-          XmlNodeList elementsByTagName6 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.CachedString1059());
-          XmlNodeList elementsByTagName7 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.GetString12897());
-          XmlNodeList elementsByTagName8 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.GetString12898());
-          XmlNodeList elementsByTagName9 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.GetString12899());
-          XmlNodeList elementsByTagName10 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.GetString12900());
-          XmlNodeList elementsByTagName11 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.CachedString1060());
-          // Requires at least one element from elementsByTagName11. The foreach with break further
+          XmlNodeList elementos_CTe = ((XmlElement) elementos_cteProc[0]).GetElementsByTagName(Resources.StringTable.CachedString449());
+          XmlNodeList elementos_infCte = ((XmlElement) elementos_CTe[0]).GetElementsByTagName(Resources.StringTable.CachedString1056());
+          XmlNodeList elementos_ide = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.CachedString1058());
+          XmlNodeList elementos_compl = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.GetString12896());
+          XmlNodeList elementos_emit = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.CachedString1059());
+          XmlNodeList elementos_rem = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.GetString12897());
+          XmlNodeList elementos_exped = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.GetString12898());
+          XmlNodeList elementos_receb = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.GetString12899());
+          XmlNodeList elementos_dest = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.GetString12900());
+          XmlNodeList elementos_vPrest = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.CachedString1060());
+          // Requires at least one element from elementos_vPrest. The foreach with break further
           // down tolerates an empty list, but this [0] does not.
-          XmlNodeList elementsByTagName12 = ((XmlElement) elementsByTagName11[0]).GetElementsByTagName(Resources.StringTable.GetString12901());
-          XmlNodeList elementsByTagName13 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.CachedString1061());
-          XmlNodeList elementsByTagName14 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.GetString12902());
-          XmlNodeList elementsByTagName15 = ((XmlElement) elementsByTagName3[0]).GetElementsByTagName(Resources.StringTable.CachedString1021());
+          XmlNodeList elementos_Comp = ((XmlElement) elementos_vPrest[0]).GetElementsByTagName(Resources.StringTable.GetString12901());
+          XmlNodeList elementos_imp = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.CachedString1061());
+          XmlNodeList elementos_infQ = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.GetString12902());
+          XmlNodeList elementos_infNFe = ((XmlElement) elementos_infCte[0]).GetElementsByTagName(Resources.StringTable.CachedString1021());
           // Each foreach that ends in break reads only the first element. Unlike [0], it leaves
           // the fields at their defaults instead of throwing when no element is found.
-          foreach (XmlElement xmlElement1 in elementsByTagName4)
+          foreach (XmlElement xmlElement1 in elementos_ide)
           {
             XmlNodeList elementsByTagName18 = xmlElement1.GetElementsByTagName(Resources.StringTable.GetString12904());
             if (elementsByTagName18.Count > 0)
@@ -196,7 +196,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
                 dados_XmlCTe.IDE_indIEToma = Resources.StringTable.StringAt12939();
             }
             // The outer tag only gates the mapping. The inner lookup searches the whole first
-            // element from elementsByTagName4, not just the gated element.
+            // element from elementos_ide, not just the gated element.
             XmlNodeList elementsByTagName49 = xmlElement1.GetElementsByTagName(Resources.StringTable.StringAt12940());
             if (elementsByTagName49.Count > 0)
             {
@@ -219,7 +219,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
             XmlNodeList elementsByTagName51 = xmlElement1.GetElementsByTagName(Resources.StringTable.CachedString1066());
             if (elementsByTagName51.Count > 0)
               dados_XmlCTe.IDE_toma4 = elementsByTagName51[0].InnerText.Trim();
-            // These lookups search the whole first element from elementsByTagName4, including any
+            // These lookups search the whole first element from elementos_ide, including any
             // nested party blocks. Each field takes the first match in document order anywhere
             // inside it.
             XmlNodeList elementsByTagName52 = xmlElement1.GetElementsByTagName(Resources.StringTable.GetString38());
@@ -284,7 +284,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.IDE_xJust = elementsByTagName71[0].InnerText.Trim();
             break;
           }
-          foreach (XmlElement xmlElement2 in elementsByTagName5)
+          foreach (XmlElement xmlElement2 in elementos_compl)
           {
             XmlNodeList elementsByTagName72 = xmlElement2.GetElementsByTagName(Resources.StringTable.StringAt12955());
             if (elementsByTagName72.Count > 0)
@@ -405,7 +405,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.COMPL_xTexto = elementsByTagName108[0].InnerText.Trim();
             break;
           }
-          foreach (XmlElement xmlElement3 in elementsByTagName6)
+          foreach (XmlElement xmlElement3 in elementos_emit)
           {
             XmlNodeList elementsByTagName109 = xmlElement3.GetElementsByTagName(Resources.StringTable.CachedString1025());
             if (elementsByTagName109.Count > 0)
@@ -460,7 +460,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.EMIT_fone = elementsByTagName124[0].InnerText.Trim();
             break;
           }
-          foreach (XmlElement xmlElement4 in elementsByTagName7)
+          foreach (XmlElement xmlElement4 in elementos_rem)
           {
             XmlNodeList elementsByTagName125 = xmlElement4.GetElementsByTagName(Resources.StringTable.GetString38());
             if (elementsByTagName125.Count > 0)
@@ -518,7 +518,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.REM_email = elementsByTagName142[0].InnerText.Trim();
             break;
           }
-          foreach (XmlElement xmlElement5 in elementsByTagName8)
+          foreach (XmlElement xmlElement5 in elementos_exped)
           {
             XmlNodeList elementsByTagName143 = xmlElement5.GetElementsByTagName(Resources.StringTable.GetString38());
             if (elementsByTagName143.Count > 0)
@@ -573,7 +573,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.exped_email = elementsByTagName159[0].InnerText.Trim();
             break;
           }
-          foreach (XmlElement xmlElement6 in elementsByTagName9)
+          foreach (XmlElement xmlElement6 in elementos_receb)
           {
             XmlNodeList elementsByTagName160 = xmlElement6.GetElementsByTagName(Resources.StringTable.GetString38());
             if (elementsByTagName160.Count > 0)
@@ -628,7 +628,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.RECEB_email = elementsByTagName176[0].InnerText.Trim();
             break;
           }
-          foreach (XmlElement xmlElement7 in elementsByTagName10)
+          foreach (XmlElement xmlElement7 in elementos_dest)
           {
             XmlNodeList elementsByTagName177 = xmlElement7.GetElementsByTagName(Resources.StringTable.GetString38());
             if (elementsByTagName177.Count > 0)
@@ -683,7 +683,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.DEST_email = elementsByTagName193[0].InnerText.Trim();
             break;
           }
-          foreach (XmlElement xmlElement8 in elementsByTagName11)
+          foreach (XmlElement xmlElement8 in elementos_vPrest)
           {
             XmlNodeList elementsByTagName194 = xmlElement8.GetElementsByTagName(Resources.StringTable.CachedString1067());
             if (elementsByTagName194.Count > 0)
@@ -697,7 +697,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
           // name and each value followed by the separator. Two components A and B give "A",
           // separator, "B", separator, ending with a trailing separator. Appending to a null
           // string yields just the appended text.
-          foreach (XmlElement xmlElement9 in elementsByTagName12)
+          foreach (XmlElement xmlElement9 in elementos_Comp)
           {
             XmlNodeList elementsByTagName196 = xmlElement9.GetElementsByTagName(Resources.StringTable.CachedString1025());
             if (elementsByTagName196.Count > 0)
@@ -711,7 +711,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
           // Only the first tax element is read, but lookups search all of its descendants.
           // Repeated lookups of the same base, rate and value tags return the same first match, so
           // those fields take the first occurrence anywhere in the block.
-          foreach (XmlElement xmlElement10 in elementsByTagName13)
+          foreach (XmlElement xmlElement10 in elementos_imp)
           {
             XmlNodeList elementsByTagName198 = xmlElement10.GetElementsByTagName(Resources.StringTable.StringAt1384());
             if (elementsByTagName198.Count > 0)
@@ -842,7 +842,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
           }
           // Every element is visited, and each value is appended with a trailing separator, as
           // with the components above.
-          foreach (XmlElement xmlElement19 in elementsByTagName14)
+          foreach (XmlElement xmlElement19 in elementos_infQ)
           {
             XmlNodeList elementsByTagName237 = xmlElement19.GetElementsByTagName(Resources.StringTable.StringAt13022());
             if (elementsByTagName237.Count > 0)
@@ -855,16 +855,16 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.infCTeNorm_qCarga += elementsByTagName239[0].InnerText.Trim() + Resources.StringTable.GetString81();
           }
           // All keys found are appended, each followed by the separator.
-          foreach (XmlElement xmlElement20 in elementsByTagName15)
+          foreach (XmlElement xmlElement20 in elementos_infNFe)
           {
             XmlNodeList elementsByTagName240 = xmlElement20.GetElementsByTagName(Resources.StringTable.CachedText1751());
             if (elementsByTagName240.Count > 0)
               dados_XmlCTe.infCTeNorm_chave += elementsByTagName240[0].InnerText.Trim() + Resources.StringTable.GetString81();
           }
           // Reads from the first root element as a whole, so these lookups also reach descendants
-          // outside elementsByTagName3. The two cargo-value lookups share one tag and return the
+          // outside elementos_infCte. The two cargo-value lookups share one tag and return the
           // same first match.
-          foreach (XmlElement xmlElement21 in elementsByTagName1)
+          foreach (XmlElement xmlElement21 in elementos_cteProc)
           {
             XmlNodeList elementsByTagName241 = xmlElement21.GetElementsByTagName(Resources.StringTable.CachedString1062());
             if (elementsByTagName241.Count > 0)
@@ -890,33 +890,33 @@ public partial class FrmConverter_XML_para_DANFE : Form
           // to the second branch.
           CteData.lista_dados_XML_CTE.Add(dados_XmlCTe);
         }
-        XmlNodeList elementsByTagName247 = xmlDocument.GetElementsByTagName(Resources.StringTable.CachedString1020());
-        if (elementsByTagName247.Count > 0)
+        XmlNodeList elementos_nfeProc = xmlDocument.GetElementsByTagName(Resources.StringTable.CachedString1020());
+        if (elementos_nfeProc.Count > 0)
         {
-          XmlNodeList elementsByTagName248 = ((XmlElement) elementsByTagName247[0]).GetElementsByTagName(Resources.StringTable.CachedString446());
-          XmlNodeList elementsByTagName249 = ((XmlElement) elementsByTagName248[0]).GetElementsByTagName(Resources.StringTable.CachedString1021());
-          XmlNodeList elementsByTagName250 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.CachedString1058());
-          XmlNodeList elementsByTagName251 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.CachedString1059());
-          XmlNodeList elementsByTagName252 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.GetString12900());
-          XmlNodeList elementsByTagName253 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.StringAt13028());
-          XmlNodeList elementsByTagName254 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.StringAt13029());
-          XmlNodeList elementsByTagName255 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.StringAt13030());
-          XmlNodeList elementsByTagName258 = ((XmlElement) elementsByTagName247[0]).GetElementsByTagName(Resources.StringTable.StringAt13031());
-          XmlNodeList elementsByTagName259 = null;
+          XmlNodeList elementos_NFe = ((XmlElement) elementos_nfeProc[0]).GetElementsByTagName(Resources.StringTable.CachedString446());
+          XmlNodeList elementos_infNFe = ((XmlElement) elementos_NFe[0]).GetElementsByTagName(Resources.StringTable.CachedString1021());
+          XmlNodeList elementos_ide = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.CachedString1058());
+          XmlNodeList elementos_emit = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.CachedString1059());
+          XmlNodeList elementos_dest = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.GetString12900());
+          XmlNodeList elementos_total = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.StringAt13028());
+          XmlNodeList elementos_transp = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.StringAt13029());
+          XmlNodeList elementos_vol = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.StringAt13030());
+          XmlNodeList elementos_protNFe = ((XmlElement) elementos_nfeProc[0]).GetElementsByTagName(Resources.StringTable.StringAt13031());
+          XmlNodeList elementos_infProt = null;
           try
           {
-            elementsByTagName259 = ((XmlElement) elementsByTagName258[0]).GetElementsByTagName(Resources.StringTable.CachedString1057());
+            elementos_infProt = ((XmlElement) elementos_protNFe[0]).GetElementsByTagName(Resources.StringTable.CachedString1057());
           }
           catch (Exception ex)
           {
-            elementsByTagName259 = ((XmlElement) elementsByTagName258[0]).GetElementsByTagName(Resources.StringTable.GetString14321());
+            elementos_infProt = ((XmlElement) elementos_protNFe[0]).GetElementsByTagName(Resources.StringTable.GetString14321());
           }
-          XmlNodeList elementsByTagName260 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.StringAt13032());
-          XmlNodeList elementsByTagName261 = ((XmlElement) elementsByTagName249[0]).GetElementsByTagName(Resources.StringTable.StringAt13033());
+          XmlNodeList elementos_det = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.StringAt13032());
+          XmlNodeList elementos_infAdic = ((XmlElement) elementos_infNFe[0]).GetElementsByTagName(Resources.StringTable.StringAt13033());
           // This record first serves as a probe that holds only the key, protocol and receipt time
           // for the duplicate check. A fresh record replaces it for each item.
           dados_XML_PRODUTOS produtoBuscado = new dados_XML_PRODUTOS();
-          foreach (XmlElement xmlElement in elementsByTagName259)
+          foreach (XmlElement xmlElement in elementos_infProt)
           {
             XmlNodeList elementsByTagName262 = xmlElement.GetElementsByTagName(Resources.StringTable.CachedString1024());
             // No count check on this lookup. A protocol element without this tag makes [0] null
@@ -949,22 +949,22 @@ public partial class FrmConverter_XML_para_DANFE : Form
               produtoBuscado.dhRecbto = dateTime.ToString(Resources.StringTable.GetString127());
             }
           }
-          string str2 = Resources.StringTable.GetString16();
+          string jatem = Resources.StringTable.GetString16();
           // ToList runs the query at once, against the key left in produtoBuscado by the loop
           // above. The lambda captures the variable, not its value, so making this query lazy
           // would compare against whichever record produtoBuscado holds later.
           List<dados_XML_PRODUTOS> list = DanfeData.lista_dados_XML_PRODUTOS.Where(a => a.Chave_XML == produtoBuscado.Chave_XML).ToList();
           if (list.Count > 0)
-            str2 = Resources.StringTable.GetString318();
+            jatem = Resources.StringTable.GetString318();
           // Item records are added only when no record with this key is already in the shared list
           // and nProt differs from the marker value. A file loaded a second time therefore adds no
           // items, though it still gets a path entry above.
-          if (str2 == Resources.StringTable.GetString16() && produtoBuscado.nProt != Resources.StringTable.GetString16())
+          if (jatem == Resources.StringTable.GetString16() && produtoBuscado.nProt != Resources.StringTable.GetString16())
           {
             // One record is built per item element. The header, emitter, recipient, totals and
             // transport values are copied into every item's record, so each row carries the full
             // invoice data.
-            foreach (XmlElement xmlElement1 in elementsByTagName260)
+            foreach (XmlElement xmlElement1 in elementos_det)
             {
               produtoBuscado = new dados_XML_PRODUTOS();
               // Every public string property of the fresh record is set to the marker value before
@@ -977,7 +977,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               }
               // Every element is visited, so infCpl_XML keeps the match from the last element that
               // has the tag.
-              foreach (XmlElement xmlElement2 in elementsByTagName261)
+              foreach (XmlElement xmlElement2 in elementos_infAdic)
               {
                 XmlNodeList elementsByTagName264 = xmlElement2.GetElementsByTagName(Resources.StringTable.StringAt13034());
                 if (elementsByTagName264.Count > 0)
@@ -985,7 +985,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               }
               // Key, protocol and receipt time are read again into each fresh item record. The
               // receipt time uses the same format string as the probe.
-              foreach (XmlElement xmlElement3 in elementsByTagName259)
+              foreach (XmlElement xmlElement3 in elementos_infProt)
               {
                 XmlNodeList elementsByTagName265 = xmlElement3.GetElementsByTagName(Resources.StringTable.CachedString1024());
                 produtoBuscado.Chave_XML = elementsByTagName265[0].InnerText.Trim();
@@ -1000,7 +1000,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
                   produtoBuscado.dhRecbto = dateTime.ToString(Resources.StringTable.GetString127());
                 }
               }
-              foreach (XmlElement xmlElement4 in elementsByTagName250)
+              foreach (XmlElement xmlElement4 in elementos_ide)
               {
                 XmlNodeList elementsByTagName268 = xmlElement4.GetElementsByTagName(Resources.StringTable.StringAt13035());
                 // No count check here. An element without the number tag throws, and the file is
@@ -1031,7 +1031,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
                 if (elementsByTagName274.Count > 0)
                   produtoBuscado.natOp_XML = elementsByTagName274[0].InnerText.Trim();
               }
-              foreach (XmlElement xmlElement5 in elementsByTagName251)
+              foreach (XmlElement xmlElement5 in elementos_emit)
               {
                 XmlNodeList elementsByTagName275 = xmlElement5.GetElementsByTagName(Resources.StringTable.CachedString1025());
                 if (elementsByTagName275.Count > 0)
@@ -1081,7 +1081,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               }
               // No break here, so every matching element is visited. For each field, the last
               // element that has the tag supplies the value.
-              foreach (XmlElement xmlElement6 in elementsByTagName252)
+              foreach (XmlElement xmlElement6 in elementos_dest)
               {
                 XmlNodeList elementsByTagName289 = xmlElement6.GetElementsByTagName(Resources.StringTable.CachedString1025());
                 if (elementsByTagName289.Count > 0)
@@ -1125,7 +1125,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               }
               // No break, so the last matching totals element supplies each value. The repeated
               // freight lookup returns the same first match within an element.
-              foreach (XmlElement xmlElement7 in elementsByTagName253)
+              foreach (XmlElement xmlElement7 in elementos_total)
               {
                 XmlNodeList elementsByTagName313 = xmlElement7.GetElementsByTagName(Resources.StringTable.CachedString1027());
                 if (elementsByTagName313.Count > 0)
@@ -1176,7 +1176,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
                 if (elementsByTagName328.Count > 0)
                   produtoBuscado.vTotTrib_XML = Convert.ToDouble(elementsByTagName328[0].InnerText.Trim().Replace(Resources.StringTable.GetString64(), Resources.StringTable.CachedString448()));
               }
-              foreach (XmlElement xmlElement8 in elementsByTagName254)
+              foreach (XmlElement xmlElement8 in elementos_transp)
               {
                 XmlNodeList elementsByTagName329 = xmlElement8.GetElementsByTagName(Resources.StringTable.GetString14327());
                 if (elementsByTagName329.Count > 0)
@@ -1214,7 +1214,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
                 if (elementsByTagName335.Count > 0)
                   produtoBuscado.UF_transporta_XML = elementsByTagName335[0].InnerText.Trim();
               }
-              foreach (XmlElement xmlElement9 in elementsByTagName255)
+              foreach (XmlElement xmlElement9 in elementos_vol)
               {
                 // Volume count and weights are summed over every volume element rather than taken
                 // from the first. For example, volumes of 3 and 5 give 8. The sum starts from the
@@ -1286,19 +1286,19 @@ public partial class FrmConverter_XML_para_DANFE : Form
                 produtoBuscado.vDesc_prod_XML = Convert.ToDouble(elementsByTagName354[0].InnerText.Trim().Replace(Resources.StringTable.GetString64(), Resources.StringTable.CachedString448()));
               XmlNodeList elementsByTagName358 = xmlElement1.GetElementsByTagName(Resources.StringTable.StringAt13044());
               if (elementsByTagName358.Count > 0)
-                num1 = Convert.ToDouble(elementsByTagName358[0].InnerText.Trim().Replace(Resources.StringTable.GetString64(), Resources.StringTable.CachedString448()));
+                vDesc_item = Convert.ToDouble(elementsByTagName358[0].InnerText.Trim().Replace(Resources.StringTable.GetString64(), Resources.StringTable.CachedString448()));
               XmlNodeList elementsByTagName363 = xmlElement1.GetElementsByTagName(Resources.StringTable.StringAt13054());
               if (elementsByTagName363.Count > 0)
                 produtoBuscado.vSeg_XML = Convert.ToDouble(elementsByTagName363[0].InnerText.Trim().Replace(Resources.StringTable.GetString64(), Resources.StringTable.CachedString448()));
               XmlNodeList elementsByTagName364 = xmlElement1.GetElementsByTagName(Resources.StringTable.GetString14340());
               if (elementsByTagName364.Count > 0)
                 produtoBuscado.infAdProd_XML = elementsByTagName364[0].InnerText.Trim();
-              XmlNodeList elementsByTagName365 = xmlElement1.GetElementsByTagName(Resources.StringTable.StringAt1384());
-              if (elementsByTagName365.Count > 0)
+              XmlNodeList elementos_ICMS = xmlElement1.GetElementsByTagName(Resources.StringTable.StringAt1384());
+              if (elementos_ICMS.Count > 0)
               {
                 // Every element with this tag inside the item is visited. For each field, the last
                 // one that has the tag wins.
-                foreach (XmlElement xmlElement12 in elementsByTagName365)
+                foreach (XmlElement xmlElement12 in elementos_ICMS)
                 {
                   XmlNodeList elementsByTagName366 = xmlElement12.GetElementsByTagName(Resources.StringTable.StringAt12994());
                   if (elementsByTagName366.Count > 0)
@@ -1329,10 +1329,10 @@ public partial class FrmConverter_XML_para_DANFE : Form
                     produtoBuscado.valor_vCredICMSSN_XML = Convert.ToDouble(elementsByTagName374[0].InnerText.Trim().Replace(Resources.StringTable.GetString64(), Resources.StringTable.CachedString448()));
                 }
               }
-              XmlNodeList elementsByTagName375 = xmlElement1.GetElementsByTagName(Resources.StringTable.GetString13706());
-              if (elementsByTagName375.Count > 0)
+              XmlNodeList elementos_IPI = xmlElement1.GetElementsByTagName(Resources.StringTable.GetString13706());
+              if (elementos_IPI.Count > 0)
               {
-                foreach (XmlElement xmlElement13 in elementsByTagName375)
+                foreach (XmlElement xmlElement13 in elementos_IPI)
                 {
                   XmlNodeList elementsByTagName376 = xmlElement1.GetElementsByTagName(Resources.StringTable.StringAt13053());
                   if (elementsByTagName376.Count > 0)
@@ -1342,10 +1342,10 @@ public partial class FrmConverter_XML_para_DANFE : Form
                     produtoBuscado.vIPI_prod_XML = Convert.ToDouble(elementsByTagName377[0].InnerText.Trim().Replace(Resources.StringTable.GetString64(), Resources.StringTable.CachedString448()));
                 }
               }
-              XmlNodeList elementsByTagName378 = xmlElement1.GetElementsByTagName(Resources.StringTable.GetString14341());
-              if (elementsByTagName378.Count > 0)
+              XmlNodeList elementos_IBSCBS = xmlElement1.GetElementsByTagName(Resources.StringTable.GetString14341());
+              if (elementos_IBSCBS.Count > 0)
               {
-                foreach (XmlElement xmlElement14 in elementsByTagName378)
+                foreach (XmlElement xmlElement14 in elementos_IBSCBS)
                 {
                   XmlNodeList elementsByTagName379 = xmlElement14.GetElementsByTagName(Resources.StringTable.StringAt12993());
                   if (elementsByTagName379.Count > 0)
