@@ -1961,198 +1961,170 @@ namespace LorveRen.Relatorio
         {
             string c = cpt.E();
             var list = new List<UnidadeFederativa>();
-            var item = list;
             var ex = new UnidadeFederativa();
             ex.Codigo = cpt.O();
             ex.Sigla = cpt.Iw();
             ex.Nome = cpt.ckM();
-            item.Add(ex);
+            list.Add(ex);
 
-            var item2 = list;
             var ex2 = new UnidadeFederativa();
             ex2.Codigo = cpt.CSD();
             ex2.Sigla = cpt.IX();
             ex2.Nome = cpt.ckm();
-            item2.Add(ex2);
+            list.Add(ex2);
 
-            var item3 = list;
             var ex3 = new UnidadeFederativa();
             ex3.Codigo = cpt.CSa();
             ex3.Sigla = cpt.Ix();
             ex3.Nome = cpt.ckN();
-            item3.Add(ex3);
+            list.Add(ex3);
 
-            var item4 = list;
             var ex4 = new UnidadeFederativa();
             ex4.Codigo = cpt.P();
             ex4.Sigla = cpt.IY();
             ex4.Nome = cpt.ckn();
-            item4.Add(ex4);
+            list.Add(ex4);
 
-            var item5 = list;
             var ex5 = new UnidadeFederativa();
             ex5.Codigo = cpt.CSd();
             ex5.Sigla = cpt.Iy();
             ex5.Nome = cpt.ckO();
-            item5.Add(ex5);
+            list.Add(ex5);
 
-            var item6 = list;
             var ex6 = new UnidadeFederativa();
             ex6.Codigo = cpt.CSC();
             ex6.Sigla = cpt.IZ();
             ex6.Nome = cpt.cko();
-            item6.Add(ex6);
+            list.Add(ex6);
 
-            var item7 = list;
             var ex7 = new UnidadeFederativa();
             ex7.Codigo = cpt.CSi();
             ex7.Sigla = cpt.Iz();
             ex7.Nome = cpt.ckP();
-            item7.Add(ex7);
+            list.Add(ex7);
 
-            var item8 = list;
             var ex8 = new UnidadeFederativa();
             ex8.Codigo = cpt.CSe();
             ex8.Sigla = cpt.cX();
             ex8.Nome = cpt.ckp();
-            item8.Add(ex8);
+            list.Add(ex8);
 
-            var item9 = list;
             var ex9 = new UnidadeFederativa();
             ex9.Codigo = cpt.CSI();
             ex9.Sigla = cpt.iA();
             ex9.Nome = cpt.ckQ();
-            item9.Add(ex9);
+            list.Add(ex9);
 
-            var item10 = list;
             var ex10 = new UnidadeFederativa();
             ex10.Codigo = cpt.CSb();
             ex10.Sigla = cpt.ia();
             ex10.Nome = cpt.ckq();
-            item10.Add(ex10);
+            list.Add(ex10);
 
-            var item11 = list;
             var ex11 = new UnidadeFederativa();
             ex11.Codigo = cpt.CSE();
             ex11.Sigla = cpt.iB();
             ex11.Nome = cpt.ckR();
-            item11.Add(ex11);
+            list.Add(ex11);
 
-            var item12 = list;
             var ex12 = new UnidadeFederativa();
             ex12.Codigo = cpt.dK();
             ex12.Sigla = cpt.ib();
             ex12.Nome = cpt.ckr();
-            item12.Add(ex12);
+            list.Add(ex12);
 
-            var item13 = list;
             var ex13 = new UnidadeFederativa();
             ex13.Codigo = cpt.CSh();
             ex13.Sigla = cpt.iC();
             ex13.Nome = cpt.ckS();
-            item13.Add(ex13);
+            list.Add(ex13);
 
-            var item14 = list;
             var ex14 = new UnidadeFederativa();
             ex14.Codigo = cpt.eO();
             ex14.Sigla = cpt.ic();
             ex14.Nome = cpt.cks();
-            item14.Add(ex14);
+            list.Add(ex14);
 
-            var item15 = list;
             var ex15 = new UnidadeFederativa();
             ex15.Codigo = cpt.Fh();
             ex15.Sigla = cpt.iD();
             ex15.Nome = cpt.ckT();
-            item15.Add(ex15);
+            list.Add(ex15);
 
-            var item16 = list;
             var ex16 = new UnidadeFederativa();
             ex16.Codigo = cpt.eP();
             ex16.Sigla = cpt.id();
             ex16.Nome = cpt.ckt();
-            item16.Add(ex16);
+            list.Add(ex16);
 
-            var item17 = list;
             var ex17 = new UnidadeFederativa();
             ex17.Codigo = cpt.FO();
             ex17.Sigla = cpt.iE();
             ex17.Nome = cpt.ckU();
-            item17.Add(ex17);
+            list.Add(ex17);
 
-            var item18 = list;
             var ex18 = new UnidadeFederativa();
             ex18.Codigo = cpt.CSG();
             ex18.Sigla = cpt.ie();
             ex18.Nome = cpt.cku();
-            item18.Add(ex18);
+            list.Add(ex18);
 
-            var item19 = list;
             var ex19 = new UnidadeFederativa();
             ex19.Codigo = cpt.CSF();
             ex19.Sigla = cpt.iF();
             ex19.Nome = cpt.ckV();
-            item19.Add(ex19);
+            list.Add(ex19);
 
-            var item20 = list;
             var ex20 = new UnidadeFederativa();
             ex20.Codigo = cpt.CSc();
             ex20.Sigla = cpt.@if();
             ex20.Nome = cpt.ckv();
-            item20.Add(ex20);
+            list.Add(ex20);
 
-            var item21 = list;
             var ex21 = new UnidadeFederativa();
             ex21.Codigo = cpt.en();
             ex21.Sigla = cpt.iG();
             ex21.Nome = cpt.ckW();
-            item21.Add(ex21);
+            list.Add(ex21);
 
-            var item22 = list;
             var ex22 = new UnidadeFederativa();
             ex22.Codigo = cpt.CSB();
             ex22.Sigla = cpt.ig();
             ex22.Nome = cpt.ckw();
-            item22.Add(ex22);
+            list.Add(ex22);
 
-            var item23 = list;
             var ex23 = new UnidadeFederativa();
             ex23.Codigo = cpt.CSH();
             ex23.Sigla = cpt.iH();
             ex23.Nome = cpt.ckX();
-            item23.Add(ex23);
+            list.Add(ex23);
 
-            var item24 = list;
             var ex24 = new UnidadeFederativa();
             ex24.Codigo = cpt.CSg();
             ex24.Sigla = cpt.ih();
             ex24.Nome = cpt.ckx();
-            item24.Add(ex24);
+            list.Add(ex24);
 
-            var item25 = list;
             var ex25 = new UnidadeFederativa();
             ex25.Codigo = cpt.Fg();
             ex25.Sigla = cpt.iI();
             ex25.Nome = cpt.ckY();
-            item25.Add(ex25);
+            list.Add(ex25);
 
-            var item26 = list;
             var ex26 = new UnidadeFederativa();
             ex26.Codigo = cpt.CSf();
             ex26.Sigla = cpt.ii();
             ex26.Nome = cpt.cky();
-            item26.Add(ex26);
+            list.Add(ex26);
 
-            var item27 = list;
             var ex27 = new UnidadeFederativa();
             ex27.Codigo = cpt.jj();
             ex27.Sigla = cpt.iJ();
             ex27.Nome = cpt.ckZ();
-            item27.Add(ex27);
+            list.Add(ex27);
 
-            var d = list;
 
-            c = BuscarSigla(d, codigo);
+            c = BuscarSigla(list, codigo);
             return c;
         }
 
