@@ -1949,9 +1949,9 @@ namespace LorveRen.Relatorio
             public string Nome { get; set; }
         }
 
-        private static string BuscarSigla(List<UnidadeFederativa> c, string d)
+        private static string BuscarSigla(List<UnidadeFederativa> lista, string codigo)
         {
-            var item = c.Find(x => x.Codigo == d); return item != null ? item.Sigla : null;
+            var item = lista.Find(x => x.Codigo == codigo); return item != null ? item.Sigla : null;
         }
         /// <summary>
         /// Builds the list on every call and returns the Sigla of the first entry whose Codigo
