@@ -44,17 +44,17 @@ namespace LorveRen.Integrações
             int ID = 1;
             int id_lançamento = 1;
 
-            // ff is reset for each entry, and the CFOP test below may set it for that entry.
-            string ff = StringTable.CachedString425();
-            string ff2 = StringTable.GetString16();
+            // operacao is reset for each entry, and the CFOP test below may set it for that entry.
+            string operacao = StringTable.CachedString425();
+            string regra_fornecedor = StringTable.GetString16();
 
             foreach (Historico_de_lancamentos_sped item in lista_Historico_de_lancamentos_sped)
             {
                 ID++;
-                // ff2 is reset for each entry, and the supplier check below may set it. The
+                // regra_fornecedor is reset for each entry, and the supplier check below may set it. The
                 // 7-percent cap reads it.
-                ff2 = StringTable.GetString16();
-                ff = StringTable.CachedString425();
+                regra_fornecedor = StringTable.GetString16();
+                operacao = StringTable.CachedString425();
 
                 participante cnpj_Fornecedor = null;
 
@@ -67,16 +67,16 @@ namespace LorveRen.Integrações
                     // Activity text shorter than two characters never sets the flag.
                     if (cnpj_Fornecedor.codigo_e_descricao_atividade_principal.Length >= 2 && cnpj_Fornecedor.codigo_e_descricao_atividade_principal.Substring(0, 2) == StringTable.GetString13840())
                     {
-                        ff2 = StringTable.GetString86();
+                        regra_fornecedor = StringTable.GetString86();
                         // The length guard keeps Substring(0, 4) from throwing. An NCM of exactly
-                        // four characters skips the exclusion test and keeps the ff2 set above.
+                        // four characters skips the exclusion test and keeps the regra_fornecedor set above.
                         if (item.ncm.Length > 4)
                         {
                             if (item.ncm.Substring(0, 4) == StringTable.CachedString683())
                             {
                                 // This NCM prefix cancels the supplier rule, so the cap does not
                                 // apply to the entry.
-                                ff2 = StringTable.GetString16();
+                                regra_fornecedor = StringTable.GetString16();
                             }
                         }
                     }
@@ -84,17 +84,17 @@ namespace LorveRen.Integrações
 
 
                 // cfop must be non-empty, or Substring throws. Any of these three first digits
-                // sets ff for this entry.
+                // sets operacao for this entry.
                 if (
                    item.cfop.Substring(0, 1) == StringTable.StringAt13226() ||
                    item.cfop.Substring(0, 1) == StringTable.StringAt13227() ||
                    item.cfop.Substring(0, 1) == StringTable.StringAt13228()
                    )
                 {
-                    ff = StringTable.GetString102();
+                    operacao = StringTable.GetString102();
                 }
 
-                string texto = StringTable.GetString16();
+                string situacao_pareamento = StringTable.GetString16();
 
                 // Only entries flagged for audit produce rows. Any other entry still advances ID
                 // but adds nothing.
@@ -105,82 +105,82 @@ namespace LorveRen.Integrações
 
                     if (dados_Produtos.TryGetValue(item.chave, out List<dados_XML_PRODUTOS> listaProdutos))
                     {
-                        foreach (dados_XML_PRODUTOS get in listaProdutos)
+                        foreach (dados_XML_PRODUTOS produto_xml in listaProdutos)
                         {
                             // An invoice item whose cEANTrib is empty or GetString13736 never
                             // matches by barcode, even though prod_cEAN is also tried. Such items
                             // can only be reached by the text matching below.
-                            if (get.prod_cEANTrib != StringTable.GetString13736() && get.prod_cEANTrib != StringTable.GetString16())
+                            if (produto_xml.prod_cEANTrib != StringTable.GetString13736() && produto_xml.prod_cEANTrib != StringTable.GetString16())
                             {
                                 // The key comparison always holds inside this loop, because
                                 // listaProdutos was grouped by chNFe_chNFe. Either the tax barcode
                                 // or the commercial barcode may equal the ledger barcode.
-                                if ((get.chNFe_chNFe == item.chave && item.codigo_barra == get.prod_cEANTrib) || get.chNFe_chNFe == item.chave && item.codigo_barra == get.prod_cEAN)
+                                if ((produto_xml.chNFe_chNFe == item.chave && item.codigo_barra == produto_xml.prod_cEANTrib) || produto_xml.chNFe_chNFe == item.chave && item.codigo_barra == produto_xml.prod_cEAN)
                                 {
-                                    texto = StringTable.GetString318();
+                                    situacao_pareamento = StringTable.GetString318();
                                     // The item is recorded as used so that the text matching of
                                     // later entries skips it. The barcode match itself never
                                     // consults this list, so one invoice item can pair with
                                     // several entries by barcode.
                                     Produto_ja_utilizado j = new Produto_ja_utilizado();
-                                    j.codigo = get.prod_cProd;
-                                    j.descricao = get.prod_xProd;
-                                    j.cod_barra = get.prod_cEANTrib;
-                                    j.chave = get.chNFe_chNFe;
-                                    j.data = get.ide_dhEmi;
+                                    j.codigo = produto_xml.prod_cProd;
+                                    j.descricao = produto_xml.prod_xProd;
+                                    j.cod_barra = produto_xml.prod_cEANTrib;
+                                    j.chave = produto_xml.chNFe_chNFe;
+                                    j.data = produto_xml.ide_dhEmi;
                                     lista_Produto_ja_utilizado.Add(j);
 
                                     nova = new PlanilhaMatriz();
                                     nova.ID = ID;
                                     nova.Id_Planilha = id_lançamento;
                                     nova.arquivo = StringTable.CachedString1109(); // Origem do xml.
-                                    nova.Data = get.ide_dhEmi;
-                                    nova.Operacao = ff;
+                                    nova.Data = produto_xml.ide_dhEmi;
+                                    nova.Operacao = operacao;
 
 
-                                    nova.CNPJ = get.emit_CNPJ;
-                                    nova.UF = get.emit_enderEmit_UF;
-                                    nova.Razao_Social = get.emit_xNome;
-                                    nova.Cod_Prod = get.prod_cProd;
-                                    nova.Codigo_Barra = get.prod_cEANTrib;
+                                    nova.CNPJ = produto_xml.emit_CNPJ;
+                                    nova.UF = produto_xml.emit_enderEmit_UF;
+                                    nova.Razao_Social = produto_xml.emit_xNome;
+                                    nova.Cod_Prod = produto_xml.prod_cProd;
+                                    nova.Codigo_Barra = produto_xml.prod_cEANTrib;
 
-                                    nova.Unidade = get.prod_uCom;
-                                    nova.Quantidade = Convert.ToDouble(get.prod_qCom);
-                                    nova.Descricao = get.prod_xProd;
-                                    nova.Natureza_Operacao = get.ide_natOp;
-                                    nova.NCM = get.prod_NCM;
-                                    nova.CEST = get.prod_CEST;
-                                    nova.CST = get.prod_ICMS00_CST;
-                                    nova.Serie = get.ide_serie;
-                                    nova.Numero = get.ide_nNF;
-                                    nova.CFOP = get.prod_CFOP;
-                                    nova.BC_ICMS = get.prod_ICMS00_vBC;
-                                    nova.Valor_ICMS = get.prod_ICMS00_vICMS;
-                                    nova.Aliquota_ICMS = get.prod_ICMS00_pICMS;
+                                    nova.Unidade = produto_xml.prod_uCom;
+                                    nova.Quantidade = Convert.ToDouble(produto_xml.prod_qCom);
+                                    nova.Descricao = produto_xml.prod_xProd;
+                                    nova.Natureza_Operacao = produto_xml.ide_natOp;
+                                    nova.NCM = produto_xml.prod_NCM;
+                                    nova.CEST = produto_xml.prod_CEST;
+                                    nova.CST = produto_xml.prod_ICMS00_CST;
+                                    nova.Serie = produto_xml.ide_serie;
+                                    nova.Numero = produto_xml.ide_nNF;
+                                    nova.CFOP = produto_xml.prod_CFOP;
+                                    nova.BC_ICMS = produto_xml.prod_ICMS00_vBC;
+                                    nova.Valor_ICMS = produto_xml.prod_ICMS00_vICMS;
+                                    nova.Aliquota_ICMS = produto_xml.prod_ICMS00_pICMS;
                                     nova.Valor_ICMS_ST = 0;
                                     nova.Valor_FCP_ST = 0;
-                                    nova.IPI = get.IPI_IPITrib_vIPI; ;
-                                    nova.Seguro = get.prod_vSeg;
-                                    nova.Frete = get.prod_vFrete;
+                                    nova.IPI = produto_xml.IPI_IPITrib_vIPI; ;
+                                    nova.Seguro = produto_xml.prod_vSeg;
+                                    nova.Frete = produto_xml.prod_vFrete;
                                     nova.Aliquota_FCP = 0;
                                     nova.Valor_FCP = 0;
                                     nova.Outras = 0;
-                                    nova.Desconto = get.prod_vDesc;
-                                    nova.Valor_Produto = get.prod_vProd;
+                                    nova.Desconto = produto_xml.prod_vDesc;
+                                    nova.Valor_Produto = produto_xml.prod_vProd;
                                     // Example: vProd 100 + vFrete 10 + vOutro 5 + vIPI 8 + ST 12 −
                                     // vDesc 3 gives a total of 132. With qCom 4, Valor_Unitario is
                                     // 33.00.
-                                    nova.Total = (get.prod_vProd + get.prod_vFrete + get.prod_vOutro + get.IPI_IPITrib_vIPI + get.prod_ICMS10_vICMSST) - get.prod_vDesc;
+                                    nova.Total = (produto_xml.prod_vProd + produto_xml.prod_vFrete + produto_xml.prod_vOutro + produto_xml.IPI_IPITrib_vIPI + produto_xml.prod_ICMS10_vICMSST) - produto_xml.prod_vDesc;
                                     nova.Valor_Unitario = Math.Round(nova.Total / nova.Quantidade, 2);
                                     nova.Valor_DANFE = 0;
                                     nova.MVA = 0;
                                     nova.BC_ICMSR = 0;
                                     // The invoice ST amount is kept here, while the ledger and
                                     // credit rows keep zero.
-                                    nova.Valor_ICMSR = get.prod_ICMS10_vICMSST;
+                                    nova.Valor_ICMSR = produto_xml.prod_ICMS10_vICMSST;
                                     nova.Descricao_Portaria = StringTable.GetString16();
-                                    nova.Aliquota_SN = get.prod_ICMSSN101_pCredSN;
-                                    nova.Valor_ICMS_SN = get.prod_ICMSSN101_vCredICMSSN;
+                                    nova.Aliquota_SN = produto_xml.prod_ICMSSN101_pCredSN;
+                                    nova.Valor_ICMS_SN = produto_xml.prod_ICMSSN101_vCredICMSSN;
                                     nova.Inf_Adicional_Simples = StringTable.GetString16();
                                     nova.Inf_Adicional_Ordinario = StringTable.GetString16();
                                     nova.CPF_IE = StringTable.GetString16();
@@ -188,7 +188,7 @@ namespace LorveRen.Integrações
                                     nova.IE = StringTable.GetString16();
                                     nova.pICMSUFDest = 0;
                                     nova.pICMSInter = 0;
-                                    nova.Chave_NFe = get.chNFe_chNFe;
+                                    nova.Chave_NFe = produto_xml.chNFe_chNFe;
                                     lista_PlanilhaMatriz.Add(nova);
                                     id_lançamento++;
 
@@ -197,8 +197,8 @@ namespace LorveRen.Integrações
                                     nova.ID = ID;
                                     nova.Id_Planilha = id_lançamento;
                                     nova.arquivo = StringTable.GetString14197(); // Origem do xml.
-                                    nova.Data = get.ide_dhEmi;
-                                    nova.Operacao = ff;
+                                    nova.Data = produto_xml.ide_dhEmi;
+                                    nova.Operacao = operacao;
                                     nova.CNPJ = item.cnpj_fornecedor;
                                     nova.UF = item.ibge_fornecedor;
                                     nova.Razao_Social = item.nome_fornecedor;
@@ -227,8 +227,8 @@ namespace LorveRen.Integrações
                                     nova.Valor_ICMS_ST = 0;
                                     nova.Valor_FCP_ST = 0;
                                     nova.IPI = 0;
-                                    nova.Seguro = get.prod_vSeg;
-                                    nova.Frete = get.prod_vFrete;
+                                    nova.Seguro = produto_xml.prod_vSeg;
+                                    nova.Frete = produto_xml.prod_vFrete;
                                     nova.Aliquota_FCP = 0;
                                     nova.Valor_FCP = 0;
                                     nova.Outras = 0;
@@ -262,8 +262,8 @@ namespace LorveRen.Integrações
                                     nova.ID = ID;
                                     nova.Id_Planilha = id_lançamento++;
                                     nova.arquivo = StringTable.GetString14198(); // Origem do xml.
-                                    nova.Data = get.ide_dhEmi;
-                                    nova.Operacao = ff;
+                                    nova.Data = produto_xml.ide_dhEmi;
+                                    nova.Operacao = operacao;
                                     nova.CNPJ = item.cnpj_fornecedor;
                                     nova.UF = item.ibge_fornecedor;
                                     nova.Razao_Social = item.nome_fornecedor;
@@ -287,11 +287,11 @@ namespace LorveRen.Integrações
                                     nova.CFOP = item.cfop;
 
 
-                                    (double Item1, string Item2) consulta_Produto = Verificar_Produto_se_ST(get.prod_xProd, get.prod_NCM, get.prod_CEST, get.prod_ICMS00_pICMS.ToString());
+                                    (double mva, string descricao) consulta_Produto = Verificar_Produto_se_ST(produto_xml.prod_xProd, produto_xml.prod_NCM, produto_xml.prod_CEST, produto_xml.prod_ICMS00_pICMS.ToString());
                                     // Looks up a conversion rule from the invoice CFOP and the
                                     // ledger CFOP. When it returns the reset value, no rule
                                     // applies and the ledger CFOP stays.
-                                    string cfop = buscar_cfop_conversao_entrada(get.prod_CFOP, item.cfop, lista_regras_cfop);
+                                    string cfop = buscar_cfop_conversao_entrada(produto_xml.prod_CFOP, item.cfop, lista_regras_cfop);
 
                                     if (cfop != StringTable.GetString16())
                                     {
@@ -304,12 +304,12 @@ namespace LorveRen.Integrações
                                     nova.Tributacao = Produto_Normal_ou_ST_cadastro_interno(item.codigo_item, StringTable.GetString16(), StringTable.GetString16());
 
                                     // This return value means the internal register gave no
-                                    // answer, so the ST lookup decides: a zero Item1 (MVA) gives
-                                    // StringAt1400, any other value gives StringAt1402. Item1 is
+                                    // answer, so the ST lookup decides: a zero mva gives
+                                    // StringAt1400, any other value gives StringAt1402. mva is
                                     // also written to MVA further down.
                                     if (nova.Tributacao == StringTable.GetString14208())
                                     {
-                                        if (consulta_Produto.Item1 == 0)
+                                        if (consulta_Produto.mva == 0)
                                         {
                                             nova.Tributacao = StringTable.StringAt1400();
                                         }
@@ -346,17 +346,17 @@ namespace LorveRen.Integrações
                                     // A zero on the invoice side overrides the ledger value for
                                     // base, ICMS and rate, each field on its own. Only this
                                     // barcode path applies these overrides.
-                                    if(get.prod_ICMS00_vBC == 0)
+                                    if(produto_xml.prod_ICMS00_vBC == 0)
                                     {
                                         nova.BC_ICMS = 0;
                                     }
 
 
-                                    if (get.prod_ICMS00_vICMS == 0)
+                                    if (produto_xml.prod_ICMS00_vICMS == 0)
                                     {
                                         nova.Valor_ICMS = 0;
                                     }
-                                    if (get.prod_ICMS00_pICMS == 0)
+                                    if (produto_xml.prod_ICMS00_pICMS == 0)
                                     {
                                         nova.Aliquota_ICMS = 0;
                                     }
@@ -394,12 +394,12 @@ namespace LorveRen.Integrações
 
 
                                     // This cap runs only when three things hold: the ledger base
-                                    // equals the full product value, ff2 was set by the supplier
+                                    // equals the full product value, regra_fornecedor was set by the supplier
                                     // check above, and the first two characters of the access key
                                     // equal StringAt13128. A base that is already below the
                                     // product value is left alone. The credit is removed and
                                     // Detalhe is appended to, not replaced.
-                                    if (nova.Valor_Produto == nova.BC_ICMS && ff2 != StringTable.GetString16() && nova.BC_ICMS > 0 && item.chave.Substring(0, 2) == StringTable.StringAt13128())
+                                    if (nova.Valor_Produto == nova.BC_ICMS && regra_fornecedor != StringTable.GetString16() && nova.BC_ICMS > 0 && item.chave.Substring(0, 2) == StringTable.StringAt13128())
                                     {
                                         nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / nova.Aliquota_ICMS), 2);
                                         nova.Valor_ICMS = Math.Round((nova.BC_ICMS * nova.Aliquota_ICMS) / 100, 2);
@@ -431,7 +431,7 @@ namespace LorveRen.Integrações
                                             // invoice rate prod_ICMS00_pICMS, not the ledger rate.
                                             if (nova.BC_ICMS >= nova.Valor_Produto)
                                             {
-                                                nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / get.prod_ICMS00_pICMS), 2);
+                                                nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / produto_xml.prod_ICMS00_pICMS), 2);
                                                 nova.direito_a_credito = false;
                                             }
 
@@ -441,7 +441,7 @@ namespace LorveRen.Integrações
                                             // must stay after the base cut.
                                             if (nova.Valor_ICMS > nova.Valor_Produto * 7 / 100)
                                             {
-                                                nova.Valor_ICMS = Math.Round(nova.BC_ICMS * get.prod_ICMS00_pICMS / 100, 2);
+                                                nova.Valor_ICMS = Math.Round(nova.BC_ICMS * produto_xml.prod_ICMS00_pICMS / 100, 2);
                                                 nova.direito_a_credito = false;
                                             }
 
@@ -479,14 +479,14 @@ namespace LorveRen.Integrações
                                     nova.Valor_ICMS_ST = 0;
                                     nova.Valor_FCP_ST = 0;
                                     nova.IPI = 0;
-                                    nova.Seguro = get.prod_vSeg;
-                                    nova.Frete = get.prod_vFrete;
+                                    nova.Seguro = produto_xml.prod_vSeg;
+                                    nova.Frete = produto_xml.prod_vFrete;
                                     nova.Aliquota_FCP = 0;
                                     nova.Valor_FCP = 0;
                                     nova.Outras = 0;
                                     nova.Desconto = item.desconto;
                                     nova.Valor_DANFE = 0;
-                                    nova.MVA = consulta_Produto.Item1;
+                                    nova.MVA = consulta_Produto.mva;
                                     nova.BC_ICMSR = 0;
                                     nova.Valor_ICMSR = 0;
                                     nova.Descricao_Portaria = StringTable.GetString16();
@@ -511,8 +511,8 @@ namespace LorveRen.Integrações
                     }
 
                     // Text matching runs only when the barcode pass paired nothing, which leaves
-                    // texto at its reset value.
-                    if (texto == StringTable.GetString16())
+                    // situacao_pareamento at its reset value.
+                    if (situacao_pareamento == StringTable.GetString16())
                     {
                         // The candidate list is shared across entries, so it is cleared to keep
                         // scores from an earlier entry out of this one.
@@ -522,18 +522,18 @@ namespace LorveRen.Integrações
 
                         if (dados_Produtos.TryGetValue(item.chave.ToString(), out List<dados_XML_PRODUTOS> listaProdutosPercentual))
                         {
-                            foreach (dados_XML_PRODUTOS get in listaProdutosPercentual)
+                            foreach (dados_XML_PRODUTOS produto_xml in listaProdutosPercentual)
                             {
-                                if (get.chNFe_chNFe == item.chave)
+                                if (produto_xml.chNFe_chNFe == item.chave)
                                 {
 
                                     // Scores the invoice description against the normalized ledger
                                     // description. Both values are passed as text: the invoice
                                     // value plus its ST amount, and the ledger value. ToString
                                     // follows the current culture for both.
-                                    double pContagem = ScoreTokenOverlap(get.prod_xProd, NormalizeText(item.descricao), new string[] { (get.prod_vProd + get.prod_ICMS10_vICMSST).ToString(), item.valor.ToString() });
+                                    double pContagem = ScoreTokenOverlap(produto_xml.prod_xProd, NormalizeText(item.descricao), new string[] { (produto_xml.prod_vProd + produto_xml.prod_ICMS10_vICMSST).ToString(), item.valor.ToString() });
                                     Similirialidade s = new Similirialidade();
-                                    s.codigo = get.prod_cProd;
+                                    s.codigo = produto_xml.prod_cProd;
                                     s.percentual = pContagem;
                                     lista_Similirialidade.Add(s);
                                 }
@@ -553,13 +553,13 @@ namespace LorveRen.Integrações
                         {
                             if (dados_Produtos.TryGetValue(item.chave.ToString(), out List<dados_XML_PRODUTOS> lista_vl_total))
                             {
-                                foreach (dados_XML_PRODUTOS get in lista_vl_total)
+                                foreach (dados_XML_PRODUTOS produto_xml in lista_vl_total)
                                 {
-                                    if (get.chNFe_chNFe == item.chave)
+                                    if (produto_xml.chNFe_chNFe == item.chave)
                                     {
-                                        double pContagem = ComputeAverageSimilarity(get.prod_xProd, NormalizeText(item.descricao), get.prod_valor_total.ToString(), (item.valor).ToString());
+                                        double pContagem = ComputeAverageSimilarity(produto_xml.prod_xProd, NormalizeText(item.descricao), produto_xml.prod_valor_total.ToString(), (item.valor).ToString());
                                         Similirialidade s = new Similirialidade();
-                                        s.codigo = get.prod_cProd;
+                                        s.codigo = produto_xml.prod_cProd;
                                         s.percentual = pContagem;
                                         lista_Similirialidade.Add(s);
                                     }
@@ -592,67 +592,67 @@ namespace LorveRen.Integrações
 
                         if (dados_Produtos.TryGetValue(item.chave.ToString(), out List<dados_XML_PRODUTOS> get_lista_pde_produto))
                         {
-                            foreach (dados_XML_PRODUTOS get in get_lista_pde_produto)
+                            foreach (dados_XML_PRODUTOS produto_xml in get_lista_pde_produto)
                             {
                                 // Picks the invoice item whose code was chosen above. The break at
                                 // the end pairs only the first item with that code under this key.
-                                if (get.chNFe_chNFe == item.chave && get.prod_cProd == codigo_similar)
+                                if (produto_xml.chNFe_chNFe == item.chave && produto_xml.prod_cProd == codigo_similar)
                                 {
-                                    texto = StringTable.GetString318();
+                                    situacao_pareamento = StringTable.GetString318();
                                     Produto_ja_utilizado j = new Produto_ja_utilizado();
-                                    j.codigo = get.prod_cProd;
-                                    j.descricao = get.prod_xProd;
-                                    j.cod_barra = get.prod_cEANTrib;
-                                    j.chave = get.chNFe_chNFe;
-                                    j.data = get.ide_dhEmi;
+                                    j.codigo = produto_xml.prod_cProd;
+                                    j.descricao = produto_xml.prod_xProd;
+                                    j.cod_barra = produto_xml.prod_cEANTrib;
+                                    j.chave = produto_xml.chNFe_chNFe;
+                                    j.data = produto_xml.ide_dhEmi;
                                     lista_Produto_ja_utilizado.Add(j);
 
                                     nova = new PlanilhaMatriz();
                                     nova.ID = ID;
                                     nova.Id_Planilha = id_lançamento;
                                     nova.arquivo = StringTable.CachedString1109(); // Origem do xml.
-                                    nova.Data = get.ide_dhEmi;
-                                    nova.Operacao = ff;
+                                    nova.Data = produto_xml.ide_dhEmi;
+                                    nova.Operacao = operacao;
 
 
-                                    nova.CNPJ = get.emit_CNPJ;
-                                    nova.UF = get.emit_enderEmit_UF;
-                                    nova.Razao_Social = get.emit_xNome;
-                                    nova.Cod_Prod = get.prod_cProd;
-                                    nova.Codigo_Barra = get.prod_cEANTrib;
+                                    nova.CNPJ = produto_xml.emit_CNPJ;
+                                    nova.UF = produto_xml.emit_enderEmit_UF;
+                                    nova.Razao_Social = produto_xml.emit_xNome;
+                                    nova.Cod_Prod = produto_xml.prod_cProd;
+                                    nova.Codigo_Barra = produto_xml.prod_cEANTrib;
 
-                                    nova.Unidade = get.prod_uCom;
-                                    nova.Quantidade = Convert.ToDouble(get.prod_qCom);
-                                    nova.Descricao = get.prod_xProd;
-                                    nova.Natureza_Operacao = get.ide_natOp;
-                                    nova.NCM = get.prod_NCM;
-                                    nova.CEST = get.prod_CEST;
-                                    nova.CST = get.prod_ICMS00_CST;
-                                    nova.Serie = get.ide_serie;
-                                    nova.Numero = get.ide_nNF;
-                                    nova.CFOP = get.prod_CFOP;
-                                    nova.BC_ICMS = get.prod_ICMS00_vBC;
-                                    nova.Valor_ICMS = get.prod_ICMS00_vICMS;
-                                    nova.Aliquota_ICMS = get.prod_ICMS00_pICMS;
+                                    nova.Unidade = produto_xml.prod_uCom;
+                                    nova.Quantidade = Convert.ToDouble(produto_xml.prod_qCom);
+                                    nova.Descricao = produto_xml.prod_xProd;
+                                    nova.Natureza_Operacao = produto_xml.ide_natOp;
+                                    nova.NCM = produto_xml.prod_NCM;
+                                    nova.CEST = produto_xml.prod_CEST;
+                                    nova.CST = produto_xml.prod_ICMS00_CST;
+                                    nova.Serie = produto_xml.ide_serie;
+                                    nova.Numero = produto_xml.ide_nNF;
+                                    nova.CFOP = produto_xml.prod_CFOP;
+                                    nova.BC_ICMS = produto_xml.prod_ICMS00_vBC;
+                                    nova.Valor_ICMS = produto_xml.prod_ICMS00_vICMS;
+                                    nova.Aliquota_ICMS = produto_xml.prod_ICMS00_pICMS;
                                     nova.Valor_ICMS_ST = 0;
                                     nova.Valor_FCP_ST = 0;
-                                    nova.IPI = get.IPI_IPITrib_vIPI; ;
-                                    nova.Seguro = get.prod_vSeg;
-                                    nova.Frete = get.prod_vFrete;
+                                    nova.IPI = produto_xml.IPI_IPITrib_vIPI; ;
+                                    nova.Seguro = produto_xml.prod_vSeg;
+                                    nova.Frete = produto_xml.prod_vFrete;
                                     nova.Aliquota_FCP = 0;
                                     nova.Valor_FCP = 0;
                                     nova.Outras = 0;
-                                    nova.Desconto = get.prod_vDesc;
-                                    nova.Valor_Produto = get.prod_vProd;
-                                    nova.Total = (get.prod_vProd + get.prod_vFrete + get.prod_vOutro + get.IPI_IPITrib_vIPI + get.prod_ICMS10_vICMSST) - get.prod_vDesc;
+                                    nova.Desconto = produto_xml.prod_vDesc;
+                                    nova.Valor_Produto = produto_xml.prod_vProd;
+                                    nova.Total = (produto_xml.prod_vProd + produto_xml.prod_vFrete + produto_xml.prod_vOutro + produto_xml.IPI_IPITrib_vIPI + produto_xml.prod_ICMS10_vICMSST) - produto_xml.prod_vDesc;
                                     nova.Valor_Unitario = Math.Round(nova.Total / nova.Quantidade, 2);
                                     nova.Valor_DANFE = 0;
                                     nova.MVA = 0;
                                     nova.BC_ICMSR = 0;
-                                    nova.Valor_ICMSR = get.prod_ICMS10_vICMSST;
+                                    nova.Valor_ICMSR = produto_xml.prod_ICMS10_vICMSST;
                                     nova.Descricao_Portaria = StringTable.GetString16();
-                                    nova.Aliquota_SN = get.prod_ICMSSN101_pCredSN;
-                                    nova.Valor_ICMS_SN = get.prod_ICMSSN101_vCredICMSSN;
+                                    nova.Aliquota_SN = produto_xml.prod_ICMSSN101_pCredSN;
+                                    nova.Valor_ICMS_SN = produto_xml.prod_ICMSSN101_vCredICMSSN;
                                     nova.Inf_Adicional_Simples = StringTable.GetString16();
                                     nova.Inf_Adicional_Ordinario = StringTable.GetString16();
                                     nova.CPF_IE = StringTable.GetString16();
@@ -660,7 +660,7 @@ namespace LorveRen.Integrações
                                     nova.IE = StringTable.GetString16();
                                     nova.pICMSUFDest = 0;
                                     nova.pICMSInter = 0;
-                                    nova.Chave_NFe = get.chNFe_chNFe;
+                                    nova.Chave_NFe = produto_xml.chNFe_chNFe;
                                     lista_PlanilhaMatriz.Add(nova);
                                     id_lançamento++;
 
@@ -670,8 +670,8 @@ namespace LorveRen.Integrações
                                     nova.ID = ID;
                                     nova.Id_Planilha = id_lançamento;
                                     nova.arquivo = StringTable.GetString14197(); // Origem do xml.
-                                    nova.Data = get.ide_dhEmi;
-                                    nova.Operacao = ff;
+                                    nova.Data = produto_xml.ide_dhEmi;
+                                    nova.Operacao = operacao;
 
                                     nova.CNPJ = item.cnpj_fornecedor;
                                     nova.UF = item.ibge_fornecedor;
@@ -736,8 +736,8 @@ namespace LorveRen.Integrações
                                     nova.ID = ID;
                                     nova.Id_Planilha = id_lançamento;
                                     nova.arquivo = StringTable.GetString14198(); // Origem do xml.
-                                    nova.Data = get.ide_dhEmi;
-                                    nova.Operacao = ff;
+                                    nova.Data = produto_xml.ide_dhEmi;
+                                    nova.Operacao = operacao;
                                     nova.CNPJ = item.cnpj_fornecedor;
                                     nova.UF = item.ibge_fornecedor;
                                     nova.Razao_Social = item.nome_fornecedor;
@@ -758,10 +758,10 @@ namespace LorveRen.Integrações
                                     nova.Valor_Unitario = Math.Round(nova.Total / item.quantidade, 2);
                                     nova.CFOP = item.cfop;
 
-                                    (double Item1, string Item2) consulta_Produto = Verificar_Produto_se_ST(get.prod_xProd, get.prod_NCM, get.prod_CEST, get.prod_ICMS00_pICMS.ToString());
+                                    (double mva, string descricao) consulta_Produto = Verificar_Produto_se_ST(produto_xml.prod_xProd, produto_xml.prod_NCM, produto_xml.prod_CEST, produto_xml.prod_ICMS00_pICMS.ToString());
                                     // Same conversion lookup as in the barcode path. The
                                     // Tributacao-based swaps below can override its result.
-                                    string cfop = buscar_cfop_conversao_entrada(get.prod_CFOP, item.cfop, lista_regras_cfop);
+                                    string cfop = buscar_cfop_conversao_entrada(produto_xml.prod_CFOP, item.cfop, lista_regras_cfop);
 
                                     if (cfop != StringTable.GetString16())
                                     {
@@ -772,7 +772,7 @@ namespace LorveRen.Integrações
 
                                     if (nova.Tributacao == StringTable.GetString14208())
                                     {
-                                        if (consulta_Produto.Item1 == 0)
+                                        if (consulta_Produto.mva == 0)
                                         {
                                             nova.Tributacao = StringTable.StringAt1400();
                                         }
@@ -799,42 +799,42 @@ namespace LorveRen.Integrações
                                     // listed codes and the ledger already carries the ST-side
                                     // code. The four blocks after them repeat the forward swap
                                     // under the same invoice-CFOP conditions.
-                                    if (nova.Tributacao == StringTable.StringAt1400() && get.prod_CFOP == StringTable.CachedString692() && item.cfop == StringTable.CachedString805())
+                                    if (nova.Tributacao == StringTable.StringAt1400() && produto_xml.prod_CFOP == StringTable.CachedString692() && item.cfop == StringTable.CachedString805())
                                     {
                                         nova.CFOP = StringTable.CachedString773();
                                     }
 
-                                    if (nova.Tributacao == StringTable.StringAt1400() && get.prod_CFOP == StringTable.CachedString691() && item.cfop == StringTable.CachedString805())
+                                    if (nova.Tributacao == StringTable.StringAt1400() && produto_xml.prod_CFOP == StringTable.CachedString691() && item.cfop == StringTable.CachedString805())
                                     {
                                         nova.CFOP = StringTable.CachedString773();
                                     }
 
-                                    if (nova.Tributacao == StringTable.StringAt1400() && get.prod_CFOP == StringTable.CachedString732() && item.cfop == StringTable.GetString14106())
+                                    if (nova.Tributacao == StringTable.StringAt1400() && produto_xml.prod_CFOP == StringTable.CachedString732() && item.cfop == StringTable.GetString14106())
                                     {
                                         nova.CFOP = StringTable.GetString14105();
                                     }
 
-                                    if (nova.Tributacao == StringTable.StringAt1400() && get.prod_CFOP == StringTable.CachedString731() && item.cfop == StringTable.GetString14106())
+                                    if (nova.Tributacao == StringTable.StringAt1400() && produto_xml.prod_CFOP == StringTable.CachedString731() && item.cfop == StringTable.GetString14106())
                                     {
                                         nova.CFOP = StringTable.GetString14105();
                                     }
 
-                                    if (nova.Tributacao == StringTable.StringAt1402() && get.prod_CFOP == StringTable.CachedString692() && item.cfop == StringTable.CachedString773())
+                                    if (nova.Tributacao == StringTable.StringAt1402() && produto_xml.prod_CFOP == StringTable.CachedString692() && item.cfop == StringTable.CachedString773())
                                     {
                                         nova.CFOP = StringTable.CachedString805();
                                     }
 
-                                    if (nova.Tributacao == StringTable.StringAt1402() && get.prod_CFOP == StringTable.CachedString691() && item.cfop == StringTable.CachedString773())
+                                    if (nova.Tributacao == StringTable.StringAt1402() && produto_xml.prod_CFOP == StringTable.CachedString691() && item.cfop == StringTable.CachedString773())
                                     {
                                         nova.CFOP = StringTable.CachedString805();
                                     }
 
-                                    if (nova.Tributacao == StringTable.StringAt1402() && get.prod_CFOP == StringTable.CachedString732() && item.cfop == StringTable.GetString14105())
+                                    if (nova.Tributacao == StringTable.StringAt1402() && produto_xml.prod_CFOP == StringTable.CachedString732() && item.cfop == StringTable.GetString14105())
                                     {
                                         nova.CFOP = StringTable.GetString14106();
                                     }
 
-                                    if (nova.Tributacao == StringTable.StringAt1402() && get.prod_CFOP == StringTable.CachedString731() && item.cfop == StringTable.GetString14105())
+                                    if (nova.Tributacao == StringTable.StringAt1402() && produto_xml.prod_CFOP == StringTable.CachedString731() && item.cfop == StringTable.GetString14105())
                                     {
                                         nova.CFOP = StringTable.GetString14106();
                                     }
@@ -873,7 +873,7 @@ namespace LorveRen.Integrações
                                     }
 
 
-                                    if (nova.Valor_Produto == nova.BC_ICMS && ff2 != StringTable.GetString16() && nova.BC_ICMS > 0 && item.chave.Substring(0, 2) == StringTable.StringAt13128())
+                                    if (nova.Valor_Produto == nova.BC_ICMS && regra_fornecedor != StringTable.GetString16() && nova.BC_ICMS > 0 && item.chave.Substring(0, 2) == StringTable.StringAt13128())
                                     {
                                         nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / nova.Aliquota_ICMS), 2);
                                         nova.Valor_ICMS = Math.Round((nova.BC_ICMS * nova.Aliquota_ICMS) / 100, 2);
@@ -890,15 +890,15 @@ namespace LorveRen.Integrações
 
                                         if (r7704.Percentual >= 0.8)
                                         {
-                                            if (nova.BC_ICMS >= nova.Valor_Produto && get.prod_ICMS00_pICMS > 0)
+                                            if (nova.BC_ICMS >= nova.Valor_Produto && produto_xml.prod_ICMS00_pICMS > 0)
                                             {
-                                                nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / get.prod_ICMS00_pICMS), 2);
+                                                nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / produto_xml.prod_ICMS00_pICMS), 2);
                                                 nova.direito_a_credito = false;
                                             }
 
                                             if (nova.Valor_ICMS > nova.Valor_Produto * 7 / 100)
                                             {
-                                                nova.Valor_ICMS = Math.Round(nova.BC_ICMS * get.prod_ICMS00_pICMS / 100, 2);
+                                                nova.Valor_ICMS = Math.Round(nova.BC_ICMS * produto_xml.prod_ICMS00_pICMS / 100, 2);
                                                 nova.direito_a_credito = false;
                                             }
 
@@ -937,16 +937,16 @@ namespace LorveRen.Integrações
                                     nova.Valor_ICMS_ST = 0;
                                     nova.Valor_FCP_ST = 0;
                                     nova.IPI = 0;
-                                    nova.Seguro = get.prod_vSeg;
-                                    nova.Frete = get.prod_vFrete;
+                                    nova.Seguro = produto_xml.prod_vSeg;
+                                    nova.Frete = produto_xml.prod_vFrete;
                                     nova.Aliquota_FCP = 0;
                                     nova.Valor_FCP = 0;
                                     nova.Outras = 0;
                                     // The discount on the credit row comes from the invoice item
                                     // here, where the barcode path takes it from the ledger.
-                                    nova.Desconto = get.prod_vDesc;
+                                    nova.Desconto = produto_xml.prod_vDesc;
                                     nova.Valor_DANFE = 0;
-                                    nova.MVA = consulta_Produto.Item1;
+                                    nova.MVA = consulta_Produto.mva;
                                     nova.BC_ICMSR = 0;
                                     nova.Valor_ICMSR = 0;
                                     nova.Descricao_Portaria = StringTable.GetString16();
@@ -967,7 +967,7 @@ namespace LorveRen.Integrações
                         }
 
                         // Lançamento sem nota.
-                        if (texto == StringTable.GetString16())
+                        if (situacao_pareamento == StringTable.GetString16())
                         {
                             // Produto não foi localizado no XML.
                             nova = new PlanilhaMatriz();
@@ -977,7 +977,7 @@ namespace LorveRen.Integrações
                             // With no invoice, the blank invoice row is dated by the current day.
                             // Only the ledger number and key are kept.
                             nova.Data = DateTime.Now.Date;
-                            nova.Operacao = ff;
+                            nova.Operacao = operacao;
                             nova.CNPJ = StringTable.GetString16();
                             nova.UF = StringTable.GetString16();
                             nova.Razao_Social = StringTable.GetString16();
@@ -1030,7 +1030,7 @@ namespace LorveRen.Integrações
                             nova.Id_Planilha = id_lançamento++;
                             nova.arquivo = StringTable.GetString14197(); // Origem do xml.
                             nova.Data = item.data_entrada;
-                            nova.Operacao = ff;
+                            nova.Operacao = operacao;
                             nova.CNPJ = item.cnpj_fornecedor;
                             nova.UF = item.ibge_fornecedor;
                             nova.Razao_Social = item.nome_fornecedor;
@@ -1094,7 +1094,7 @@ namespace LorveRen.Integrações
                             nova.Id_Planilha = id_lançamento++;
                             nova.arquivo = StringTable.GetString14198(); // Origem do xml.
                             nova.Data = item.data_entrada;
-                            nova.Operacao = ff;
+                            nova.Operacao = operacao;
                             nova.CNPJ = item.cnpj_fornecedor;
                             nova.UF = item.ibge_fornecedor;
                             nova.Razao_Social = item.nome_fornecedor;
@@ -1142,7 +1142,7 @@ namespace LorveRen.Integrações
                             }
 
 
-                            if (nova.Valor_Produto == nova.BC_ICMS && ff2 != StringTable.GetString16() && nova.BC_ICMS > 0 && item.chave.Substring(0, 2) == StringTable.StringAt13128())
+                            if (nova.Valor_Produto == nova.BC_ICMS && regra_fornecedor != StringTable.GetString16() && nova.BC_ICMS > 0 && item.chave.Substring(0, 2) == StringTable.StringAt13128())
                             {
                                 nova.BC_ICMS = Math.Round(nova.Valor_Produto * (7 / nova.Aliquota_ICMS), 2);
                                 nova.Valor_ICMS = Math.Round((nova.BC_ICMS * nova.Aliquota_ICMS) / 100, 2);
