@@ -19,7 +19,7 @@ namespace LorveRen.Integrações
         private TextBox txtCaminho;
         private OpenFileDialog openFileDialog1;
         private FolderBrowserDialog folderBrowserDialog1;
-        private Leitura_de_leiute_SPED obj = new Leitura_de_leiute_SPED();
+        private Leitura_de_leiute_SPED leituraLeiaute = new Leitura_de_leiute_SPED();
         private System.ComponentModel.IContainer components = null;
 
         public FrmEditar_Sped_Fiscal()
@@ -38,7 +38,7 @@ namespace LorveRen.Integrações
         /// </summary>
         private void btnCaminho_Click(object sender, EventArgs e)
         {
-            this.obj.Leitura();
+            this.leituraLeiaute.Leitura();
             if (MessageBox.Show(coi.cpt.FR(), coi.cpt.af(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 this.txtCaminho.Text = coi.cpt.E();
@@ -54,9 +54,9 @@ namespace LorveRen.Integrações
                 DialogResult dialogResult = this.openFileDialog1.ShowDialog();
                 if (dialogResult == DialogResult.OK)
                 {
-                    foreach (string text in this.openFileDialog1.FileNames)
+                    foreach (string arquivo in this.openFileDialog1.FileNames)
                     {
-                        this.txtCaminho.Text += text;
+                        this.txtCaminho.Text += arquivo;
                     }
                 }
             }
@@ -84,19 +84,19 @@ namespace LorveRen.Integrações
             FrmInformacoes frmInformacoes = new FrmInformacoes();
             frmInformacoes.MdiParent = base.MdiParent;
             frmInformacoes.Show();
-            string text = this.txtCaminho.Text;
-            if (Directory.Exists(text))
+            string caminho = this.txtCaminho.Text;
+            if (Directory.Exists(caminho))
             {
-                DirectoryInfo directoryInfo = new DirectoryInfo(text);
+                DirectoryInfo directoryInfo = new DirectoryInfo(caminho);
                 FileInfo[] files = directoryInfo.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
                 foreach (FileInfo fileInfo in files)
                 {
                     this.ExportarSpedFiscalParaExcel(fileInfo.FullName);
                 }
             }
-            else if (File.Exists(text))
+            else if (File.Exists(caminho))
             {
-                this.ExportarSpedFiscalParaExcel(text);
+                this.ExportarSpedFiscalParaExcel(caminho);
             }
             frmInformacoes.Close();
         }
@@ -107,11 +107,11 @@ namespace LorveRen.Integrações
         /// </summary>
         public void LerPlanilhaExcel()
         {
-            string text = coi.cpt.cfa();
-            string text2 = coi.cpt.cfB();
-            using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(text)))
+            string caminhoPlanilha = coi.cpt.cfa();
+            string caminhoSaida = coi.cpt.cfB();
+            using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(caminhoPlanilha)))
             {
-                using (StreamWriter streamWriter = new StreamWriter(text2))
+                using (StreamWriter streamWriter = new StreamWriter(caminhoSaida))
                 {
                     foreach (ExcelWorksheet excelWorksheet in excelPackage.Workbook.Worksheets)
                     {
@@ -120,12 +120,12 @@ namespace LorveRen.Integrações
                         {
                             for (int i = 1; i <= excelWorksheet.Dimension.End.Column; i++)
                             {
-                                string text3 = excelWorksheet.Cells[1, i].Text;
+                                string textoCelula = excelWorksheet.Cells[1, i].Text;
                                 if (i > 1)
                                 {
                                     streamWriter.Write(coi.cpt.ai());
                                 }
-                                streamWriter.Write(text3);
+                                streamWriter.Write(textoCelula);
                             }
                             streamWriter.WriteLine();
                         }
@@ -146,7 +146,7 @@ namespace LorveRen.Integrações
         /// </summary>
         public void Teste(string caminhoPdf)
         {
-            string text = coi.cpt.cfC() + DateTime.Now.ToString(coi.cpt.aq()) + coi.cpt.CM();
+            string caminhoSaida = coi.cpt.cfC() + DateTime.Now.ToString(coi.cpt.aq()) + coi.cpt.CM();
             PdfSharp.Pdf.PdfDocument pdfDocument = PdfReader.Open(caminhoPdf, PdfDocumentOpenMode.ReadOnly);
             Console.WriteLine(string.Format(coi.cpt.cfc(), pdfDocument.PageCount));
             StringBuilder stringBuilder = new StringBuilder();
@@ -157,39 +157,39 @@ namespace LorveRen.Integrações
                     stringBuilder.AppendLine(MontarTextoDaPagina(page));
                 }
             }
-            string text2 = coi.cpt.cfD();
-            using (StreamWriter streamWriter = new StreamWriter(text))
+            string padraoInicioLinha = coi.cpt.cfD();
+            using (StreamWriter streamWriter = new StreamWriter(caminhoSaida))
             {
-                string text3 = coi.cpt.cfd();
-                string text4 = coi.cpt.E();
-                string text5 = coi.cpt.E();
-                foreach (string text6 in stringBuilder.ToString().Split(new string[]
+                string padraoValor = coi.cpt.cfd();
+                string inicioLinha = coi.cpt.E();
+                string linhaIniciada = coi.cpt.E();
+                foreach (string linha in stringBuilder.ToString().Split(new string[]
                 {
                     coi.cpt.ccO(),
                     coi.cpt.Cuj()
                 }, StringSplitOptions.None))
                 {
-                    Match match = Regex.Match(text6.Trim(), text3);
-                    Match match2 = Regex.Match(text6.Trim(), text2);
+                    Match match = Regex.Match(linha.Trim(), padraoValor);
+                    Match match2 = Regex.Match(linha.Trim(), padraoInicioLinha);
                     if (match2.Success)
                     {
                         // Skips the line break before the first row so the output does not open
                         // with a blank line.
-                        if (text5 != coi.cpt.E())
+                        if (linhaIniciada != coi.cpt.E())
                         {
                             streamWriter.WriteLine();
                         }
-                        text5 = coi.cpt.CP();
-                        text4 = match2.Value;
-                        streamWriter.Write(text4 + coi.cpt.ai());
+                        linhaIniciada = coi.cpt.CP();
+                        inicioLinha = match2.Value;
+                        streamWriter.Write(inicioLinha + coi.cpt.ai());
                     }
                     if (match.Success)
                     {
-                        string[] array3 = match.Value.Split(new char[]
+                        string[] partes = match.Value.Split(new char[]
                         {
                             ' '
                         });
-                        streamWriter.Write(array3[1] + coi.cpt.ai());
+                        streamWriter.Write(partes[1] + coi.cpt.ai());
                     }
                 }
             }
@@ -204,16 +204,16 @@ namespace LorveRen.Integrações
         {
             StringBuilder stringBuilder = new StringBuilder();
             // Starting at MaxValue forces a line break before the first word.
-            double num = double.MaxValue;
+            double fundoAnterior = double.MaxValue;
             foreach (Word word in pagina.GetWords())
             {
                 double bottom = word.BoundingBox.Bottom;
-                if (Math.Abs(num - bottom) > 5.0)
+                if (Math.Abs(fundoAnterior - bottom) > 5.0)
                 {
                     stringBuilder.AppendLine();
                 }
                 stringBuilder.Append(word.Text + coi.cpt.aD());
-                num = bottom;
+                fundoAnterior = bottom;
             }
             return stringBuilder.ToString();
         }
@@ -229,51 +229,50 @@ namespace LorveRen.Integrações
             {
                 using (StreamReader streamReader = new StreamReader(caminho, Encoding.Default))
                 {
-                    string text;
+                    string linha;
                     DateTime now = DateTime.Now;
-                    while ((text = streamReader.ReadLine()) != null)
+                    while ((linha = streamReader.ReadLine()) != null)
                     {
-                        if (text.Length == 0 || text.Substring(0, 1) != coi.cpt.ai())
+                        if (linha.Length == 0 || linha.Substring(0, 1) != coi.cpt.ai())
                         {
                             break;
                         }
-                        string[] array = text.Split(new char[]
+                        string[] campos = linha.Split(new char[]
                         {
                             '|'
                         });
-                        if (array.Length >= 4)
+                        if (campos.Length >= 4)
                         {
-                            // Each line begins with the pipe, so array[0] is empty and array[1] is
+                            // Each line begins with the pipe, so campos[0] is empty and campos[1] is
                             // the record type, which names the sheet.
-                            string text2 = array[1];
+                            string registro = campos[1];
                             // The indexer returns null for an unknown name, which is what triggers
                             // creating the sheet and its header only once per record type.
-                            ExcelWorksheet excelWorksheet = excelPackage.Workbook.Worksheets[text2];
+                            ExcelWorksheet excelWorksheet = excelPackage.Workbook.Worksheets[registro];
                             if (excelWorksheet == null)
                             {
-                                excelWorksheet = excelPackage.Workbook.Worksheets.Add(text2);
-                                foreach (Leitura_de_leiute_SPED.Leiaute_SPED_FISCAL leiaute_SPED_FISCAL in this.obj.lista_Leiaute_SPED_FISCAL)
+                                excelWorksheet = excelPackage.Workbook.Worksheets.Add(registro);
+                                foreach (Leitura_de_leiute_SPED.Leiaute_SPED_FISCAL leiaute_SPED_FISCAL in this.leituraLeiaute.lista_Leiaute_SPED_FISCAL)
                                 {
-                                    if (leiaute_SPED_FISCAL.registro.Replace(coi.cpt.cfE(), coi.cpt.E()).Replace(coi.cpt.It(), coi.cpt.E()) == text2)
+                                    if (leiaute_SPED_FISCAL.registro.Replace(coi.cpt.cfE(), coi.cpt.E()).Replace(coi.cpt.It(), coi.cpt.E()) == registro)
                                     {
                                         // The header goes in row 1 when the sheet is empty. Every
                                         // layout entry matching this record appends another header
                                         // row below.
                                         int rowNum = excelWorksheet.Dimension == null ? 1 : (excelWorksheet.Dimension.End.Row + 1);
-                                        string[] array2 = leiaute_SPED_FISCAL.linha.Split(new char[]
+                                        string[] camposCabecalho = leiaute_SPED_FISCAL.linha.Split(new char[]
                                         {
                                             '|'
                                         });
-                                        for (int j = 1; j < array2.Length; j++)
+                                        for (int j = 1; j < camposCabecalho.Length; j++)
                                         {
                                             // Header field j goes to column j+1, the same column
                                             // data field k takes at k+1, so headers line up over
                                             // values and column A stays the empty leading field.
-                                            excelWorksheet.Cells[rowNum, j + 1].Value = array2[j];
+                                            excelWorksheet.Cells[rowNum, j + 1].Value = camposCabecalho[j];
                                             excelWorksheet.Cells[rowNum, j + 1].Style.Font.Bold = true;
                                         }
-                                        int num = array2.Length;
-                                        string address = this.NumeroParaColuna(num);
+                                        string address = this.NumeroParaColuna(camposCabecalho.Length);
                                         // Freezing at row 2 keeps the header row visible. The
                                         // filter spans from column A to the letter of the header's
                                         // field count.
@@ -284,25 +283,25 @@ namespace LorveRen.Integrações
                             }
                             // Data starts at row 2 even when no layout matched, leaving row 1 for
                             // a header.
-                            int num2 = (excelWorksheet.Dimension == null) ? 2 : (excelWorksheet.Dimension.End.Row + 1);
-                            for (int k = 0; k < array.Length; k++)
+                            int linhaDados = (excelWorksheet.Dimension == null) ? 2 : (excelWorksheet.Dimension.End.Row + 1);
+                            for (int k = 0; k < campos.Length; k++)
                             {
-                                excelWorksheet.Cells[num2, k + 1].Value = array[k];
+                                excelWorksheet.Cells[linhaDados, k + 1].Value = campos[k];
                             }
                         }
                     }
                 }
-                string text3 = coi.cpt.E();
+                string caminhoDestino = coi.cpt.E();
                 using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                 {
                     saveFileDialog.Title = coi.cpt.cfF();
                     saveFileDialog.FileName = coi.cpt.cff() + DateTime.Now.ToString(coi.cpt.aq()) + coi.cpt.aR();
                     if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        text3 = saveFileDialog.FileName;
+                        caminhoDestino = saveFileDialog.FileName;
                     }
                 }
-                if (text3 != coi.cpt.E())
+                if (caminhoDestino != coi.cpt.E())
                 {
                     // Save errors are shown to the user and not rethrown, so in folder mode the
                     // next file still gets processed.
@@ -312,14 +311,14 @@ namespace LorveRen.Integrações
                         Regex regex = new Regex(pattern);
                         // Removes any extension the user typed and appends the workbook extension,
                         // so the file never ends up with a doubled extension.
-                        string path = text3.Replace(coi.cpt.aR(), coi.cpt.E()).Replace(coi.cpt.aS(), coi.cpt.E()) + coi.cpt.aR();
+                        string path = caminhoDestino.Replace(coi.cpt.aR(), coi.cpt.E()).Replace(coi.cpt.aS(), coi.cpt.E()) + coi.cpt.aR();
                         FileInfo newFile = new FileInfo(path);
                         excelPackage.SaveAs(newFile);
                     }
                     catch (Exception ex)
                     {
-                        string text4 = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
-                        MessageBox.Show(text4, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        string mensagem = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
+                        MessageBox.Show(mensagem, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
             }
@@ -332,16 +331,16 @@ namespace LorveRen.Integrações
         /// </summary>
         public string NumeroParaColuna(int numero)
         {
-            string text = string.Empty;
+            string letras = string.Empty;
             while (numero > 0)
             {
                 // The decrement makes the letters run 0 to 25 with no zero digit, so 26 gives Z
                 // instead of A followed by a nonexistent zero letter.
                 numero--;
-                text = ((char)(65 + numero % 26)).ToString() + text;
+                letras = ((char)(65 + numero % 26)).ToString() + letras;
                 numero /= 26;
             }
-            return text;
+            return letras;
         }
 
         /// <summary>
@@ -350,7 +349,7 @@ namespace LorveRen.Integrações
         /// </summary>
         public void PDF_manual_do_cte(string caminhoPdf)
         {
-            string text = coi.cpt.cfC() + DateTime.Now.ToString(coi.cpt.aq()) + coi.cpt.CM();
+            string caminhoSaida = coi.cpt.cfC() + DateTime.Now.ToString(coi.cpt.aq()) + coi.cpt.CM();
             PdfSharp.Pdf.PdfDocument pdfDocument = PdfReader.Open(caminhoPdf, PdfDocumentOpenMode.ReadOnly);
             StringBuilder stringBuilder = new StringBuilder();
             using (UglyToad.PdfPig.PdfDocument pdfDocument2 = UglyToad.PdfPig.PdfDocument.Open(caminhoPdf))
@@ -360,23 +359,23 @@ namespace LorveRen.Integrações
                     stringBuilder.AppendLine(MontarTextoDaPaginaCte(page));
                 }
             }
-            using (StreamWriter streamWriter = new StreamWriter(text))
+            using (StreamWriter streamWriter = new StreamWriter(caminhoSaida))
             {
-                string text2 = coi.cpt.cfd();
-                foreach (string text3 in stringBuilder.ToString().Split(new string[]
+                string padrao = coi.cpt.cfd();
+                foreach (string linha in stringBuilder.ToString().Split(new string[]
                 {
                     coi.cpt.ccO(),
                     coi.cpt.Cuj()
                 }, StringSplitOptions.None))
                 {
-                    Match match = Regex.Match(text3.Trim(), text2);
+                    Match match = Regex.Match(linha.Trim(), padrao);
                     if (match.Success)
                     {
-                        string[] array3 = match.Value.Split(new char[]
+                        string[] partes = match.Value.Split(new char[]
                         {
                             ' '
                         });
-                        streamWriter.Write(array3[1] + coi.cpt.ai());
+                        streamWriter.Write(partes[1] + coi.cpt.ai());
                         streamWriter.WriteLine();
                     }
                 }
@@ -386,16 +385,16 @@ namespace LorveRen.Integrações
         private static string MontarTextoDaPaginaCte(Page pagina)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            double num = double.MaxValue;
+            double fundoAnterior = double.MaxValue;
             foreach (Word word in pagina.GetWords())
             {
                 double bottom = word.BoundingBox.Bottom;
-                if (Math.Abs(num - bottom) > 5.0)
+                if (Math.Abs(fundoAnterior - bottom) > 5.0)
                 {
                     stringBuilder.AppendLine();
                 }
                 stringBuilder.Append(word.Text + coi.cpt.aD());
-                num = bottom;
+                fundoAnterior = bottom;
             }
             return stringBuilder.ToString();
         }
