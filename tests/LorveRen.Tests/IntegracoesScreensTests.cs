@@ -272,12 +272,12 @@ namespace LorveRen.Tests
         {
             using (var form = new FrmRelatorio_de_divergencia())
             {
-                string Tipo(params string[] linhas) => (string)Call(form, "ocultar_arquivo_correto", Write(Guid.NewGuid() + ".txt", linhas));
+                string Tipo(params string[] linhas) => (string)Call(form, "identificar_tipo_arquivo", Write(Guid.NewGuid() + ".txt", linhas));
                 Assert.Equal("SPED", Tipo("|0000|" + string.Join("|", Enumerable.Repeat("x", 13)) + "|"));
                 Assert.Equal("EFD", Tipo("|0000|" + string.Join("|", Enumerable.Repeat("x", 14)) + "|"));
                 Assert.Equal("SINTEGRA", Tipo("10" + new string('0', 124)));
                 Assert.Equal("", Tipo("|C100|1|2|3|", "|0000|" + string.Join("|", Enumerable.Repeat("x", 14)) + "|"));
-                Assert.Equal("", (string)Call(form, "ocultar_arquivo_correto", Path.Combine(dir, "nenhum.txt")));
+                Assert.Equal("", (string)Call(form, "identificar_tipo_arquivo", Path.Combine(dir, "nenhum.txt")));
             }
         }
 

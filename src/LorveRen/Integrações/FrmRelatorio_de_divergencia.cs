@@ -227,7 +227,7 @@ namespace LorveRen.Integrações
             else
             {
                 // Only a 17-field "0000" first line is accepted as the office SPED Fiscal.
-                if (ocultar_arquivo_correto(sped_file.Text) == "EFD")
+                if (identificar_tipo_arquivo(sped_file.Text) == "EFD")
                 {
                     ImportacaoSpedFiscal_escritorio(sped_file.Text);
                 }
@@ -247,7 +247,7 @@ namespace LorveRen.Integrações
         /// 123 characters starting with "10" gives "SINTEGRA". A missing or empty file returns an
         /// empty string, which matches none of the callers' expected values.
         /// </summary>
-        private string ocultar_arquivo_correto(string todo_caminho)
+        private string identificar_tipo_arquivo(string todo_caminho)
         {
             string resultado = string.Empty;
             string caminho = todo_caminho;
@@ -258,17 +258,17 @@ namespace LorveRen.Integrações
                     string line;
                     while ((line = sr.ReadLine()) != null)
                     {
-                        string[] ArquivoSintegra = line.Split(new char[] { '|' });
-                        if (ArquivoSintegra.Length == 16)
+                        string[] campos = line.Split(new char[] { '|' });
+                        if (campos.Length == 16)
                         {
-                            if (ArquivoSintegra[1] == "0000")
+                            if (campos[1] == "0000")
                             {
                                 resultado = "SPED";
                             }
                         }
-                        if (ArquivoSintegra.Length == 17)
+                        if (campos.Length == 17)
                         {
-                            if (ArquivoSintegra[1] == "0000")
+                            if (campos[1] == "0000")
                             {
                                 resultado = "EFD";
                             }
@@ -318,7 +318,7 @@ namespace LorveRen.Integrações
             }
             else
             {
-                if (ocultar_arquivo_correto(sintegra_PASTA.Text) == "SINTEGRA")
+                if (identificar_tipo_arquivo(sintegra_PASTA.Text) == "SINTEGRA")
                 {
                     ImportacaoSintegra_escritorio(sintegra_PASTA.Text);
                 }
@@ -958,7 +958,7 @@ namespace LorveRen.Integrações
             {
                 string xmlFilepath = xml_file.Text;
                 string xml_chaveNFe = string.Empty;
-                string xml_CFOP = string.Empty;
+                string xml_digVal = string.Empty;
                 DirectoryInfo dir = new DirectoryInfo(xmlFilepath);
                 FileInfo[] files = dir.GetFiles("*.*", System.IO.SearchOption.AllDirectories);
                 label1.Text = "*.*";
@@ -985,7 +985,7 @@ namespace LorveRen.Integrações
                         MessageBox.Show(m.ToString() ?? string.Empty);
                     }
                     xml_chaveNFe = string.Empty;
-                    xml_CFOP = string.Empty;
+                    xml_digVal = string.Empty;
                     try
                     {
 
@@ -1000,29 +1000,29 @@ namespace LorveRen.Integrações
                             // while loading.
                             xmlDoc.XmlResolver = null;
                             xmlDoc.Load(fileInfo.FullName);
-                            XmlNodeList ID = xmlDoc.GetElementsByTagName("infNFe");
-                            if (ID.Count > 0)
+                            XmlNodeList infNFe = xmlDoc.GetElementsByTagName("infNFe");
+                            if (infNFe.Count > 0)
                             {
-                                XmlNodeList Dest = ((XmlElement)ID[0]).GetElementsByTagName("ide");
-                                XmlNodeList NatOp = ((XmlElement)Dest[0]).GetElementsByTagName("natOp");
+                                XmlNodeList ide = ((XmlElement)infNFe[0]).GetElementsByTagName("ide");
+                                XmlNodeList natOp = ((XmlElement)ide[0]).GetElementsByTagName("natOp");
                                 // A file is counted only when it holds an infProt with both chNFe
                                 // and digVal. An unauthorized NFe without a protocol is treated as
                                 // missing.
-                                XmlNodeList det = xmlDoc.GetElementsByTagName("protNFe");
-                                XmlNodeList prod = ((XmlElement)det[0]).GetElementsByTagName("infProt");
-                                if (prod.Count > 0)
+                                XmlNodeList protNFe = xmlDoc.GetElementsByTagName("protNFe");
+                                XmlNodeList infProt = ((XmlElement)protNFe[0]).GetElementsByTagName("infProt");
+                                if (infProt.Count > 0)
                                 {
-                                    foreach (XmlElement elem2 in prod)
+                                    foreach (XmlElement elem2 in infProt)
                                     {
-                                        XmlNodeList Produto2 = elem2.GetElementsByTagName("chNFe");
-                                        xml_chaveNFe = Produto2[0].InnerText.Trim();
+                                        XmlNodeList chNFe = elem2.GetElementsByTagName("chNFe");
+                                        xml_chaveNFe = chNFe[0].InnerText.Trim();
 
-                                        XmlNodeList xml_stICMS2 = elem2.GetElementsByTagName("digVal");
-                                        if (xml_stICMS2.Count > 0)
+                                        XmlNodeList digVal = elem2.GetElementsByTagName("digVal");
+                                        if (digVal.Count > 0)
                                         {
-                                            xml_CFOP = xml_stICMS2[0].InnerText.Trim();
+                                            xml_digVal = digVal[0].InnerText.Trim();
                                         }
-                                        if (xml_chaveNFe != null && xml_chaveNFe != string.Empty && xml_CFOP != string.Empty)
+                                        if (xml_chaveNFe != null && xml_chaveNFe != string.Empty && xml_digVal != string.Empty)
                                         {
                                             XMLlidos tabela_de_XML = new XMLlidos();
                                             tabela_de_XML.chave = xml_chaveNFe;
@@ -1061,42 +1061,42 @@ namespace LorveRen.Integrações
                 {
                     try
                     {
-                        string chNFe = string.Empty;
-                        string cfop = string.Empty;
-                        string cStat = string.Empty;
+                        string nomeArquivo = string.Empty;
+                        string xml_digVal = string.Empty;
+                        string xml_chaveCTe = string.Empty;
                         string typeExtencion = Path.GetExtension(fileInfo.FullName);
-                        chNFe = Path.GetFileName(fileInfo.FullName);
+                        nomeArquivo = Path.GetFileName(fileInfo.FullName);
 
                         if (typeExtencion == ".xml" || typeExtencion == ".XML")
                         {
                             XmlDocument xmlDoc = new XmlDocument();
                             xmlDoc.XmlResolver = null;
                             xmlDoc.Load(fileInfo.FullName);
-                            XmlNodeList CTe = xmlDoc.GetElementsByTagName("cteProc");
-                            if (CTe.Count > 0)
+                            XmlNodeList cteProc = xmlDoc.GetElementsByTagName("cteProc");
+                            if (cteProc.Count > 0)
                             {
-                                XmlNodeList Dest = ((XmlElement)CTe[0]).GetElementsByTagName("CTe");
-                                XmlNodeList infCTe = ((XmlElement)Dest[0]).GetElementsByTagName("infCte");
-                                XmlNodeList ide = ((XmlElement)CTe[0]).GetElementsByTagName("protCTe");
-                                XmlNodeList infProt = ((XmlElement)ide[0]).GetElementsByTagName("infProt");
+                                XmlNodeList CTe = ((XmlElement)cteProc[0]).GetElementsByTagName("CTe");
+                                XmlNodeList infCTe = ((XmlElement)CTe[0]).GetElementsByTagName("infCte");
+                                XmlNodeList protCTe = ((XmlElement)cteProc[0]).GetElementsByTagName("protCTe");
+                                XmlNodeList infProt = ((XmlElement)protCTe[0]).GetElementsByTagName("infProt");
                                 XmlNodeList infCTe2 = ((XmlElement)infCTe[0]).GetElementsByTagName("infCte");
                                 foreach (XmlElement elem2 in infProt)
                                 {
-                                    XmlNodeList Produto2 = elem2.GetElementsByTagName("chCTe");
-                                    cStat = Produto2[0].InnerText.Trim();
-                                    XmlNodeList xml_stICMS2 = elem2.GetElementsByTagName("digVal");
-                                    if (xml_stICMS2.Count > 0)
+                                    XmlNodeList chCTe = elem2.GetElementsByTagName("chCTe");
+                                    xml_chaveCTe = chCTe[0].InnerText.Trim();
+                                    XmlNodeList digVal = elem2.GetElementsByTagName("digVal");
+                                    if (digVal.Count > 0)
                                     {
-                                        cfop = xml_stICMS2[0].InnerText.Trim();
+                                        xml_digVal = digVal[0].InnerText.Trim();
                                     }
-                                    if (xml_stICMS2.Count > 0)
+                                    if (digVal.Count > 0)
                                     {
-                                        cfop = xml_stICMS2[0].InnerText.Trim();
+                                        xml_digVal = digVal[0].InnerText.Trim();
                                     }
-                                    if (cStat != null && cStat != string.Empty && cfop != string.Empty)
+                                    if (xml_chaveCTe != null && xml_chaveCTe != string.Empty && xml_digVal != string.Empty)
                                     {
                                         XMLlidos tabela_de_XML = new XMLlidos();
-                                        tabela_de_XML.chave = cStat;
+                                        tabela_de_XML.chave = xml_chaveCTe;
                                         tabela_de_XML.caminho = fileInfo.FullName;
                                         xmLlidos.Add(tabela_de_XML);
                                     }
@@ -1142,7 +1142,7 @@ namespace LorveRen.Integrações
             else
             {
                 // Only a first line recognised as SINTEGRA is accepted for the client file.
-                if (ocultar_arquivo_correto(SIntegraCliente.Text)== "SINTEGRA")
+                if (identificar_tipo_arquivo(SIntegraCliente.Text)== "SINTEGRA")
                     {
                         ImportacaoSintegra_Cliente(SIntegraCliente.Text);
                     }
@@ -1203,7 +1203,7 @@ namespace LorveRen.Integrações
             else
             {
                 // The client SPED Fiscal must also be the 17-field EFD layout.
-                if (ocultar_arquivo_correto(sintegra_SPEDFISCAL.Text) == "EFD")
+                if (identificar_tipo_arquivo(sintegra_SPEDFISCAL.Text) == "EFD")
                 {
                     ImportacaoSpedFiscal_cliente(sintegra_SPEDFISCAL.Text);
                 }
@@ -1261,7 +1261,7 @@ namespace LorveRen.Integrações
             }
             // SPED Contribuições is recognised by a 16-field "0000" first line. Only the path is
             // kept; nothing is imported here.
-            if (SpedContribuicao.Text != string.Empty && ocultar_arquivo_correto(SpedContribuicao.Text) != "SPED")
+            if (SpedContribuicao.Text != string.Empty && identificar_tipo_arquivo(SpedContribuicao.Text) != "SPED")
             {
                 SpedContribuicao.Text = string.Empty;
                 MessageBox.Show("Arquivo selecionado incorreto.");
