@@ -168,31 +168,31 @@ namespace LorveRen.Integrações
                 {
                     using (StreamReader streamReader = new StreamReader(caminho, System.Text.Encoding.Default))
                     {
-                        string text;
-                        string text2 = coi.cpt.E();
-                        string text3 = coi.cpt.E();
-                        string text4 = coi.cpt.E();
+                        string linha;
+                        string empresa = coi.cpt.E();
+                        string cnpj_declarante = coi.cpt.E();
+                        string codigo_produto = coi.cpt.E();
                         // Stays at the current time until the header is read, so records that come
                         // before a header get keyed to "now".
                         DateTime dateTime = DateTime.Now;
-                        while ((text = streamReader.ReadLine()) != null)
+                        while ((linha = streamReader.ReadLine()) != null)
                         {
-                            string[] array = text.Split(new char[]
+                            string[] array = linha.Split(new char[]
                             {
                                 '|'
                             });
                             bool flag = array.Length >= 4;
                             if (flag)
                             {
-                                string text5 = array[1];
-                                bool flag2 = text5 == coi.cpt.dd();
+                                string registro = array[1];
+                                bool flag2 = registro == coi.cpt.dd();
                                 if (flag2)
                                 {
                                     try
                                     {
                                         dateTime = DateTime.ParseExact(array[5], coi.cpt.Fs(), null);
-                                        text2 = array[6];
-                                        text3 = array[7];
+                                        empresa = array[6];
+                                        cnpj_declarante = array[7];
                                         // Files whose period is on or before this fixed cutoff are
                                         // dropped entirely; the method returns before any record
                                         // is added. If the header date cannot be parsed, the break
@@ -210,24 +210,24 @@ namespace LorveRen.Integrações
                                     }
                                 }
 
-                                bool flag4 = text5 == coi.cpt.fH();
+                                bool flag4 = registro == coi.cpt.fH();
                                 if (flag4)
                                 {
                                     // Kept so the conversion records that follow know which
                                     // product they belong to. A conversion record always applies
                                     // to the most recent product record.
-                                    text4 = array[2];
+                                    codigo_produto = array[2];
                                     FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 registro_ = new FrmLevantamento_ICMSST_SpedContribuicao.registro_0220
                                     {
                                         referencia = dateTime,
-                                        codigo = text4,
+                                        codigo = codigo_produto,
                                         unidade = array[6],
                                         fator = 1.0
                                     };
                                     this.lista_registro_0220.Add(registro_);
                                 }
 
-                                bool flag5 = text5 == coi.cpt.Css();
+                                bool flag5 = registro == coi.cpt.Css();
                                 if (flag5)
                                 {
                                     foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current in this.lista_registro_0220)
@@ -235,7 +235,7 @@ namespace LorveRen.Integrações
                                         // Matching on both code and period keeps factors from
                                         // different months apart when a folder holds several
                                         // files. Only the first match is updated.
-                                        bool flag6 = current.codigo == text4 && current.referencia == dateTime;
+                                        bool flag6 = current.codigo == codigo_produto && current.referencia == dateTime;
                                         if (flag6)
                                         {
                                             current.unidade = array[2];
@@ -248,7 +248,7 @@ namespace LorveRen.Integrações
                                     }
                                 }
 
-                                bool flag7 = text5 == coi.cpt.fh();
+                                bool flag7 = registro == coi.cpt.fh();
                                 if (flag7)
                                 {
                                     foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current2 in this.lista_registro_0220)
@@ -272,8 +272,8 @@ namespace LorveRen.Integrações
                 }
                 catch (Exception ex)
                 {
-                    string text6 = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
-                    MessageBox.Show(text6, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string mensagem = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
+                    MessageBox.Show(mensagem, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             else
@@ -299,32 +299,32 @@ namespace LorveRen.Integrações
                 {
                     using (StreamReader streamReader = new StreamReader(caminho, System.Text.Encoding.Default))
                     {
-                        string text;
-                        string text2 = coi.cpt.E();
-                        string text3 = coi.cpt.E();
+                        string linha;
+                        string empresa = coi.cpt.E();
+                        string cnpj_declarante = coi.cpt.E();
                         string text4 = coi.cpt.E();
                         string text5 = coi.cpt.E();
-                        string text6 = coi.cpt.E();
-                        string text7 = coi.cpt.E();
-                        string text8 = coi.cpt.E();
-                        string text9 = coi.cpt.E();
-                        string text10 = coi.cpt.E();
-                        string text11 = coi.cpt.E();
-                        string text12 = coi.cpt.E();
-                        string text13 = coi.cpt.E();
-                        string text14 = coi.cpt.E();
+                        string codigo_participante = coi.cpt.E();
+                        string situacao = coi.cpt.E();
+                        string numero_documento = coi.cpt.E();
+                        string chave = coi.cpt.E();
+                        string data_documento = coi.cpt.E();
+                        string data_entrada = coi.cpt.E();
+                        string modelo = coi.cpt.E();
+                        string valor_mercadorias = coi.cpt.E();
+                        string serie = coi.cpt.E();
                         DateTime referencia = DateTime.Now;
-                        while ((text = streamReader.ReadLine()) != null)
+                        while ((linha = streamReader.ReadLine()) != null)
                         {
-                            string[] array = text.Split(new char[]
+                            string[] array = linha.Split(new char[]
                             {
                                 '|'
                             });
                             bool flag = array.Length >= 4;
                             if (flag)
                             {
-                                string text15 = array[1];
-                                bool flag2 = text15 == coi.cpt.dd();
+                                string registro = array[1];
+                                bool flag2 = registro == coi.cpt.dd();
                                 if (flag2)
                                 {
                                     try
@@ -334,8 +334,8 @@ namespace LorveRen.Integrações
                                         // at other positions. The same cutoff rule and the same
                                         // parse-failure behaviour apply.
                                         referencia = DateTime.ParseExact(array[7], coi.cpt.Fs(), null);
-                                        text2 = array[8];
-                                        text3 = array[9];
+                                        empresa = array[8];
+                                        cnpj_declarante = array[9];
                                         bool flag3 = referencia <= new DateTime(2019, 5, 1);
                                         if (flag3)
                                         {
@@ -348,7 +348,7 @@ namespace LorveRen.Integrações
                                     }
                                 }
 
-                                bool flag4 = text15 == coi.cpt.fg();
+                                bool flag4 = registro == coi.cpt.fg();
                                 if (flag4)
                                 {
                                     W_classes.Acesso_dados.Bloco0150_F bloco0150_ = new W_classes.Acesso_dados.Bloco0150_F();
@@ -360,7 +360,7 @@ namespace LorveRen.Integrações
                                     this.acesso_dados.lista_Bloco0150_F.Add(bloco0150_);
                                 }
 
-                                bool flag5 = text15 == coi.cpt.fH();
+                                bool flag5 = registro == coi.cpt.fH();
                                 if (flag5)
                                 {
                                     FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 bloco0200_ = new FrmLevantamento_ICMSST_SpedContribuicao.bloco0200
@@ -377,32 +377,32 @@ namespace LorveRen.Integrações
                                 // Document header fields are kept in locals because the item
                                 // records that follow carry no document data of their own. Each
                                 // item inherits the most recent document.
-                                bool flag6 = text15 == coi.cpt.dH();
+                                bool flag6 = registro == coi.cpt.dH();
                                 if (flag6)
                                 {
-                                    text12 = array[5];
-                                    text14 = array[7];
-                                    text8 = array[8];
-                                    text9 = array[9];
-                                    text13 = array[16];
-                                    text10 = array[10];
-                                    text11 = array[11];
-                                    text7 = array[6];
-                                    text6 = array[4];
+                                    modelo = array[5];
+                                    serie = array[7];
+                                    numero_documento = array[8];
+                                    chave = array[9];
+                                    valor_mercadorias = array[16];
+                                    data_documento = array[10];
+                                    data_entrada = array[11];
+                                    situacao = array[6];
+                                    codigo_participante = array[4];
                                     text5 = coi.cpt.CP();
                                 }
 
-                                bool flag7 = text15 == coi.cpt.fh();
+                                bool flag7 = registro == coi.cpt.fh();
                                 if (flag7)
                                 {
                                     text5 = coi.cpt.HB();
                                     W_classes.Acesso_dados.Historico_de_lancamentos_sped historico_de_lancamentos_sped = new W_classes.Acesso_dados.Historico_de_lancamentos_sped();
                                     historico_de_lancamentos_sped.sped_para_auditar = sped_para_auditar;
                                     historico_de_lancamentos_sped.referencia_mes = referencia;
-                                    historico_de_lancamentos_sped.empresa = text2;
-                                    historico_de_lancamentos_sped.cnpj_declarante = text3;
-                                    historico_de_lancamentos_sped.numero = Convert.ToDouble(text8);
-                                    historico_de_lancamentos_sped.serie = text14;
+                                    historico_de_lancamentos_sped.empresa = empresa;
+                                    historico_de_lancamentos_sped.cnpj_declarante = cnpj_declarante;
+                                    historico_de_lancamentos_sped.numero = Convert.ToDouble(numero_documento);
+                                    historico_de_lancamentos_sped.serie = serie;
                                     historico_de_lancamentos_sped.codigo_item = array[3];
                                     // The supplier is matched by participant code; if no code
                                     // matches, the supplier fields stay unset.
@@ -411,7 +411,7 @@ namespace LorveRen.Integrações
                                         while (enumerator5.MoveNext())
                                         {
                                             W_classes.Acesso_dados.Bloco0150_F current = enumerator5.Current;
-                                            bool flag8 = current.codigo_0150_F == text6;
+                                            bool flag8 = current.codigo_0150_F == codigo_participante;
                                             if (flag8)
                                             {
                                                 historico_de_lancamentos_sped.cnpj_fornecedor = current.cnpj_0150_F;
@@ -421,7 +421,7 @@ namespace LorveRen.Integrações
                                                 // select the state.
                                                 historico_de_lancamentos_sped.ibge_fornecedor = this.monitorxml.ufestado(current.codmunicipio_0150_F.Substring(0, 2));
                                                 // The nullable result is read with .Value, so a code
-                                                // that A does not resolve throws. That aborts the
+                                                // that Find does not resolve throws. That aborts the
                                                 // file through the outer catch.
                                                 App.Resources.CodeTable.CodePair? cos = this.Ac_alterar.Find(current.codmunicipio_0150_F);
                                                 historico_de_lancamentos_sped.cidade = cos.Value.Name;
@@ -432,17 +432,17 @@ namespace LorveRen.Integrações
 
                                     // A document date of six characters or fewer is treated as
                                     // absent, and the file period is used instead.
-                                    bool flag9 = text11.Length > 6;
+                                    bool flag9 = data_entrada.Length > 6;
                                     if (flag9)
                                     {
-                                        historico_de_lancamentos_sped.data_entrada = DateTime.ParseExact(text11, coi.cpt.Fs(), null);
+                                        historico_de_lancamentos_sped.data_entrada = DateTime.ParseExact(data_entrada, coi.cpt.Fs(), null);
                                     }
                                     else
                                     {
                                         historico_de_lancamentos_sped.data_entrada = referencia;
                                     }
 
-                                    historico_de_lancamentos_sped.chave = text9;
+                                    historico_de_lancamentos_sped.chave = chave;
                                     foreach (FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 current2 in this.lista_bloco0200)
                                     {
                                         bool flag11 = current2.codigoproduto0200 == array[3];
@@ -463,7 +463,7 @@ namespace LorveRen.Integrações
                                     // The conversion factor is applied only when the document key
                                     // does not contain the audited CNPJ. The company's own
                                     // documents keep a factor of 1.0.
-                                    bool flag12 = !text9.Contains(this.Cnpj_auditoria);
+                                    bool flag12 = !chave.Contains(this.Cnpj_auditoria);
                                     if (flag12)
                                     {
                                         foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current3 in this.lista_registro_0220)
@@ -538,8 +538,8 @@ namespace LorveRen.Integrações
                 }
                 catch (Exception ex)
                 {
-                    string text16 = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
-                    MessageBox.Show(text16, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string mensagem = coi.cpt.aK() + ex.Message + coi.cpt.ak() + ex.StackTrace;
+                    MessageBox.Show(mensagem, coi.cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             else
