@@ -271,7 +271,7 @@ namespace LorveRen
 
             }
         }
-        private void _item(object sender, ToolStripItemClickedEventArgs ee)
+        private void Janelasabriras_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             try
             {
@@ -284,7 +284,7 @@ namespace LorveRen
 
                         string label = cont++ + Browser.aD() + f.Text;
 
-                        if (label == ee.ClickedItem.Text)
+                        if (label == e.ClickedItem.Text)
                         {
                             if (f.WindowState == FormWindowState.Minimized)
                             {
@@ -1090,7 +1090,7 @@ namespace LorveRen
             this.Janelasabriras.Name = Browser.Dg();
             this.Janelasabriras.Size = new Size(62, 21);
             this.Janelasabriras.Text = Browser.DH();
-            this.Janelasabriras.DropDownItemClicked += new ToolStripItemClickedEventHandler(this._item);
+            this.Janelasabriras.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.Janelasabriras_DropDownItemClicked);
             this.Janelasabriras.Click += new EventHandler(this.FrmDownloads_XML_Tecnospeed_Load);
             this.Janelasabriras.MouseLeave += new EventHandler(this.KeyPress_Escape);
             this.Janelasabriras.MouseHover += new EventHandler(this.JanelasAbertas_MouseHover);

@@ -212,7 +212,7 @@ namespace LorveRen.Conversor
                     {
                         if (line.Contains("<ORG>"))
                         {
-                            referencia = Le_OufulanoBanco(line);
+                            referencia = Le_ORG(line);
                         }
                         // This value is overwritten as soon as a BANKID line is reached. It is
                         // returned only when the file has no BANKID at all; with neither tag
@@ -251,7 +251,7 @@ namespace LorveRen.Conversor
         {
             return line_saldo.Replace("<FITID>", "").Replace("</FITID>", "").Replace(">", "");
         }
-        private string Le_OufulanoBanco(string line_saldo)
+        private string Le_ORG(string line_saldo)
         {
             return line_saldo.Replace("<ORG>", "").Replace("</ORG>", "");
         }
@@ -310,7 +310,7 @@ namespace LorveRen.Conversor
                         }
                         if (line.Contains("<ORG>"))
                         {
-                            nome_banco = Le_OufulanoBanco(line);
+                            nome_banco = Le_ORG(line);
                         }
                         if (line.Contains("<FITID>"))
                         {
@@ -414,7 +414,7 @@ namespace LorveRen.Conversor
                         {
                             // Leading spaces and every hyphen are removed from the ORG value used
                             // as the bank name.
-                            nome_banco = Le_OufulanoBanco(line).TrimStart().Replace("-", "");
+                            nome_banco = Le_ORG(line).TrimStart().Replace("-", "");
                         }
                         if (line.Contains("<FITID>"))
                         {
@@ -515,7 +515,7 @@ namespace LorveRen.Conversor
                         }
                         if (line.Contains("<ORG>"))
                         {
-                            nome_banco = Le_OufulanoBanco(line).TrimStart();
+                            nome_banco = Le_ORG(line).TrimStart();
                         }
                         if (line.Contains("<BANKID>"))
                         {
@@ -811,7 +811,7 @@ namespace LorveRen.Conversor
                         }
                         if (line.Contains("<ORG>"))
                         {
-                            nome_banco = Le_OufulanoBanco(line);
+                            nome_banco = Le_ORG(line);
                         }
                         if (line.Contains("<FITID>"))
                         {
@@ -909,7 +909,7 @@ namespace LorveRen.Conversor
                         }
                         if (line.Contains("<ORG>"))
                         {
-                            nome_banco = Le_OufulanoBanco(line);
+                            nome_banco = Le_ORG(line);
                         }
                         if (line.Contains("<FITID>"))
                         {
@@ -1007,7 +1007,7 @@ namespace LorveRen.Conversor
                         }
                         if (line.Contains("<ORG>"))
                         {
-                            nome_banco = Le_OufulanoBanco(line);
+                            nome_banco = Le_ORG(line);
                         }
                         if (line.Contains("<FITID>"))
                         {
@@ -1100,7 +1100,7 @@ namespace LorveRen.Conversor
                         }
                         if (line.Contains("<ORG>"))
                         {
-                            nome_banco = Le_OufulanoBanco(line);
+                            nome_banco = Le_ORG(line);
                         }
                         if (line.Contains("<FITID>"))
                         {
@@ -1205,7 +1205,7 @@ namespace LorveRen.Conversor
                         }
                         if (line.Contains("<ORG>"))
                         {
-                            nome_banco = Le_OufulanoBanco(line);
+                            nome_banco = Le_ORG(line);
                         }
                         if (line.Contains("<FITID>"))
                         {

@@ -1338,7 +1338,7 @@ namespace LorveRen.Personalização
                         var codigo = Convert.ToDouble(reader8[StringTable.GetString13858()]);
                         var competencia2 = reader8[StringTable.GetString13881()].ToString();
                         var modelo = reader8[StringTable.GetString13912()].ToString();
-                        var borge = reader8[StringTable.GetString13913()].ToString();
+                        var serie = reader8[StringTable.GetString13913()].ToString();
 
                         var parsedDate = DateTime.ParseExact(competencia2, StringTable.CachedString822(), System.Globalization.CultureInfo.InvariantCulture);
 
@@ -1354,12 +1354,12 @@ namespace LorveRen.Personalização
                                     encontrado.notas_saida++;
                                     // The sets keep distinct series, so the report's count is the
                                     // number of distinct series, not of notes.
-                                    encontrado.series_saida_nf.Add(borge);
+                                    encontrado.series_saida_nf.Add(serie);
                                 }
                                 else
                                 {
                                     encontrado.notas_saida_nfce++;
-                                    encontrado.series_saida_nfce.Add(borge);
+                                    encontrado.series_saida_nfce.Add(serie);
                                 }
                             }
                             else
