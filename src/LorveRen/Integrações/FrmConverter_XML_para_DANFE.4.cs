@@ -35,7 +35,7 @@ namespace LorveRen.Integrações
                 // This loop walks product rows, not files. Only the first row of each file draws
                 // anything. Later rows of the same file find their name in
                 // lista_XML_ja_na_lista_danfe and are skipped. Their product lines are still
-                // printed by the inner loop at 879.
+                // printed by the inner loop further down.
                 foreach (W_classes.Classe_Danfe.dados_XML_PRODUTOS item in DanfeData.lista_dados_XML_PRODUTOS)
                 {
                     // Reset for every row. jatem records whether this row's file was already drawn
