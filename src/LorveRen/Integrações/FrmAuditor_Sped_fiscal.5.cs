@@ -127,10 +127,10 @@ namespace LorveRen.Integrações
 
                             double quantas_linhas = 0;
 
-                            bool ver_verde = false;
+                            bool CFOP_verde = false;
 
-                            bool ICMS_verde = false;
-                            bool ICMS_ST_verde = false;
+                            bool BC_ICMS_verde = false;
+                            bool Valor_ICMS_verde = false;
 
                             foreach (PlanilhaMatriz p in lista_PlanilhaMatriz)
                             {
@@ -150,9 +150,9 @@ namespace LorveRen.Integrações
                                     // Looks ahead by position to the next row and the one after
                                     // it. With 5 rows, index 3 gets a next row but no second one,
                                     // and index 4 gets neither.
-                                    PlanilhaMatriz passadonota = indice_planilha < totalsource - 1 ? lista_PlanilhaMatriz[indice_planilha + 1] : null;
+                                    PlanilhaMatriz proxima_linha = indice_planilha < totalsource - 1 ? lista_PlanilhaMatriz[indice_planilha + 1] : null;
 
-                                    PlanilhaMatriz duaspassadonotas = indice_planilha < totalsource - 2 ? lista_PlanilhaMatriz[indice_planilha + 2] : null;
+                                    PlanilhaMatriz linha_depois_da_proxima = indice_planilha < totalsource - 2 ? lista_PlanilhaMatriz[indice_planilha + 2] : null;
 
                                     /// ------ ICMS ---------------
                                     /// Verificar se base de calculo do meu nota em branco e a segunda nota igual!
@@ -162,62 +162,62 @@ namespace LorveRen.Integrações
                                     {
                                         // These three flags live outside the loop and are reset
                                         // only here, on an ICMS row. An ICMSST row therefore still
-                                        // carries ICMS_verde and ICMS_ST_verde from the last ICMS
-                                        // row above it. Once an ICMSST row sets ver_verde, it
+                                        // carries BC_ICMS_verde and Valor_ICMS_verde from the last ICMS
+                                        // row above it. Once an ICMSST row sets CFOP_verde, it
                                         // stays true until the next ICMS row.
-                                        ICMS_verde = false;
-                                        ICMS_ST_verde = false;
-                                        ver_verde = false;
+                                        BC_ICMS_verde = false;
+                                        Valor_ICMS_verde = false;
+                                        CFOP_verde = false;
                                         /// verificar a segunda nota.
 
-                                        if (passadonota != null && atual.BC_ICMS != passadonota.BC_ICMS)
+                                        if (proxima_linha != null && atual.BC_ICMS != proxima_linha.BC_ICMS)
                                         {
-                                            ICMS_verde = true;
+                                            BC_ICMS_verde = true;
                                         }
 
                                         /// verificar a terceira nota se a primeira for igual!
-                                        if (duaspassadonotas != null && atual.BC_ICMS != duaspassadonotas.BC_ICMS)
+                                        if (linha_depois_da_proxima != null && atual.BC_ICMS != linha_depois_da_proxima.BC_ICMS)
                                         {
-                                            ICMS_verde = true;
+                                            BC_ICMS_verde = true;
                                         }
 
                                         // When the row two ahead carries exactly this Tributacao
                                         // text, the comparisons with the current row are
                                         // discarded. The flag then depends only on the next row
                                         // compared with the one after it.
-                                        if (duaspassadonotas != null && duaspassadonotas.Tributacao == "F1.5 - Sem débito de ICMS nem cálculo de ICMS")
+                                        if (linha_depois_da_proxima != null && linha_depois_da_proxima.Tributacao == "F1.5 - Sem débito de ICMS nem cálculo de ICMS")
                                         {
-                                            ICMS_verde = false;
+                                            BC_ICMS_verde = false;
 
-                                            // passadonota cannot be null here. duaspassadonotas is
+                                            // proxima_linha cannot be null here. linha_depois_da_proxima is
                                             // non-null only when indice_planilha < totalsource -
-                                            // 2, and that also meets the bound for passadonota.
-                                            if (passadonota.BC_ICMS != duaspassadonotas.BC_ICMS)
+                                            // 2, and that also meets the bound for proxima_linha.
+                                            if (proxima_linha.BC_ICMS != linha_depois_da_proxima.BC_ICMS)
                                             {
-                                                ICMS_verde = true;
+                                                BC_ICMS_verde = true;
                                             }
                                         }
                                         ///
-                                        if (passadonota != null && atual.Valor_ICMS != passadonota.Valor_ICMS)
+                                        if (proxima_linha != null && atual.Valor_ICMS != proxima_linha.Valor_ICMS)
                                         {
-                                            // ICMS_ST_verde tracks differences in Valor_ICMS, and
+                                            // Valor_ICMS_verde tracks differences in Valor_ICMS, and
                                             // below it highlights the Valor_ICMS cell.
-                                            ICMS_ST_verde = true;
+                                            Valor_ICMS_verde = true;
                                         }
 
                                         /// verificar a terceira nota se a primeira for igual!
-                                        if (duaspassadonotas != null && atual.Valor_ICMS != duaspassadonotas.Valor_ICMS)
+                                        if (linha_depois_da_proxima != null && atual.Valor_ICMS != linha_depois_da_proxima.Valor_ICMS)
                                         {
-                                            ICMS_ST_verde = true;
+                                            Valor_ICMS_verde = true;
                                         }
 
-                                        if (duaspassadonotas != null && duaspassadonotas.Tributacao == "F1.5 - Sem débito de ICMS nem cálculo de ICMS")
+                                        if (linha_depois_da_proxima != null && linha_depois_da_proxima.Tributacao == "F1.5 - Sem débito de ICMS nem cálculo de ICMS")
                                         {
-                                            ICMS_ST_verde = false;
+                                            Valor_ICMS_verde = false;
 
-                                            if (passadonota.Valor_ICMS != duaspassadonotas.Valor_ICMS)
+                                            if (proxima_linha.Valor_ICMS != linha_depois_da_proxima.Valor_ICMS)
                                             {
-                                                ICMS_ST_verde = true;
+                                                Valor_ICMS_verde = true;
                                             }
                                         }
                                     }
@@ -226,15 +226,15 @@ namespace LorveRen.Integrações
                                     {
                                         /// verificar a segunda nota.
 
-                                        if (passadonota != null && atual.CFOP != passadonota.CFOP)
+                                        if (proxima_linha != null && atual.CFOP != proxima_linha.CFOP)
                                         {
-                                            ver_verde = true;
+                                            CFOP_verde = true;
                                         }
 
                                         /// verificar a terceira nota se a primeira for igual!
-                                        if (duaspassadonotas != null && atual.CFOP != duaspassadonotas.CFOP)
+                                        if (linha_depois_da_proxima != null && atual.CFOP != linha_depois_da_proxima.CFOP)
                                         {
-                                            ver_verde = true;
+                                            CFOP_verde = true;
                                         }
 
                                     }
@@ -486,7 +486,7 @@ namespace LorveRen.Integrações
                                     // The fill uses alfabeto[i] without advancing i, so it colours
                                     // the cell that the next write fills. In this layout that is
                                     // CFOP, column S.
-                                    if (ver_verde == true)
+                                    if (CFOP_verde == true)
                                     {
                                         worksheet.Cells[alfabeto[i] + row.ToString()].Style.Fill.PatternType = ExcelFillStyle.Solid;
                                         worksheet.Cells[alfabeto[i] + row.ToString()].Style.Fill.BackgroundColor.SetColor(System.Drawing.Color.Yellow);
@@ -505,7 +505,7 @@ namespace LorveRen.Integrações
 
                                     worksheet.Cells[alfabeto[i++] + row.ToString()].Value = Valor_Produto;
 
-                                    if (ICMS_verde == true)
+                                    if (BC_ICMS_verde == true)
                                     {
                                         worksheet.Cells[alfabeto[i] + row.ToString()].Style.Fill.PatternType = ExcelFillStyle.Solid;
                                         worksheet.Cells[alfabeto[i] + row.ToString()].Style.Fill.BackgroundColor.SetColor(System.Drawing.Color.Yellow);
@@ -514,7 +514,7 @@ namespace LorveRen.Integrações
 
                                     worksheet.Cells[alfabeto[i++] + row.ToString()].Value = BC_ICMS;
 
-                                    if (ICMS_ST_verde == true)
+                                    if (Valor_ICMS_verde == true)
                                     {
                                         worksheet.Cells[alfabeto[i] + row.ToString()].Style.Fill.PatternType = ExcelFillStyle.Solid;
                                         worksheet.Cells[alfabeto[i] + row.ToString()].Style.Fill.BackgroundColor.SetColor(System.Drawing.Color.Yellow);
@@ -604,7 +604,7 @@ namespace LorveRen.Integrações
                                         row++;
 
                                         worksheet.Cells["AC" + row.ToString()].Value = p.Numero;
-                                        if (ICMS_verde == true || ICMS_ST_verde == true)
+                                        if (BC_ICMS_verde == true || Valor_ICMS_verde == true)
                                         {
                                             worksheet.Cells["AD" + row.ToString()].Value = "true";
                                         }

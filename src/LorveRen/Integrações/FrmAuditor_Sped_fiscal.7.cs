@@ -71,7 +71,7 @@ namespace LorveRen.Integrações
                     Regex meuRegex = new Regex(@"\((.*?)\)");
                     // The name ends with exactly one lowercase ".xlsx". Replace removes the
                     // extension wherever it appears in the name, not only at the end.
-                    string nomedoarquivoArq44 = caminhoCompleto.Replace(".xlsx", "").Replace(".XLSX", "") + ".xlsx";
+                    string caminhoArquivoXlsx = caminhoCompleto.Replace(".xlsx", "").Replace(".XLSX", "") + ".xlsx";
 
                     int linha_excell = 0;
 
@@ -116,10 +116,10 @@ namespace LorveRen.Integrações
                         // integer, or Convert.ToInt32 throws and the outer catch ends the run.
                         // Header i uses the same ColumnLetter(i) as data column i, which keeps
                         // them aligned.
-                        for (var linha_xml_banco = 0; linha_xml_banco < arrayCabecalho.GetLength(0); linha_xml_banco++)
+                        for (var linha_cabecalho = 0; linha_cabecalho < arrayCabecalho.GetLength(0); linha_cabecalho++)
                         {
-                            nome_coluna = arrayCabecalho[linha_xml_banco, 0];
-                            tamanho_coluna = Convert.ToInt32(arrayCabecalho[linha_xml_banco, 1]);
+                            nome_coluna = arrayCabecalho[linha_cabecalho, 0];
+                            tamanho_coluna = Convert.ToInt32(arrayCabecalho[linha_cabecalho, 1]);
                             string nome_coluna_excell = ColumnLetter(linha_legenda);
                             worksheet2.Cells[nome_coluna_excell + "4"].Value = nome_coluna;
                             worksheet2.Cells[nome_coluna_excell + "4"].Style.Font.Bold = true;
@@ -145,7 +145,7 @@ namespace LorveRen.Integrações
                         }
 
                         //TABELA 65 NOTAS DE SAIDA - PR VENDA - QT VENDA INTEIRO ZERADO
-                        foreach (var linha_xml_banco in lista_Historico_de_lancamentos_sped)
+                        foreach (var lancamento in lista_Historico_de_lancamentos_sped)
                         {
                             // Errors outside the inner try drop this history line with no message.
                             try
@@ -153,12 +153,12 @@ namespace LorveRen.Integrações
                                 // This check is required because TryGetValue throws
                                 // ArgumentNullException on a null key. History lines without a
                                 // barcode are left out of the report.
-                                if (linha_xml_banco.codigo_barra != null)
+                                if (lancamento.codigo_barra != null)
                                 {
                                     produto linha_produto_banco = null;
 
                                     // Busca O(1) em vez de O(N)
-                                    if (produtosPorCodigo.TryGetValue(linha_xml_banco.codigo_barra, out var listaProdutos))
+                                    if (produtosPorCodigo.TryGetValue(lancamento.codigo_barra, out var listaProdutos))
                                     {
                                         // When barcodes repeat, only the first registered product
                                         // is compared and the rest are ignored.
@@ -177,7 +177,7 @@ namespace LorveRen.Integrações
                                             // zero, except for history cfop "657" and "659". The
                                             // comparisons are exact strings, so "065" or "65 "
                                             // would not match.
-                                            if (linha_produto_banco.cfop == "65" && linha_xml_banco.valor_icms > 0 && linha_xml_banco.cfop != "657" && linha_xml_banco.cfop != "659")
+                                            if (linha_produto_banco.cfop == "65" && lancamento.valor_icms > 0 && lancamento.cfop != "657" && lancamento.cfop != "659")
                                             {
                                                 int linha_colunas = 0;
 
@@ -188,7 +188,7 @@ namespace LorveRen.Integrações
                                                 //procura dentro do banco e pega a rpesetiva empresa
                                                 foreach (LorveRen.W_classes.minhareceita.Empresa listaembancodedados in dataAccess.listaEmpresas)
                                                 {
-                                                    if (listaembancodedados.Cnpj == linha_xml_banco.cnpj_declarante)
+                                                    if (listaembancodedados.Cnpj == lancamento.cnpj_declarante)
                                                     {
                                                         id_interno_registrado_no_contador_de_acordo_com_a_linha = listaembancodedados.id_sistema_interno.ToString();
                                                         nomedaempresa_encontrada = listaembancodedados.RazaoSocial;
@@ -199,41 +199,41 @@ namespace LorveRen.Integrações
                                                 // Cell order follows arrayCabecalho, so adding or
                                                 // removing a field here needs the matching header
                                                 // entry at the same position.
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.data_entrada.ToString("dd/MM/yyyy"); // data de emissao
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.data_entrada.ToString("dd/MM/yyyy"); // data de emissao
                                                 worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = id_interno_registrado_no_contador_de_acordo_com_a_linha; // id interno
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.cnpj_declarante; // cnpj_declarante
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.cnpj_declarante; // cnpj_declarante
                                                 worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = nomedaempresa_encontrada; //razao
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.cnpj_fornecedor; //cnpj_fornecedor
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.nome_fornecedor; //nome_fornecedor
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.cnpj_fornecedor; //cnpj_fornecedor
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.nome_fornecedor; //nome_fornecedor
                                                 worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = ""; //numero_item 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.codigo_barra; //cod_emitente                       
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.unidade; // unidade
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.ncm; // ncm
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.cest; // cest
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.cst; // cst
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.serie; // serie
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.numero; //numero nf
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.codigo_item; //codito item
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.descricao; // descricao_produto_xml
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.codigo_barra; //cod_emitente                       
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.unidade; // unidade
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.ncm; // ncm
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.cest; // cest
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.cst; // cst
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.serie; // serie
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.numero; //numero nf
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.codigo_item; //codito item
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.descricao; // descricao_produto_xml
 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.quantidade; // quantidade_produto_xml
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.quantidade; // quantidade_produto_xml
 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.cfop;//cfop_xml
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.cfop;//cfop_xml
 
                                                 //apenas os dados do banco
                                                 worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_produto_banco.cfop;// cfop_saida_xml
 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.valor;// valor_produto_xml
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.valor;// valor_produto_xml
 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.baseCalculo;// bc_produto_xml
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.baseCalculo;// bc_produto_xml
 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.aliquota; //aliq_produto_xml
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.aliquota; //aliq_produto_xml
 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.valor_icms; // valor_icms_produto_xml
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.valor_icms; // valor_icms_produto_xml
 
                                                 worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = "Item consta vazio no produto fiscal contador" ; // resultado_comparacao
 
-                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = linha_xml_banco.chave; //chave
+                                                worksheet2.Cells[colunas[linha_colunas++] + linha_excell].Value = lancamento.chave; //chave
 
                                                 linha_excell++; //incrementar mais um na linha do excell
                                             }
@@ -578,14 +578,14 @@ namespace LorveRen.Integrações
                         worksheet2_nota.View.ZoomScale = 70;
 
                         //salva os arqvisos no formato original
-                        package2.SaveAs(new FileInfo(nomedoarquivoArq44));
+                        package2.SaveAs(new FileInfo(caminhoArquivoXlsx));
 
 
                         try
                         {
                             // This opens the file with its associated application. A failure here
                             // is ignored, and the saved file stays on disk.
-                            Process.Start(nomedoarquivoArq44);
+                            Process.Start(caminhoArquivoXlsx);
                         }
                         catch (Exception)
                         {

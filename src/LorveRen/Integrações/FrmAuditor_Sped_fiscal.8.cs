@@ -14,14 +14,14 @@ namespace LorveRen.Integrações
 {
     public partial class FrmAuditor_Sped_fiscal : Form
     {
-        public static async Task<double> ObterMelhorConfiança(string Produto, string lf)
+        public static async Task<double> ObterMelhorConfiança(string Produto, string descricao)
         {
             using (var client = new HttpClient())
             {
                 var data = new
                 {
                     model = StringTable.GetString16418(),
-                    prompt = StringTable.GetString16419() + Produto + StringTable.GetString16420() + lf + StringTable.GetString16421()
+                    prompt = StringTable.GetString16419() + Produto + StringTable.GetString16420() + descricao + StringTable.GetString16421()
                 };
 
                 var jsonContent = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, StringTable.GetString16319());
@@ -70,17 +70,17 @@ namespace LorveRen.Integrações
         /// <summary>
         /// Ties keep the product that comes first in the list, because OrderByDescending is stable.
         /// </summary>
-        public async void puxarOPrimeiroCodigoMaisSimilar(string lf, string Produto)
+        public async void puxarOPrimeiroCodigoMaisSimilar(string chave, string Produto)
         {
             var listaSimilirialidade = new List<Similirialidade>();
 
             // Iterar sobre os produtos e calcular a confiança
             foreach (var xml_produtos in xmlProductReader.lista_dados_XML_PRODUTOS)
             {
-                if (xml_produtos.chNFe_chNFe == lf)
+                if (xml_produtos.chNFe_chNFe == chave)
                 {
                     // Requests run one at a time, one per product of the invoice, and the
-                    // normalized description goes in as lf.
+                    // normalized description goes in as descricao.
                     double confianca = await ObterMelhorConfiança(xml_produtos.prod_xProd, NormalizeText(Produto));
                     listaSimilirialidade.Add(new Similirialidade
                     {
@@ -95,7 +95,7 @@ namespace LorveRen.Integrações
                 .OrderByDescending(x => x.percentual)
                 .FirstOrDefault();
 
-            // This is null only when no product carries invoice key lf.
+            // This is null only when no product carries invoice key chave.
             if (melhorProduto != null)
             {
                 // The score is taken as a fraction, so a reply of 0.87 is shown as 87.
