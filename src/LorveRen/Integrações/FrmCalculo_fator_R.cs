@@ -500,21 +500,21 @@ namespace LorveRen.Integrações
                 faturamento_para_fator_r.id_sistema = "";
                 faturamento_para_fator_r.cnpj = cnpj;
 
-                string text = match.Groups[1].Value;
-                string externo = match.Groups[2].Value;
-                faturamento_para_fator_r.apuracao = DateTime.ParseExact(text, "MM/yyyy", CultureInfo.InvariantCulture);
+                string mes_apuracao = match.Groups[1].Value;
+                string valor_faturamento = match.Groups[2].Value;
+                faturamento_para_fator_r.apuracao = DateTime.ParseExact(mes_apuracao, "MM/yyyy", CultureInfo.InvariantCulture);
 
                 string fatur_existe = "";
 
                 if (mercado == "interno")
                 {
-                    faturamento_para_fator_r.interno = Convert.ToDouble(externo.Replace(".", ""));
+                    faturamento_para_fator_r.interno = Convert.ToDouble(valor_faturamento.Replace(".", ""));
 
                     foreach (Acesso_dados.faturamento_para_fator_r lista_faturamento_fator_r_interno in lista_faturamento_para_fator_r)
                     {
-                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(text, "MM/yyyy", CultureInfo.InvariantCulture))
+                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(mes_apuracao, "MM/yyyy", CultureInfo.InvariantCulture))
                         {
-                            lista_faturamento_fator_r_interno.interno = Convert.ToDouble(externo.Replace(".", ""));
+                            lista_faturamento_fator_r_interno.interno = Convert.ToDouble(valor_faturamento.Replace(".", ""));
 
                             fatur_existe = "S";
                             break;
@@ -529,13 +529,13 @@ namespace LorveRen.Integrações
 
                 if (mercado == "externo")
                 {
-                    faturamento_para_fator_r.externo = Convert.ToDouble(externo.Replace(".", ""));
+                    faturamento_para_fator_r.externo = Convert.ToDouble(valor_faturamento.Replace(".", ""));
 
                     foreach (Acesso_dados.faturamento_para_fator_r lista_faturamento_fator_r_interno in lista_faturamento_para_fator_r)
                     {
-                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(text, "MM/yyyy", CultureInfo.InvariantCulture))
+                        if (lista_faturamento_fator_r_interno.apuracao == DateTime.ParseExact(mes_apuracao, "MM/yyyy", CultureInfo.InvariantCulture))
                         {
-                            lista_faturamento_fator_r_interno.externo = Convert.ToDouble(externo.Replace(".", ""));
+                            lista_faturamento_fator_r_interno.externo = Convert.ToDouble(valor_faturamento.Replace(".", ""));
 
                             fatur_existe = "S";
                             break;

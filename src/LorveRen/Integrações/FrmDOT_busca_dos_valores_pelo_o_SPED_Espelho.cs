@@ -38,8 +38,8 @@ namespace LorveRen.Integrações
             {
                 if (listViewItem.SubItems.Count > 2)
                 {
-                    string text = listViewItem.SubItems[2].Text.Trim();
-                    if (text != coi.cpt.cFY())
+                    string textoTerceiraColuna = listViewItem.SubItems[2].Text.Trim();
+                    if (textoTerceiraColuna != coi.cpt.cFY())
                     {
                         // Each row gets a new Font built from the list font, so the list's size
                         // and family stay and only the style changes.

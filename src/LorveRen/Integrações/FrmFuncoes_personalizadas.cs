@@ -2100,8 +2100,7 @@ namespace LorveRen.Integrações
 
                         foreach (Match match5 in matches2)
                         {
-                            string ability2 = match5.Groups[1].Value;
-                            CNPJ = ability2;
+                            CNPJ = match5.Groups[1].Value;
                         }
 
                         string RegexPattern3 = @"<dest>.*?<CNPJ>(.*?)<\/CNPJ>";
@@ -2110,39 +2109,38 @@ namespace LorveRen.Integrações
 
                         foreach (Match match2 in matchesd)
                         {
-                            string ability2 = match2.Groups[1].Value;
-                            CNPJ2 = ability2;
+                            CNPJ2 = match2.Groups[1].Value;
                         }
 
 
                         // Itera sobre cada correspondência encontrada
                         foreach (Match match22 in matches3)
                         {
-                            string ability1 = match22.Groups[1].Value; // Captura o conteúdo dentro de <det>
+                            string conteudo_det = match22.Groups[1].Value; // Captura o conteúdo dentro de <det>
 
                             string RegexPattern2 = @"<xProd>(.*?)<\/xProd>";
-                            string nome_produto = Regex.Match(ability1, RegexPattern2).Groups[1].Value;
+                            string nome_produto = Regex.Match(conteudo_det, RegexPattern2).Groups[1].Value;
 
                             string RegexPattern4 = @"<cProd>(.*?)<\/cProd>";
-                            string descri = Regex.Match(ability1, RegexPattern4).Groups[1].Value;
+                            string codigo_produto = Regex.Match(conteudo_det, RegexPattern4).Groups[1].Value;
 
                             string RegexPattern44 = @"<xProd>(.*?)<\/xProd>";
-                            string desti = WebUtility.HtmlDecode(Regex.Match(ability1, RegexPattern44).Groups[1].Value);
+                            string descricao_produto = WebUtility.HtmlDecode(Regex.Match(conteudo_det, RegexPattern44).Groups[1].Value);
 
                             string RegexPattern5 = @"<vProd>(.*?)<\/vProd>";
                             // The XML uses "." as the decimal point. Replacing it with "," is
                             // correct only under a culture with a comma decimal separator, such as
                             // pt-BR. Under an invariant culture, "10.50" would become 1050.
-                            double valor = Convert.ToDouble(Regex.Match(ability1, RegexPattern5).Groups[1].Value.Replace(".", ","));
+                            double valor = Convert.ToDouble(Regex.Match(conteudo_det, RegexPattern5).Groups[1].Value.Replace(".", ","));
 
                             string RegexPattern6 = @"<CST>(.*?)<\/CST>";
-                            string icms = Regex.Match(ability1, RegexPattern6).Groups[1].Value;
+                            string icms = Regex.Match(conteudo_det, RegexPattern6).Groups[1].Value;
 
                             string RegexPattern7 = @"<CST>(.*?)<\/CST>";
-                            string ipi = Regex.Match(ability1, RegexPattern7).Groups[1].Value;
+                            string ipi = Regex.Match(conteudo_det, RegexPattern7).Groups[1].Value;
 
                             string RegexPattern8 = @"<vIPI>(.*?)<\/vIPI>";
-                            string vipi = Regex.Match(ability1, RegexPattern8).Groups[1].Value;
+                            string vipi = Regex.Match(conteudo_det, RegexPattern8).Groups[1].Value;
                             double vlipi = 0;
                             if (vipi != "")
                             {
@@ -2150,7 +2148,7 @@ namespace LorveRen.Integrações
                             }
 
                             string RegexPattern9 = @"<vFrete>(.*?)<\/vFrete>";
-                            string vfrete = Regex.Match(ability1, RegexPattern9).Groups[1].Value;
+                            string vfrete = Regex.Match(conteudo_det, RegexPattern9).Groups[1].Value;
                             double vlfrete = 0;
                             if (vfrete != "")
                             {
@@ -2160,7 +2158,7 @@ namespace LorveRen.Integrações
                             item1.cnpj_emitente = CNPJ;
                             item1.cnpj_destinatario = CNPJ2;
                             item1.codigo = codigo_inicial.ToString();
-                            item1.descricao = desti;
+                            item1.descricao = descricao_produto;
                             item1.codigo_conta_contabil = "";
                             item1.descricao_conta_contabil = "";
                             item1.dividir_por = "";
@@ -2400,15 +2398,15 @@ namespace LorveRen.Integrações
                     var matchrendimentos = Regex.Match(item, regexrendimentos);
                     if (matchrendimentos.Success)
                     {
-                        string regex2741 = matchrendimentos.Groups[1].Value;
-                        valor2 = double.Parse(regex2741.Replace(".", "").Replace(",", "."), CultureInfo.InvariantCulture);
+                        string texto_rendimentos = matchrendimentos.Groups[1].Value;
+                        valor2 = double.Parse(texto_rendimentos.Replace(".", "").Replace(",", "."), CultureInfo.InvariantCulture);
                     }
 
                     var matchirpf = Regex.Match(item, regexirpf);
                     if (matchirpf.Success)
                     {
-                        string regex2742 = matchirpf.Groups[1].Value;
-                        valor = double.Parse(regex2742.Replace(".", "").Replace(",", "."), CultureInfo.InvariantCulture);
+                        string texto_irpf = matchirpf.Groups[1].Value;
+                        valor = double.Parse(texto_irpf.Replace(".", "").Replace(",", "."), CultureInfo.InvariantCulture);
                     }
                    
                     if (cpf != "")

@@ -271,10 +271,10 @@ namespace LorveRen.Integrações
                 {
                     // The error is shown for this file only. When a folder was chosen, the loop
                     // then continues with the next file.
-                    string str0;
-                    str0 = "Não foi possível efetuar esta tarefa.\n\n";
-                    str0 = str0 + "Erro: " + ex.Message + "\nStackTrace: " + ex.StackTrace;
-                    MessageBox.Show(str0, "Salvar", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    string mensagem;
+                    mensagem = "Não foi possível efetuar esta tarefa.\n\n";
+                    mensagem = mensagem + "Erro: " + ex.Message + "\nStackTrace: " + ex.StackTrace;
+                    MessageBox.Show(mensagem, "Salvar", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
             }
             else

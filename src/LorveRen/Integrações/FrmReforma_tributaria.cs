@@ -524,7 +524,7 @@ namespace LorveRen.Integrações
                         // empty header and width 5. The second value of each paraPlanilha row must
                         // parse as an integer, or Convert.ToInt32 throws and the outer catch stops
                         // the report.
-                        for (char index5 = 'A'; index5 <= 'Z'; index5++)
+                        for (char coluna = 'A'; coluna <= 'Z'; coluna++)
                         {
                             for (int row = 0, lenght = paraPlanilha.GetLength(0); row < lenght; row++)
                             {
@@ -535,8 +535,8 @@ namespace LorveRen.Integrações
 
                                 }
                             }
-                            planilha.Cells[index5 + "4"].Value = valor;
-                            planilha.Cells[index5 + "4"].Style.Font.Bold = true;
+                            planilha.Cells[coluna + "4"].Value = valor;
+                            planilha.Cells[coluna + "4"].Style.Font.Bold = true;
                             planilha.Column(Loop + 1).Width = valor_real;
                             Loop++;
                             valor = StringTable.GetString16();
@@ -551,29 +551,29 @@ namespace LorveRen.Integrações
                             // next record is written to the same row.
                             try
                             {
-                                // The loop body runs once and stops at break. index2 advances one
+                                // The loop body runs once and stops at break. coluna advances one
                                 // letter per cell, so the 15 values fill columns A to O. They must
                                 // stay in the same order as the rows of paraPlanilha, which supply
                                 // the header and width of each column.
-                                for (char index2 = 'A'; index2 <= 'Z'; )
+                                for (char coluna = 'A'; coluna <= 'Z'; )
                                 {
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.codigoproduto0200;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.descricaoproduto0200;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.codbarraproduto0200;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.unidade0200;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.TIPO_ITEM;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.ncmproduto0200;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.generoproduto0200;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.cest0200;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.codigoproduto0200;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.descricaoproduto0200;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.codbarraproduto0200;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.unidade0200;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.TIPO_ITEM;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.ncmproduto0200;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.generoproduto0200;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.cest0200;
 
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.codigo;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.ibs;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.cbs;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.anexo;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.tipo_aliquota;
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.capitulo_ncm;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.codigo;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.ibs;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.cbs;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.anexo;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.tipo_aliquota;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.capitulo_ncm;
 
-                                    planilha.Cells[index2++ + index.ToString()].Value = obloco0200.existe_mais_de_um_codigo_mesmo_ncm;
+                                    planilha.Cells[coluna++ + index.ToString()].Value = obloco0200.existe_mais_de_um_codigo_mesmo_ncm;
                                     break;
                                 }
 
