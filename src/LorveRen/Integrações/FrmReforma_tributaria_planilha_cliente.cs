@@ -1099,7 +1099,7 @@ namespace LorveRen.Integrações {
                                         // Only rows that reach this line are reported. After
                                         // padding the NCM is never empty, so the test always
                                         // passes.
-                                        if (fncbloco0200_2.ncmproduto0200 != "" & (object)fncbloco0200_2.ncmproduto0200 != null) {
+                                        if (fncbloco0200_2.ncmproduto0200 != "" & fncbloco0200_2.ncmproduto0200 != null) {
                                             fncbloco0200_2.ncmproduto0200_double = Convert.ToDouble(fncbloco0200_2.ncmproduto0200);
 
                                             lista_0200.Add(fncbloco0200_2);
