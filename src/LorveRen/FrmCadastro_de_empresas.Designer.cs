@@ -100,11 +100,11 @@ namespace LorveRen
                     var response = Newtonsoft.Json.JsonConvert.DeserializeObject<W_classes.minhareceita.Empresa>(json);
 
                     
-                    DateTime Instancia1 = DateTime.Parse(response.DataInicioAtividade.ToString());
-                    string data_de_abertura = Instancia1.ToString(Textos.FormatoData());
+                    DateTime dataInicioAtividade = DateTime.Parse(response.DataInicioAtividade.ToString());
+                    string data_de_abertura = dataInicioAtividade.ToString(Textos.FormatoData());
                     
-                    DateTime Instancia2 = DateTime.Parse(response.DataSituacaoCadastral.ToString());
-                    string data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData());
+                    DateTime dataSituacaoCadastral = DateTime.Parse(response.DataSituacaoCadastral.ToString());
+                    string data_situacao_cadastral = dataSituacaoCadastral.ToString(Textos.FormatoData());
 
                     txt_nome_empresarial.Text = via_consulta.EncryptString(response.RazaoSocial);
                     txt_cep.Text = via_consulta.EncryptString(response.Cep);
@@ -224,8 +224,8 @@ namespace LorveRen
                     var response = Newtonsoft.Json.JsonConvert.DeserializeObject<W_classes.minhareceita.Empresa>(json);
 
 
-                    DateTime Instancia1 = DateTime.Parse(response.DataInicioAtividade.ToString());
-                    string data_de_abertura = Instancia1.ToString(Textos.FormatoData());
+                    DateTime dataInicioAtividade = DateTime.Parse(response.DataInicioAtividade.ToString());
+                    string data_de_abertura = dataInicioAtividade.ToString(Textos.FormatoData());
 
                     string data_situacao_cadastral = Textos.Vazio();
 
@@ -233,8 +233,8 @@ namespace LorveRen
                     {
                         try
                         {
-                            DateTime Instancia2 = DateTime.Parse(response.DataSituacaoCadastral);
-                            data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData());
+                            DateTime dataSituacaoCadastral = DateTime.Parse(response.DataSituacaoCadastral);
+                            data_situacao_cadastral = dataSituacaoCadastral.ToString(Textos.FormatoData());
                         }
                         catch (Exception)
                         {
@@ -404,15 +404,15 @@ namespace LorveRen
                     try
                     {
                         //Instancia 1
-                        DateTime Instancia1 = DateTime.Parse(item.DataInicioAtividade.ToString());
-                        string data_de_abertura = Instancia1.ToString(Textos.FormatoData());
+                        DateTime dataInicioAtividade = DateTime.Parse(item.DataInicioAtividade.ToString());
+                        string data_de_abertura = dataInicioAtividade.ToString(Textos.FormatoData());
 
                         //Instancia 2
                         string data_situacao_cadastral = Textos.Vazio();
                         if(item.DataSituacaoCadastral.ToString() != Textos.Vazio())
                         {
-                            DateTime Instancia2 = DateTime.Parse(item.DataSituacaoCadastral.ToString());
-                            data_situacao_cadastral = Instancia2.ToString(Textos.FormatoData());
+                            DateTime dataSituacaoCadastral = DateTime.Parse(item.DataSituacaoCadastral.ToString());
+                            data_situacao_cadastral = dataSituacaoCadastral.ToString(Textos.FormatoData());
                         }
 
                         txtCnpj.Text = via_consulta.EncryptString(item.Cnpj.ToString());
