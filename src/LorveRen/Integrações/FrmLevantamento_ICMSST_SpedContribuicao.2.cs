@@ -125,12 +125,10 @@ namespace LorveRen.Integrações
                             {
                                 '|'
                             });
-                            bool flag = array.Length >= 4;
-                            if (flag)
+                            if (array.Length >= 4)
                             {
                                 string text2 = array[1];
-                                bool flag2 = text2 == coi.cpt.dd();
-                                if (flag2)
+                                if (text2 == coi.cpt.dd())
                                 {
                                     DateTime datainicial = DateTime.ParseExact(array[6], coi.cpt.Fs(), null);
                                     DateTime datafinal = DateTime.ParseExact(array[7], coi.cpt.Fs(), null);
@@ -181,12 +179,10 @@ namespace LorveRen.Integrações
                             {
                                 '|'
                             });
-                            bool flag = array.Length >= 4;
-                            if (flag)
+                            if (array.Length >= 4)
                             {
                                 string registro = array[1];
-                                bool flag2 = registro == coi.cpt.dd();
-                                if (flag2)
+                                if (registro == coi.cpt.dd())
                                 {
                                     try
                                     {
@@ -198,8 +194,7 @@ namespace LorveRen.Integrações
                                         // is added. If the header date cannot be parsed, the break
                                         // stops reading the file, and records already added stay
                                         // in the list.
-                                        bool flag3 = dateTime <= new DateTime(2019, 5, 1);
-                                        if (flag3)
+                                        if (dateTime <= new DateTime(2019, 5, 1))
                                         {
                                             return;
                                         }
@@ -210,8 +205,7 @@ namespace LorveRen.Integrações
                                     }
                                 }
 
-                                bool flag4 = registro == coi.cpt.fH();
-                                if (flag4)
+                                if (registro == coi.cpt.fH())
                                 {
                                     // Kept so the conversion records that follow know which
                                     // product they belong to. A conversion record always applies
@@ -227,16 +221,14 @@ namespace LorveRen.Integrações
                                     this.lista_registro_0220.Add(registro_);
                                 }
 
-                                bool flag5 = registro == coi.cpt.Css();
-                                if (flag5)
+                                if (registro == coi.cpt.Css())
                                 {
                                     foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current in this.lista_registro_0220)
                                     {
                                         // Matching on both code and period keeps factors from
                                         // different months apart when a folder holds several
                                         // files. Only the first match is updated.
-                                        bool flag6 = current.codigo == codigo_produto && current.referencia == dateTime;
-                                        if (flag6)
+                                        if (current.codigo == codigo_produto && current.referencia == dateTime)
                                         {
                                             current.unidade = array[2];
                                             // Parsed with the current culture; a value that cannot
@@ -248,15 +240,13 @@ namespace LorveRen.Integrações
                                     }
                                 }
 
-                                bool flag7 = registro == coi.cpt.fh();
-                                if (flag7)
+                                if (registro == coi.cpt.fh())
                                 {
                                     foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current2 in this.lista_registro_0220)
                                     {
                                         // Records the unit used on the item line for the first
                                         // product entry with the same code and period.
-                                        bool flag8 = current2.codigo == array[3] && current2.referencia == dateTime;
-                                        if (flag8)
+                                        if (current2.codigo == array[3] && current2.referencia == dateTime)
                                         {
                                             current2.unidade_c170 = array[6];
                                             break;
@@ -320,12 +310,10 @@ namespace LorveRen.Integrações
                             {
                                 '|'
                             });
-                            bool flag = array.Length >= 4;
-                            if (flag)
+                            if (array.Length >= 4)
                             {
                                 string registro = array[1];
-                                bool flag2 = registro == coi.cpt.dd();
-                                if (flag2)
+                                if (registro == coi.cpt.dd())
                                 {
                                     try
                                     {
@@ -336,8 +324,7 @@ namespace LorveRen.Integrações
                                         referencia = DateTime.ParseExact(array[7], coi.cpt.Fs(), null);
                                         empresa = array[8];
                                         cnpj_declarante = array[9];
-                                        bool flag3 = referencia <= new DateTime(2019, 5, 1);
-                                        if (flag3)
+                                        if (referencia <= new DateTime(2019, 5, 1))
                                         {
                                             return;
                                         }
@@ -348,8 +335,7 @@ namespace LorveRen.Integrações
                                     }
                                 }
 
-                                bool flag4 = registro == coi.cpt.fg();
-                                if (flag4)
+                                if (registro == coi.cpt.fg())
                                 {
                                     W_classes.Acesso_dados.Bloco0150_F bloco0150_ = new W_classes.Acesso_dados.Bloco0150_F();
                                     bloco0150_.codigo_0150_F = array[2];
@@ -360,8 +346,7 @@ namespace LorveRen.Integrações
                                     this.acesso_dados.lista_Bloco0150_F.Add(bloco0150_);
                                 }
 
-                                bool flag5 = registro == coi.cpt.fH();
-                                if (flag5)
+                                if (registro == coi.cpt.fH())
                                 {
                                     FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 bloco0200_ = new FrmLevantamento_ICMSST_SpedContribuicao.bloco0200
                                     {
@@ -377,8 +362,7 @@ namespace LorveRen.Integrações
                                 // Document header fields are kept in locals because the item
                                 // records that follow carry no document data of their own. Each
                                 // item inherits the most recent document.
-                                bool flag6 = registro == coi.cpt.dH();
-                                if (flag6)
+                                if (registro == coi.cpt.dH())
                                 {
                                     modelo = array[5];
                                     serie = array[7];
@@ -392,8 +376,7 @@ namespace LorveRen.Integrações
                                     text5 = coi.cpt.CP();
                                 }
 
-                                bool flag7 = registro == coi.cpt.fh();
-                                if (flag7)
+                                if (registro == coi.cpt.fh())
                                 {
                                     text5 = coi.cpt.HB();
                                     W_classes.Acesso_dados.Historico_de_lancamentos_sped historico_de_lancamentos_sped = new W_classes.Acesso_dados.Historico_de_lancamentos_sped();
@@ -411,8 +394,7 @@ namespace LorveRen.Integrações
                                         while (enumerator5.MoveNext())
                                         {
                                             W_classes.Acesso_dados.Bloco0150_F current = enumerator5.Current;
-                                            bool flag8 = current.codigo_0150_F == codigo_participante;
-                                            if (flag8)
+                                            if (current.codigo_0150_F == codigo_participante)
                                             {
                                                 historico_de_lancamentos_sped.cnpj_fornecedor = current.cnpj_0150_F;
                                                 historico_de_lancamentos_sped.nome_fornecedor = current.razao_0150_F;
@@ -432,8 +414,7 @@ namespace LorveRen.Integrações
 
                                     // A document date of six characters or fewer is treated as
                                     // absent, and the file period is used instead.
-                                    bool flag9 = data_entrada.Length > 6;
-                                    if (flag9)
+                                    if (data_entrada.Length > 6)
                                     {
                                         historico_de_lancamentos_sped.data_entrada = DateTime.ParseExact(data_entrada, coi.cpt.Fs(), null);
                                     }
@@ -445,8 +426,7 @@ namespace LorveRen.Integrações
                                     historico_de_lancamentos_sped.chave = chave;
                                     foreach (FrmLevantamento_ICMSST_SpedContribuicao.bloco0200 current2 in this.lista_bloco0200)
                                     {
-                                        bool flag11 = current2.codigoproduto0200 == array[3];
-                                        if (flag11)
+                                        if (current2.codigoproduto0200 == array[3])
                                         {
                                             historico_de_lancamentos_sped.descricao = current2.descricaoproduto0200;
                                             historico_de_lancamentos_sped.ncm = current2.ncmproduto0200;
@@ -463,13 +443,11 @@ namespace LorveRen.Integrações
                                     // The conversion factor is applied only when the document key
                                     // does not contain the audited CNPJ. The company's own
                                     // documents keep a factor of 1.0.
-                                    bool flag12 = !chave.Contains(this.Cnpj_auditoria);
-                                    if (flag12)
+                                    if (!chave.Contains(this.Cnpj_auditoria))
                                     {
                                         foreach (FrmLevantamento_ICMSST_SpedContribuicao.registro_0220 current3 in this.lista_registro_0220)
                                         {
-                                            bool flag13 = current3.codigo == historico_de_lancamentos_sped.codigo_item && current3.referencia == referencia;
-                                            if (flag13)
+                                            if (current3.codigo == historico_de_lancamentos_sped.codigo_item && current3.referencia == referencia)
                                             {
                                                 num = current3.fator;
                                                 historico_de_lancamentos_sped.fator_0220 = num;
@@ -497,34 +475,29 @@ namespace LorveRen.Integrações
                                     // ICMS defaults to 0 when the field is empty. Otherwise the
                                     // separator is replaced before conversion so the current
                                     // culture can parse it.
-                                    bool flag14 = array[15] != coi.cpt.E();
-                                    if (flag14)
+                                    if (array[15] != coi.cpt.E())
                                     {
                                         historico_de_lancamentos_sped.valor_icms = Convert.ToDouble(array[15].Replace(coi.cpt.aA(), coi.cpt.Dx()));
                                     }
                                     historico_de_lancamentos_sped.aliquota = array[14];
                                     // Only items with this PIS/COFINS CST are considered for the
                                     // list at all.
-                                    bool flag15 = array[25] == coi.cpt.dK();
-                                    if (flag15)
+                                    if (array[25] == coi.cpt.dK())
                                     {
                                         historico_de_lancamentos_sped.cst_pis_cofins = array[25];
                                         historico_de_lancamentos_sped.credito_pis = Convert.ToDouble(array[30].Replace(coi.cpt.aA(), coi.cpt.Dx()));
                                         historico_de_lancamentos_sped.credito_cofins = Convert.ToDouble(array[36].Replace(coi.cpt.aA(), coi.cpt.Dx()));
                                         // Items with CFOPs in this first group are always added.
-                                        bool flag16 = historico_de_lancamentos_sped.cfop == coi.cpt.gw() || historico_de_lancamentos_sped.cfop == coi.cpt.gx() || historico_de_lancamentos_sped.cfop == coi.cpt.CyZ() || historico_de_lancamentos_sped.cfop == coi.cpt.CyO();
-                                        if (flag16)
+                                        if (historico_de_lancamentos_sped.cfop == coi.cpt.gw() || historico_de_lancamentos_sped.cfop == coi.cpt.gx() || historico_de_lancamentos_sped.cfop == coi.cpt.CyZ() || historico_de_lancamentos_sped.cfop == coi.cpt.CyO())
                                         {
                                             this.acesso_dados.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
                                         }
 
                                         // Items with CFOPs in this second group are added only
                                         // when field 9 of the item record has the expected value.
-                                        bool flag17 = historico_de_lancamentos_sped.cfop == coi.cpt.Cyl() || historico_de_lancamentos_sped.cfop == coi.cpt.Cyp() || historico_de_lancamentos_sped.cfop == coi.cpt.CsW() || historico_de_lancamentos_sped.cfop == coi.cpt.Csw();
-                                        if (flag17)
+                                        if (historico_de_lancamentos_sped.cfop == coi.cpt.Cyl() || historico_de_lancamentos_sped.cfop == coi.cpt.Cyp() || historico_de_lancamentos_sped.cfop == coi.cpt.CsW() || historico_de_lancamentos_sped.cfop == coi.cpt.Csw())
                                         {
-                                            bool flag18 = array[9] == coi.cpt.jM();
-                                            if (flag18)
+                                            if (array[9] == coi.cpt.jM())
                                             {
                                                 this.acesso_dados.lista_Historico_de_lancamentos_sped.Add(historico_de_lancamentos_sped);
                                             }
@@ -559,14 +532,12 @@ namespace LorveRen.Integrações
             {
                 this.lista_Recolhimento_planilha_ICMSR.Clear();
                 string text = this.txt_planilha_cst.Text;
-                bool flag = File.Exists(text);
-                if (flag)
+                if (File.Exists(text))
                 {
                     string text2 = Path.GetExtension(text);
                     // The extension check is case-sensitive, so a file whose extension is in upper
                     // case is ignored.
-                    bool flag2 = text2 == coi.cpt.DV() || text2 == coi.cpt.aR() || text2 == coi.cpt.dF();
-                    if (flag2)
+                    if (text2 == coi.cpt.DV() || text2 == coi.cpt.aR() || text2 == coi.cpt.dF())
                     {
                         byte[] buffer = File.ReadAllBytes(text);
                         using (MemoryStream memoryStream = new MemoryStream(buffer))
@@ -590,38 +561,32 @@ namespace LorveRen.Integrações
                                         try
                                         {
                                             string text3 = excelWorksheet.Cells[i, j].Text;
-                                            bool flag3 = j == 2;
-                                            if (flag3)
+                                            if (j == 2)
                                             {
                                                 recolhimento_planilha_ICMSR.numero = text3;
                                             }
 
-                                            bool flag4 = j == 8;
-                                            if (flag4)
+                                            if (j == 8)
                                             {
                                                 recolhimento_planilha_ICMSR.descricao_produto = text3;
                                             }
 
-                                            bool flag5 = j == 10;
-                                            if (flag5)
+                                            if (j == 10)
                                             {
                                                 recolhimento_planilha_ICMSR.valor = Convert.ToDouble(text3);
                                             }
 
-                                            bool flag6 = j == 11;
-                                            if (flag6)
+                                            if (j == 11)
                                             {
                                                 recolhimento_planilha_ICMSR.basecalculo = Convert.ToDouble(text3);
                                             }
 
-                                            bool flag7 = j == 12;
-                                            if (flag7)
+                                            if (j == 12)
                                             {
                                                 recolhimento_planilha_ICMSR.aliquota = text3;
                                             }
 
-                                            bool flag8 = j == 16;
-                                            if (flag8)
+                                            if (j == 16)
                                             {
                                                 recolhimento_planilha_ICMSR.valorICMSSR = Convert.ToDouble(text3);
                                             }
