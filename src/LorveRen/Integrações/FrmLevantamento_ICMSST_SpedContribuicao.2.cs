@@ -118,17 +118,17 @@ namespace LorveRen.Integrações
                 {
                     using (StreamReader streamReader = new StreamReader(caminho, System.Text.Encoding.Default))
                     {
-                        string text;
-                        while ((text = streamReader.ReadLine()) != null)
+                        string linha;
+                        while ((linha = streamReader.ReadLine()) != null)
                         {
-                            string[] array = text.Split(new char[]
+                            string[] array = linha.Split(new char[]
                             {
                                 '|'
                             });
                             if (array.Length >= 4)
                             {
-                                string text2 = array[1];
-                                if (text2 == coi.cpt.dd())
+                                string registro = array[1];
+                                if (registro == coi.cpt.dd())
                                 {
                                     DateTime datainicial = DateTime.ParseExact(array[6], coi.cpt.Fs(), null);
                                     DateTime datafinal = DateTime.ParseExact(array[7], coi.cpt.Fs(), null);
