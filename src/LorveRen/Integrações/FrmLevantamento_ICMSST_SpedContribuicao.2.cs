@@ -23,10 +23,10 @@ namespace LorveRen.Integrações
             this.acesso_dados.lista_estoque_movimento_saida.Clear();
             this.acesso_dados.lista_Movimento_XML.Clear();
             this.lista_Xmlfaltante.Clear();
-            string text = this.txt_speds_atual.Text;
-            if (Directory.Exists(text))
+            string caminho_speds = this.txt_speds_atual.Text;
+            if (Directory.Exists(caminho_speds))
             {
-                DirectoryInfo directoryInfo = new DirectoryInfo(text);
+                DirectoryInfo directoryInfo = new DirectoryInfo(caminho_speds);
                 FileInfo[] files = directoryInfo.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
                 FileInfo[] array = files;
                 for (int i = 0; i < array.Length; i++)
@@ -35,18 +35,18 @@ namespace LorveRen.Integrações
                     this.ImportacaoSpedFiscal(fileInfo.FullName);
                 }
             }
-            else if (File.Exists(text))
+            else if (File.Exists(caminho_speds))
             {
-                this.ImportacaoSpedFiscal(text);
+                this.ImportacaoSpedFiscal(caminho_speds);
             }
 
             // This second pass over the same files must come after the fiscal pass.
             // ImportacaoSpedContribuicao takes unit conversion factors from this.lista_registro_0220, and only
             // ImportacaoSpedFiscal fills that list. Swapping the passes would leave every factor
             // at 1.0.
-            if (Directory.Exists(text))
+            if (Directory.Exists(caminho_speds))
             {
-                DirectoryInfo directoryInfo2 = new DirectoryInfo(text);
+                DirectoryInfo directoryInfo2 = new DirectoryInfo(caminho_speds);
                 FileInfo[] files2 = directoryInfo2.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
                 FileInfo[] array2 = files2;
                 for (int i = 0; i < array2.Length; i++)
@@ -55,15 +55,15 @@ namespace LorveRen.Integrações
                     this.ImportacaoSpedContribuicao(fileInfo2.FullName, coi.cpt.aN());
                 }
             }
-            else if (File.Exists(text))
+            else if (File.Exists(caminho_speds))
             {
-                this.ImportacaoSpedContribuicao(text, coi.cpt.aN());
+                this.ImportacaoSpedContribuicao(caminho_speds, coi.cpt.aN());
             }
 
-            string text2 = this.txt_xmls_recebimentos.Text;
-            if (Directory.Exists(text2))
+            string caminho_xmls = this.txt_xmls_recebimentos.Text;
+            if (Directory.Exists(caminho_xmls))
             {
-                this.LerArquivosXmlNFeModelo55(text2, false);
+                this.LerArquivosXmlNFeModelo55(caminho_xmls, false);
             }
 
             // Movements are stored only when at least one entry passed the filters in
@@ -87,10 +87,10 @@ namespace LorveRen.Integrações
 
         public void listar_arquivos_sped()
         {
-            string text = this.txt_speds_atual.Text;
-            if (Directory.Exists(text))
+            string caminho_speds = this.txt_speds_atual.Text;
+            if (Directory.Exists(caminho_speds))
             {
-                DirectoryInfo directoryInfo = new DirectoryInfo(text);
+                DirectoryInfo directoryInfo = new DirectoryInfo(caminho_speds);
                 FileInfo[] files = directoryInfo.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
                 FileInfo[] array = files;
                 for (int i = 0; i < array.Length; i++)
@@ -99,9 +99,9 @@ namespace LorveRen.Integrações
                     this.lerSped(fileInfo.FullName);
                 }
             }
-            else if (File.Exists(text))
+            else if (File.Exists(caminho_speds))
             {
-                this.lerSped(text);
+                this.lerSped(caminho_speds);
             }
         }
 
@@ -531,15 +531,15 @@ namespace LorveRen.Integrações
             try
             {
                 this.lista_Recolhimento_planilha_ICMSR.Clear();
-                string text = this.txt_planilha_cst.Text;
-                if (File.Exists(text))
+                string caminho_planilha = this.txt_planilha_cst.Text;
+                if (File.Exists(caminho_planilha))
                 {
-                    string text2 = Path.GetExtension(text);
+                    string extensao = Path.GetExtension(caminho_planilha);
                     // The extension check is case-sensitive, so a file whose extension is in upper
                     // case is ignored.
-                    if (text2 == coi.cpt.DV() || text2 == coi.cpt.aR() || text2 == coi.cpt.dF())
+                    if (extensao == coi.cpt.DV() || extensao == coi.cpt.aR() || extensao == coi.cpt.dF())
                     {
-                        byte[] buffer = File.ReadAllBytes(text);
+                        byte[] buffer = File.ReadAllBytes(caminho_planilha);
                         using (MemoryStream memoryStream = new MemoryStream(buffer))
                         {
                             using (ExcelPackage excelPackage = new ExcelPackage(memoryStream))
@@ -560,35 +560,35 @@ namespace LorveRen.Integrações
                                         // while the row is still added.
                                         try
                                         {
-                                            string text3 = excelWorksheet.Cells[i, j].Text;
+                                            string celula = excelWorksheet.Cells[i, j].Text;
                                             if (j == 2)
                                             {
-                                                recolhimento_planilha_ICMSR.numero = text3;
+                                                recolhimento_planilha_ICMSR.numero = celula;
                                             }
 
                                             if (j == 8)
                                             {
-                                                recolhimento_planilha_ICMSR.descricao_produto = text3;
+                                                recolhimento_planilha_ICMSR.descricao_produto = celula;
                                             }
 
                                             if (j == 10)
                                             {
-                                                recolhimento_planilha_ICMSR.valor = Convert.ToDouble(text3);
+                                                recolhimento_planilha_ICMSR.valor = Convert.ToDouble(celula);
                                             }
 
                                             if (j == 11)
                                             {
-                                                recolhimento_planilha_ICMSR.basecalculo = Convert.ToDouble(text3);
+                                                recolhimento_planilha_ICMSR.basecalculo = Convert.ToDouble(celula);
                                             }
 
                                             if (j == 12)
                                             {
-                                                recolhimento_planilha_ICMSR.aliquota = text3;
+                                                recolhimento_planilha_ICMSR.aliquota = celula;
                                             }
 
                                             if (j == 16)
                                             {
-                                                recolhimento_planilha_ICMSR.valorICMSSR = Convert.ToDouble(text3);
+                                                recolhimento_planilha_ICMSR.valorICMSSR = Convert.ToDouble(celula);
                                             }
                                         }
                                         catch (Exception)
