@@ -31,8 +31,7 @@ namespace LorveRen.Integrações
             productBlocks.Clear();
             lista_sped_fiscal.Clear();
             #region SPED-Analise
-            string local_do_Arquivo_sped = caminho;
-            if (File.Exists(local_do_Arquivo_sped))
+            if (File.Exists(caminho))
             {
                 try
                 {
@@ -666,7 +665,7 @@ namespace LorveRen.Integrações
             }
             else
             {
-                MessageBox.Show("O arquivo sped " + local_do_Arquivo_sped + " foi apagado, inexistente ou copiado de alguem", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("O arquivo sped " + caminho + " foi apagado, inexistente ou copiado de alguem", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             #endregion
         }

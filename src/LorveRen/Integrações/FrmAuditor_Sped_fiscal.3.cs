@@ -32,8 +32,7 @@ namespace LorveRen.Integrações
         {
             dataAccess.lista_Bloco0150_F.Clear();
             productBlocks.Clear();
-            string txt = caminho;
-            if (File.Exists(txt))
+            if (File.Exists(caminho))
             {
                 try
                 {
@@ -179,7 +178,7 @@ namespace LorveRen.Integrações
             }
             else
             {
-                MessageBox.Show("Arquivo " + txt + " não existe", "Atencao", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("Arquivo " + caminho + " não existe", "Atencao", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
     }

@@ -209,9 +209,7 @@ namespace LorveRen.Integrações
             dataAccess.lista_Bloco0150_F.Clear();
             productBlocks.Clear();
 
-            string aquivoSelecionado = caminho;
-
-            if (System.IO.File.Exists(aquivoSelecionado))
+            if (System.IO.File.Exists(caminho))
             {
                 try
                 {
@@ -526,7 +524,7 @@ namespace LorveRen.Integrações
             }
             else
             {
-                MessageBox.Show("O arquivo: " + aquivoSelecionado + " não foi localizado, verifique se o arquivo está na pasta correta", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("O arquivo: " + caminho + " não foi localizado, verifique se o arquivo está na pasta correta", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }

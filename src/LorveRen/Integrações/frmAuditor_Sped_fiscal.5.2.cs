@@ -335,8 +335,7 @@ namespace LorveRen.Integrações
                 DirectoryInfo diretorio = new DirectoryInfo(nomedaPasta);
                 // The search includes every subfolder, and each matching file is imported in turn
                 // into the same history list.
-                FileInfo[] FilePath = diretorio.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories);
-                foreach (FileInfo arquivo in FilePath)
+                foreach (FileInfo arquivo in diretorio.GetFiles(coi.cpt.CF(), SearchOption.AllDirectories))
                 {
                     ImportacaoSpedFiscal_Aproveitou_ou_nao_Credito(arquivo.FullName, coi.cpt.E());
                 }
@@ -377,9 +376,7 @@ namespace LorveRen.Integrações
             // growing across files.
             productBlocks.Clear();
 
-            string arquivo = caminho;
-
-            if (File.Exists(arquivo))
+            if (File.Exists(caminho))
             {
                 try
                 {
@@ -640,7 +637,7 @@ namespace LorveRen.Integrações
             }
             else
             {
-                MessageBox.Show(coi.cpt.da() + arquivo + coi.cpt.dJ(), coi.cpt.DO(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(coi.cpt.da() + caminho + coi.cpt.dJ(), coi.cpt.DO(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
     }
