@@ -436,7 +436,7 @@ namespace LorveRen.Integrações
                                                         }
                                                         im.UNID = b200.unidade0200;
                                                         im.QTD = Convert.ToDouble(tokens[5]);
-                                                        im.QTD_0220 = Convert.ToDouble(b200.quantidade0220);
+                                                        im.QTD_0220 = b200.quantidade0220;
                                                         // The C170 quantity is multiplied by the 0220 factor
                                                         // of the matching unit, or by 1 when no 0220 was
                                                         // read. For example, 10 boxes * 12 = 120 base units.

@@ -206,7 +206,7 @@ namespace LorveRen.Integrações
                                     nova.Codigo_Barra = item.codigo_barra;
 
                                     nova.Unidade = item.unidade;
-                                    nova.Quantidade = Convert.ToDouble(item.quantidade);
+                                    nova.Quantidade = item.quantidade;
                                     nova.Descricao = item.descricao;
                                     nova.Natureza_Operacao = StringTable.GetString16();
                                     nova.NCM = item.ncm;
@@ -271,7 +271,7 @@ namespace LorveRen.Integrações
                                     nova.Codigo_Barra = item.codigo_barra;
 
                                     nova.Unidade = item.unidade;
-                                    nova.Quantidade = Convert.ToDouble(item.quantidade);
+                                    nova.Quantidade = item.quantidade;
                                     nova.Descricao = item.descricao;
                                     nova.Natureza_Operacao = StringTable.GetString16();
                                     nova.NCM = item.ncm;
@@ -680,7 +680,7 @@ namespace LorveRen.Integrações
                                     nova.Codigo_Barra = item.codigo_barra;
 
                                     nova.Unidade = item.unidade;
-                                    nova.Quantidade = Convert.ToDouble(item.quantidade);
+                                    nova.Quantidade = item.quantidade;
                                     nova.Descricao = item.descricao;
                                     nova.Natureza_Operacao = StringTable.GetString16();
                                     nova.NCM = item.ncm;
@@ -745,7 +745,7 @@ namespace LorveRen.Integrações
                                     nova.Codigo_Barra = item.codigo_barra;
 
                                     nova.Unidade = item.unidade;
-                                    nova.Quantidade = Convert.ToDouble(item.quantidade);
+                                    nova.Quantidade = item.quantidade;
                                     nova.Descricao = item.descricao;
                                     nova.Natureza_Operacao = StringTable.GetString16();
                                     nova.NCM = item.ncm;
@@ -1037,7 +1037,7 @@ namespace LorveRen.Integrações
                             nova.Cod_Prod = item.codigo_item;
                             nova.Codigo_Barra = item.codigo_barra;
                             nova.Unidade = item.unidade;
-                            nova.Quantidade = Convert.ToDouble(item.quantidade);
+                            nova.Quantidade = item.quantidade;
                             nova.Descricao = item.descricao;
                             nova.Natureza_Operacao = StringTable.GetString16();
                             nova.NCM = item.ncm;
@@ -1101,7 +1101,7 @@ namespace LorveRen.Integrações
                             nova.Cod_Prod = item.codigo_item;
                             nova.Codigo_Barra = item.codigo_barra;
                             nova.Unidade = item.unidade;
-                            nova.Quantidade = Convert.ToDouble(item.quantidade);
+                            nova.Quantidade = item.quantidade;
                             nova.Descricao = item.descricao;
                             nova.Natureza_Operacao = StringTable.GetString16();
                             nova.NCM = item.ncm;

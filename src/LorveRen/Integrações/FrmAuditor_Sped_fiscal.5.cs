@@ -911,7 +911,7 @@ namespace LorveRen.Integrações
                 string termo = vocabulario[i];
 
                 // Split(' ') keeps empty tokens, so double spaces add "" words and lower tf.
-                double tf = (double)palavras.Count(p => p == termo) / (double)palavras.Length;
+                double tf = (double)palavras.Count(p => p == termo) / palavras.Length;
 
                 double documentosComTermo = documentos.Count(d => d.ToLower().Split(' ').Contains(termo));
 
@@ -980,7 +980,7 @@ namespace LorveRen.Integrações
             {
                 string termo = vocabulario[i];
 
-                double tf = (double)palavras.Count(p => p == termo) / (double)palavras.Length;
+                double tf = (double)palavras.Count(p => p == termo) / palavras.Length;
 
                 double documentosComTermo = documentos.Count(d => d.ToLower().Split(' ').Contains(termo));
 

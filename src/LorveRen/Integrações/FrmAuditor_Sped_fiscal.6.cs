@@ -122,7 +122,7 @@ namespace LorveRen.Integrações
                     }
                 }
 
-                xmlNFe.numero = Convert.ToDouble(item.numero);
+                xmlNFe.numero = item.numero;
                 // These overwrite the dates taken from the declared note above. Only situacao and
                 // operacao keep the declared values.
                 xmlNFe.data_emissao = item.data_emissao;

@@ -97,7 +97,7 @@ namespace LorveRen.Integrações
                         // throws and the outer catch ends the run with no file. The mask restores
                         // leading zeros: 12345678901 gives "123.456.789-01" and 1234 gives
                         // "000.000.012-34". The masked text is encrypted before it is written.
-                        worksheet2.Cells[$"F3"].Value = dataAccess.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"000\.000\.000-00"));
+                        worksheet2.Cells["F3"].Value = dataAccess.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"000\.000\.000-00"));
                         worksheet2.Cells["F3"].Style.Font.Bold = true;
 
 
@@ -272,7 +272,7 @@ namespace LorveRen.Integrações
                         worksheet2_nota.Cells["A3"].Value = txt_cod_cliente.Text + " - " + dataAccess.EncryptString(txtRazaoSocial.Text);
                         worksheet2_nota.Cells["A3"].Style.Font.Bold = true;
 
-                        worksheet2_nota.Cells[$"F3"].Value = dataAccess.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"000\.000\.000-00"));
+                        worksheet2_nota.Cells["F3"].Value = dataAccess.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"000\.000\.000-00"));
                         worksheet2_nota.Cells["F3"].Style.Font.Bold = true;
 
 
