@@ -405,8 +405,8 @@ namespace LorveRen.Integrações
                                                 // The nullable result is read with .Value, so a code
                                                 // that Find does not resolve throws. That aborts the
                                                 // file through the outer catch.
-                                                App.Resources.CodeTable.CodePair? cos = this.Ac_alterar.Find(current.codmunicipio_0150_F);
-                                                historico_de_lancamentos_sped.cidade = cos.Value.Name;
+                                                App.Resources.CodeTable.CodePair? municipio = this.municipios.Find(current.codmunicipio_0150_F);
+                                                historico_de_lancamentos_sped.cidade = municipio.Value.Name;
                                                 break;
                                             }
                                         }

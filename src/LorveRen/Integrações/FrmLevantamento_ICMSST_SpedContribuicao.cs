@@ -42,7 +42,7 @@ namespace LorveRen.Integrações
         private Acesso_dados acesso_dados = new Acesso_dados();
         private Classe_NFE NF_e = new Classe_NFE();
         private Monitor_de_XML monitorxml = new Monitor_de_XML();
-        App.Resources.CodeTable Ac_alterar = new App.Resources.CodeTable();
+        App.Resources.CodeTable municipios = new App.Resources.CodeTable();
         private Leitura_de_tabelas_sefaz_es sefaz = new Leitura_de_tabelas_sefaz_es();
         public string local = string.Empty;
         public string Cnpj_auditoria = string.Empty;
