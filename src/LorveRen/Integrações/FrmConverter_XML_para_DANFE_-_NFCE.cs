@@ -30,15 +30,15 @@ namespace LorveRen.Integrações
                 {
                     // "falso" means the file has not been printed yet in this call. Both checks
                     // below test the same flag.
-                    string strgg = "falso";
+                    string arquivo_ja_visto = "falso";
                     foreach (XML_ja_na_lista_danfe registrosvistos in lista_XML_ja_na_lista_danfe)
                     {
                         if (registrosvistos.Nome_do_arquivo == item.Nome_do_arquivo)
                         {
-                            strgg = "true";
+                            arquivo_ja_visto = "true";
                         }
                     }
-                    if (strgg == "falso")
+                    if (arquivo_ja_visto == "falso")
                     {
                         // The file is recorded as seen before its page is drawn. If drawing then
                         // throws, later lines of the same file do not retry it and no second page
@@ -49,7 +49,7 @@ namespace LorveRen.Integrações
                     }
 
 
-                    if (strgg == "falso")
+                    if (arquivo_ja_visto == "falso")
                     {
 
                         PdfPage pag = pdfDocument.AddPage();
@@ -131,15 +131,15 @@ namespace LorveRen.Integrações
                         // rows are added.
                         double quebralinhaYY = 129.973;
 
-                        int itemmm = 0;
+                        int quantidade_itens = 0;
 
                         // Rescans the whole list for this file's lines, keeping their list order.
-                        // itemmm counts them, the current line included.
+                        // quantidade_itens counts them, the current line included.
                         foreach (Classe_Danfe.dados_XML_PRODUTOS xmlleitura in DanfeData.lista_dados_XML_PRODUTOS)
                         {
                             if (xmlleitura.Nome_do_arquivo == item.Nome_do_arquivo)
                             {
-                                itemmm++;
+                                quantidade_itens++;
                                 string strQuebranome = xmlleitura.Descricao__XML;
 
                                 // DrawString neither wraps nor clips to the rectangle, so
@@ -222,7 +222,7 @@ namespace LorveRen.Integrações
                         gfx.DrawString("QTDE. TOTAL DE ITENS",
                         fonte_regular_tamanho_5_regular_tamanho, XBrushes.Black, new PdfSharp.Drawing.XRect(213.525, quebralinhaYY = quebralinhaYY + 10, pag.Width, pag.Height), PdfSharp.Drawing.XStringFormats.TopLeft);
 
-                        gfx.DrawString(itemmm.ToString(),
+                        gfx.DrawString(quantidade_itens.ToString(),
                         fonte_regular_tamanho_5_regular_tamanho, XBrushes.Black, new PdfSharp.Drawing.XRect(397.8, quebralinhaYY, pag.Width, pag.Height), PdfSharp.Drawing.XStringFormats.TopLeft);
 
                         gfx.DrawString("VALOR TOTAL R$",

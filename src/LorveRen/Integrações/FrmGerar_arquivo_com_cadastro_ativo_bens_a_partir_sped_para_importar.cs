@@ -178,20 +178,20 @@ namespace LorveRen.Integrações
 
         public void ImportacaoSpedFiscal(string caminho)
         {
-            string nomearquivo = base64.cpt.E();
+            string linha = base64.cpt.E();
             spd.Clear();
             // First pass stores every record so later lookups can search the whole file, including
             // records after the current line. Lines with fewer than four fields are dropped, so
             // split[1] to split[3] are always present. Higher indexes may still throw.
             using (StreamReader ler = new StreamReader(caminho))
             {
-                while ((nomearquivo = ler.ReadLine()) != null)
+                while ((linha = ler.ReadLine()) != null)
                 {
-                    string[] split = nomearquivo.Split('|');
+                    string[] split = linha.Split('|');
                     if (split.Length < 4) { continue; }
                     Sped cam = new Sped();
                     cam.bloco = split[1];
-                    cam.linha = nomearquivo;
+                    cam.linha = linha;
                     spd.Add(cam);
                 }
                 ler.Close();
@@ -203,22 +203,22 @@ namespace LorveRen.Integrações
             {
                 using (StreamReader ler = new StreamReader(caminho))
                 {
-                    while ((nomearquivo = ler.ReadLine()) != null)
+                    while ((linha = ler.ReadLine()) != null)
                     {
                         Bens bem = new Bens();
-                        string[] split = nomearquivo.Split('|');
+                        string[] split = linha.Split('|');
                         // DoEvents keeps the window responsive during long files. It also lets
                         // clicks be handled again while a run is going on.
                         if (split.Length < 4) { Application.DoEvents(); continue; }
                         string bloco = split[1];
-                        string hashidem = base64.cpt.E();
+                        string codigo_encontrado = base64.cpt.E();
 
                         if (bloco == base64.cpt.CsT())
                         {
                             bem.codigo = split[2];
                             bem.descricao = split[4];
                             bem.dividir_por = split[7];
-                            hashidem = base64.cpt.E();
+                            codigo_encontrado = base64.cpt.E();
 
                             // File-order scan: the flag is set when the CsT record with this code
                             // is reached. The first Cst record after it gives the useful life from
@@ -228,12 +228,12 @@ namespace LorveRen.Integrações
                                 string[] identificacao = cve.linha.Split('|');
                                 if (cve.bloco == base64.cpt.CsT())
                                 {
-                                    if (bem.codigo == identificacao[2]) { hashidem = base64.cpt.CP(); }
+                                    if (bem.codigo == identificacao[2]) { codigo_encontrado = base64.cpt.CP(); }
                                 }
-                                if (cve.bloco == base64.cpt.Cst()) { if (hashidem == base64.cpt.CP()) { hashidem = base64.cpt.E(); bem.vida_util_meses = identificacao[4]; break; } continue; }
+                                if (cve.bloco == base64.cpt.Cst()) { if (codigo_encontrado == base64.cpt.CP()) { codigo_encontrado = base64.cpt.E(); bem.vida_util_meses = identificacao[4]; break; } continue; }
                             }
 
-                            hashidem = base64.cpt.E();
+                            codigo_encontrado = base64.cpt.E();
                             foreach (Sped cve in spd)
                             {
                                 string[] identificacao = cve.linha.Split('|');
@@ -245,7 +245,7 @@ namespace LorveRen.Integrações
                                 }
                             }
 
-                            hashidem = base64.cpt.E();
+                            codigo_encontrado = base64.cpt.E();
                             foreach (Sped cve in spd)
                             {
                                 string[] identificacao = cve.linha.Split('|');
@@ -255,16 +255,16 @@ namespace LorveRen.Integrações
                                 // this depends on CUP records coming after their CTG.
                                 if (cve.bloco == base64.cpt.CTG())
                                 {
-                                    hashidem = base64.cpt.E();
+                                    codigo_encontrado = base64.cpt.E();
                                     if (bem.codigo == identificacao[2])
                                     {
                                         bem.valor_credito_icms = identificacao[5];
-                                        hashidem = base64.cpt.CP();
+                                        codigo_encontrado = base64.cpt.CP();
                                     }
                                 }
                                 if (cve.bloco == base64.cpt.CUP())
                                 {
-                                    if (hashidem == base64.cpt.CP())
+                                    if (codigo_encontrado == base64.cpt.CP())
                                     {
                                         bem.numero_documento = identificacao[6];
                                         bem.chave = identificacao[7];
@@ -280,7 +280,7 @@ namespace LorveRen.Integrações
                                 }
                             }
 
-                            string identificaraquino = base64.cpt.E();
+                            string ja_cadastrado = base64.cpt.E();
                             // Deduplicates on code plus description. bens is never cleared here,
                             // so the check also covers assets added from earlier files in the same
                             // folder run.
@@ -288,11 +288,11 @@ namespace LorveRen.Integrações
                             {
                                 if (cmp.codigo == bem.codigo && cmp.descricao == bem.descricao)
                                 {
-                                    identificaraquino = base64.cpt.CP();
+                                    ja_cadastrado = base64.cpt.CP();
                                     break;
                                 }
                             }
-                            if (identificaraquino == base64.cpt.E()) { bens.Add(bem); }
+                            if (ja_cadastrado == base64.cpt.E()) { bens.Add(bem); }
                         }
                         Application.DoEvents();
                     }
@@ -300,26 +300,26 @@ namespace LorveRen.Integrações
             }
             catch (Exception)
             {
-                MessageBox.Show(nomearquivo);
+                MessageBox.Show(linha);
             }
         }
 
         public void Ler_SpedFiscal_e_criar_txt_para_importar_no_unico_patrimonio(string caminho)
         {
-            string nomearquivo = base64.cpt.E();
+            string linha = base64.cpt.E();
 
             string local = txtcaminho.Text;
 
             spd.Clear();
             using (StreamReader ler = new StreamReader(caminho))
             {
-                while ((nomearquivo = ler.ReadLine()) != null)
+                while ((linha = ler.ReadLine()) != null)
                 {
-                    string[] split = nomearquivo.Split('|');
+                    string[] split = linha.Split('|');
                     if (split.Length < 4) { continue; }
                     Sped identidada = new Sped();
                     identidada.bloco = split[1];
-                    identidada.linha = nomearquivo;
+                    identidada.linha = linha;
                     spd.Add(identidada);
                 }
                 ler.Close();
@@ -330,13 +330,13 @@ namespace LorveRen.Integrações
                 string codigoforB = base64.cpt.E();
                 string data = base64.cpt.E();
                 string CFopB = base64.cpt.E();
-                string hashidenti = base64.cpt.E();
+                string item_aceito = base64.cpt.E();
 
                 using (StreamReader ler = new StreamReader(caminho))
                 {
-                    while ((nomearquivo = ler.ReadLine()) != null)
+                    while ((linha = ler.ReadLine()) != null)
                     {
-                        string[] split = nomearquivo.Split('|');
+                        string[] split = linha.Split('|');
                         if (split.Length < 4) { Application.DoEvents(); continue; }
                         string bloco = split[1];
 
@@ -362,18 +362,18 @@ namespace LorveRen.Integrações
                             // in sync there.
                             if ((split[11] == base64.cpt.CTa()) || (split[11] == base64.cpt.CTB()) || (split[11] == base64.cpt.cHo()) || (split[11] == base64.cpt.cHP()))
                             {
-                                hashidenti = base64.cpt.CP();
+                                item_aceito = base64.cpt.CP();
                                 string nome = base64.cpt.E();
                                 // Item name lookup: the first fH record whose field 2 equals this
                                 // item's field 3.
                                 foreach (Sped cve in spd)
                                 {
-                                    string[] identidar = cve.linha.Split('|');
+                                    string[] campos_item = cve.linha.Split('|');
                                     if (cve.bloco == base64.cpt.fH())
                                     {
-                                        if (identidar[2] == split[3])
+                                        if (campos_item[2] == split[3])
                                         {
-                                            nome = identidar[3];
+                                            nome = campos_item[3];
                                             break;
                                         }
                                     }
@@ -419,13 +419,13 @@ namespace LorveRen.Integrações
             }
             catch (Exception)
             {
-                MessageBox.Show(nomearquivo);
+                MessageBox.Show(linha);
             }
         }
 
         public void Relatorio_lancado_como_ativo_imobilizado_no_sped_fiscal(string caminho)
         {
-            string nomearquivo = base64.cpt.E();
+            string linha = base64.cpt.E();
             string documento = base64.cpt.E();
             string chavexml = base64.cpt.E();
             string data = base64.cpt.E();
@@ -457,9 +457,9 @@ namespace LorveRen.Integrações
             //Abrindo o arquivo SPED
             using (StreamReader ler = new StreamReader(caminho))
             {
-                while ((nomearquivo = ler.ReadLine()) != null)
+                while ((linha = ler.ReadLine()) != null)
                 {
-                    string[] split = nomearquivo.Split('|');
+                    string[] split = linha.Split('|');
                     // This method has no catch, so a short record throws out to the caller.
                     if (split.Length < 4) { Application.DoEvents(); continue; }
                     string bloco = split[1];
@@ -495,7 +495,7 @@ namespace LorveRen.Integrações
                     {
                         string CFOP = split[11];
                         string valor = split[7];
-                        string cnpjsd = split[3];
+                        string codigo_item = split[3];
                         if ((CFOP == base64.cpt.CTa()) || (CFOP == base64.cpt.CTB()) || (CFOP == base64.cpt.cHo()) || (CFOP == base64.cpt.cHP()))
                         {
                             // This scan fills in the supplier and looks up fH items. The supplier
@@ -510,7 +510,7 @@ namespace LorveRen.Integrações
                                 }
                                 if (cve.bloco == base64.cpt.fH())
                                 {
-                                    if (emp[2] == cnpjsd)
+                                    if (emp[2] == codigo_item)
                                     {
                                         string IDREG = base64.cpt.E();
                                         foreach (relatoriobem rel in relbens)

@@ -382,20 +382,20 @@ namespace LorveRen.Integrações
                         worksheet.View.FreezePanes(4, 1);
                         worksheet.Cells[coi.cpt.js()].AutoFilter = true;
 
-                        int colcol = 0;
+                        int indice_coluna = 0;
                         String col_nome = coi.cpt.E();
-                        int cop_tamanhi = 0;
+                        int largura_coluna = 0;
                         for (int icol = 0; icol < colunas_DIRBI.GetLength(0); icol++)
                         {
                             col_nome = colunas_DIRBI[icol, 0];
-                            cop_tamanhi = Convert.ToInt32(colunas_DIRBI[icol, 1]);
-                            String colunaLetra = GetExcelColumnName(colcol);
+                            largura_coluna = Convert.ToInt32(colunas_DIRBI[icol, 1]);
+                            String colunaLetra = GetExcelColumnName(indice_coluna);
 
                             worksheet.Cells[colunaLetra + coi.cpt.fJ()].Value = col_nome;
                             worksheet.Cells[colunaLetra + coi.cpt.fJ()].Style.Font.Bold = true;
-                            worksheet.Column(colcol + 1).Width = cop_tamanhi;
+                            worksheet.Column(indice_coluna + 1).Width = largura_coluna;
 
-                            colcol++;
+                            indice_coluna++;
                         }
 
                         linhasaida = 4;

@@ -3472,16 +3472,16 @@ namespace LorveRen.Integrações
                             }
                         }
                         // caso não achou o numero da NF no SPED ELVOTIA
-                        string batalho = Cpt.E();
+                        string achou_nf = Cpt.E();
                         foreach (Historico_de_lancamentos_sped ArquivoRaiz in lista_Historico_de_lancamentos_sped)
                         {
                             if (ArquivoRaiz.arquivo == Cpt.cKL() && ArquivoRaiz.numero == ArquivoHTML.numero)
                             {
-                                batalho = Cpt.CP();
+                                achou_nf = Cpt.CP();
                                 break;
                             }
                         }
-                        if (batalho == Cpt.E())
+                        if (achou_nf == Cpt.E())
                         {
                             outputFile.WriteLine(Cpt.cKp() +
                                            ArquivoHTML.numero.ToString() + Cpt.cJl() + ArquivoHTML.valor.ToString() + Cpt.cJl() + ArquivoHTML.codigo_item + Cpt.cJl() + ArquivoHTML.descricao + Cpt.cKo() + ArquivoHTML.cfop + Cpt.cKo() + ArquivoHTML.baseCalculo.ToString() + Cpt.cJl() + ArquivoHTML.valor_icms.ToString());
