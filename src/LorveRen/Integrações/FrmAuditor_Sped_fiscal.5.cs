@@ -45,7 +45,7 @@ namespace LorveRen.Integrações
                         var regex = new System.Text.RegularExpressions.Regex(padrao);
 
                         // Makes the path end in a single ".xlsx".
-                        string caminhoArquivo1 = caminhoArquivo.Replace(".xlsx", "").Replace(".excel", "") + ".xlsx";
+                        string caminhoArquivoXlsx = caminhoArquivo.Replace(".xlsx", "").Replace(".excel", "") + ".xlsx";
 
                         /// ---------- final das verificações da data do excel ---------------
 
@@ -625,13 +625,13 @@ namespace LorveRen.Integrações
                             worksheet.View.ZoomScale = 85;
 
 
-                            package.SaveAs(new FileInfo(caminhoArquivo1));
+                            package.SaveAs(new FileInfo(caminhoArquivoXlsx));
 
                             try
                             {
                                 // Opens the saved file with its associated program. A failure here
                                 // is ignored because the file is already on disk.
-                                Process.Start(caminhoArquivo1);
+                                Process.Start(caminhoArquivoXlsx);
                             }
                             catch (System.Exception)
                             {
