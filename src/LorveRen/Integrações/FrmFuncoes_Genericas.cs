@@ -568,8 +568,8 @@ namespace LorveRen.Integrações
                                     // position keeps its index.
                                     campos[4] = somaVprod.ToString(StringTable.CachedString447());
 
-                                    double vbc_pis_storage = Convert.ToDouble(campos[6]);
-                                    double result_vl_base_pis = vbc_pis_storage - somaVprod;
+                                    double vl_bc_pis = Convert.ToDouble(campos[6]);
+                                    double result_vl_base_pis = vl_bc_pis - somaVprod;
                                     campos[6] = result_vl_base_pis.ToString(StringTable.CachedString447());
                                     campos[10] = ((result_vl_base_pis * 1.65) / 100).ToString(StringTable.CachedString447());
                                     campos[16] = ((result_vl_base_pis * 7.6) / 100).ToString(StringTable.CachedString447());
@@ -675,9 +675,9 @@ namespace LorveRen.Integrações
                             campos_endereco[27] = somatorio_C113.ToString(StringTable.CachedString447());
                             a170_endereco.linha = String.Join(StringTable.GetString81(), campos_endereco);
                         }
-                        // The while body runs once per entry, so txt_storage ends as the period of
+                        // The while body runs once per entry, so periodo_arquivo ends as the period of
                         // the last entry. With an empty list it keeps its initial value.
-                        string txt_storage = StringTable.GetString16();
+                        string periodo_arquivo = StringTable.GetString16();
                         foreach (var reducao_ICMSST_Por_Produto in acesso_dados.lista_reducao_icmsst_por_produto)
                         {
                             try
@@ -685,7 +685,7 @@ namespace LorveRen.Integrações
                                 char letra = 'A';
                                 while (letra <= 'Z')
                                 {
-                                    txt_storage = reducao_ICMSST_Por_Produto.periodo.Replace(StringTable.GetString65(), StringTable.GetString66());
+                                    periodo_arquivo = reducao_ICMSST_Por_Produto.periodo.Replace(StringTable.GetString65(), StringTable.GetString66());
                                     break;
                                 }
                             }
@@ -699,7 +699,7 @@ namespace LorveRen.Integrações
                         // Opened in append mode with Encoding.Default, the ANSI code page also
                         // used for reading. A repeated name appends to the existing file.
                         System.IO.StreamWriter file =
-                        new System.IO.StreamWriter(local + StringTable.GetString311() + txt_storage + StringTable.GetCachedString14900() + DateTime.Now.ToString(StringTable.GetString96()) + StringTable.GetString312(), true, Encoding.Default);
+                        new System.IO.StreamWriter(local + StringTable.GetString311() + periodo_arquivo + StringTable.GetCachedString14900() + DateTime.Now.ToString(StringTable.GetString96()) + StringTable.GetString312(), true, Encoding.Default);
                         foreach (var item in lista_Novo_sped_contribuicao)
                         {
                             file.WriteLine(item.linha);
@@ -841,8 +841,8 @@ namespace LorveRen.Integrações
                     gfx.DrawRectangle(XPens.Black, x - 12, py - 15, 550, (ay - 42)); //margem
                     string titulo = StringTable.GetCachedString14930();
                     XSize size = gfx.MeasureString(titulo, fonttitle);
-                    double xstring = (page.Width - size.Width) / 2;
-                    gfx.DrawString(titulo, fonttitle, XBrushes.Black, xstring, yPoint);
+                    double x_titulo = (page.Width - size.Width) / 2;
+                    gfx.DrawString(titulo, fonttitle, XBrushes.Black, x_titulo, yPoint);
                     yPoint = yPoint + 30;
                     gfx.DrawString(StringTable.GetString13643() + razao, font, XBrushes.Black, x, yPoint);
                     gfx.DrawString(StringTable.GetString13644() + cnpj, font, XBrushes.Black, x + 240, yPoint);
@@ -869,11 +869,11 @@ namespace LorveRen.Integrações
 
                 void nova_pagina()
                 {
-                    double storage_rodape = ay - 40;
-                    gfx.DrawLine(XPens.Black, px - 12, storage_rodape - 10, 578, storage_rodape - 10);
-                    gfx.DrawString(StringTable.GetCachedString14934(), font2, XBrushes.Black, px, storage_rodape);
-                    gfx.DrawString(string.Format(StringTable.GetCachedString14935(), count), font2, XBrushes.Black, page.Width - 100, storage_rodape);
-                    gfx.DrawString(DateTime.Now.ToString(StringTable.GetCachedString14936()), font2, XBrushes.Black, page.Width - 180, storage_rodape);
+                    double y_rodape = ay - 40;
+                    gfx.DrawLine(XPens.Black, px - 12, y_rodape - 10, 578, y_rodape - 10);
+                    gfx.DrawString(StringTable.GetCachedString14934(), font2, XBrushes.Black, px, y_rodape);
+                    gfx.DrawString(string.Format(StringTable.GetCachedString14935(), count), font2, XBrushes.Black, page.Width - 100, y_rodape);
+                    gfx.DrawString(DateTime.Now.ToString(StringTable.GetCachedString14936()), font2, XBrushes.Black, page.Width - 180, y_rodape);
                 }
 
             }
@@ -943,29 +943,29 @@ namespace LorveRen.Integrações
                         worksheet.View.FreezePanes(4, 1);
                         worksheet.Cells[StringTable.GetCachedString14906()].AutoFilter = true;
 
-                        int count_light = 0;
-                        string light_preenchimen = StringTable.GetString16();
-                        int count_light_tam = 0;
+                        int indice_coluna = 0;
+                        string titulo_coluna = StringTable.GetString16();
+                        int largura_coluna = 0;
                         // Writes headers for columns A to Z. The first six take their name and
-                        // width from lista; the rest get a blank header and width 5. count_light
+                        // width from lista; the rest get a blank header and width 5. indice_coluna
                         // is both the lista row and the zero-based column index.
                         for (char column_letter = 'A'; column_letter <= 'Z'; column_letter++)
                         {
                             for (int i = 0, rows = lista.GetLength(0); i < rows; ++i)
                             {
-                                if (count_light == i)
+                                if (indice_coluna == i)
                                 {
-                                    light_preenchimen = lista[i, 0];
-                                    count_light_tam = Convert.ToInt32(lista[i, 1]);
+                                    titulo_coluna = lista[i, 0];
+                                    largura_coluna = Convert.ToInt32(lista[i, 1]);
                                 }
                             }
 
-                            worksheet.Cells[column_letter.ToString() + StringTable.CachedString672()].Value = light_preenchimen;
+                            worksheet.Cells[column_letter.ToString() + StringTable.CachedString672()].Value = titulo_coluna;
                             worksheet.Cells[column_letter.ToString() + StringTable.CachedString672()].Style.Font.Bold = true;
-                            worksheet.Column(count_light + 1).Width = count_light_tam;
-                            count_light = count_light + 1;
-                            light_preenchimen = StringTable.GetString16();
-                            count_light_tam = 5;
+                            worksheet.Column(indice_coluna + 1).Width = largura_coluna;
+                            indice_coluna = indice_coluna + 1;
+                            titulo_coluna = StringTable.GetString16();
+                            largura_coluna = 5;
                         }
 
                         // Data starts at row 4, right below the rows frozen by FreezePanes(4, 1).
