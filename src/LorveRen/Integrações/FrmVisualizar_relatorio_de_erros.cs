@@ -588,26 +588,7 @@ namespace LorveRen.Integrações
                                     // header data from the current header variables.
                                     if (valor.numeroCompleto == Cpt.E())
                                     {
-                                        valor.participante = codParticipante2;
-                                        foreach (Bloco0150_F lis in lista_reg0150f)
-                                        {
-                                            if (lis.codigo_0150_F == codParticipante2)
-                                            {
-                                                valor.cnpj = lis.cnpj_0150_F;
-                                                valor.inscricao = lis.inscricao_0150_F;
-                                                break;
-                                            }
-                                        }
-                                        if (dataE != null && dataE != Cpt.E())
-                                        {
-                                            valor.data = Convert.ToDateTime(dataE.Substring(0, 2) + Cpt.aa() + dataE.Substring(2, 2) + Cpt.aa() + dataE.Substring(4, 4));
-                                        }
-                                        valor.serie = serie2;
-                                        valor.numero = System.Convert.ToDouble(NumeroNF.TrimStart(new Char[] { '0' }));
-                                        valor.numeroCompleto = NumeroNF;
-                                        valor.cfop = CFOP;
-                                        valor.situacao = Situacao;
-                                        valor.operacao = campoOperacao;
+                                        PreencherCabecalhoNotaPreCriada(valor, codParticipante2, dataE, serie2, NumeroNF, CFOP, Situacao, campoOperacao);
                                     }
                                 }
                                 catch (Exception ex)
@@ -670,6 +651,33 @@ namespace LorveRen.Integrações
                 var textomensagem = Cpt.aK() + ex.Message + Cpt.ak() + ex.StackTrace;
                 MessageBox.Show(textomensagem, Cpt.aL(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+        /// <summary>
+        /// Fills in the header data of a note pre-created without it, on its first item line, from
+        /// the header variables of the import that reads it.
+        /// </summary>
+        private void PreencherCabecalhoNotaPreCriada(Spedfiscal_lancamentos_analise valor, string codParticipante, string dataE, string serie, string numeroNF, string cfop, string situacao, int operacao)
+        {
+            valor.participante = codParticipante;
+            foreach (Bloco0150_F lis in lista_reg0150f)
+            {
+                if (lis.codigo_0150_F == codParticipante)
+                {
+                    valor.cnpj = lis.cnpj_0150_F;
+                    valor.inscricao = lis.inscricao_0150_F;
+                    break;
+                }
+            }
+            if (dataE != null && dataE != Cpt.E())
+            {
+                valor.data = Convert.ToDateTime(dataE.Substring(0, 2) + Cpt.aa() + dataE.Substring(2, 2) + Cpt.aa() + dataE.Substring(4, 4));
+            }
+            valor.serie = serie;
+            valor.numero = System.Convert.ToDouble(numeroNF.TrimStart(new Char[] { '0' }));
+            valor.numeroCompleto = numeroNF;
+            valor.cfop = cfop;
+            valor.situacao = situacao;
+            valor.operacao = operacao;
         }
         /// <summary>
         /// Same two-pass import as ImportandoSpedFiscallancamentos, but it fills lista_ELVOTIA. It
@@ -941,26 +949,7 @@ namespace LorveRen.Integrações
                                     // header data from the current header variables.
                                     if (valor.numeroCompleto == Cpt.E())
                                     {
-                                        valor.participante = codParticipante2;
-                                        foreach (Bloco0150_F lis in lista_reg0150f)
-                                        {
-                                            if (lis.codigo_0150_F == codParticipante2)
-                                            {
-                                                valor.cnpj = lis.cnpj_0150_F;
-                                                valor.inscricao = lis.inscricao_0150_F;
-                                                break;
-                                            }
-                                        }
-                                        if (dataE != null && dataE != Cpt.E())
-                                        {
-                                            valor.data = Convert.ToDateTime(dataE.Substring(0, 2) + Cpt.aa() + dataE.Substring(2, 2) + Cpt.aa() + dataE.Substring(4, 4));
-                                        }
-                                        valor.serie = serie2;
-                                        valor.numero = System.Convert.ToDouble(NumeroNF.TrimStart(new Char[] { '0' }));
-                                        valor.numeroCompleto = NumeroNF;
-                                        valor.cfop = CFOP;
-                                        valor.situacao = Situacao;
-                                        valor.operacao = campoOperacao;
+                                        PreencherCabecalhoNotaPreCriada(valor, codParticipante2, dataE, serie2, NumeroNF, CFOP, Situacao, campoOperacao);
                                     }
                                 }
                                 catch (Exception ex)
