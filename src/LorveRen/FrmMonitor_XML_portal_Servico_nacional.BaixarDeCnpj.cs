@@ -445,17 +445,7 @@ namespace LorveRen
                 }
                 finally
                 {
-                    if (browser != null)
-                    {
-                        try
-                        {
-                            await browser.CloseAsync();
-                        }
-                        catch (Exception)
-                        {
-                        }
-                    }
-                    playwright?.Dispose();
+                    await FecharNavegadorAsync(browser, playwright);
                 }
 
                 // Written for every company that had a password, even after an exception, because

@@ -225,19 +225,28 @@ namespace LorveRen
             }
             finally
             {
-                if (browser != null)
-                {
-                    try
-                    {
-                        await browser.CloseAsync();
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-                playwright?.Dispose();
+                await FecharNavegadorAsync(browser, playwright);
             }
 
+        }
+
+        /// <summary>
+        /// Closes the browser, if one was launched, and disposes Playwright. A browser that is
+        /// already closed, or fails to close, is passed over.
+        /// </summary>
+        private async Task FecharNavegadorAsync(IBrowser browser, IPlaywright playwright)
+        {
+            if (browser != null)
+            {
+                try
+                {
+                    await browser.CloseAsync();
+                }
+                catch (Exception)
+                {
+                }
+            }
+            playwright?.Dispose();
         }
     }
 }
