@@ -193,12 +193,10 @@ namespace LorveRen
                     if (!ConsultarJaCadastrado(Cnpj))
                     {
                         InserirCliente();
-                        MessageBox.Show(Textos.MensagemCadastrado, Textos.TituloAviso());
                     }
                     else
                     {
                         AtualizarCliente();
-                        MessageBox.Show(Textos.MensagemAtualizado, Textos.TituloAviso());
                     }
 
                 }
@@ -322,7 +320,7 @@ namespace LorveRen
                     txt_endereco.Text, txt_telefone.Text, Textos.Vazio(), txt_natureza_juridica.Text, txt_inscricao_estadual.Text,
                     atividades_secu, 
                     tributacao, cbxApuracao.Text, cbxSeguimento.Text);
-                
+                    MessageBox.Show(Textos.MensagemCadastrado, Textos.TituloAviso());
                 }
             }
             catch (Exception ex)
@@ -367,10 +365,11 @@ namespace LorveRen
                     txt_endereco.Text, txt_telefone.Text, Textos.Vazio(), txt_natureza_juridica.Text, txt_inscricao_estadual.Text,
                     atividades_secu, 
                     tributacao, cbxApuracao.Text, cbxSeguimento.Text);
-
+                MessageBox.Show(Textos.MensagemAtualizado, Textos.TituloAviso());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.ToString() ?? Textos.Vazio());
             }
         }
         public bool ConsultarJaCadastrado(string cnpj)
