@@ -83,12 +83,11 @@ public partial class FrmConverter_XML_para_DANFE : Form
             XmlNodeList elementsByTagName24 = xmlElement1.GetElementsByTagName(Resources.StringTable.CachedString1064());
             if (elementsByTagName24.Count > 0)
               dados_XmlCTe.IDE_nCT = elementsByTagName24[0].InnerText.Trim();
-            // IDE_cUF ends up with the value of the last lookup that matches. The later lookup
-            // with this same tag reads the same first match, so whenever this tag exists it
-            // replaces the value read at the start of the block.
+            // The state registration goes to IDE_IE, leaving the state code read at the start of
+            // the block. The later lookup with this same tag reads the same first match.
             XmlNodeList elementsByTagName25 = xmlElement1.GetElementsByTagName(Resources.StringTable.CachedString1026());
             if (elementsByTagName25.Count > 0)
-              dados_XmlCTe.IDE_cUF = elementsByTagName25[0].InnerText.Trim();
+              dados_XmlCTe.IDE_IE = elementsByTagName25[0].InnerText.Trim();
             XmlNodeList elementsByTagName26 = xmlElement1.GetElementsByTagName(Resources.StringTable.CachedString1030());
             if (elementsByTagName26.Count > 0)
               dados_XmlCTe.IDE_dhEmi = elementsByTagName26[0].InnerText.Trim();
@@ -230,7 +229,7 @@ public partial class FrmConverter_XML_para_DANFE : Form
               dados_XmlCTe.IDE_CPF = elementsByTagName53[0].InnerText.Trim();
             XmlNodeList elementsByTagName54 = xmlElement1.GetElementsByTagName(Resources.StringTable.CachedString1026());
             if (elementsByTagName54.Count > 0)
-              dados_XmlCTe.IDE_cUF = elementsByTagName54[0].InnerText.Trim();
+              dados_XmlCTe.IDE_IE = elementsByTagName54[0].InnerText.Trim();
             XmlNodeList elementsByTagName55 = xmlElement1.GetElementsByTagName(Resources.StringTable.CachedString1025());
             if (elementsByTagName55.Count > 0)
               dados_XmlCTe.IDE_xNome = elementsByTagName55[0].InnerText.Trim();

@@ -173,9 +173,7 @@ namespace LorveRen.W_classes
 
                             if (IE.Count > 0)
                             {
-                                // The IE value is written to IDE_cUF, so when ide contains an IE
-                                // element it replaces the cUF code read earlier.
-                                d_xml_cte.IDE_cUF = IE[0].InnerText.Trim();
+                                d_xml_cte.IDE_IE = IE[0].InnerText.Trim();
                             }
 
 
