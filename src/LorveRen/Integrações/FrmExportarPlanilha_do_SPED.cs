@@ -381,6 +381,17 @@ namespace LorveRen.Integrações
                                     {
                                         pegar_nfe_.valor = Convert.ToDouble(columns[7]);
                                     }
+                                    pegar_nfe_.unidade = columns[6];
+                                    if (columns[5] != coi.cpt.E())
+                                    {
+                                        pegar_nfe_.quantidade = Convert.ToDouble(columns[5]);
+                                    }
+                                    // The unit price is the item value over its quantity; a zero
+                                    // quantity leaves it at zero.
+                                    if (pegar_nfe_.quantidade != 0)
+                                    {
+                                        pegar_nfe_.preco_unitario = pegar_nfe_.valor / pegar_nfe_.quantidade;
+                                    }
                                     //passando a descrição do produto
                                     foreach (bloco0200 item in lista_bloco0200)
                                     {
