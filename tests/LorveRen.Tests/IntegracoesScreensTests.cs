@@ -375,6 +375,23 @@ namespace LorveRen.Tests
             }
         }
 
+        [Fact]
+        public void Tax_reform_keeps_the_products_of_every_SPED_file_read()
+        {
+            string Produto(string codigo) => "||" + codigo + "|" + string.Join("|", Enumerable.Repeat("x", 12)) + "|";
+            using (var form = new FrmReforma_tributaria())
+            {
+                // Each line also reaches the header record, whose date can't be read: close its message box.
+                using (new System.Threading.Timer(_ => { try { foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList()) f.BeginInvoke((Action)f.Close); } catch (Exception) { } }, null, 500, 500))
+                {
+                    form.ImportacaoSpedFiscal(Write("a.txt", Produto("P1")));
+                    form.ImportacaoSpedFiscal(Write("b.txt", Produto("P2")));
+                }
+                var produtos = Field<List<FrmReforma_tributaria.bloco0200>>(form, "listaBloco0200");
+                Assert.Equal(new[] { "P1", "P2" }, produtos.Select(p => p.codigoproduto0200));
+            }
+        }
+
         // The screen's field initializer reads the "PostgreSQL" connection string from the
         // program's configuration file, which is not part of the project (nor the test runner's),
         // so the two methods below, which use no state, run on an instance built without it.

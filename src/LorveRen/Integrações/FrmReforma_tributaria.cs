@@ -170,7 +170,6 @@ namespace LorveRen.Integrações
             Application.DoEvents();
 
             Funcoes_Acessos.lista_Bloco0150_F.Clear();
-            listaBloco0200.Clear();
 
 
 
@@ -657,6 +656,8 @@ namespace LorveRen.Integrações
             //LER SPED OU PASTA COM SPEDS
             //
 
+            // Cleared once per run, so the report holds the products of every file read.
+            listaBloco0200.Clear();
             string caminho_receber = txt_sped.Text;
             //Verifica se o caminho é de uma pasta existente
             if (Directory.Exists(caminho_receber))
