@@ -711,7 +711,7 @@ namespace LorveRen.Relatórios
                                             registro1sheet.Cells[linhaDigitada].Value = acesso_Dados.EncryptString(nota.cnpjCliente);
                                             break;
                                         case 'C':
-                                            registro1sheet.Cells[linhaDigitada].Value = nota.nome;
+                                            registro1sheet.Cells[linhaDigitada].Value = nota.codigo;
                                             break;
                                         case 'D':
                                             // The partner CNPJ must be all digits to fit UInt64.
@@ -721,16 +721,19 @@ namespace LorveRen.Relatórios
                                             registro1sheet.Cells[linhaDigitada].Value = Convert.ToUInt64(nota.cnpj).ToString(coi.cpt.ag());
                                             break;
                                         case 'E':
-                                            registro1sheet.Cells[linhaDigitada].Value = nota.mes_referencia;
+                                            registro1sheet.Cells[linhaDigitada].Value = nota.nome;
                                             break;
                                         case 'F':
+                                            registro1sheet.Cells[linhaDigitada].Value = nota.mes_referencia;
+                                            break;
+                                        case 'G':
                                             registro1sheet.Cells[linhaDigitada].Style.Numberformat.Format = coi.cpt.CVF();
                                             // The purchase value is formatted with DX and parsed
                                             // back, so it depends on the current culture's number
                                             // format. The sale value is written unchanged.
                                             registro1sheet.Cells[linhaDigitada].Value = Convert.ToDouble(nota.valor_compra.ToString(coi.cpt.DX()));
                                             break;
-                                        case 'G':
+                                        case 'H':
                                             registro1sheet.Cells[linhaDigitada].Style.Numberformat.Format = coi.cpt.CVF();
                                             registro1sheet.Cells[linhaDigitada].Value = nota.valor_venda;
                                             break;
