@@ -66,6 +66,18 @@ namespace LorveRen.Tests
             Assert.Equal("SICREDI", Nome("<OFX>", "<FITID>X1", "<BANKID>SICREDI", "<BANKID>ITAU"));
             Assert.Equal("X2", Nome("<OFX>", "<FITID>X1</FITID>", "<FITID>X2"));
             Assert.Equal("", Nome("<OFX>", "<ORG>Banco"));
+            // A closing tag on the value's line is not part of the name.
+            Assert.Equal("SICREDI", Nome("<OFX>", "<BANKID>SICREDI</BANKID>"));
+        }
+
+        [Fact]
+        public void Closing_BANKID_and_ACCTID_tags_on_the_value_line_stay_out_of_agency_and_account()
+        {
+            var t = Ler((f, c) => f.Ler_ofx_SICOOB(c), 0,
+                new[] { "<OFX>", "<BANKID>0756</BANKID>", "<ACCTID>12345-6</ACCTID>" }.Concat(Lancamento("CREDIT", "10")).ToArray());
+
+            Assert.Equal("0756", t[0].coperativa);
+            Assert.Equal("12345-6", t[0].conta);
         }
 
         [Fact]

@@ -237,11 +237,11 @@ namespace LorveRen.Conversor
         {
             // The tags, every ">" and the literal text "banco do Brasil" are removed. Spaces are
             // kept, and they count when the result is compared as a bank name.
-            return line_saldo.Replace("<BANKID>", "").Replace("<FID>", "").Replace(">", "").Replace("<BANKID>", "").Replace("<BRANCHID>", "").Replace("banco do Brasil", "");
+            return line_saldo.Replace("<BANKID>", "").Replace("</BANKID>", "").Replace("<FID>", "").Replace(">", "").Replace("<BRANCHID>", "").Replace("banco do Brasil", "");
         }
         private string Le_ACCTID(string line_saldo)
         {
-            return line_saldo.Replace("<ACCTID>", "").Replace("<BRANCHID>", "").Replace(">", "");
+            return line_saldo.Replace("<ACCTID>", "").Replace("</ACCTID>", "").Replace("<BRANCHID>", "").Replace(">", "");
         }
         private string Trata_CHECKNUM(string line_saldo)
         {
