@@ -121,6 +121,23 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void Nfe_folder_matches_a_declared_model_65_note_by_the_key_of_its_xml()
+        {
+            string chave = "32240112345678000195650010000000771000000771";
+            string pasta = Path.Combine(dir, "xml");
+            Directory.CreateDirectory(pasta);
+            File.WriteAllText(Path.Combine(pasta, chave + "-nfe.xml"), "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\"><NFe><infNFe Id=\"NFe" + chave + "\"><ide><mod>65</mod></ide></infNFe></NFe></nfeProc>");
+            var declaradas = Field<List<Sped_Fiscal.notas_lancadas_do_sped_fiscal>>(form, "lista_sped_fiscal");
+            declaradas.Add(new Sped_Fiscal.notas_lancadas_do_sped_fiscal { Modelo = "65", Chave = chave });
+            declaradas.Add(new Sped_Fiscal.notas_lancadas_do_sped_fiscal { Modelo = "65", Chave = "OUTRA" });
+
+            form.LerArquivosXmlNFeModelo55(pasta);
+
+            Assert.Equal(chave, Field<Acesso_dados>(form, "dataAccess").lista_XML.Single().chave);
+            Assert.Equal("OUTRA", declaradas.Single().Chave);
+        }
+
+        [Fact]
         public void Export_from_the_main_window_audits_the_browsed_file_until_the_hidden_connection_text()
         {
             string sped = Write("auditar.txt",

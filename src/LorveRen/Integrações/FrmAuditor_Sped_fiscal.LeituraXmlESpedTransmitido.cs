@@ -60,6 +60,8 @@ namespace LorveRen.Integrações
                 // The ?. leaves cnpj_destinatario null when the first dest element has no CNPJ
                 // child.
                 xml.cnpj_destinatario = detdest[0]?.SelectSingleNode("ns:CNPJ", ns)?.InnerText;
+                // The access key is the Id of infNFe less its "NFe" prefix; a missing Id gives "".
+                xml.chave = (xmlDoc.GetElementsByTagName("infNFe")[0] as XmlElement)?.GetAttribute("Id").Replace("NFe", "");
 
                 xmlList.Add(xml);
             });
