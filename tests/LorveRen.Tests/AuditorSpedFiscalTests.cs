@@ -251,6 +251,7 @@ namespace LorveRen.Tests
             DateTime antiga = DateTime.Now.AddMonths(-8);
             string csv = Write("cadastro.csv",
                 "descricao;ean;ncm;cest;cfop;tributacao;data",
+                "DATA ERRADA;788;22030000;;5405;ST;31/02/2024",
                 "CERVEJA;789;22030000;0302100;5405;ST;" + recente.ToString("dd/MM/yyyy"),
                 "ARROZ;790;10063021;;5102;NORMAL;" + antiga.ToString("dd/MM/yyyy"),
                 "FEIJAO;791;07133319;;5102;NORMAL",
@@ -261,6 +262,16 @@ namespace LorveRen.Tests
             var registro = Field<System.Collections.IList>(form, "productRecords").Cast<FrmAuditor_Sped_fiscal.cadastro_produtos>().Single();
             Assert.Equal("CERVEJA", registro.descricao);
             Assert.Equal("ST", registro.tributacao);
+
+            // A register that cannot be read is reported, not taken as empty in silence.
+            int avisos = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList()) { avisos++; f.Close(); } };
+            timer.Start();
+            form.LerCSV(Path.Combine(dir, "nenhum.csv"));
+            timer.Dispose();
+            Assert.Equal(1, avisos);
+            Assert.Empty(Field<System.Collections.IList>(form, "productRecords"));
         }
 
         static Leitura_de_tabelas_sefaz_es.leitura_tabelas_sefaz_es_portaria_16r Linha(string descricao, string cest, string ncm, string mva) =>

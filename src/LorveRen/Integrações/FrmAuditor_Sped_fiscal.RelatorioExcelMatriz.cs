@@ -812,8 +812,8 @@ namespace LorveRen.Integrações
 
         public void LerCSV(string caminhoArquivo)
         {
-            // The list is cleared first. If reading fails midway, the exception is swallowed and
-            // only rows read before the failure remain. If the file cannot be opened, none remain.
+            // The list is cleared first. If the file cannot be read, the error is shown and none
+            // remain.
             productRecords.Clear();
 
             try
@@ -832,10 +832,10 @@ namespace LorveRen.Integrações
 
                     // A row needs exactly seven ';'-separated fields and a '/' in the date. A
                     // field that contains ';' makes the row be skipped.
-                    if (colunas.Length == 7 && colunas[6].Trim().Contains("/"))
+                    if (colunas.Length == 7 && colunas[6].Trim().Contains("/") && DateTime.TryParse(colunas[6].Trim(), out DateTime data))
                     {
-                        // Convert.ToDateTime uses the current culture. An unparsable date throws
-                        // and ends the whole read, not just this row.
+                        // The date is parsed with the current culture. A date that does not parse
+                        // skips this row only.
                         cadastro_produtos cadastro = new cadastro_produtos
                         {
 
@@ -851,7 +851,7 @@ namespace LorveRen.Integrações
 
                             tributacao = colunas[5].Trim(),
 
-                            data = Convert.ToDateTime(colunas[6].Trim())
+                            data = data
                         };
 
 
@@ -871,8 +871,9 @@ namespace LorveRen.Integrações
 
                 /// --- Final de cadastro
             }
-            catch (Exception)
+            catch (Exception erro)
             {
+                MessageBox.Show(erro.Message, "Aviso do Sistema", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
