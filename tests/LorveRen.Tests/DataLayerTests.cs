@@ -140,6 +140,24 @@ namespace LorveRen.Tests
             Assert.Equal("SP", nota.Uf);
             Assert.Equal("123", nota.numero);
         }
+
+        [Fact]
+        public void A_company_added_to_a_fresh_database_is_stored_with_an_id_and_its_NSU_fields()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
+            var m = new Monitor_de_XML();
+            m.conexao_banco_de_dados_monitorXML = "Data Source=" + db + ";Version=3;datetimeformat=CurrentCulture";
+            m.CriarTabelaSQlite();
+
+            // A failed insert shows its error in a message box; none may appear.
+            Assert.Equal(0, MonitorScreensTests.ClosingDialogs(() =>
+                m.InserirEmpresa("44555666000199", "SP", "DESTINO LTDA", "ABC123", "01/01/2026", "Ciência", "35", "10", "20")));
+            var empresa = Assert.Single(m.ConsultarEmpresas());
+            Assert.Equal("1", empresa.id_sistema);
+            Assert.Equal("44555666000199", empresa.cnpj);
+            Assert.Equal("10", empresa.ultimo_nsu);
+            Assert.Equal("20", empresa.ultimo_nsu_fretes);
+        }
     }
 
     public class DataLayerRulesTests

@@ -115,7 +115,7 @@ namespace LorveRen.Tests
 
         // Runs the action while a timer closes every modal dialog from inside its own loop, and
         // returns how many were closed.
-        private static int ClosingDialogs(Action action)
+        internal static int ClosingDialogs(Action action)
         {
             int closed = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 200 };

@@ -203,7 +203,9 @@ namespace LorveRen.W_classes
                     // error.
                     string createTableQuery = "CREATE TABLE Empresa (id	INTEGER NOT NULL UNIQUE,cnpj	VARCHAR(255) NOT NULL UNIQUE," +
                         "uf	VARCHAR(255) NOT NULL,razao_social	VARCHAR(255) NOT NULL,serial_certificado	VARCHAR(255) NOT NULL," +
-                        "vencimento	VARCHAR(45) NOT NULL,ciencia_operacao	VARCHAR(45) NOT NULL,uf_ibge	VARCHAR(45) NOT NULL)";
+                        "vencimento	VARCHAR(45) NOT NULL,ciencia_operacao	VARCHAR(45) NOT NULL,uf_ibge	VARCHAR(45) NOT NULL,ultimo_nsu	VARCHAR(45)," +
+                        "ultimo_nsu_fretes	VARCHAR(45),status_NFE	VARCHAR(45),status_CTE	VARCHAR(45),ultima_verificacao_NFE	VARCHAR(45)," +
+                        "ultima_verificacao_CTE	VARCHAR(45), PRIMARY KEY(id AUTOINCREMENT))";
                     using (SQLiteCommand cmd = new SQLiteCommand(createTableQuery, connection))
                     {
                         cmd.ExecuteNonQuery();
