@@ -142,7 +142,7 @@ namespace LorveRen.Tests
         }
 
         [Fact]
-        public void A_company_added_to_a_fresh_database_is_stored_with_an_id_and_its_NSU_fields()
+        public void A_company_added_to_a_fresh_database_is_stored_and_saved_again_in_place()
         {
             string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
             var m = new Monitor_de_XML();
@@ -157,6 +157,14 @@ namespace LorveRen.Tests
             Assert.Equal("44555666000199", empresa.cnpj);
             Assert.Equal("10", empresa.ultimo_nsu);
             Assert.Equal("20", empresa.ultimo_nsu_fretes);
+
+            // Saving the stored company again updates it in place.
+            Assert.Equal(0, MonitorScreensTests.ClosingDialogs(() =>
+                m.AtualizandoEmpresa("44555666000199", "RJ", "DESTINO LTDA", "ABC123", "01/01/2027", "Ciência", "33", "11", "21", "05/03/2024")));
+            empresa = Assert.Single(m.ConsultarEmpresas());
+            Assert.Equal("RJ", empresa.uf);
+            Assert.Equal("01/01/2027", empresa.vencimento);
+            Assert.Equal("11", empresa.ultimo_nsu);
         }
     }
 

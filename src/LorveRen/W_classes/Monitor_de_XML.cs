@@ -299,15 +299,14 @@ namespace LorveRen.W_classes
         }
 
         /// <summary>
-        /// Despite the name, this runs an INSERT, not an UPDATE. A company whose cnpj is already
-        /// stored hits the UNIQUE constraint, and the error is shown in a message box. The
-        /// last-check value goes only into the NF-e column.
+        /// Updates the stored company matched by cnpj. An unknown cnpj updates zero rows and gives
+        /// no error. The last-check value goes only into the NF-e column.
         /// </summary>
         public void AtualizandoEmpresa(string cnpj, string uf, string razao_social, string serial_certificado, string vencimento, string ciencia_operacao, string uf_ibge, string ultimo_nsu, string ultimo_nsu_fretes, string ultima_verificacao)
         {
 
-            string insertSql = "INSERT INTO Empresa (cnpj, uf, razao_social, serial_certificado, vencimento, ciencia_operacao,uf_ibge, ultimo_nsu, ultimo_nsu_fretes,ultima_verificacao_NFE) " +
-                               "VALUES (@cnpj, @uf, @razao_social, @serial_certificado, @vencimento, @ciencia_operacao, @uf_ibge, @ultimo_nsu, @ultimo_nsu_fretes,@ultima_verificacao_NFE)";
+            string insertSql = "UPDATE Empresa SET uf=@uf, razao_social=@razao_social, serial_certificado=@serial_certificado, vencimento=@vencimento, ciencia_operacao=@ciencia_operacao," +
+                               "uf_ibge=@uf_ibge, ultimo_nsu=@ultimo_nsu, ultimo_nsu_fretes=@ultimo_nsu_fretes,ultima_verificacao_NFE=@ultima_verificacao_NFE WHERE cnpj=@cnpj";
 
             using (var connection = new SQLiteConnection(conexao_banco_de_dados_monitorXML))
             {
@@ -336,7 +335,7 @@ namespace LorveRen.W_classes
                 catch (SQLiteException ex)
                 {
                     // After the message is shown, the call returns normally, so the caller cannot
-                    // tell the insert did not happen.
+                    // tell the update did not happen.
                     MessageBox.Show(ex.ToString());
 
                 }
