@@ -166,6 +166,21 @@ namespace LorveRen.Tests
             Assert.Equal("01/01/2027", empresa.vencimento);
             Assert.Equal("11", empresa.ultimo_nsu);
         }
+
+        [Fact]
+        public void Freight_documents_are_stored_in_a_fresh_database_and_read_back()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
+            var m = new Monitor_de_XML();
+            m.conexao_banco_de_dados_monitorXML = "Data Source=" + db + ";Version=3;datetimeformat=CurrentCulture";
+            m.CriarTabelaSQlite();
+
+            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "C1", numero = "77", serie = "1", data_emissao = new DateTime(2024, 3, 5) });
+            Assert.Equal(0, MonitorScreensTests.ClosingDialogs(() => m.InserirRelacaoDeNotasNaSefaz_CTE("44555666000199")));
+            var frete = Assert.Single(m.ConsultarRelacaoDeNotas_CTE("44555666000199"));
+            Assert.Equal("C1", frete.chave);
+            Assert.Equal("77", frete.numero);
+        }
     }
 
     public class DataLayerRulesTests

@@ -187,10 +187,10 @@ namespace LorveRen.W_classes
 
 
         /// <summary>
-        /// Creates the three tables in order: Empresa, Status_NFE, chaves_eventos_emitidas. Errors
-        /// are swallowed. If Empresa already exists, the first CREATE throws and the two later
-        /// tables are not attempted in that call. No table for freight documents is created here,
-        /// yet the _CTE methods read and write chaves_eventos_emitidas_CTE.
+        /// Creates the four tables in order: Empresa, Status_NFE, chaves_eventos_emitidas and the
+        /// freight documents' chaves_eventos_emitidas_CTE, which has the same columns. Errors are
+        /// swallowed. If Empresa already exists, the first CREATE throws and the later tables are
+        /// not attempted in that call.
         /// </summary>
         public void CriarTabelaSQlite()
         {
@@ -226,6 +226,15 @@ namespace LorveRen.W_classes
                     "serie varchar(10),numero varchar(45),data_evento datetime,tipo_evento varchar(10),descevento varchar(100)," +
                     "chave_referenciada varchar(45), uf_emitente varchar(5), valor_nota varchar(45), cfop varchar(45), ciencia_operacao varchar(10),data_autorizacao datetime,situacao varchar(45),cadastrado char(2),nsu varchar(45),informacoes text,situacao_manifestacao varchar(45),tipo_emissao varchar(40),nome_emitente varchar(200),ie_emitente varchar(45), tomador varchar(40), inicio_prestacao varchar(10), final_prestacao varchar(10), icms_frete varchar(45)) ";
                     using (SQLiteCommand cmd = new SQLiteCommand(createTableQuery2, connection))
+                    {
+                        cmd.ExecuteNonQuery();
+                    }
+
+                    string createTableQuery3 = "CREATE TABLE chaves_eventos_emitidas_CTE ( cnpj_destinatario varchar(200)," +
+                    "cnpj_emitente varchar(200),data_emissao datetime,chave_acesso varchar(45)," +
+                    "serie varchar(10),numero varchar(45),data_evento datetime,tipo_evento varchar(10),descevento varchar(100)," +
+                    "chave_referenciada varchar(45), uf_emitente varchar(5), valor_nota varchar(45), cfop varchar(45), ciencia_operacao varchar(10),data_autorizacao datetime,situacao varchar(45),cadastrado char(2),nsu varchar(45),informacoes text,situacao_manifestacao varchar(45),tipo_emissao varchar(40),nome_emitente varchar(200),ie_emitente varchar(45), tomador varchar(40), inicio_prestacao varchar(10), final_prestacao varchar(10), icms_frete varchar(45)) ";
+                    using (SQLiteCommand cmd = new SQLiteCommand(createTableQuery3, connection))
                     {
                         cmd.ExecuteNonQuery();
                     }
