@@ -258,7 +258,7 @@ namespace LorveRen
                                 txtserialcertificado.Text = empresa.serial_certificado;
                                 txtVencimentocertificado.Text = empresa.vencimento;
                                 cbEvento.Text = empresa.ciencia_operacao;
-                                txtultimom.Text = empresa.status_NFE;
+                                txtultimom.Text = empresa.ultima_verificacao_NFE;
                                 txtnsuNFe.Text = empresa.ultimo_nsu;
                                 txtnsuCTe.Text = empresa.ultimo_nsu_fretes;
                                 // id_sistema is set only here. Deleting without first loading a
