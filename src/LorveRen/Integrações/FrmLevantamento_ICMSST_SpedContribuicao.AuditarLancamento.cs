@@ -95,10 +95,10 @@ namespace LorveRen.Integrações
                                         auditoriaEstoqueST.pICMS = xml.pICMS;
                                         auditoriaEstoqueST.vICMS = xml.vICMS;
                                         auditoriaEstoqueST.vBCST = xml.vBCST;
-                                        auditoriaEstoqueST.pICMSST = xml.vICMSST;
+                                        auditoriaEstoqueST.pICMSST = xml.pICMSST;
                                         auditoriaEstoqueST.vICMSST = xml.vICMSST;
                                         auditoriaEstoqueST.vBCFCPST = xml.vBCFCPST;
-                                        auditoriaEstoqueST.pFCPST = xml.vFCPST;
+                                        auditoriaEstoqueST.pFCPST = xml.pFCPST;
                                         auditoriaEstoqueST.vFCPST = xml.vFCPST;
                                         auditoriaEstoqueST.CST_PIS_COF = xml.CST_COFINS;
                                         auditoriaEstoqueST.vBC_PIS_COFINS = xml.vBC_COFINS;
@@ -201,7 +201,7 @@ namespace LorveRen.Integrações
                                                 // 136.00 and vICMS 12.00 give 23.12 - 12.00 = 11.12.
                                                 auditoriaEstoqueST.vICMSST = Math.Round(((((auditoriaEstoqueST.vBCST * 17) /100) - auditoriaEstoqueST.vICMS)),2);
                                                 auditoriaEstoqueST.vBCFCPST = xml.vBCFCPST;
-                                                auditoriaEstoqueST.pFCPST = xml.vFCPST;
+                                                auditoriaEstoqueST.pFCPST = xml.pFCPST;
                                                 auditoriaEstoqueST.vFCPST = xml.vFCPST;
                                                 auditoriaEstoqueST.CST_PIS_COF = xml.CST_COFINS;
                                                 auditoriaEstoqueST.vBC_PIS_COFINS = xml.vBC_COFINS;
@@ -338,10 +338,10 @@ namespace LorveRen.Integrações
                                             auditoriaEstoqueST.pICMS = xml.pICMS;
                                             auditoriaEstoqueST.vICMS = xml.vICMS;
                                             auditoriaEstoqueST.vBCST = xml.vBCST;
-                                            auditoriaEstoqueST.pICMSST = xml.vICMSST;
+                                            auditoriaEstoqueST.pICMSST = xml.pICMSST;
                                             auditoriaEstoqueST.vICMSST = xml.vICMSST;
                                             auditoriaEstoqueST.vBCFCPST = xml.vBCFCPST;
-                                            auditoriaEstoqueST.pFCPST = xml.vFCPST;
+                                            auditoriaEstoqueST.pFCPST = xml.pFCPST;
                                             auditoriaEstoqueST.vFCPST = xml.vFCPST;
                                             auditoriaEstoqueST.CST_PIS_COF = xml.CST_COFINS;
                                             auditoriaEstoqueST.vBC_PIS_COFINS = xml.vBC_COFINS;
@@ -430,7 +430,7 @@ namespace LorveRen.Integrações
                                                     auditoriaEstoqueST.pICMSST = 17;
                                                     auditoriaEstoqueST.vICMSST = Math.Round(((((auditoriaEstoqueST.vBCST * 17) / 100) - auditoriaEstoqueST.vICMS)), 2);
                                                     auditoriaEstoqueST.vBCFCPST = xml.vBCFCPST;
-                                                    auditoriaEstoqueST.pFCPST = xml.vFCPST;
+                                                    auditoriaEstoqueST.pFCPST = xml.pFCPST;
                                                     auditoriaEstoqueST.vFCPST = xml.vFCPST;
                                                     auditoriaEstoqueST.CST_PIS_COF = xml.CST_COFINS;
                                                     auditoriaEstoqueST.vBC_PIS_COFINS = xml.vBC_COFINS;
