@@ -56,11 +56,12 @@ namespace LorveRen.Integrações
                     acesso_dados.lista_reducao_icmsst_por_produto.Clear();
                     acesso_dados.lista_Relatorio_saida_resumo_ano_mes_cod.Clear();
 
-                    // Only XML notes whose status is ENVIADO are grouped. The key is the issuer's
-                    // CNPJ, and the C190 step looks it up with the C100 access key.
+                    // Only XML notes whose status is ENVIADO are grouped. The name says issuer
+                    // CNPJ, but the key is the access key, which the C190 step looks up with the
+                    // C100 access key.
                     var congrupoXmlsPorCnpjEmitente = acesso_dados.lista_Movimento_XML
                         .Where(nota => nota.Status_NFe == "ENVIADO")
-                        .GroupBy(nota => nota.CNPJ_emitente)
+                        .GroupBy(nota => nota.chave)
                         .ToDictionary(g => g.Key, g => g.ToList());
 
                     // The name says CFOP, but the key is the product code. Each product maps to
@@ -475,9 +476,8 @@ namespace LorveRen.Integrações
                                     string cst_cfop = partes[5];
                                     if (cst_icsm == Textos.CfopSaidaSt() && cst_cfop == "60")
                                     {
-                                        // Notes were grouped by issuer CNPJ, while nAcesso is the
-                                        // full access key. The lookup succeeds only when the two
-                                        // strings are equal.
+                                        // Notes were grouped by access key, so this finds the
+                                        // XML items of the current C100's note.
                                         if (congrupoXmlsPorCnpjEmitente.TryGetValue(nAcesso, out var itens_nota))
                                         {
                                             if (itens_nota != null)
