@@ -771,8 +771,7 @@ namespace LorveRen.Integrações
                             Novo_sped_contribuicao ultimo_valido = null;
                             // Running sums of C170 fields 30/36 and C190 fields 10/16 restart at
                             // each C100. Each note's sums are written into the previous C100 when
-                            // the next C100 appears, so the last note's sums are never written
-                            // back.
+                            // the next C100 appears, and the last note's sums after the loop.
                             foreach (var sped in lista_Novo_sped_contribuicao)                            
                             {
                                 string[] partes = sped.linha.Split('|');
@@ -814,6 +813,13 @@ namespace LorveRen.Integrações
                                         somaBaseCofins += Convert.ToDouble(partes[16]);
                                     }
                                 }
+                            }
+                            if (ultimo_valido != null)
+                            {
+                                string[] novaLinha_c170o = ultimo_valido.linha.Split('|');
+                                novaLinha_c170o[26] = somaBasePis.ToString("F2");
+                                novaLinha_c170o[27] = somaBaseCofins.ToString("F2");
+                                ultimo_valido.linha = string.Join("|", novaLinha_c170o);
                             }
 
                             // The base is summed per CST over all rewritten C170 (field 26 by CST
