@@ -124,7 +124,7 @@ namespace LorveRen.Integrações
                         }
                         //=============================
                         // preenche os dados da primeira planilha
-                        linha = 4;
+                        linha = 5;
                         //===============================
 
                         List<string> colunas = new List<string>();
@@ -362,7 +362,7 @@ namespace LorveRen.Integrações
                         }
                         //=============================
                         // preenche os dados da planilha
-                        linha = 4;
+                        linha = 5;
                         //===============================
 
                         acesso_dados.lista_reducao_icmsst_por_produto = acesso_dados.lista_reducao_icmsst_por_produto.OrderBy(p => p.codigo).ToList();
@@ -431,7 +431,7 @@ namespace LorveRen.Integrações
                         }
                         //=============================
                         // preenche os dados da planilha
-                        linha = 4;
+                        linha = 5;
                         //===============================
                         foreach (Xmlfaltante linha_lista in lista_Xmlfaltante)
                         {
@@ -481,7 +481,7 @@ namespace LorveRen.Integrações
                         }
                         //=============================
                         // preenche os dados da planilha
-                        linha = 4;
+                        linha = 5;
                         //===============================
                         colunas = new List<string>();
                         for (int i = 0; i < 500; i++)
@@ -565,7 +565,7 @@ namespace LorveRen.Integrações
                         }
                         //=============================
                         // preenche os dados da planilha
-                        linha = 4;
+                        linha = 5;
                         //===============================
                         colunas = new List<string>();
                         for (int i = 0; i < 500; i++)
