@@ -232,7 +232,7 @@ namespace LorveRen.Integrações
                         }
                         //==============================================
                         // preenche os dados da planilha de estoque
-                        linha = 4;
+                        linha = 5;
                         //================================================
 
                         colunas = new List<string>();
