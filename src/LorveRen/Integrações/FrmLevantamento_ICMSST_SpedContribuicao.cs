@@ -569,8 +569,7 @@ namespace LorveRen.Integrações
             {
                 // Sorting by start date descending and breaking after the first item seeds the
                 // date dialog with the latest period, for example March over February.
-                // caminhodearquivos is also set so a path exists even if the user keeps those
-                // dates.
+                // caminhodearquivos is also set so a path exists if the dialog is cancelled.
                 foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in acesso_dados.lista_lista_de_arquivos_sped.ToList().OrderByDescending(cdc => cdc.datainicial))
                 {
                     Dge.DataInicial2 = criterio.datainicial;
@@ -583,11 +582,13 @@ namespace LorveRen.Integrações
                 {
                     Data_Inicial_selecao = Dge.DataInicial2;
                     Data_Final_selecao = Dge.DataFinal2;
+                    caminhodearquivos = string.Empty;
                     foreach (LorveRen.W_classes.Acesso_dados.lista_de_arquivos_sped criterio in acesso_dados.lista_lista_de_arquivos_sped)
                     {
-                        // Only an exact match on both the start and the end date replaces the
-                        // path. If the dialog is cancelled, or the dates match no file, the run
-                        // still goes ahead with the latest period's folder chosen above.
+                        // Only an exact match on both the start and the end date sets the path.
+                        // Dates that match no file leave it empty, so no other period's file is
+                        // reprocessed under them. If the dialog is cancelled, the run still goes
+                        // ahead with the latest period's file chosen above.
                         if (Data_Inicial_selecao == criterio.datainicial)
                             if (Data_Final_selecao == criterio.datafinal)
                             {
