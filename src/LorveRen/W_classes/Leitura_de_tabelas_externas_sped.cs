@@ -38,8 +38,8 @@ namespace LorveRen.W_classes
             //lê a tabela externa
             if (File.Exists(caminho))
             {                
-                // Decryption runs outside the try below, so a failure here propagates to the
-                // caller instead of being shown.
+                // DecryptFile gives null for a file that does not decrypt; the reader below then
+                // throws inside the try, so only that file is skipped.
                 string destiny = usa_seguranca.DecryptFile(caminho);
                 string nome_tabela = Path.GetFileName(caminho);
                 try
