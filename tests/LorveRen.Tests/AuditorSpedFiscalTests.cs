@@ -264,13 +264,7 @@ namespace LorveRen.Tests
             Assert.Equal("ST", registro.tributacao);
 
             // A register that cannot be read is reported, not taken as empty in silence.
-            int avisos = 0;
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList()) { avisos++; f.Close(); } };
-            timer.Start();
-            form.LerCSV(Path.Combine(dir, "nenhum.csv"));
-            timer.Dispose();
-            Assert.Equal(1, avisos);
+            Assert.Equal(1, MonitorScreensTests.ClosingDialogs(() => form.LerCSV(Path.Combine(dir, "nenhum.csv"))));
             Assert.Empty(Field<System.Collections.IList>(form, "productRecords"));
         }
 

@@ -101,6 +101,16 @@ namespace LorveRen.Tests
 
     public class DataLayerMonitorTests
     {
+        // A monitor on its own new SQLite file, with the tables that the program creates.
+        static Monitor_de_XML FreshMonitor()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
+            var m = new Monitor_de_XML();
+            m.conexao_banco_de_dados_monitorXML = "Data Source=" + db + ";Version=3;datetimeformat=CurrentCulture";
+            m.CriarTabelaSQlite();
+            return m;
+        }
+
         [Fact]
         public void ufestado_maps_codes_to_names_and_names_to_codes()
         {
@@ -113,10 +123,7 @@ namespace LorveRen.Tests
         [Fact]
         public void Invoice_keys_are_stored_read_back_by_recipient_and_updated_by_key()
         {
-            string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
-            var m = new Monitor_de_XML();
-            m.conexao_banco_de_dados_monitorXML = "Data Source=" + db + ";Version=3;datetimeformat=CurrentCulture";
-            m.CriarTabelaSQlite();
+            var m = FreshMonitor();
 
             var emitida = new DateTime(2024, 3, 5, 10, 0, 0);
             m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "K1", numero = "123", serie = "1", data_emissao = emitida });
@@ -144,10 +151,7 @@ namespace LorveRen.Tests
         [Fact]
         public void A_company_added_to_a_fresh_database_is_stored_and_saved_again_in_place()
         {
-            string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
-            var m = new Monitor_de_XML();
-            m.conexao_banco_de_dados_monitorXML = "Data Source=" + db + ";Version=3;datetimeformat=CurrentCulture";
-            m.CriarTabelaSQlite();
+            var m = FreshMonitor();
 
             // A failed insert shows its error in a message box; none may appear.
             Assert.Equal(0, MonitorScreensTests.ClosingDialogs(() =>
@@ -170,10 +174,7 @@ namespace LorveRen.Tests
         [Fact]
         public void Freight_documents_are_stored_in_a_fresh_database_and_read_back()
         {
-            string db = Path.Combine(Path.GetTempPath(), "lorveren-monitor-" + Guid.NewGuid().ToString("N") + ".db");
-            var m = new Monitor_de_XML();
-            m.conexao_banco_de_dados_monitorXML = "Data Source=" + db + ";Version=3;datetimeformat=CurrentCulture";
-            m.CriarTabelaSQlite();
+            var m = FreshMonitor();
 
             m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "C1", numero = "77", serie = "1", data_emissao = new DateTime(2024, 3, 5) });
             Assert.Equal(0, MonitorScreensTests.ClosingDialogs(() => m.InserirRelacaoDeNotasNaSefaz_CTE("44555666000199")));

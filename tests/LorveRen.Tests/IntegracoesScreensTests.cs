@@ -382,11 +382,11 @@ namespace LorveRen.Tests
             using (var form = new FrmReforma_tributaria())
             {
                 // Each line also reaches the header record, whose date can't be read: close its message box.
-                using (new System.Threading.Timer(_ => { try { foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList()) f.BeginInvoke((Action)f.Close); } catch (Exception) { } }, null, 500, 500))
+                MonitorScreensTests.ClosingDialogs(() =>
                 {
                     form.ImportacaoSpedFiscal(Write("a.txt", Produto("P1")));
                     form.ImportacaoSpedFiscal(Write("b.txt", Produto("P2")));
-                }
+                });
                 var produtos = Field<List<FrmReforma_tributaria.bloco0200>>(form, "listaBloco0200");
                 Assert.Equal(new[] { "P1", "P2" }, produtos.Select(p => p.codigoproduto0200));
             }
