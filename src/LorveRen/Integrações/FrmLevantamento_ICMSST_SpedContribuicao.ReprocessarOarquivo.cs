@@ -732,9 +732,8 @@ namespace LorveRen.Integrações
                                         
                                         estq2.base_icms_st = 0;
                                         estq2.icms_st = v_icms_st_a_recup;
-                                        // The unit amount is set only when the C170 was reduced.
-                                        // Otherwise it is 0, and the "without ST" PIS/COFINS below
-                                        // equal field 26 times the rate.
+                                        // The unit amount is set only when a stock entry was found
+                                        // for the C170. Otherwise it is 0.
                                         estq2.v_icms_st_a_recup = v_icms_st_a_recup * estq2.quantidade;
                                         estq2.cst_pis_cofins = novaLinha_c170o[25];
 
@@ -744,10 +743,10 @@ namespace LorveRen.Integrações
                                         estq2.vCOFINS = Convert.ToDouble(novaLinha_c170o[36]);
 
                                         // Field 26 is already the reduced base for rewritten
-                                        // lines, so the removed amount is subtracted a second
-                                        // time. For example, (90 − 10) × 1.65% = 1.32.
-                                        estq2.vPIS_sem_st = (Convert.ToDouble(novaLinha_c170o[26]) - estq2.v_icms_st_a_recup) * 1.65 / 100;
-                                        estq2.vCOFINS_sem_st = (Convert.ToDouble(novaLinha_c170o[26]) - estq2.v_icms_st_a_recup) * 7.6 / 100;
+                                        // lines, so the "without ST" PIS/COFINS are field 26 times
+                                        // the rate. For example, 90 × 1.65% = 1.485.
+                                        estq2.vPIS_sem_st = Convert.ToDouble(novaLinha_c170o[26]) * 1.65 / 100;
+                                        estq2.vCOFINS_sem_st = Convert.ToDouble(novaLinha_c170o[26]) * 7.6 / 100;
 
                                         estq2.recolhido_empresa = Textos.Fantasma();
                                         estq2.cnpj_referencia = Cnpj_auditoria;
