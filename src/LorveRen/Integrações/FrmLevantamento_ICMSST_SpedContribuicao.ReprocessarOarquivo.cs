@@ -70,11 +70,10 @@ namespace LorveRen.Integrações
                         .GroupBy(nota => nota.cProd)
                         .ToDictionary(g => g.Key, g => g.ToList());
 
-                    // This keeps one XML per product code, and the list is used only to test
-                    // whether a C100 key has an XML. A note whose products all appear first in
-                    // other notes will therefore not be found here.
+                    // This keeps one XML item per access key, and the list is used only to test
+                    // whether a C100 key has an XML.
                     var lista_movimentacao_xml = acesso_dados.lista_Movimento_XML
-                                        .GroupBy(nota => nota.cProd)
+                                        .GroupBy(nota => nota.chave)
                                         .Select(grupo => grupo.First())
                                         .ToList();
 
