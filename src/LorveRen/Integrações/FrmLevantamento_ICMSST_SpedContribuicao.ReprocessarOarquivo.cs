@@ -113,15 +113,15 @@ namespace LorveRen.Integrações
                             if (tipoLinha == "C100")
                             {
                                 // Extração de valores do segmento C100
-                                if (partes[5] == "55" && partes[10] != Textos.Fantasma())
+                                if (partes[5] == "55" && partes[11] != Textos.Fantasma())
                                 {
                                     // Field 9 is used as the access key and compared with the XML
                                     // key. Field 11 is the date used for the note.
                                     chaveNfe = partes[9];
                                     string dataentrega = partes[11]; ///ddmmaaaa 
-                                    // Only this field is parsed at this point. An empty or
-                                    // malformed date here aborts the run, while the second pass
-                                    // skips an empty one.
+                                    // Only this field is parsed at this point. A note with an
+                                    // empty date is skipped above, as the second pass skips an
+                                    // empty one, while a malformed date here aborts the run.
                                     DateTime dtEntrega = DateTime.ParseExact(dataentrega, "ddMMyyyy", null);
                                     foreach (var nota in lista_movimentacao_xml)
                                     {
