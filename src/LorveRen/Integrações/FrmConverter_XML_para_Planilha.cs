@@ -1888,8 +1888,10 @@ namespace LorveRen.Integrações
                     // Spaces, hyphens, slashes, underscores and accented letters vanish, so
                     // "SAÍDA_" becomes "SADA", the dd-MM-yyyy stamp loses its hyphens, and the
                     // dots of the CNPJ mask remain. ".xlsx" is stripped and appended again, so the
-                    // name ends in exactly one .xlsx. All three report methods build the same
-                    // name, so they produce the same path for the same client on the same day.
+                    // name ends in exactly one .xlsx. The full and inspection reports build the
+                    // same name, so they produce the same path for the same client on the same
+                    // day; the IBS/CBS report adds CBSIBS to its name, so with both simplified
+                    // reports asked it does not overwrite the inspection workbook.
                     string inValidChars = @"[^a-zA-Z0-9.]";
                     Regex rg = new Regex(@inValidChars, RegexOptions.IgnoreCase);
                     string limpar = rg.Replace(nome_da_aba_excel, string.Empty);
@@ -2623,7 +2625,7 @@ namespace LorveRen.Integrações
         /// </summary>
         public void Relatorio_excel_XML_modelo_cbs()
         {
-            string nome_da_aba_excel = "SAÍDA_" + txt_cod_cliente.Text + " - " + vb.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00")) + " - " + txtRazaoSocial.Text + " Auditado em " + DateTime.Now.ToString("dd-MM-yyyy") + ".xlsx";
+            string nome_da_aba_excel = "SAÍDA_CBSIBS_" + txt_cod_cliente.Text + " - " + vb.EncryptString(Convert.ToUInt64(Cnpj_auditoria).ToString(@"00\.000\.000\/0000\-00")) + " - " + txtRazaoSocial.Text + " Auditado em " + DateTime.Now.ToString("dd-MM-yyyy") + ".xlsx";
             if (nome_da_aba_excel != string.Empty)
             {
                 try
