@@ -2972,14 +2972,18 @@ namespace LorveRen.Integrações
                                 // with no product code all merge under that same missing value.
                                 // FirstOrDefault scans the whole bag on every item, so the work
                                 // grows with the square of the item count.
-                                Acesso_dados.XML item_existente = tempList.FirstOrDefault(x => x.cod_produto_xml == add.cod_produto_xml);
-                                if (item_existente != null)
+                                // Files are read in parallel: the lookup, sum and add share one lock.
+                                lock (tempList)
                                 {
-                                    item_existente.valor += add.valor;
-                                }
-                                else
-                                {
-                                    tempList.Add(add);
+                                    Acesso_dados.XML item_existente = tempList.FirstOrDefault(x => x.cod_produto_xml == add.cod_produto_xml);
+                                    if (item_existente != null)
+                                    {
+                                        item_existente.valor += add.valor;
+                                    }
+                                    else
+                                    {
+                                        tempList.Add(add);
+                                    }
                                 }
                             }
                         }
