@@ -48,12 +48,13 @@ namespace LorveRen.Integrações
                 resultado = Decidir_tributacao();
             }
 
-            // This pass adds to the counters left by the code pass above, so an entry that matches
-            // both the code and the description is counted twice. It scans only the history
-            // already filtered by codigo_item.
+            // This pass adds to the counters left by the code pass above. It scans the whole
+            // history of the window, skipping the entries the code pass already counted, so no
+            // entry is counted twice.
             if (codigo_barra != coi.cpt.E() && descricao != coi.cpt.E())
             {
-                foreach (Sped_Fiscal.Historico_de_lancamentos_sped lancamento in historico)
+                foreach (Sped_Fiscal.Historico_de_lancamentos_sped lancamento in lista_Historico_de_lancamentos_sped
+                    .Where(h => h.referencia_mes >= dataLimite && (codigo_item == coi.cpt.E() || h.codigo_item != codigo_item)))
                 {
                     // The score is scaled by 100 and must be strictly above 45. A score of exactly
                     // 45 is not counted.
