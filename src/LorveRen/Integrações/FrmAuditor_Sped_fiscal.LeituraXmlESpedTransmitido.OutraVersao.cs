@@ -520,17 +520,10 @@ namespace LorveRen.Integrações
 
                         }
 
-                        // The identification check runs before the percentage conversion below. It
-                        // therefore sees desconto, frete, seguro and outras as they were read.
                         egs.verificaridentificacaoxml(xm_aux);
 
-                        // These four fields are treated as percentages of valor and turned into
-                        // amounts. For example, valor 200 with desconto 5 gives a desconto of 200
-                        // × 5 / 100 = 10.
-                        xm_aux.desconto = xm_aux.valor * (xm_aux.desconto / 100);
-                        xm_aux.frete = xm_aux.valor * (xm_aux.frete / 100);
-                        xm_aux.seguro = xm_aux.valor * (xm_aux.seguro / 100);
-                        xm_aux.outras = xm_aux.valor * (xm_aux.outras / 100);
+                        // desconto, frete, seguro and outras are the invoice's amounts (vDesc and
+                        // the like), so they enter the total as read.
                         xm_aux.total = xm_aux.valor + xm_aux.frete + xm_aux.seguro + xm_aux.outras + xm_aux.ipi - xm_aux.desconto;
 
                         // a1 makes the header take its values from the first item only. Later
