@@ -343,6 +343,26 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void Divergence_report_DAT_export_puts_each_type_50_field_under_its_header()
+        {
+            string registro50 = "50" + "12345678000195" + "123456789     " + "20240205" + "ES" + "55" + "1  " + "000123" + "5102" + "P"
+                + "0000000010000" + "0000000009000" + "0000000001620" + "0000000000500" + "0000000000300" + "1800" + "N";
+            string sintegra = Write("sintegra.txt", registro50);
+            string saida = Path.Combine(dir, "dat");
+            Directory.CreateDirectory(saida);
+            using (var form = new FrmRelatorio_de_divergencia())
+            {
+                form.local = saida + Path.DirectorySeparatorChar;
+                Field<TextBox>(form, "sintegra_PASTA").Text = sintegra;
+                form.ImportacaoSintegra2();
+            }
+            string[] linhas = File.ReadAllLines(Directory.GetFiles(saida).Single(), Encoding.GetEncoding("iso-8859-1"));
+            var colunas = linhas[0].Split(';').Zip(linhas[1].Split(';'), (cabecalho, valor) => cabecalho + "=" + valor);
+            Assert.Equal(new[] { "Data=20240205", "NFe=000123", "Saida=5102", "Aliq=18", "CNPJ=12345678000195", "IE=123456789     ", "IM=",
+                "Total=0000000010000", "Base=0000000009000", "ICMS=0000000001620", "Isentas=0000000000500", "Outras=0000000000300" }, colunas);
+        }
+
+        [Fact]
         public void Tax_reform_client_table_links_three_digit_CST_codes()
         {
             string tabela = Path.Combine(dir, "tabela_conformidade_facil.xlsx");

@@ -1404,10 +1404,13 @@ namespace LorveRen.Integrações
                             string valor_base_icms = string.Empty;
                             string valor_outras = string.Empty;
                             string valor_isentas = string.Empty;
+                            string cnpj = string.Empty;
+                            string inscricao_estadual = string.Empty;
                             // Only type "50" records are exported, regardless of any header. Each
-                            // field is a fixed slice: date 30–37, 6 chars at 45, 4 chars at 51,
-                            // value 56, base 69, others 82, exempt 95 (13 chars each), 13 chars at
-                            // 108, 2 chars at 121.
+                            // field is a fixed slice: CNPJ 2 and IE 16 (14 chars each), date 30–37,
+                            // number 6 chars at 45, CFOP 4 chars at 51, value 56, base 69, ICMS 82,
+                            // exempt 95, others 108 (13 chars each), 2 chars of the rate at 121.
+                            // The record holds no municipal registration, so IM is left empty.
                             if (line.Substring(0, 2) == "50")
                             {
                                 data_no_sped_fiscal = line.Substring(30, 8);
@@ -1419,8 +1422,10 @@ namespace LorveRen.Integrações
                                 valor_outras = line.Substring(82, 13);
                                 valor_isentas = line.Substring(95, 13);
                                 chave = line.Substring(108, 13);
+                                cnpj = line.Substring(2, 14);
+                                inscricao_estadual = line.Substring(16, 14);
                                 Application.DoEvents();
-                                arquivoExportacao.WriteLine(data_no_sped_fiscal + ";" + codigo_saida_sped + ";" + modelo_doc_fiscal + ";" + aliquota_icms + ";" + valor_Operacao + ";" + valor_base_icms + ";" + valor_outras + ";" + valor_isentas + ";" + chave);
+                                arquivoExportacao.WriteLine(data_no_sped_fiscal + ";" + codigo_saida_sped + ";" + modelo_doc_fiscal + ";" + aliquota_icms + ";" + cnpj + ";" + inscricao_estadual + ";" + ";" + valor_Operacao + ";" + valor_base_icms + ";" + valor_outras + ";" + valor_isentas + ";" + chave);
                             }
                         }
                         // Closes this form once the source file is read. The export file stays
