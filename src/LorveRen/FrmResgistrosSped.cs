@@ -2150,6 +2150,25 @@ namespace LorveRen
                             string tipoRegistro = campos[0];
                             if (tipoRegistro == Funcoes.iLinha1())
                             {
+                                // The totals counted so far belong to the company of the previous
+                                // company line: a line of another company writes them to that
+                                // company's record and starts the counters again from zero.
+                                Registros_sped anterior = lista_Registros_sped.FirstOrDefault(x => x.cnpj == cnpj && x.periodo.Year == DataFinal.Year && x.periodo.Month == DataFinal.Month);
+                                if (optante != Funcoes.Vazio() && anterior != null && cnpj != campos[1].Replace(Funcoes.CaractereCnpj(), Funcoes.Vazio()))
+                                {
+                                    anterior.saida_servico = quantidadeSaida;
+                                    anterior.entrada_servico = quantidadeEntrada;
+                                    anterior.impostos_servico = impostosServico;
+                                    anterior.impostos_servico_iss_retido = issRetido;
+                                    anterior.valor_servico_prestado = valorPrestado;
+                                    anterior.valor_servico_tomado = valorTomado;
+                                    quantidadeSaida = 0;
+                                    quantidadeEntrada = 0;
+                                    impostosServico = 0;
+                                    issRetido = 0;
+                                    valorPrestado = 0;
+                                    valorTomado = 0;
+                                }
                                 cnpj = campos[1].Replace(Funcoes.CaractereCnpj(), Funcoes.Vazio());
                                 string cnpjNumeros = cnpj.Replace(Funcoes.SeparadorA(), Funcoes.Vazio()).Replace(Funcoes.SeparadorB(), Funcoes.Vazio()).Replace(Funcoes.SeparadorC(), Funcoes.Vazio());
                                 // The web lookup runs only for a 14-digit CNPJ after separators
@@ -2252,8 +2271,8 @@ namespace LorveRen
                     }
                     if (optante != Funcoes.Vazio())
                     {
-                        // The service totals are written once, at end of file, to the record of
-                        // the last company and month seen.
+                        // The last company's service totals are written at end of file to its
+                        // record; each earlier company's were written at the next company line.
                         Registros_sped atual = lista_Registros_sped.FirstOrDefault(x => x.cnpj == cnpj && x.periodo.Year == DataFinal.Year && x.periodo.Month == DataFinal.Month);
                         if (atual != null)
                         {
