@@ -183,6 +183,16 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void Tribanco_keeps_an_entry_with_neither_name_nor_memo_with_an_empty_description()
+        {
+            var t = Ler((f, c) => f.Ler_ofx_Tribanco(c), 0,
+                Extrato(Lancamento("DEBIT", "-20"), Lancamento("DEBIT", "-100", nome: "Boleto")));
+
+            Assert.Equal(new[] { "", "Boleto" }, t.Select(x => x.descricao));
+            Assert.Equal(new[] { -20.0, -120.0 }, t.Select(x => x.saldo));
+        }
+
+        [Fact]
         public void Itau_starts_at_zero_skips_balance_rows_and_stores_the_balance_before_each_entry()
         {
             var t = Ler((f, c) => f.Ler_ofx_ITAU(c), 999,

@@ -868,7 +868,7 @@ namespace LorveRen.Conversor
                             newExpense.saldo = saldo;
                             if (String.IsNullOrEmpty(newExpense.descricao))
                             {
-                                newExpense.descricao = newExpense.Memo;
+                                newExpense.descricao = newExpense.Memo ?? "";
                             }
                             // Entries whose description contains "SALDO ANTERIOR" are left out of
                             // the list. Their amount was already added to the balance when the
