@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -176,11 +177,20 @@ namespace LorveRen.Tests
         {
             var m = FreshMonitor();
 
-            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "C1", numero = "77", serie = "1", data_emissao = new DateTime(2024, 3, 5) });
+            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "C1", numero = "77", serie = "1", data_emissao = new DateTime(2024, 3, 5),
+                inicio_prestacao = "SP", final_prestacao = "RJ", icms_frete = "12,50" });
             Assert.Equal(0, MonitorScreensTests.ClosingDialogs(() => m.InserirRelacaoDeNotasNaSefaz_CTE("44555666000199")));
             var frete = Assert.Single(m.ConsultarRelacaoDeNotas_CTE("44555666000199"));
             Assert.Equal("C1", frete.chave);
             Assert.Equal("77", frete.numero);
+
+            // The readers leave the start, end and freight-tax columns out, so they are read from the table.
+            using (var conexao = new SQLiteConnection(m.conexao_banco_de_dados_monitorXML))
+            using (var comando = new SQLiteCommand("SELECT inicio_prestacao || '|' || final_prestacao || '|' || icms_frete FROM chaves_eventos_emitidas_CTE", conexao))
+            {
+                conexao.Open();
+                Assert.Equal("SP|RJ|12,50", comando.ExecuteScalar());
+            }
         }
     }
 

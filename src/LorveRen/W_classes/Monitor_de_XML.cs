@@ -1106,9 +1106,9 @@ namespace LorveRen.W_classes
                                 if (existe == chaves2.Etiquetas.Padrao)
                                 {
                                     command.CommandText = "INSERT INTO chaves_eventos_emitidas_CTE (cnpj_destinatario,data_emissao,chave_acesso,serie,numero,cnpj_emitente," +
-                                        "ie_emitente,nome_emitente,uf_emitente,valor_nota,tipo_evento,situacao_manifestacao,informacoes,nsu,cadastrado,situacao,data_autorizacao,ciencia_operacao,cfop) " +
+                                        "ie_emitente,nome_emitente,uf_emitente,valor_nota,tipo_evento,situacao_manifestacao,informacoes,nsu,cadastrado,situacao,data_autorizacao,ciencia_operacao,cfop,inicio_prestacao,final_prestacao,icms_frete) " +
                                     "VALUES (@cnpj_destinatario,@data_emissao,@chave_acesso,@serie,@numero,@cnpj_emitente,@ie_emitente,@nome_emitente," +
-                                        "@uf_emitente,@valor_nota,@tipo_evento,@situacao_manifestacao,@informacoes,@nsu,@cadastrado,@situacao,@data_autorizacao,@ciencia_operacao,@cfop)";
+                                        "@uf_emitente,@valor_nota,@tipo_evento,@situacao_manifestacao,@informacoes,@nsu,@cadastrado,@situacao,@data_autorizacao,@ciencia_operacao,@cfop,@inicio_prestacao,@final_prestacao,@icms_frete)";
 
                                     command.Parameters.AddWithValue("@cnpj_destinatario", item.cnpj_destinatario);
                                     command.Parameters.AddWithValue("@data_emissao", item.data_emissao);
