@@ -16,7 +16,7 @@ namespace LorveRen
         /// <summary>
         /// Entry point for a search. dataInicio must be in "dd/MM/yyyy" form, because it is parsed
         /// that way for the folder names. Any exception, including one from a bad date or page
-        /// count, ends the run silently in the empty catch.
+        /// count, ends the run and is shown in a message box.
         /// </summary>
         private async Task BaixarXML_NFSe(string cnpj, string chaveAcesso, string dataInicio, string dataFim)
         {
@@ -220,8 +220,10 @@ namespace LorveRen
                 }
                 await browser.CloseAsync();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                string mensagem = global::Resources.StringTable.GetString87() + ex.Message + global::Resources.StringTable.GetString88() + ex.StackTrace;
+                MessageBox.Show(mensagem, global::Resources.StringTable.GetString89(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
