@@ -127,7 +127,7 @@ namespace LorveRen.Tests
             var m = FreshMonitor();
 
             var emitida = new DateTime(2024, 3, 5, 10, 0, 0);
-            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "K1", numero = "123", serie = "1", data_emissao = emitida });
+            m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "K1", numero = "123", serie = "1", data_emissao = emitida, tipo_emissao = "1" });
             m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "99888777000166", chave = "K2", numero = "9", serie = "1", data_emissao = emitida });
             m.InserirRelacaoDeNotasNaSefaz("44555666000199");
 
@@ -137,6 +137,7 @@ namespace LorveRen.Tests
             Assert.Equal("K1", nota.chave);
             Assert.Equal("123", nota.numero);
             Assert.Equal(emitida, nota.data_emissao);
+            Assert.Equal("1", nota.tipo_emissao);
 
             // A stored key is updated in place with the new value, CFOP and state.
             m.lista_NFeEmitidas.Clear();
@@ -178,11 +179,12 @@ namespace LorveRen.Tests
             var m = FreshMonitor();
 
             m.lista_NFeEmitidas.Add(new Monitor_de_XML.NFeEmitidas { cnpj_destinatario = "44555666000199", chave = "C1", numero = "77", serie = "1", data_emissao = new DateTime(2024, 3, 5),
-                inicio_prestacao = "SP", final_prestacao = "RJ", icms_frete = "12,50" });
+                inicio_prestacao = "SP", final_prestacao = "RJ", icms_frete = "12,50", tipo_emissao = "0" });
             Assert.Equal(0, MonitorScreensTests.ClosingDialogs(() => m.InserirRelacaoDeNotasNaSefaz_CTE("44555666000199")));
             var frete = Assert.Single(m.ConsultarRelacaoDeNotas_CTE("44555666000199"));
             Assert.Equal("C1", frete.chave);
             Assert.Equal("77", frete.numero);
+            Assert.Equal("0", frete.tipo_emissao);
 
             // The readers leave the start, end and freight-tax columns out, so they are read from the table.
             using (var conexao = new SQLiteConnection(m.conexao_banco_de_dados_monitorXML))

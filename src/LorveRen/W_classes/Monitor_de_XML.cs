@@ -559,7 +559,7 @@ namespace LorveRen.W_classes
                                 if (existe == chaves2.Etiquetas.Padrao)
                                 {
                                     command.CommandText = "INSERT INTO chaves_eventos_emitidas (cnpj_destinatario,data_emissao,chave_acesso,serie,numero,cnpj_emitente," +
-                                        "ie_emitente,nome_emitente,uf_emitente,valor_nota,tipo_evento,situacao_manifestacao,informacoes,nsu,cadastrado,situacao,data_autorizacao,ciencia_operacao,cfop,inicio_prestacao,final_prestacao,icms_frete) " +
+                                        "ie_emitente,nome_emitente,uf_emitente,valor_nota,tipo_emissao,situacao_manifestacao,informacoes,nsu,cadastrado,situacao,data_autorizacao,ciencia_operacao,cfop,inicio_prestacao,final_prestacao,icms_frete) " +
                                     "VALUES (@cnpj_destinatario,@data_emissao,@chave_acesso,@serie,@numero,@cnpj_emitente,@ie_emitente,@nome_emitente," +
                                         "@uf_emitente,@valor_nota,@tipo_evento,@situacao_manifestacao,@informacoes,@nsu,@cadastrado,@situacao,@data_autorizacao,@ciencia_operacao,@cfop,@inicio_prestacao,@final_prestacao,@icms_frete)";
 
@@ -1106,7 +1106,7 @@ namespace LorveRen.W_classes
                                 if (existe == chaves2.Etiquetas.Padrao)
                                 {
                                     command.CommandText = "INSERT INTO chaves_eventos_emitidas_CTE (cnpj_destinatario,data_emissao,chave_acesso,serie,numero,cnpj_emitente," +
-                                        "ie_emitente,nome_emitente,uf_emitente,valor_nota,tipo_evento,situacao_manifestacao,informacoes,nsu,cadastrado,situacao,data_autorizacao,ciencia_operacao,cfop,inicio_prestacao,final_prestacao,icms_frete) " +
+                                        "ie_emitente,nome_emitente,uf_emitente,valor_nota,tipo_emissao,situacao_manifestacao,informacoes,nsu,cadastrado,situacao,data_autorizacao,ciencia_operacao,cfop,inicio_prestacao,final_prestacao,icms_frete) " +
                                     "VALUES (@cnpj_destinatario,@data_emissao,@chave_acesso,@serie,@numero,@cnpj_emitente,@ie_emitente,@nome_emitente," +
                                         "@uf_emitente,@valor_nota,@tipo_evento,@situacao_manifestacao,@informacoes,@nsu,@cadastrado,@situacao,@data_autorizacao,@ciencia_operacao,@cfop,@inicio_prestacao,@final_prestacao,@icms_frete)";
 
