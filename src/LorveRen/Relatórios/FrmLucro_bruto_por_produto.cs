@@ -375,8 +375,8 @@ namespace LorveRen.Relatórios
                 sped.ImportacaoSpedFiscal(XMLs, Class1.Criptografar());
             }
             string xml = txt_xml.Text;
-            // XML invoices are read only when the path is a folder. A single file path is ignored.
-            if (Directory.Exists(xml))
+            // The path can be a folder, whose XML files are all read, or a single XML file.
+            if (Directory.Exists(xml) || File.Exists(xml))
             {
                 leitura.LerArquivosXmlNFeModelo55(xml, true);
             }

@@ -108,8 +108,8 @@ namespace LorveRen.W_classes
         #region Métodos
 
         /// <summary>
-        /// Scans the folder tree, turns every matched item into an XML record, then rebuilds
-        /// lista_XML_planilha from lista_XML.
+        /// Scans the folder tree (or reads the one file given), turns every matched item into an
+        /// XML record, then rebuilds lista_XML_planilha from lista_XML.
         /// </summary>
         public void LerArquivosXmlNFeModelo55(string caminho, bool lerModelo65)
         {
@@ -120,8 +120,11 @@ namespace LorveRen.W_classes
             acesso_dados.lista_XML.Clear();
 
             DirectoryInfo d = new DirectoryInfo(@caminho);
-            // The search runs through all subfolders, so files in nested folders are read too.
-            FileInfo[] Arquivos = d.GetFiles(StringTable.CachedString1106(), SearchOption.AllDirectories);
+            // A single file is read alone. For a folder the search runs through all subfolders,
+            // so files in nested folders are read too.
+            FileInfo[] Arquivos = File.Exists(caminho)
+                ? new FileInfo[] { new FileInfo(caminho) }
+                : d.GetFiles(StringTable.CachedString1106(), SearchOption.AllDirectories);
 
             // Use ConcurrentBag para coletar notas de forma segura em threads paralelas
             var Results = new ConcurrentBag<XML>();
