@@ -100,6 +100,33 @@ namespace LorveRen.Tests
         }
     }
 
+    // The gross-profit report's XML reader (Xml_leitura), which the report keeps for every run.
+    public class DataLayerXmlLeituraTests
+    {
+        [Fact]
+        public void A_second_read_lists_only_its_own_records()
+        {
+            var leitura = new Xml_leitura();
+            // A record left by an earlier read; with the tag patterns hidden, no file yields one here.
+            leitura.lista_XML.Add(new Xml_leitura.XML { chave = "anterior" });
+            string dir = Path.Combine(Path.GetTempPath(), "lorveren-xml-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "nota.xml");
+            File.WriteAllText(file, "<nfeProc/>");
+
+            // The file's items fail on the hidden patterns, and the reader reports that in a box
+            // from whichever worker took the file; the read runs apart so that box can be closed.
+            MonitorScreensTests.ClosingDialogs(() =>
+            {
+                var leituraEmCurso = System.Threading.Tasks.Task.Run(() => leitura.LerArquivosXmlNFeModelo55(file, true));
+                while (!leituraEmCurso.IsCompleted) System.Windows.Forms.Application.DoEvents();
+                leituraEmCurso.Wait();
+            });
+
+            Assert.Empty(leitura.lista_XML_planilha);
+        }
+    }
+
     public class DataLayerMonitorTests
     {
         // A monitor on its own new SQLite file, with the tables that the program creates.

@@ -33,12 +33,12 @@ namespace LorveRen.W_classes
         // ============================================================
         public void LerArquivosXmlNFeModelo55(string caminho, bool lerModelo65)
         {
-            // These clear the lists held by acesso_dados, not lista_XML and lista_XML_planilha on
-            // this instance. lista_XML is never cleared here, so calling the method again appends
-            // to the earlier results.
+            // These clear the lists held by acesso_dados, then this instance's lista_XML, so
+            // calling the method again does not append to the earlier results.
             acesso_dados.lista_Movimento_XML.Clear();
             acesso_dados.lista_XML_planilha.Clear();
             acesso_dados.lista_XML.Clear();
+            lista_XML.Clear();
 
             DirectoryInfo diretorio = new DirectoryInfo(caminho);
             // Subfolders are included, and every *.xml file is treated as an NF-e, whatever its

@@ -114,10 +114,12 @@ namespace LorveRen.W_classes
         public void LerArquivosXmlNFeModelo55(string caminho, bool lerModelo65)
         {
             // These clears act on acesso_dados's lists, which are separate from this class's
-            // lista_XML and lista_XML_planilha.
+            // lista_XML and lista_XML_planilha. lista_XML is cleared too, so a second call on the
+            // same instance lists only the records it reads.
             acesso_dados.lista_Movimento_XML.Clear();
             acesso_dados.lista_XML_planilha.Clear();
             acesso_dados.lista_XML.Clear();
+            lista_XML.Clear();
 
             DirectoryInfo d = new DirectoryInfo(@caminho);
             // A single file is read alone. For a folder the search runs through all subfolders,
@@ -710,9 +712,8 @@ namespace LorveRen.W_classes
                 }
             });
 
-            // lista_XML is never cleared in this method, so repeated calls on the same instance
-            // keep adding to it. lista_XML_planilha is then rebuilt from everything lista_XML
-            // holds.
+            // lista_XML was cleared at the start, so it holds this call's records only.
+            // lista_XML_planilha is then rebuilt from everything lista_XML holds.
             lista_XML.AddRange(Results);
 
             // Lista resultado final
