@@ -265,6 +265,21 @@ namespace LorveRen.Tests
         }
 
         [Fact]
+        public void The_accountant_screen_tells_when_the_save_fails()
+        {
+            using (var principal = new FrmPrincipal())
+            {
+                principal.FrmCadastro_de_contadors();
+                var frm = principal.MdiChildren.OfType<FrmCadastro_de_contador>().Single();
+                // A database file in a folder that does not exist cannot be opened.
+                string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lorveren-sem-pasta-" + Guid.NewGuid().ToString("N"));
+                ((Acesso_dados)Campo(frm, "dados")).conexao_banco_de_dados = "Data Source=" + System.IO.Path.Combine(pasta, "banco.db");
+
+                Assert.Equal(1, MonitorScreensTests.ClosingDialogs(() => Chamar(frm, "btn_salvar_Click", null, EventArgs.Empty)));
+            }
+        }
+
+        [Fact]
         public void Each_day_box_of_the_settings_screen_unlocks_the_pickers_of_the_day_it_names()
         {
             using (var frm = new FrmConfiguracaoGerais())

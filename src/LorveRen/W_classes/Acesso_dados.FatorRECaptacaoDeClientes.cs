@@ -500,8 +500,8 @@ namespace LorveRen.W_classes
         }
         /// <summary>
         /// This is an upsert keyed by cpf. A positive count updates the existing row, and zero
-        /// inserts a new one. Only SQLiteException is caught, so any other exception still reaches
-        /// the caller.
+        /// inserts a new one. A SQLiteException (a locked database, a broken constraint) is shown
+        /// in a message box; any other exception still reaches the caller.
         /// </summary>
         public void InserirOuAtualizarContador(string nome, string cpf, string cnpj, string crc, string rg, string cmc, string data_de_nascimento,
             string cep, string endereco, string numero, string complemento, string bairro, string cidade, string telefone, string email, string estado)
@@ -572,9 +572,9 @@ namespace LorveRen.W_classes
                     conn.Close();
                 }
             }
-            catch (SQLiteException)
+            catch (SQLiteException ex)
             {
-
+                System.Windows.Forms.MessageBox.Show(StringTable.StringAt1556() + ex.Message);
             }
         }
         /// <summary>
