@@ -593,7 +593,9 @@ namespace LorveRen
                     {
                         try
                         {
-                            if (item.CnaesSecundarios.Count > 0)
+                            // A list holding only the code-zero placeholder (no secondary
+                            // activity) is exported like an empty list: one row, column U empty.
+                            if (item.CnaesSecundarios.Any(c => c.Codigo != 0))
                             {
                                 foreach (CnaesSecundarios item2 in item.CnaesSecundarios)
                                 {
