@@ -230,10 +230,8 @@ namespace LorveRen.W_classes
                         cmd.ExecuteNonQuery();
                     }
 
-                    string createTableQuery3 = "CREATE TABLE chaves_eventos_emitidas_CTE ( cnpj_destinatario varchar(200)," +
-                    "cnpj_emitente varchar(200),data_emissao datetime,chave_acesso varchar(45)," +
-                    "serie varchar(10),numero varchar(45),data_evento datetime,tipo_evento varchar(10),descevento varchar(100)," +
-                    "chave_referenciada varchar(45), uf_emitente varchar(5), valor_nota varchar(45), cfop varchar(45), ciencia_operacao varchar(10),data_autorizacao datetime,situacao varchar(45),cadastrado char(2),nsu varchar(45),informacoes text,situacao_manifestacao varchar(45),tipo_emissao varchar(40),nome_emitente varchar(200),ie_emitente varchar(45), tomador varchar(40), inicio_prestacao varchar(10), final_prestacao varchar(10), icms_frete varchar(45)) ";
+                    // The freight table has the same columns as the invoice table above.
+                    string createTableQuery3 = createTableQuery2.Replace("CREATE TABLE chaves_eventos_emitidas (", "CREATE TABLE chaves_eventos_emitidas_CTE (");
                     using (SQLiteCommand cmd = new SQLiteCommand(createTableQuery3, connection))
                     {
                         cmd.ExecuteNonQuery();
