@@ -2450,7 +2450,7 @@ namespace LorveRen.Integrações
                                         {
                                             // Se houver correspondência, armazena a descrição do CNAE em item_2.cnae_principal
                                             item_2.cnae_principal = item_cnae.codigo + " - " + item_cnae.descricao;
-                                            if (contrib13.Any(c => item_cnae.descricao?.IndexOf(c, StringComparison.OrdinalIgnoreCase) >= 0))
+                                            if (contrib13.Contains(item_cnae.codigo))
                                             {
                                                 item_2.contribuinte = string.Empty;
                                             }
@@ -2484,7 +2484,7 @@ namespace LorveRen.Integrações
                                             if (item_cnae != null)
                                             {
                                                 item_2.cnae_secundario += item_cnae.codigo + " - " + item_cnae.descricao + Environment.NewLine;
-                                                if (contrib13.Any(c => item_cnae.descricao?.IndexOf(c, StringComparison.OrdinalIgnoreCase) >= 0))
+                                                if (contrib13.Contains(item_cnae.codigo))
                                                 {
                                                     item_2.contribuinte = string.Empty;
                                                 }
