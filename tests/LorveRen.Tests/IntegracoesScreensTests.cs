@@ -239,8 +239,10 @@ namespace LorveRen.Tests
             }
         }
 
-        [Fact]
-        public void Spreadsheet_screen_writes_the_invoice_rows_with_model_series_number_and_key()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Spreadsheet_screen_writes_the_invoice_rows_with_model_series_number_and_key(bool umArquivo)
         {
             const string chave = "32240212345678000195550010000001231000001234";
             string Item(int n) => "<det nItem=\"" + n + "\"><prod><cProd>P" + n + "</cProd><xProd>ITEM " + n + "</xProd><CFOP>5102</CFOP><uCom>UN</uCom><qCom>1.0000</qCom><vUnCom>10.00</vUnCom></prod></det>";
@@ -252,7 +254,8 @@ namespace LorveRen.Tests
             {
                 form.local = dir + Path.DirectorySeparatorChar;
                 form.Cnpj_auditoria = "12345678000195";
-                Field<TextBox>(form, "TB_CAMINHO").Text = xmls;
+                // The folder, or the one file picked through the file option.
+                Field<TextBox>(form, "TB_CAMINHO").Text = umArquivo ? Path.Combine(xmls, "nfe.xml") : xmls;
                 // A file the job can't read shows a message box, which would wait for a click: close it.
                 using (new System.Threading.Timer(_ => { try { foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList()) f.BeginInvoke((Action)f.Close); } catch (Exception) { } }, null, 500, 500))
                     form.Leitura_dos_arquivos(string.Empty, false);

@@ -503,9 +503,9 @@ namespace LorveRen.Integrações
             }
 
 
-            // XML files are read only when this path is a folder.
+            // XML files are read when this path is a folder or a single file.
             string caminho_XML = TB_CAMINHO.Text;
-            if (Directory.Exists(caminho_XML))
+            if (Directory.Exists(caminho_XML) || File.Exists(caminho_XML))
             {
                 LerArquivosXmlNFeModelo55(caminho_XML, false);
             }
@@ -803,8 +803,8 @@ namespace LorveRen.Integrações
 
         }
         /// <summary>
-        /// Reads every *.xml under the folder, subfolders included; the trailing * also takes names
-        /// such as "a.xml.bak". It builds one record per infNFe match, copies them into
+        /// Reads every *.xml under the folder, subfolders included (or the one file given); the
+        /// trailing * also takes names such as "a.xml.bak". It builds one record per infNFe match, copies them into
         /// lista_XML_planilha with ledger data merged by access key, and then writes the report
         /// chosen by the two flags. The three lists are cleared first so a second run does not mix
         /// with the previous one.
@@ -827,7 +827,10 @@ namespace LorveRen.Integrações
             int contador = 0;
 
             DirectoryInfo di = new DirectoryInfo(caminho);
-            FileInfo[] fileXML = di.GetFiles("*.xml*", SearchOption.AllDirectories);
+            // A single file is read alone.
+            FileInfo[] fileXML = File.Exists(caminho)
+                ? new FileInfo[] { new FileInfo(caminho) }
+                : di.GetFiles("*.xml*", SearchOption.AllDirectories);
 
             // Usar ConcurrentBag<T> para tornar a operação thread-safe
             ConcurrentBag<Acesso_dados.XML> tempList = new ConcurrentBag<Acesso_dados.XML>();
