@@ -322,10 +322,10 @@ namespace LorveRen.Integrações
             {
                 DirectoryInfo d = new DirectoryInfo(caminho);
                 FileInfo[] Files = d.GetFiles($"*{User.ObterProp("xml4")}", SearchOption.AllDirectories);
-                // The loop body is empty, so listing the XML files has no effect other than the
-                // time spent and any access errors.
+                // Each file's C170 items fill lista_Dados_do_sped, which the lookup searches.
                 foreach (FileInfo file in Files)
                 {
+                    ImportacaoSpedFiscal_Quantidade(file.FullName);
                 }
 
                 BuscarCodigos();
