@@ -1100,7 +1100,7 @@ namespace LorveRen.Integrações
 
 
                             // Header values are set only on kept items. A conversion failure ends
-                            // the file silently, because the catch below discards the exception.
+                            // the file, and the catch below shows the error.
                             if (tipoOperacao == Acesso_dados.eh)
                             {
                                 Movimento_XML.chave = chaveAcesso;
@@ -1117,8 +1117,10 @@ namespace LorveRen.Integrações
 
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    string msg = "Ocorreu um erro: " + ex.Message + "\r\n\r\nObjeto de erro:" + ex.StackTrace;
+                    MessageBox.Show(msg, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             });
             // Cleared before adding, so only this run's items reach the NCM rows.
