@@ -60,11 +60,9 @@ namespace LorveRen
                     if (match_municipio_emitente.Success)
                     {
                         novo_xml_servico.municipio_emitente = match_municipio_emitente.Groups[1].Value;
-                        // Both copies are taken before the lookup below replaces
-                        // municipio_emitente. codigo_municipio_tomador and cLocIncid therefore
-                        // always hold the raw issuer code, while municipio_emitente becomes
-                        // "code-name" when the lookup succeeds.
-                        novo_xml_servico.codigo_municipio_tomador = match_municipio_emitente.Groups[1].Value;
+                        // The copy is taken before the lookup below replaces municipio_emitente.
+                        // cLocIncid therefore always holds the raw issuer code, while
+                        // municipio_emitente becomes "code-name" when the lookup succeeds.
                         novo_xml_servico.cLocIncid = match_municipio_emitente.Groups[1].Value;
 
                         try
@@ -108,12 +106,14 @@ namespace LorveRen
                     }
 
 
-                    string padrao_nome_municipio_tomador = @"<toma>.*<enderNac>.*<cMun>(.*?)</cMun>.*</toma>";
+                    string padrao_nome_municipio_tomador = @"<toma>.*<endNac>.*<cMun>(.*?)</cMun>.*</toma>";
                     var regex_nome_municipio_tomador = new Regex(padrao_nome_municipio_tomador, RegexOptions.Compiled | RegexOptions.Singleline);
                     var match_nome_municipio_tomador = regex_nome_municipio_tomador.Match(xml);
                     if (match_nome_municipio_tomador.Success)
                     {
                         novo_xml_servico.municipio_tomador = match_nome_municipio_tomador.Groups[1].Value;
+                        // The raw taker code, taken before the lookup below replaces municipio_tomador.
+                        novo_xml_servico.codigo_municipio_tomador = match_nome_municipio_tomador.Groups[1].Value;
 
                         try
                         {

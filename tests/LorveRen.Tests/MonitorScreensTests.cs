@@ -109,6 +109,9 @@ namespace LorveRen.Tests
 
             Assert.Equal("98765432000155", nota.cnpj_tomador);
             Assert.Equal("20040-002", nota.cep_tomador);
+            // The taker's own municipality (<end><endNac>), not the issuer's.
+            Assert.Equal("3304557", nota.municipio_tomador);
+            Assert.Equal("3304557", nota.codigo_municipio_tomador);
             // The taker block has no e-mail; the issuer's is not taken for it.
             Assert.Null(nota.email_tomador);
         }
